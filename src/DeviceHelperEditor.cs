@@ -1,0 +1,10 @@
+public class DeviceHelperEditor : DeviceHelperBase
+{
+    public DeviceHelperEditor()
+    { }
+
+    public override string GetCountryCode()
+    {
+        return "editor_kr";
+    }
+}

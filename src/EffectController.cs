@@ -1,0 +1,8 @@
+using Network;
+using UnityEngine;
+
+/// <summary>
+/// Carries no behaviour of its own.
+/// </summary>
+public class EffectController : MonoBehaviour {
+}

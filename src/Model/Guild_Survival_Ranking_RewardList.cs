@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using ZeroFormatter;
+
+namespace Model
+{
+	/// <summary>
+	/// The list stays at Index 0 so existing serialized tables still read back.
+	/// </summary>
+	[ZeroFormattable]
+	public class Guild_Survival_Ranking_RewardList
+	{
+		[Index(0)] public virtual List<Guild_Survival_Ranking_Reward> DataList { get; set; }
+	}
+}

@@ -1,0 +1,20 @@
+using ZeroFormatter;
+using System;
+using System.Collections.Generic;
+
+namespace Model {
+
+	/// <summary>
+	/// Wrapper so the whole table deserializes as one root object.
+	/// </summary>
+	[ZeroFormattable]
+	public class TeamLevel_Open_ContentsList
+	{
+		/// <summary>
+		/// Index 0 is the only slot; keep it.
+		/// </summary>
+		[Index(0)]
+		public virtual List<TeamLevel_Open_Contents> DataList { get; set; }
+
+	}
+}

@@ -1,0 +1,70 @@
+namespace PVP
+{
+	/// <summary>
+	/// Each name has a fixed explicit number; changing or reusing a number alters what that code
+	/// means wherever the value is stored or exchanged.
+	/// </summary>
+	public enum CallbackName
+	{
+		OnError = 0,
+		OnUserList = 1,
+		OnUserInfo = 2,
+		OnUserReady = 3,
+		OnUserReadyFail = 4,
+		OnSelectHeroTime = 5,
+		OnSelectHeroTimeCancel = 6,
+		OnTeamInfo = 7,
+		OnRemoveUser = 8,
+		OnUserListEnd = 9,
+		OnLogin = 10,
+		OnJoin = 11,
+		OnLogOut = 12,
+		OnKillScore = 13,
+		OnResult = 14,
+		OnRevivalCount = 15,
+		OnEmotion = 16,
+		OnCommand = 17,
+		OnChangePlayer = 18,
+		OnGameStart = 19,
+		OnMineSkillLevelUp = 20,
+		OnThereSkillLevelUp = 21,
+		OnChangeLevel = 22,
+		OnDeadUnit = 23,
+		OnWellHP = 24,
+		OnCondition = 25,
+		OnTagPlayer = 26,
+		OnKillEvent = 27,
+		OnTowerOccupy = 28,
+		OnTowerOccupying = 29,
+		OnLoadingPercent = 30,
+		OnLoadingComplete = 31,
+		OnOrderList = 32,
+		OnChat = 33,
+		OnChatNotify = 34,
+		OnRegisterTeam = 35,
+		OnJoinTeam = 36,
+		OnMatchingStartForRoomMaster = 37,
+		OnMatchingStart = 38,
+		OnMatchingStartFail = 39,
+		OnMapSettingInfo = 40,
+		OnChangeMaster = 41,
+		OnMasterInfo = 42,
+		OnMyInfo = 43,
+		OnSnMapInfo = 44,
+		OnQuickMatching = 45,
+		OnTutorialMatching = 46,
+		OnChangeCrestPage = 47,
+		OnSnTimeSync = 48,
+		OnMatchCancel = 49,
+		OnMatchingReadyStart = 50,
+		OnMatchingReady = 51,
+		OnMatchingReStart = 52,
+		OnExperienceHeroList = 53,
+		OnHeroSelecting = 54,
+		OnMoveMatchLobby = 55,
+		/// <summary>
+		/// New codes go after 56 so existing numbers keep their meaning.
+		/// </summary>
+		OnAwayJoin = 56,
+	}
+}

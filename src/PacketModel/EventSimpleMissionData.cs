@@ -1,0 +1,22 @@
+using ZeroFormatter;
+
+namespace PacketModel{
+	/// <summary>
+	/// clear_value sits beside cur_value.
+	/// </summary>
+	[System.Serializable]
+	public class EventSimpleMissionData {
+		public int event_idx;
+		public int clear_type;
+		public int clear_value;
+		public int cur_value;
+		
+		/// <summary>
+		/// The copy keeps its own cur_value.
+		/// </summary>
+		public object ShallowCopy() {
+			object oSource = MemberwiseClone();
+			return oSource;
+		}
+	}
+}

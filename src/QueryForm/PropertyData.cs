@@ -1,0 +1,23 @@
+using Share.Standard.NGame.NLogic;
+using Share.Standard.NGame.NLogic.NGroup;
+
+using Share.Standard.NGame;
+using Share.Standard.NGame.Data;
+using DataTable;
+using DataEnum;
+
+namespace QueryForm
+{
+	/// <summary>
+	/// One stat line: its value and the text template that receives it.
+	/// </summary>
+	public class PropertyData
+	{
+		public float _value;
+		public string _explain;
+		
+		public PropertyData()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace QueryForm
+{
+	/// <summary>
+	/// Empty base for query data classes.
+	/// </summary>
+	public class QueryDataBase 
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using System.Runtime.InteropServices;
+using Share.Standard;
+using Share.Standard.NGame.NLobby;
+
+namespace Share.Packet.NGame.NBattle.NLobby
+{
+    /// <summary>
+    /// Uses the same fields as CQ_TutorialMatch, with a different code.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct CQ_RegistTeam
+    {
+        public uint crc;
+        public ushort frame;
+        public ushort size;
+        public uint key;
+        public uint code;
+
+        public ushort wMatchingType;
+        public uint dwMapIndex;
+
+        public static readonly uint dwCode = NPacketCode.NBalttle.NLobby | 38;
+
+        public void Build()
+        {
+            code = dwCode;
+            size = (ushort)Marshal.SizeOf(typeof(CQ_RegistTeam));
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+using Share.Standard;
+
+namespace Share.Packet.NGame.NBattle.NMap
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct SN_CreateProjectile
+    {
+		public uint crc;
+		public ushort frame;
+		public ushort size;
+		public uint key;
+		public uint code;
+
+        public ushort wOwnerUID;
+        public ushort wProjectileUID;
+        public uint dwTableIndex;
+        public int dwX;
+        public int dwY;
+        public byte byTeamtype;
+
+        public byte atkType;                        // 공격 타입
+        public byte skillSlot;                      // 스킬 슬롯
+
+		public static readonly uint dwCode = NPacketCode.NBalttle.NMap | 56;
+    };
+}

@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+using Share.Standard;
+
+namespace Share.Packet.NGame.NBattle.NMap
+{
+	[StructLayout(LayoutKind.Sequential, Pack = 1)]
+	public struct SN_DeleteObject
+	{
+		public uint crc;
+		public ushort frame;
+		public ushort size;
+		public uint key;
+		public uint code;
+
+		public uint dwOjectIndex;
+
+		public static readonly uint dwCode = NPacketCode.NBalttle.NMap | 18;
+	};
+}

@@ -1,0 +1,6 @@
+namespace Share.Standard
+{
+    class Code
+    {
+    }
+}

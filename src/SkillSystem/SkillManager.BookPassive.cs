@@ -1,0 +1,21 @@
+using DataForm;
+using DataTable;
+using GameContents;
+using BriretoLib;
+using BriretoLib.StaticFunction;
+using PacketModel;
+using QueryForm;
+using StaticFunction;
+using UnityEngine;
+using static DataForm.StringEnum;
+
+namespace SkillSystem
+{
+    //도감 패시브 정보(Passive Skill)
+    public class BookPassiveInfo
+    {
+        public int _passiveIndex;
+        public int _passiveLevel;
+        public bool _actived;
+    }
+} // namespace SkillSystem

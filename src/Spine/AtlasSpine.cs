@@ -1,0 +1,42 @@
+namespace Spine
+{
+
+	/// <summary>
+	/// Load receives the page to fill; Unload gets back the texture object stored earlier.
+	/// </summary>
+	public interface TextureLoader
+	{
+		void Load (AtlasPage page, string path);
+
+		void Unload (object texture);
+	}
+
+	public enum Format
+	{
+		Alpha,
+		Intensity,
+		LuminanceAlpha,
+		RGB565,
+		RGBA4444,
+		RGB888,
+		RGBA8888
+	}
+
+	public enum TextureFilter
+	{
+		Nearest,
+		Linear,
+		MipMap,
+		MipMapNearestNearest,
+		MipMapLinearNearest,
+		MipMapNearestLinear,
+		MipMapLinearLinear
+	}
+
+	public enum TextureWrap
+	{
+		MirroredRepeat,
+		ClampToEdge,
+		Repeat
+	}
+}

@@ -1,0 +1,9 @@
+namespace UIDataModel
+{
+    internal enum eInfos
+    {
+        tier,
+        role,
+        element,
+    }
+}

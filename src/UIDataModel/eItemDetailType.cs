@@ -1,0 +1,9 @@
+namespace UIDataModel
+{
+    public enum eItemDetailType
+    {
+        normal,
+        package,
+        useItem
+    }
+}

@@ -1,0 +1,11 @@
+namespace UIDataModel
+{
+    public enum eTODSweepStatus
+    {
+        Complete,
+        Disable,
+        CoolTime,
+        OtherHero,
+        Enable,
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UIPopRoleElementInfo : UIBaseModel
+{
+    public void OnClickExit()
+    {
+        WorkBeforeExit();
+    }
+}

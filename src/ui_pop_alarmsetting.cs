@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ui_pop_alarmsetting : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
