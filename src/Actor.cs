@@ -397,7 +397,7 @@ public class Actor : CoUpdater
         return 1f;
     }
 
-    public virtual float GetStatValue(Share.Standard.NGame.NLogic.NGroup.EnumStatSlot slot, eProperty stat)
+    public virtual float GetStatValue(EnumStatSlot slot, eProperty stat)
     {
         return 0f;
     }

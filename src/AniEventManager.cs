@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using DataForm;
 using DataTable;
-using Blu;
 using System;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Model;
-using eGameTable = Model.eTable;
 using DataTable;
 
 using Network;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DataMaster;
-using Notifier.Framework.Runtime;
 
 /// <summary>
 /// BL 로컬 Notification

@@ -8,7 +8,7 @@ public class BLWebConnector : SingletonMono<BLWebConnector>
     /// <summary>
     /// Changed by DownloadFromURL, so later Query calls go to the last URL set there.
     /// </summary>
-    private static string _url = "http://10.1.30.5:8080/ItemList?UserIdx=311";
+    private static string _url = ServerHostConfig.Url("http://10.1.30.5:8080/ItemList?UserIdx=311");
 
     public static string _URL
     {

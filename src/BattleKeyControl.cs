@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using static InputDefine;
-using globalvar;
 
 public class BattleKeyControlBase
 {
@@ -51,23 +49,23 @@ public class BattleKeyControlBase
             SingletonMono<InputManager>.Instance.Action(InputManager.ACTION.Attack);
     }
 
-    readonly Dictionary<SkillDefine.eSkillSlot, InputManager.ACTION> _slotInputPressTable = new Dictionary<SkillDefine.eSkillSlot, InputManager.ACTION>(new EnumComparer.SkillSlotComparer())
+    readonly Dictionary<eSkillSlot, InputManager.ACTION> _slotInputPressTable = new Dictionary<eSkillSlot, InputManager.ACTION>(new EnumComparer.SkillSlotComparer())
     {
-            {SkillDefine.eSkillSlot.slot01, InputManager.ACTION.Skill01},
-            {SkillDefine.eSkillSlot.slot02, InputManager.ACTION.Skill02},
-            {SkillDefine.eSkillSlot.slot03, InputManager.ACTION.Skill03},
+            {eSkillSlot.slot01, InputManager.ACTION.Skill01},
+            {eSkillSlot.slot02, InputManager.ACTION.Skill02},
+            {eSkillSlot.slot03, InputManager.ACTION.Skill03},
     };
-    readonly Dictionary<SkillDefine.eSkillSlot, InputManager.ACTION> _slotInputReleaseTable = new Dictionary<SkillDefine.eSkillSlot, InputManager.ACTION>(new EnumComparer.SkillSlotComparer())
+    readonly Dictionary<eSkillSlot, InputManager.ACTION> _slotInputReleaseTable = new Dictionary<eSkillSlot, InputManager.ACTION>(new EnumComparer.SkillSlotComparer())
     {
-            {SkillDefine.eSkillSlot.slot01, InputManager.ACTION.ReleaseSkill01},
-            {SkillDefine.eSkillSlot.slot02, InputManager.ACTION.ReleaseSkill02},
-            {SkillDefine.eSkillSlot.slot03, InputManager.ACTION.ReleaseSkill03},
+            {eSkillSlot.slot01, InputManager.ACTION.ReleaseSkill01},
+            {eSkillSlot.slot02, InputManager.ACTION.ReleaseSkill02},
+            {eSkillSlot.slot03, InputManager.ACTION.ReleaseSkill03},
     };
 
     /// <summary>
     /// The slot must be slot01 to slot03. Any other slot throws KeyNotFoundException.
     /// </summary>
-    public InputManager.ACTION GetSkillUIButtonAction(SkillDefine.eSkillSlot slot, bool isPress)
+    public InputManager.ACTION GetSkillUIButtonAction(eSkillSlot slot, bool isPress)
     {
         return !isPress ? _slotInputReleaseTable[slot] : _slotInputPressTable[slot];
     }
@@ -184,12 +182,12 @@ public class BattleKeyControlBase
     };
 
 
-    public void BtnSkillPress(SkillDefine.eSkillSlot slot, Action<InputManager.ACTION> checkSkillStatus)
+    public void BtnSkillPress(eSkillSlot slot, Action<InputManager.ACTION> checkSkillStatus)
     {
         ActionWithPause(_slotInputPressTable[slot], checkSkillStatus);
     }
 
-    public void BtnSkillRelease(SkillDefine.eSkillSlot slot, Action<InputManager.ACTION> checkSkillStatus)
+    public void BtnSkillRelease(eSkillSlot slot, Action<InputManager.ACTION> checkSkillStatus)
     {
         ActionWithPause(_slotInputReleaseTable[slot], checkSkillStatus);
     }

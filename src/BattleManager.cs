@@ -4,11 +4,10 @@ using StaticFunction;
 using DataForm;
 using DataTable;
 using UnityEngine;
-using BLDefine;
 using SkillSystem;
-using BLSequenceAction;
 using QueryForm;
 using ConstValues;
+using SummonInfo = DataForm.SummonInfo;
 
 public class BattleManager : SingletonScene<BattleManager>
 {

@@ -116,7 +116,7 @@ public class BattleMode
                 return new DailyDestroyerMode(mode);
             case eStage_Type.Daily_Destruction:
                 return new DailyDestructionMode(mode);
-            case eStage_Type.NSPVP_BestHeroOld: return new BattleModeArena(mode);
+            case eStage_Type.NSPVP_BestHeroOld: return new BattleModeArenaPlay(mode);
             case eStage_Type.NSPVP_BestHero: return new BattleModeArenaPlay(mode);
         }
         return null;

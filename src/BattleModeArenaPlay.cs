@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataTable;
 using Network;
-using uGUIHelper;
 using PVP;
 using QueryForm;
 using PacketModel;

@@ -1,8 +1,6 @@
-using Protocol;
 using Share.Standard.NGame.NLogic.NGroup;
 using System.Collections.Generic;
 using UnityEngine;
-using static EventFormDefine;
 
 using TeamInfo = System.Collections.Generic.List<Staticstics>;
 

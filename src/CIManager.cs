@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameTable;
 #if !ENABLE_AB
 using SimpleJSON;
 #endif
@@ -9,11 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using DG.Tweening;
-using Notifier;
-using Common.AssetBundles;
 using UnityEngine.Purchasing;
-using Purchasing;
-using Security;
 using UnityEngine.Networking;
 using ZeroFormatter;
 using DataTypes;
@@ -141,7 +136,7 @@ public class CIManager : OrderByPlayTimeList
                 Singleton<SDKManager>._Instance.SetGameEvent((int)g_Define.GAME_EVENT_TYPE.PATCH_HOST_INFO_SUCCESS);
                 Singleton<SDKManager>._Instance.SetHost();
 
-                if (Singleton<SDKManager>._Instance.CheckHostStatus() == THeadLibrary.HostHandlerType.STATUS.OK)
+                if (Singleton<SDKManager>._Instance.CheckHostStatus() == eHostStatus.Ok)
                 {
                     StartCoroutine(MovePatchScene());
                 }

@@ -1,5 +1,4 @@
 using Common;
-using GameTable;
 using System;
 #if !ENABLE_AB
 using SimpleJSON;
@@ -8,8 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine.Purchasing;
-using Notifier;
-using Common.AssetBundles;
 
 [Serializable]
 public class SheetBase

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using StaticFunction;
-using Serialize;
 using DataForm;
 using System.Linq;
 

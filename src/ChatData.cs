@@ -1,21 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum eChatTabType
-{
-	non = -1,
-	Ingame,
-
-	//인게임채팅에 출력되는 채팅종류.
-	All,
-	Normal,
-	Team,
-	Guild,
-	Secret,
-	GuildRequest,
-	System,
-}
-
 
 public struct ChatData
 {

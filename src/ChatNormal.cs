@@ -8,7 +8,7 @@ using System.Linq;
 using BestHTTP.SocketIO;
 
 using Network;
-using WebSocketChat;
+using static WebSocketChat;
 
 public class ChatNormal : UIButtonController
 {

@@ -38,6 +38,7 @@ public enum eCheatType
 
     AllMonsterPause,
     Skill_NoCoinReset,
+    stageTime_Ignore,
 }
 
 /// <summary>

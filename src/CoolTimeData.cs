@@ -1,5 +1,4 @@
 using UnityEngine;
-using globalvar;
 
 /// <summary>
 /// Pairs one skill slot with its current status. Both default to none until the constructor sets
@@ -7,9 +6,9 @@ using globalvar;
 /// </summary>
 public class CoolTimeData
 {
-    public SkillDefine.eSkillSlot _skillSlotNum = SkillDefine.eSkillSlot.none;
-    public SkillDefine.eSkillStatus _skillStatus = SkillDefine.eSkillStatus.none;
-    public CoolTimeData(SkillDefine.eSkillSlot skillslotNum, SkillDefine.eSkillStatus skillStatus)
+    public eSkillSlot _skillSlotNum = eSkillSlot.none;
+    public eSkillStatus _skillStatus = eSkillStatus.none;
+    public CoolTimeData(eSkillSlot skillslotNum, eSkillStatus skillStatus)
     {
         _skillSlotNum = skillslotNum;
         _skillStatus = skillStatus;

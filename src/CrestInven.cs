@@ -5,6 +5,7 @@ using System.Linq;
 using ZeroFormatter;
 using DataForm;
 using DataTable;
+using CrestBase = DataForm.CrestBase;
 
 public class CrestInven : UIButtonController
 {
@@ -102,7 +103,7 @@ public class CrestInven : UIButtonController
         bool isEmpty = true;
         for (int i = 0; i < _mainItem.Count; i++)
         {
-            CrestBase info = GameData.GetTable<CrestBase>().GetData(_mainItem[i]._item_Idx);
+            CrestBase info = GameData.GetTable<DataTable.CrestBase>().GetData(_mainItem[i]._item_Idx);
             _infoes.Add(info);
         }
 
@@ -169,8 +170,8 @@ public class CrestInven : UIButtonController
 
     private void SetInfoLabel(int itemIndex)
     {
-        BLUtils.SetLabelText(_infoLabel, GameData.GetTable<CrestBase>().GetCrestInfoString(itemIndex));
-        BLUtils.SetLabelText(_infoNameLabel, GameData.GetTable<CrestBase>().GetCrestNameString(itemIndex));
+        BLUtils.SetLabelText(_infoLabel, GameData.GetTable<DataTable.CrestBase>().GetCrestInfoString(itemIndex));
+        BLUtils.SetLabelText(_infoNameLabel, GameData.GetTable<DataTable.CrestBase>().GetCrestNameString(itemIndex));
     }
 
     private void Insert(CrestBase info, int itemCount)
@@ -320,7 +321,7 @@ public class CrestInven : UIButtonController
         }
         else
         {
-            var crestInfo = GameData.GetTable<CrestBase>().GetData(itemIndex);
+            var crestInfo = GameData.GetTable<DataTable.CrestBase>().GetData(itemIndex);
             InsertTabNewItem(crestInfo, amount);
             _invens.Reposition();
         }

@@ -1,5 +1,4 @@
 using System;
-using Core;
 using UnityEngine;
 
 // 30:00

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Share.Standard.NGame.NLogic.NGroup;
-using Share.Standard.NGame.NLogic.NUnit;
 
 public class EffectControllerUnit : Actor, IUnitPhysics, IEffectEvent {
 	private UnitPhysics _physics;

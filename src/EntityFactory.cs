@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UI.Dg.Reinforce;
 using ExtensionMethods;
 using System;
 

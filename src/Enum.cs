@@ -57,7 +57,9 @@ public enum EnumStatSlot
     passive_slot,       // 영웅 패시브, 영웅 각성 
     jewel_slot,         // 주얼/주얼테마
     buff_slot,          // 버프
-    max
+    max,
+    Size = max,
+    temp_slot = buff_slot,
 }
 // base_slot 하위분류
 public enum EnumMainStatSlot
@@ -65,7 +67,8 @@ public enum EnumMainStatSlot
     base_slot = 0,      // 기본정보 snow, poison, ice, hp
     
 
-    max
+    max,
+    size = max,
 }
 
 public enum EnumWeaponType
@@ -75,6 +78,9 @@ public enum EnumWeaponType
     sub2,
 
     max,
+    SlotTop = main,
+    SlotMiddle = sub1,
+    SlotBottom = sub2,
 }
 
 /// <summary>

@@ -233,6 +233,11 @@ public enum eTeamType
 	away,
 	both,
 	max,
+	eTeamType_One = home,
+	MyTeam = home,
+	YourTeam = away,
+	Blue = home,
+	Red = away,
 }
 /// <summary>
 /// Numbered from 1 with no zero entry, so a default-initialized value of 0 matches no reset timer.
@@ -277,6 +282,7 @@ public enum eTopMenuStyle
 	VipInfo,
 	BackWithContentInfoOnlyStyle,
 	ContentsPointWtihDisableMoveContet,
+	League_Free,
 }
 public enum eTrajectoryType
 {
@@ -449,6 +455,9 @@ public enum eUnitAnimation
 	sc_down,
 	destroy,
 	destroyed,
+	attack,
+	dead,
+	jump_step,
 	max,
 }
 public enum eUnitCollideThroughState
@@ -488,6 +497,7 @@ public enum eUnitCondition
 	/// </summary>
 	FixedOneDamage_M = FixedOneDamage_P << 1,
 	FixedOneDamage = 262144,
+	none = Non,
 }
 public enum eUnitDir
 {
@@ -497,6 +507,7 @@ public enum eUnitDir
 	right,
 
 	max,
+	Non = none,
 }
 public enum eUnitElement
 {
@@ -936,7 +947,10 @@ public enum eUnitName
 	WeaponSkinPasssive_Index = 10002,
 	GuildPassive_Index = 10003,
 	LeaderPasive_Index = 10004,
-
+	Max = player_max,
+	end = player_max,
+	event_char = player_max,
+	PC_Default = player_min,
 }
 public enum eUnitRole
 {
@@ -951,6 +965,7 @@ public enum eUnitRole
 	range_fix,
 
 	max,
+	None = none,
 }
 public enum eUnitSlotPos
 {
@@ -976,6 +991,7 @@ public enum eUnitSort
 	UnitIndex,
 
 	max,
+	Grade = unitGrade,
 }
 /// <summary>
 /// star_1 is 1 so a star value can be read directly as a count of stars; none is 0 and max is 7.
@@ -1052,6 +1068,13 @@ public enum eUnitStateType
 	sc_kncok_down_roll_last,
 
 	network_snapshot_move = 3000,
+	skill17,
+	squat,
+	move_short,
+	end_skill_multi,
+	attack_normal_combo02,
+	None = none,
+	NONE = none,
 }
 /// <summary>
 /// Starts at 1 with no zero entry, so a default-initialized value is not a valid tier.
@@ -1062,6 +1085,7 @@ public enum eUnitTier
 	superRare,
 	superSuperRare,
 	max,
+	Tier1 = rare,
 }
 public enum eUnitType
 {

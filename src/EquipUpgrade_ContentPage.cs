@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Balance = DataForm.Balance;
 
 /// <summary>
 /// Screen state for equipment level-ups and grade promotions. The _max* fields hold the limits that
@@ -645,7 +646,7 @@ public class EquipUpgrade_ContentPage : EquipItemBase_ContentPage
 
   public void OnClickJewelEquip()
   {
-    UIHeroInfoController._current.OpenJewel();
+    UI.UIHeroInfoController._current.OpenJewel();
   }
 
   private void CheckNoti()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnitFactory;
-using BLPATH;
 
 /// <summary>
 /// Stage mode that adds one escort NPC, created at init from the stage's Escort_Npc entry and

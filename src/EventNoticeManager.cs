@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using PacketModel;
 using EventSystem;
-using PygmalionPathNew;
 
 /// <summary>
 /// Per-event badge state for the event popup. Each flag is written only by its Update method and

@@ -1,4 +1,3 @@
-using JsonFx.Json;
 using UnityEngine;
 /// <summary>
 /// Called with the renderer whose skeleton bones are to be updated.

@@ -6,7 +6,6 @@ using StringForm;
 using DataForm;
 using System;
 using DataTable;
-using ContentsSystem;
 using QueryForm;
 using Newtonsoft.Json;
 

@@ -6,6 +6,7 @@ public enum eAINonBattle
     autoplay,
     wait,
     battleMode,
+    waitMode = wait,
 }
 
 /// <summary>
@@ -113,6 +114,7 @@ public enum eActionType
     skill3_cooltime,
     move_atk_speed,
     max,
+    None = non,
 }
 
 /// <summary>
@@ -364,6 +366,19 @@ public enum eBattleModeType
     Hero_WeaponPiece = 90100,
     All = 100000,
     max = 100001,
+    None = Non,
+    none = Non,
+    NONE = Non,
+    Normal = Story_Normal,
+    Survial = Survival_Main,
+    UndergroundRaid = Undermaze_Main,
+    Warrior_Hall_League = Warrior_Hall_League_Main,
+    WarriorHallOutGame_Main = Warrior_Hall_Main,
+    Daily_Dungeon_Tower_First = Daily_Dungeon_Tower_Normal,
+    Daily_Dungeon_Contents = Daily_Dungeon_DeathRoom,
+    Daily_Dungeon_TeamTower = Daily_Dungeon_Destroyer,
+    Time_Dungeon_DarkElf_1 = Daily_Dungeon_Event,
+    Time_Dungeon_DarkElf_Thema_5 = Daily_Dungeon_Event_xxx,
 }
 
 /// <summary>
@@ -373,6 +388,9 @@ public enum eBattleResult
 {
     Win,
     Lose,
+    victory = Win,
+    win = Win,
+    WIN = Win,
 }
 
 public enum eBuffApplyType
@@ -387,6 +405,7 @@ public enum eBuffPositionType
     head,
     body,
     bottom,
+    head_follow,
     body_follow,
     max,
 }
@@ -396,6 +415,8 @@ public enum eBuffType
     buff,
     debuff,
     max,
+    Buff = buff,
+    Debuff = debuff,
 }
 
 /// <summary>
@@ -512,33 +533,6 @@ public enum eChatWindowStyle
     max,
 }
 
-public enum eCheatType
-{
-    Non,
-    Hero_InfinityHpMp,
-    Monster_InfinityHpMp,
-    NoCoolTime,
-    debug_display_msg,
-    stageTime_Ignore,
-    UILoadingTimeCheck,
-    xxx_4,
-    xxx_5,
-    xxx_6,
-    xxx_7,
-    xxx_8,
-    xxx_9,
-    xxx_10,
-    xxx_11,
-    xxx_12,
-    xxx_13,
-    xxx_14,
-    xxx_15,
-    xxx_16,
-    xxx_17,
-    xxx_18,
-    max,
-}
-
 public enum eCheckStatus
 {
     enable,
@@ -568,6 +562,7 @@ public enum eCheckStatus
     ImpossibleOpenWeaponSkinBuff,
     WeaponSkinMaxGrade,
     DefaultWeaponSkin,
+    StageClear,
     max,
 }
 
@@ -724,6 +719,9 @@ public enum eExpreienceHeroStatus
     Have,
     CanUse,
     ExperiencePlayOver,
+    Own,
+    Common,
+    Free,
     Max,
 }
 
@@ -1008,6 +1006,7 @@ public enum eGuildMemberGrade
     honor,
     elite,
     normal,
+    Novice,
     max,
 }
 
@@ -1023,6 +1022,8 @@ public enum eGuildMgtOrderBy
     Descending,
     Ascending,
     Max,
+    Up = Descending,
+    Low = Ascending,
 }
 
 public enum eGuildMgtOrderKind
@@ -1166,6 +1167,10 @@ public enum eHeroBookBuffState
     act,
     complete,
     max,
+    on = locks,
+    Need = locks,
+    Ready = act,
+    Complete = complete,
 }
 
 public enum eHeroInfoContentPage
@@ -1247,4 +1252,5 @@ public enum eHudType
 public enum eImmediateType
 {
     bestPvp,
+    guildQuest,
 }

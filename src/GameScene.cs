@@ -1,7 +1,4 @@
-using BLGame.Transaction;
 using DataTable;
-using GameTable;
-using UIInGameStateEnum;
 using UnityEngine;
 
 

@@ -1,4 +1,3 @@
-using Packet;
 using PacketModel;
 using UnityEngine;
 

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using DataTable;
 using Model;
+using Guild_Emblem = DataTable.Guild_Emblem;
 
 /// <summary>
 /// One selectable emblem part. The color uses a tinted sprite, and the mark and background use

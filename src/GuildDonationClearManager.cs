@@ -5,6 +5,7 @@ using DataTable;
 using PacketModel;
 using Network;
 using QueryForm;
+using Guild_Contribution_Reward = Model.Guild_Contribution_Reward;
 
 /// <summary>
 /// Shows weekly donation progress against the contribution reward table, one slider segment and one
@@ -234,7 +235,7 @@ public class GuildDonationClearManager : MonoBehaviour
     List<Guild_Contribution_Reward> GuildContributionRewardTable()
     {
         if (_rewardTable == null)
-            _rewardTable = GameData.GetTable<Guild_Contribution_Reward>().GetData();
+            _rewardTable = GameData.GetTable<DataTable.Guild_Contribution_Reward>().GetData();
         return _rewardTable;
     }
 }

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Packet;
 using System.Collections.Generic;
-using Const;
-using _SPCT;
 
 public class GuildEmblem : MonoBehaviour
 {

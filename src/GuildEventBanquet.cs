@@ -6,6 +6,8 @@ using DataTable;
 using PacketModel;
 using Network;
 using QueryForm;
+using Guild_banquet = Model.Guild_banquet;
+using Guild_Rules = DataTable.Guild_Rules;
 
 /// <summary>
 /// Daily guild banquet popup: progress toward the daily contribution goal, a claim button and a
@@ -174,8 +176,8 @@ public class GuildEventBanquet : GuildPopBase
             // result is cached, so later level changes are not picked up.
             int rewardLv = _banquetInfo.banquet_level;
             _rewardData = rewardLv != 0 ?
-                            GameData.GetTable<Guild_banquet>().GetData(rewardLv) :
-                            GameData.GetTable<Guild_banquet>().GetData(GuildInfo().level);
+                            GameData.GetTable<DataTable.Guild_banquet>().GetData(rewardLv) :
+                            GameData.GetTable<DataTable.Guild_banquet>().GetData(GuildInfo().level);
         }
         return _rewardData;
     }

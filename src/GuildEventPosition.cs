@@ -5,6 +5,8 @@ using DataTable;
 using PacketModel;
 using Network;
 using QueryForm;
+using Guild_Position_Bonus = Model.Guild_Position_Bonus;
+using Guild_Member_Position = DataTable.Guild_Member_Position;
 
 /// <summary>
 /// Position bonus popup: the member's guild rank and the up to four items that rank earns at the
@@ -166,7 +168,7 @@ public class GuildEventPosition : GuildPopBase
 
     Guild_Position_Bonus GetReward()
     {
-        List<Guild_Position_Bonus> dataList = GameData.GetTable<Guild_Position_Bonus>().GetData();
+        List<Guild_Position_Bonus> dataList = GameData.GetTable<DataTable.Guild_Position_Bonus>().GetData();
         // With no rank, the last Novice row is used regardless of guild level. Otherwise the row
         // must match both rank and guild level; with no match this returns null and the callers
         // throw.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Network;
-using AssetBundles;
 
 public class GuildLobbyManager : UIMonoBehaviour
 {

@@ -137,7 +137,7 @@ public class GuildMgtChangePermissionPopup : GuildSubPopupBase
         // elite grade text.
         var grade = (this._changeGrade == eGuildMemberGrade.elite) ? eGuildMemberGrade.normal : this._changeGrade;
 
-        ServerControl._RealServer.GuildInfoModifyMemberPosition((string o) =>
+        Network.ServerControl._RealServer.GuildInfoModifyMemberPosition((string o) =>
         {
             var gradeText = GameData.GetTable<Guild_Member_Position>().GetGradeText(this._changeGrade);
             BLUtils.CreateDialoguePopInstance(DataString.GetUIString("guild_station_master_chage_complete", new string[] { "<>value1<>", this._info.nickname, "<>value2<>", gradeText }));

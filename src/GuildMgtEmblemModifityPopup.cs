@@ -1,7 +1,6 @@
 using DataTable;
 using PacketModel;
 using System;
-using Brireto;
 
 public class GuildMgtEmblemModifityPopup : GuildPopBase
 {
@@ -31,7 +30,7 @@ public class GuildMgtEmblemModifityPopup : GuildPopBase
         else
         {                        
             var dic = this._guildEmblemCreater.GetEmblem();
-            ServerControl._RealServer.GuildInfoModifyEmblem((string result) =>
+            Network.ServerControl._RealServer.GuildInfoModifyEmblem((string result) =>
             {
                 UIManager._Instance.UpdateTopMenu();
                 BLUtils.CreateDialoguePopInstance(UIPopup.ePopLayer.Layer_2, DataString.GetUIString("guild_station_emblem_change_notice2"));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
 using DataTable;
-using static Define;
 
 /// <summary>
 /// Member-list sub-tab that sorts guild members by one of four keys (rank, team level, last play,

@@ -1,9 +1,6 @@
-using Luna;
-using NGUI;
 using System.Collections.Generic;
 using UnityEngine;
-using WebSocketChat;
-using static Define;
+using static WebSocketChat;
 
 /// <summary>
 /// Base for guild management tabs. Setup fetches management info, then calls SetupUI once the data
@@ -61,7 +58,7 @@ public abstract class GuildMgtTabBase : MonoBehaviour
     {
         // Expects the local player to be in the member list; a null result throws on the next
         // line.
-        GuildMemberInfoList my = QueryData._Guild.GetMyMemberInfo();
+        PacketModel.GuildMemberInfoList my = QueryData._Guild.GetMyMemberInfo();
         var HavePermission = GameData.GetTable<DataTable.Guild_Member_Position>().HavePermission(eGuildPermissionType.approval, (eGuildMemberGrade)my.permission_idx);
                      
         // Without approval permission the alert is left untouched, not hidden, so its scene

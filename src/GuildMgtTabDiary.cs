@@ -1,7 +1,5 @@
-using Rss;
 using System.Collections;
 using UnityEngine;
-using static Define;
 
 /// <summary>
 /// Diary tab; it replaces the base Setup with a diary request and needs no online check.

@@ -1,5 +1,4 @@
 using DataTable;
-using Irelia.Event;
 using PacketModel;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Rss;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Almevel.EventView;
 
 /// <summary>
 /// Lobby for guild survival: shows our guild against the matched rival, free then paid attempt and

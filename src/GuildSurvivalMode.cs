@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PacketModel;
-using BLPATH;
 
 /// <summary>
 /// Survival in the guild arena; results go to the guild arena endpoint and the guild survival

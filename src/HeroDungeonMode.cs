@@ -1,5 +1,3 @@
-using EventList;
-using BLPATH;
 
 /// <summary>
 /// Hero dungeon: one wave is powered on at start, and it has no blocks or camera bounds.

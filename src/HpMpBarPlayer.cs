@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DataForm;
-using DataManage;
 using Share.Standard.NGame.NLogic.NBattleInfo;
 using StaticFunction;
 using UIDataModel;

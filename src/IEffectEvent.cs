@@ -1,7 +1,6 @@
 using Spine;
 using Spine.Unity;
 using System.Collections.Generic;
-using Tween;
 using UnityEngine;
 
 /// <summary>

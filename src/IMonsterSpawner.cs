@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DataForm;
-using DBDATA;
 using NodeCanvas.StateMachines;
 using UnityEngine;
 

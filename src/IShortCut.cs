@@ -1,5 +1,4 @@
 using Network;
-using UI.Title.Shadow;
 using UIDataModel;
 using UnityEngine;
 
@@ -29,7 +28,7 @@ public abstract class IShortCut
         if (null == objDestroy) return;
 
         MonoBehaviour.Destroy(objDestroy);
-        UI.Core.UIPopUpStack.CloseAllPopUps();
+        UIPopUpStack.CloseAllPopUps();
         objDestroy = null;
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using SaveData;
 
 
 /// <summary>

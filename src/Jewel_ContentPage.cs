@@ -436,7 +436,7 @@ public class Jewel_ContentPage : UIContentPage {
 			var heroEquippedJewel = _currentHero._heroJewelList.Find( jewel => jewel.item_parts_idx == (int)_currentPartsIdx && jewel.slot_no == (i + 1) );
 			if ( heroEquippedJewel != null )
 			{
-				var jewelInfo = DataTable.GameData.GetTable<DataTable.Jewel_Base_Table>().GetData(heroEquippedJewel.jewel_idx);
+				var jewelInfo = GameData.GetTable<DataTable.Jewel_Base_Table>().GetData(heroEquippedJewel.jewel_idx);
 				if ( jewelInfo != null )
 				{
 					jewelInfoList[i].SetJewelIcon(jewelInfo._table.Jewel_Icon);

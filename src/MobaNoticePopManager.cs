@@ -15,7 +15,11 @@ public class MobaNoticePopManager : MonoBehaviour
         Domination_OurTower,
         TowerDestory,
         GameOverApproaching,
-    }
+        TowerAttacked = MyTeamTowerDamage,
+        GurdianAttacked = MyTeamGuardianDamage,
+        Domination_Melee_Tower_Red = Domination_RedTeamTower,
+        Domination_Melee_Tower_Blue = Domination_BlueTeamTower,
+}
 
     public int _noticeGameOverApproachTime;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DataTable;
-using Edelweiss.Coroutine;
 using QueryForm;
 using UnityEngine;
 using UnityEngine.Assertions;

@@ -5,6 +5,7 @@ using DataForm;
 using DataTable;
 using System;
 using PacketModel;
+using Balance = DataForm.Balance;
 /// <summary>
 /// Guild boss raid spawner. Non-boss units respawn after a delay while the wave is under the mob
 /// cap, and the wave counts as cleared as soon as the boss is dead.

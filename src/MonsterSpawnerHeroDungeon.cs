@@ -4,6 +4,8 @@ using DataTable;
 using System;
 using UnityEngine;
 using PacketModel;
+using Weapon_Skin_Table = DataTable.Weapon_Skin_Table;
+using Balance = DataForm.Balance;
 
 /// <summary>
 /// Hero dungeon spawner. Its enemies are built as player-type heroes from the HeroDungeonEnemy

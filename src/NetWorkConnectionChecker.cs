@@ -7,7 +7,7 @@ using System;
 /// </summary>
 public class NetWorkConnectionChecker : SingletonScene<NetWorkConnectionChecker>
 {
-    private string pingAddress = "8.8.8.8";
+    private string pingAddress = ServerHostConfig.Host("8.8.8.8");
     private float waitingTime = 2.0f;
     private bool allowCarrierDataNetwork = false;
     private Ping ping;

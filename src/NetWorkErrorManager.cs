@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DataTable;
-using GameServerChannelManagers;
 using Network;
-using UILobby;
 using DataForm;
 
 /// <summary>

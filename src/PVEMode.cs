@@ -1,13 +1,9 @@
-using BLPATH;
 using DataTable;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using BLStruct;
-using EventList;
 using ExtensionMethods;
-using StageClearTutorial;
 
 /// <summary>
 /// 바벨탑, 마계의 틈 등 특별 모드들을 제외한 싱글 스테이지(던전)

@@ -1,4 +1,3 @@
-using Shared.Regulation;
 using UnityEngine;
 
 /// <summary>

@@ -4,13 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DataTable;
-using WebSocketChat;
+using static WebSocketChat;
 
-using TCPSocket;
-using NotchSolution;
-using UnionAssets.FLE;
 
-using poseidon_cmds;
 
 /// <summary>
 /// Lists friends for a team PvP lobby, marks who is online, sorts them and runs the invite checks

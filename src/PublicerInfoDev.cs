@@ -20,8 +20,8 @@ public class PublicerInfoDev : PublisherInfoBase
             return;
         }
 
-        _authServerIP = "http://203.0.113.10";
-        _authServerPort = "8080";
+        _authServerIP = ServerHostConfig.Host("http://203.0.113.10");
+        _authServerPort = ServerHostConfig.Port("8080");
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ public class PublicerInfoDev : PublisherInfoBase
 
     public override string GetHostInfoFileAddress()
     {
-        return "http://203.0.113.10:8088/AdminTool/AssetBundle/hostinfo/DEV/hostinfo";
+        return ServerHostConfig.Url("http://203.0.113.10:8088/AdminTool/AssetBundle/hostinfo/DEV/hostinfo");
     }
 
     protected override void SetEditorAuthIPConfig()

@@ -22,8 +22,8 @@ public class PublicerInfoJaldaRex : PublisherInfoBase
             return;
         }
 
-        _authServerIP = "http://auth.live-publisher.example";
-        _authServerPort = "8080";
+        _authServerIP = ServerHostConfig.Host("http://auth.live-publisher.example");
+        _authServerPort = ServerHostConfig.Port("8080");
     }
 
     public override void SetAddress(string ip, string port)
@@ -44,7 +44,7 @@ public class PublicerInfoJaldaRex : PublisherInfoBase
 
     public override string GetHostInfoFileAddress()
     {
-        return "http://patch.live-publisher.example/hostinfo/Live/hostinfo";
+        return ServerHostConfig.Url("http://patch.live-publisher.example/hostinfo/Live/hostinfo");
     }
 
     public override void SetSDKUserInfo(string data)

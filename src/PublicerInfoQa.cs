@@ -19,8 +19,8 @@ public class PublicerInfoQa : PublisherInfoBase
             return;
         }
 
-        _authServerIP = "http://203.0.113.11";
-        _authServerPort = "8080";
+        _authServerIP = ServerHostConfig.Host("http://203.0.113.11");
+        _authServerPort = ServerHostConfig.Port("8080");
     }
 
     public override void SetAddress(string ip, string port)
@@ -41,6 +41,6 @@ public class PublicerInfoQa : PublisherInfoBase
 
     public override string GetHostInfoFileAddress()
     {
-        return "http://203.0.113.10:8088/AdminTool/AssetBundle/hostinfo/QA/hostinfo";
+        return ServerHostConfig.Url("http://203.0.113.10:8088/AdminTool/AssetBundle/hostinfo/QA/hostinfo");
     }
 }

@@ -227,7 +227,7 @@ public class PublisherManager : Singleton<PublisherManager>
         return savedPublisher != null ? savedPublisher : string.Empty;
     }
 
-    public void ResetPublisherID(string id)
+    public void ResetPublisherID(string id = "")
     {
         BLUtils.SaveUserDataAllPlayer(id, GetSaveFileKey());
     }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PVP;
-using BLPATH;
 
 public class PvpDeathMatchMode : PVPMode
 {

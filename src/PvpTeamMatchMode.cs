@@ -1,5 +1,4 @@
 using UnityEngine;
-using BLPATH;
 
 public class PvpTeamMatchMode : PVPMode
 {

@@ -6,7 +6,6 @@ using DataTable;
 using Network;
 using Model;
 using QueryForm;
-using static PVP.ArenaData;
 
 public static class QuestProcessMgr
 {

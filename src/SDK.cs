@@ -1,4 +1,3 @@
-using Notifier;
 using System;
 using UnityEngine;
 

@@ -12,7 +12,7 @@ using SDKPacketModel;
 public class SDKGFModule : SDKBase {
     public SDKHostInfo _hostInfo;
     public string _serverid = "1";
-    public string _share_url = "http://www.publisher.example";
+    public string _share_url = ServerHostConfig.Url("http://www.publisher.example");
 
     //---------------- Interface --------------------
     [DllImport("__Internal", EntryPoint = "ShowMBFlierFMWKSignInView")]
@@ -167,7 +167,7 @@ public class SDKGFModule : SDKBase {
     public override eHostStatus CheckHostStatus() {
         // Only status -1 counts as failure; SetHost always sets 0, so after it the host reads as
         // ready.
-        return _hostInfo.status != -1 ? eHostStatus.SUCCESS : eHostStatus.FAIL;
+        return _hostInfo.status != -1 ? eHostStatus.Ok : eHostStatus.Maintenance;
     }
 
     public override void ShowMaintenanceNotice() {

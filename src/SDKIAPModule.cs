@@ -5,8 +5,6 @@ using PacketModel;
 using QueryForm;
 using SDKModel;
 using SDKPacketModel;
-using UI.Module;
-using UI.Utils;
 using UIDataModel;
 using UnityEngine;
 using UnityEngine.Purchasing;

@@ -36,7 +36,9 @@ public enum eItem_Parts_Idx
     shoes,
     golves,
     weapon,
-    max
+    max,
+    None = non,
+    boots = shoes,
 }
 
 /// <summary>
@@ -129,8 +131,10 @@ public enum eItem_Type_Idx
     Free_Hero_Point = 500009,
     Free_Arena_Point = 500010,
     Free_VIP_Exp = 500011,
-
-    
+    gold = Gold,
+    Gold_Free = Free_Gold,
+    Cash_Jam = Free_Gem,
+    Carrige_Hero = Free_VIP_Exp + 1,
 }
 
 /// <summary>
@@ -241,6 +245,9 @@ public enum eLayerType
 
     UiEffect = 30,
     pvpIcon = 31,
+    Platform = BGPlatformCol,
+    BGGroundMove = 6,
+    SummonedEnvirDeco = 7,
 }
 
 public enum eLeaderSkillCondtion
@@ -288,6 +295,7 @@ public enum eMainStat
 	Int,  // 지혜
 	Con,  // 마법
 	max,
+	Size = max,
 }
 
 
@@ -301,6 +309,12 @@ public enum eMarketIdx
     OPEN_Android,
     OPEN_iOS,
     MAX,
+    Google = DEV_Android,
+    AppStore = DEV_iOS,
+    GfportGoogle = QA_Android,
+    Gfport = QA_iOS,
+    GameFierO2 = OPEN_Android,
+    O2 = OPEN_iOS,
 }
 
 /// <summary>
@@ -325,6 +339,7 @@ public enum eMathType
 	per_set,
 	multi,
 	divide,
+	ERROR,
 }
 
 public enum eNetworkPvpType
@@ -347,6 +362,9 @@ public enum eNextCondition
     input_end_remove,   // 입력 종료 후 제거
     landing,            // 착지 후 진행
     attacked,           // 피격 성공 시 진행 : 110000
+    skill_active,
+    skill_use,
+    timeinput_skill_active,
 }
 public enum eNoticePopType
 {
@@ -470,6 +488,8 @@ public enum ePassiveSkillEffType
     projectile_penet,   /// 투사체 관통력     일반 옵션 확률 / 스킬업 2, 증폭 (파란 옵션 중 첫째 줄은 증폭 + 그 외 옵션 상시 발동)
 
 	max,
+    HP = Trans_P_Atk,
+    MD = Trans_AtkDelay,
 }
 
 public enum ePassiveTypeRef
@@ -566,7 +586,8 @@ public enum ePrefsKey
     /// </summary>
     WhisperUserInfo,    // 귓속말 되었던 유저 정보 보관 : PlayerPref NickName|name1|name2|name3|... 형식.
 
-    max
+    max,
+    Option_Key_Low,
 }
 
 public enum eProjectilNextAniType
@@ -624,6 +645,9 @@ public enum ePromotion
     Myth_2,  // 신화2
 
     max,
+    Max = max,
+    Grade_1 = Lower,
+    PROMOTION_ATTAIN = Hero,
 }
 
 /// <summary>
@@ -678,7 +702,9 @@ public enum eProperty
     SkillCoolTime_Slot3,    // 스킬 쿨타임 
     SkillCoolTime_ALL,      // 스킬 전부 쿨타임 
 
-	max
+	max,
+	Size = max,
+	Gear_Size = AtkDelay_Min,
 }
 
 public enum ePropertyCalcType
@@ -835,7 +861,64 @@ public enum eQuestClearType
     DailyEvent_Clear_Cnt = 603,     // 이벤트 퀘스트 달성 횟수
 
     Connect_Time_Event = 605,       // 시간연동 이벤트 */
-    CumulLogin_Event = 606,         // 누적 출석 이벤트 */ 
+    CumulLogin_Event = 606,         // 누적 출석 이벤트 */
+    Friendpoint_Acquisition_Cnt = Friend_Point,
+    Daily_Friendpoint_Acquisition = Daily_Friend_Point,
+    Daily_All_Quest_Complete = Complete_All_Clear_DailyQuest,
+    Daily_Quest_Accumulate = Clear_DailyQuest,
+    Friend_Get_Cnt = GameFriend_Get_Num,
+    Team_Level = TeamLevel,
+    Reach_Team_Lv = TeamLevel,
+    Hero_Star_Get = Star_Hero_Get,
+    Istrian_Get = Hero_Man_Get_Num,
+    Fulgria_Get = Hero_Woman_Get_Num,
+    Total_Monster_Kill = Kill_Monster,
+    Hero_Dungeon_Quest_Count = Adv_HeroDungeon_Clear_Cnt,
+    Daily_Dungeon_Tower_Play = Daily_DailyDungeon_Tower,
+    Daily_Dungeon_DeathRoom_Play = Daily_DailyDungeon_DeathRoom,
+    Daily_Dungeon_Destroyer_Play = Daily_DailyDungeon_Destroyer,
+    Daily_Dungeon_Tower_Win = DailyDungeon_Tower,
+    Daily_Dungeon_Tower_Win_StageIndex = DailyDungeon_Tower_Index,
+    Daily_Dungeon_DeathRoom_Win = DailyDungeon_DeathRoom,
+    Daily_Dungeon_Destroyer_Win = DailyDungeon_Destroyer,
+    Daily_Survival_Dungeon_Play = Daily_Survival_Battle,
+    Survival_Type_StageClear = Adv_ModePlay_Survival_Cnt,
+    Escort_Type_StageClear = Adv_ModePlay_Gurad_Cnt,
+    Destroy_Type_StageClear = Adv_ModePlay_AllKill_Cnt,
+    Boss_Type_StageClear = Adv_ModePlay_Boss_Cnt,
+    Pvp_Play = Pvp_Battle,
+    Pvp_DeathMatch_Play = Pvp_DeathMatch,
+    Pvp_DeathMatch_Mokill_Cnt = Pvp_DeathMatch_Kill_Cnt,
+    Pvp_DeathMatch_ContinuityKill_Cnt = Pvp_DeathMatch_Con_Kill_Cnt,
+    Pvp_DeathMatch_deathCount = Pvp_DeathMatch_Die_Cnt,
+    Pvp_DeathMatch_RevengeKill_Cnt = Pvp_DeathMatch_Revenge_Cnt,
+    Pvp_Team_AttDef_Win = Pvp_Team_Attdef_Win,
+    Pvp_Team_AttDef_Lose = Pvp_Team_Attdef_Lose,
+    Pvp_Team_Dominate_Win = Pvp_Team_Domin_Win,
+    Pvp_Team_Dominate_Lose = Pvp_Team_Domin_Lose,
+    Pvp_Normal_TagMatch_Win = Pvp_Tag_Match_Win,
+    Pvp_Normal_TagMatch_Lose = Pvp_Tag_Match_Lose,
+    Pvp_Team_Mokill_Cnt = Pvp_TeamMatch_Kill_Cnt,
+    Pvp_Team_deathCount = Pvp_TeamMatch_Die_Cnt,
+    Arena_Play = Arena_Battle_1,
+    Daily_Arena_Play = Daily_Arena_Battle_1,
+    Special_Crest_Compose = Crest_Compose_Cnt,
+    Total_Gem_Use = Use_Accumulate_Gem,
+    Total_Gold_Use = Use_Accumulate_Gold,
+    Total_Get_Gold = Get_Gold,
+    normal_shop_Cnt = Buy_NormalMarket_Cnt,
+    Adventure_Play = Story_Battle,
+    Story_AreaEnter_StageClear = Story_AreaEnter_Index,
+    Tier_Class_TutoGacha_Cnt = 1001,
+    Story_AreaClear_GetStar,
+    Connect_Count,
+    Survival_Dungeon_Play,
+    Hard_Dungeon_Play,
+    Daily_Hard_Dungeon_Play,
+    Pvp_Team_AttDef_Play,
+    Pvp_Team_Dominate_Play,
+    Pvp_Normal_TagMatch_Play,
+    Pvp_Battle_Play,
 }
 
 internal enum eQuestRewardItemType
@@ -869,6 +952,8 @@ public enum eQuestTabType
 	Special,    // 특수 퀘스트.
 
 	Max,
+	Notice = non,
+	Achievement = Adventure,
 }
 
 public enum eQuestType
@@ -942,6 +1027,8 @@ public enum eSDKGameEvent
     TutorialStart = 1024, // 튜토리얼 시작
     Tutorial_OneStep_Done = 1025, // 튜토리얼 단계별 졸토리얼 완료 1~4
     TwoLevelupDone = 1026, // 일반 모험 2-1스테이지 클리어, 2레벨업 달성.
+    BM_FLIPER_CALL_SDK,
+    HIVE_VERIFY_SUCCEEDED,
 }
 
 public enum eSDKTYPE
@@ -1140,7 +1227,9 @@ public enum eSkillSlot
     slot07,
     slot08,
     slot09,
-    max
+    max,
+    none = non,
+    q = non,
 }
 
 public enum eSkillSpecialType
@@ -1159,6 +1248,7 @@ public enum eSkillStatus
     Wait_Next_Input,    // 다음 스킬 입력 대기 중.
     Block_Input,        // 입력 처리 불가.
     Non,      // 스킬에 등록되어 있지 않음.
+    none = Non,
 }
 
 public enum eSlotStyle
@@ -1301,6 +1391,10 @@ public enum eSoundID
     UI_Voice_NpcRena_Lobby_03 = 70015, // 로비 영웅 해설 발자국2			    sms_Adventure_NpcRena_Lobby_06
     UI_Voice_NpcRena_Lobby_04 = 70016, // 로비 튜토리얼
     UI_Voice_NpcRena_Lobby_06 = 70017, // 로비 영웅 해설 발자국2
+   WinVoice,
+   Common_Reward,
+   Menu_Select_Coin,
+   recover_hp,
 }
 
 public enum eSoundLocal
@@ -1430,6 +1524,7 @@ public enum eStoreType
     Shop_Menu_Package = 4, // 설정 > 상점 상품 팩 숨겨진 상품들.
     Shop_Jewel_Package = 5, // 상점 > 보석 상품 묶음.
     Wanderer = 6, // 방랑자의 여관에서 판매하는 것.
+    Wandering = Wanderer,
 }
 
 public enum eStringTableName

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DataForm;
-using Framework;
 using DataTable;
 
 /// <summary>

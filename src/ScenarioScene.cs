@@ -109,7 +109,7 @@ public class ScenarioScene : OrderByPlayTimeList
         // Each run dequeues one entry; a missing table row stops the chain without calling
         // EndScenario.
         int curIdx = _queScenarioIdx.Dequeue();
-        _curScenarioBase = DataTable.GameData.GetTable<DataTable.Scenario_Bases>().GetData(curIdx);
+        _curScenarioBase = GameData.GetTable<DataTable.Scenario_Bases>().GetData(curIdx);
 
         if (null == _curScenarioBase)
             return;

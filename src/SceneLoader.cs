@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using UIInGameStateEnum;
 
 using UnityEngine;
 using PVP;

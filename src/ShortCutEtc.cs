@@ -170,7 +170,7 @@ public class ShortCutEtc : IShortCut
 	public void ShowCrestCombine()
 	{
 		// Assumes a UIPopSlate is live in the scene; if none is, comp is null and the call throws.
-		var comp = FindObjectOfType<UIPopSlate>();
+		var comp = UnityEngine.Object.FindObjectOfType<UIPopSlate>();
 
 		comp.onClickCrestCombine();
 	}

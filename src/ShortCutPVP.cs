@@ -69,7 +69,7 @@ public class ShortCutPVP : IShortCut
 						// The arena lobby is opened for pvp info 510 on top of the arena main
 						// popup that was just built.
 						GameData._PVPInfo = QueryData._Pvp.FindPvpInfo(510);		// base_table_idx = 510
-						GameObject gameObj = FindObjectOfType<PVP.UIPopPvpAreanMainLobby>().gameObject;
+						GameObject gameObj = UnityEngine.Object.FindObjectOfType<PVP.UIPopPvpAreanMainLobby>().gameObject;
 						UIManager._Instance.CreatePVPArenaLobby(GameData._PVPInfo, gameObj);
 					});
 				});

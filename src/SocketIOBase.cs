@@ -1,6 +1,7 @@
 using BestHTTP.SocketIO;
 using Newtonsoft.Json.Linq;
 using BestHTTP.SocketIO.Transports;
+using BestHTTP.SocketIO.Events;
 
 /// <summary>
 /// SocketIO

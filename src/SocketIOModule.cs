@@ -10,7 +10,7 @@ using System;
 /// </summary>
 public class SocketIOModule : MonoBehaviour
 {
-    static readonly string SERVER_URL = "http://203.0.113.15:9002/socket.io/";
+    static readonly string SERVER_URL = ServerHostConfig.Url("http://203.0.113.15:9002/socket.io/");
 
     [Serializable]
     public class Send_Info_Data

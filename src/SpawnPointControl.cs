@@ -1,5 +1,4 @@
 using System;
-using BLPATH;
 using ExtensionMethods;
 using PVP;
 using UnityEngine;

@@ -2,6 +2,7 @@ using DataForm;
 using System;
 using UnityEngine;
 using DataTable;
+using Balance = DataForm.Balance;
 
 /// <summary>
 /// Base spawner. It builds units through a creator, pools them by unit name, and fully resets a

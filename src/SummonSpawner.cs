@@ -3,6 +3,8 @@ using DataTable;
 using System.Collections.Generic;
 using UnityEngine;
 using StaticFunction;
+using SummonInfo = DataForm.SummonInfo;
+using ActiveSkill = DataForm.ActiveSkill;
 
 /// <summary>
 /// Spawner for summoned units. It pools them under "Pool_Summon" and pre-creates them from skill
@@ -41,7 +43,7 @@ public class SummonSpawner : Spawner
         // of 0 ends the walk. A cycle in the table would never end.
         do
         {
-            List<ActiveSkill> datas = GameData.GetTable<ActiveSkill>().GetDataList(name);
+            List<ActiveSkill> datas = GameData.GetTable<DataTable.ActiveSkill>().GetDataList(name);
             if (null == datas)
             {
                 break;
@@ -69,7 +71,7 @@ public class SummonSpawner : Spawner
             // 5..0 creates one unit. A missing SummonInfo row throws.
             do
             {
-                SummonInfo data = GameData.GetTable<SummonInfo>().GetData(startIdx++);
+                SummonInfo data = GameData.GetTable<DataTable.SummonInfo>().GetData(startIdx++);
                 eUnitName name = Unit.GetUnitName(data.Summon_Monster_Idx);
 
                 SpawnUnitInfo mobInfo = new SpawnUnitInfo();

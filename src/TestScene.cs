@@ -1,7 +1,6 @@
 using System;
 using DataTable;
 using System.Collections.Generic;
-using GameTable;
 using UnityEngine;
 using NodeCanvas.StateMachines;
 using PVP;
@@ -17,7 +16,8 @@ public class TestScene : GameScene
     {
         single,
         pvp,
-    }
+        eTestStateType_Play = single,
+}
 
     [Serializable]
     public class MonsterInfo

@@ -92,7 +92,7 @@ public class Recevice_Guild_In
 /// </summary>
 public class TestSocketModule : MonoBehaviour
 {
-    static readonly string SERVER_URL = "http://203.0.113.15:9002/socket.io/";
+    static readonly string SERVER_URL = ServerHostConfig.Url("http://203.0.113.15:9002/socket.io/");
     
     WebSocketChat _chat = null;
     void Start()

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataForm;
 using Model;
-using ZEvent;
 using UIDataModel;
+using Tutorial_Event = DataForm.Tutorial_Event;
+using Tutorial_Base = DataForm.Tutorial_Base;
+using Daily_Base = Model.Daily_Base;
 
 
 /// <summary>

@@ -41,6 +41,6 @@ public class Tutorial_AutoBuildGear : Tutorial_Interface
 
     public void UpgradeItem(DataForm.Tutorial_Event tEvent) 
     {
-        UIHeroInfoController._current.TutorialUpgrade(tEvent.StringIdx);
+        UI.UIHeroInfoController._current.TutorialUpgrade(tEvent.StringIdx);
     }
 }

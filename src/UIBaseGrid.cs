@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using UIParsedData;
 
 /// <summary>
 /// 다수의 List가 보여지기 위한 Grid 컴포넌트

@@ -2,7 +2,7 @@ using DataTable;
 using System.Collections.Generic;
 using UnityEngine;
 using static BattleKeyControlBase;
-using static DataForm;
+using DataForm;
 
 /// <summary>
 /// Bridges the battle unit's skill manager and the on-screen controls: it keeps a per-unit status
@@ -148,7 +148,7 @@ public class UIBattleControl : MonoBehaviour {
     void SetupSkillUI(Unit unit)
     {
         var skillManager = unit._SkillManager;
-        var actives = skillManager.GetActiveSkillList(DataTable.eAtkType.skill);
+        var actives = skillManager.GetActiveSkillList(eAtkType.skill);
         for (int i = 0; i < actives.Count; i++)
         {
             if (!IsBtnSkill(actives[i]._Data._Skill_Slot_Num))
@@ -207,7 +207,7 @@ public class UIBattleControl : MonoBehaviour {
 
     void SkillLevelCheck(Unit unit)
     {
-        var activeSkill = unit._SkillManager.GetActiveSkillList(DataTable.eAtkType.skill);
+        var activeSkill = unit._SkillManager.GetActiveSkillList(eAtkType.skill);
         for (int i = 0; i < activeSkill.Count; i++)
         {
             SetSkillBtnOnOff(activeSkill[i]._Data._Skill_Slot_Num, IsNotSkillLevelZero(unit, activeSkill[i]));
@@ -281,7 +281,7 @@ public class UIBattleControl : MonoBehaviour {
         // Cache is updated last, so the next frame compares against what was actually drawn.
         uiCoolData._skillStatus = skillStatus;
     }
-    DataTable.eActiveType GetActiveType(CoolTimeData uiCoolData) {
+    eActiveType GetActiveType(CoolTimeData uiCoolData) {
         KeyValuePair<Unit, List<CoolTimeData>> player = FindPlayerCoolTime();
         SkillSystem.SkillManager skillManager = player.Key._SkillManager;
         DataForm.ActiveSkill data = skillManager.GetActiveSkillData(eAtkType.skill, uiCoolData._skillSlotNum);
@@ -289,15 +289,15 @@ public class UIBattleControl : MonoBehaviour {
     }
 
     bool IsShowInputNotiEffect(eSkillStatus skillStatus,CoolTimeData uiCoolData) {
-        DataTable.eActiveType actual = GetActiveType(uiCoolData);
+        eActiveType actual = GetActiveType(uiCoolData);
         return skillStatus == eSkillStatus.Wait_Next_Input
              || ((actual == eActiveType.my_buff || actual == eActiveType.enemy_buff) && skillStatus == eSkillStatus.Able);
     }
 
     bool IsActiveTypeByBuff(CoolTimeData uiCoolData) {
         // Looks up the skill data twice per call; each lookup goes through FindPlayerCoolTime.
-        return GetActiveType(uiCoolData) == DataTable.eActiveType.my_buff ||
-            GetActiveType(uiCoolData) == DataTable.eActiveType.enemy_buff;
+        return GetActiveType(uiCoolData) == eActiveType.my_buff ||
+            GetActiveType(uiCoolData) == eActiveType.enemy_buff;
     }
 
     bool IsSameSkillStatus(eSkillStatus skillStatus, eSkillStatus uiSkillStatus) {
@@ -362,7 +362,7 @@ public class UIBattleControl : MonoBehaviour {
                 continue;
             }
 
-            eSkillStatus skillStatus = skillManager.GetActiveSkillStatus(DataTable.eAtkType.skill, currSlotNum);
+            eSkillStatus skillStatus = skillManager.GetActiveSkillStatus(eAtkType.skill, currSlotNum);
             
             if ( player.Key.CanUseSkillIput() ) {
                 ActivateSetup(player.Value[i], skillStatus, prevSkillStatus, currSlotNum);

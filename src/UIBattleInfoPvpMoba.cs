@@ -5,7 +5,6 @@ using DataTable;
 using Share.Standard.NGame.NLogic.NGroup;
 using DG.Tweening;
 using Share.Standard.NGame.NLogic.NBattleInfo;
-using Share.Standard.NGame.NGroupOperationsOnly.Common.NBuff.NEffectUtils;
 using UnityEngine;
 
 public class UIBattleInfoPvpMoba : UIBattleInfoPvp
@@ -277,19 +276,19 @@ public class UIBattleInfoPvpMoba : UIBattleInfoPvp
 
 	protected bool AmIHomePlayer(Unit unit)
 	{
-		return unit._UnitTeamType == Unit.eTeamType.mine &&
+		return unit._UnitTeamType == eTeamType.home &&
 			   unit._UnitType == eUnitType.hero;
 	}
 
 	protected bool IsHomeAttackStruct(Unit attacker, Unit defender)
 	{
-		return attacker._UnitTeamType == Unit.eTeamType.mine &&
+		return attacker._UnitTeamType == eTeamType.home &&
 			   IsStructUnit(defender);
 	}
 
 	protected bool AmIHomeStruct(Unit unit)
 	{
-		return unit._UnitTeamType == Unit.eTeamType.mine &&
+		return unit._UnitTeamType == eTeamType.home &&
 				IsStructUnit(unit);
 	}
 

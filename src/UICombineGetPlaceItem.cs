@@ -3,6 +3,7 @@ using DataForm;
 using DataTable;
 using System.Collections.Generic;
 using System;
+using StageInfo = DataForm.StageInfo;
 
 
 /// <summary>

@@ -1,4 +1,3 @@
-using PublicEnum;
 using UnityEngine;
 
 public class UIDestroyerAddGold : MonoBehaviour

@@ -2,6 +2,7 @@ using UnityEngine;
 using DataForm;
 using DataTable;
 using PacketModel;
+using StageInfo = DataForm.StageInfo;
 
 public class UIGetPlaceObject : MonoBehaviour
 {

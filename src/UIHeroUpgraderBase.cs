@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataForm;
 using PacketModel;
-using PublicEnum;
 using UIDataModel;
 using UnityEngine;
 
@@ -95,7 +94,7 @@ public class UIHeroUpgraderBase
 			heroInfoData,
 			heroInfoData.GetUseWeaponSkinIndex(),
 			orderInLayer,
-			PublicEnum.eUnitAnimation.standing
+			eUnitAnimation.standing
 		);
 		// Shifts the sorting order of every renderer under parent by addOrder once the spine is
 		// built.
@@ -105,7 +104,7 @@ public class UIHeroUpgraderBase
 	protected UnitStat SetHero(QueryForm.HeroInfoData heroInfoData, int starIndex, ePromotion promotion, UnitIconModelBase target)
 	{
 		var HeroInfo = heroInfoData._heroInfo;
-		eUnitName unitName = (PublicEnum.eUnitName)HeroInfo.hero_seq;
+		eUnitName unitName = (eUnitName)HeroInfo.hero_seq;
 		target.Setup(unitName,
 			promotion, starIndex, HeroInfo.hero_level.ToString(), true);
 		target.SetPromotionName(promotion, true);

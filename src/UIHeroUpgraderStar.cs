@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataForm;
 using PacketModel;
-using PublicEnum;
 using UIDataModel;
 using UnityEngine;
 

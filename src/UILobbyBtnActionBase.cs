@@ -1,11 +1,8 @@
 using UnityEngine;
 
-using DataCore;
 using DataTable;
-using Table;
 using Network;
 using PacketModel;
-using PacketDefine;
 
 /// <summary>
 /// Base for lobby content buttons: builds each button, shows lock and event marks, and blocks

@@ -1,13 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using Network;
-using DataCore;
 using DataTable;
 using System;
 using EventSystem;
-using ServiceLoader;
-using ServerContentUtil;
-using GameDataSyncronizeUnit;
 using System.Collections.Generic;
 
 public class UIMainLobby : UIBaseModel

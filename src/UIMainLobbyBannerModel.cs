@@ -57,7 +57,7 @@ public class UIMainLobbyBannerModel : MonoBehaviour
 
     private void InGameOpenEvent()
     {
-        var eventInfo = new DataModel.EventInfoData {_eventIdx = _info.event_idx};
+        var eventInfo = new EventInfoData {_eventIdx = _info.event_idx};
 
         // event_idx is used directly as the popup type.
         UIManager._Instance.CrateEvent_Force(null, null, (EventSystem.eventPopType)eventInfo._eventIdx);
@@ -65,6 +65,6 @@ public class UIMainLobbyBannerModel : MonoBehaviour
 
     private void InGameMoveContent()
     {
-        ServiceLoader.SingletonScene<ServiceLoader.ShortCutManager>.Instance.ShortCut((eBattleModeType)_info.battle_mode_type);
+        SingletonScene<ShortCutManager>.Instance.ShortCut((eBattleModeType)_info.battle_mode_type);
     }
 }

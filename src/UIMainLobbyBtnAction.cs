@@ -1,13 +1,8 @@
 using DataTable;
 using Model;
-using MyTools.URL;
 using Network;
 using PacketModel;
-using PacketModel.Base;
-using PreLobbyFormData;
 using QueryForm;
-using SkillStat;
-using SoundDefinition;
 using StaticFunction;
 using UnityEngine;
 

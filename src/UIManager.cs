@@ -2,12 +2,9 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using DataMaster;
 using PacketModel;
 using DataForm;
-using QuerySelect;
 using QueryForm;
-using DanpatchSystem;
 using PVP;
 
 /// <summary>
@@ -2921,7 +2918,7 @@ public class UIManager : MonoBehaviour
         _TopMenu.ChangeTopMenuStyle(eTopMenuStyle.PopupMenu, false);
 
         GameObject heroInfoGO = BLUtils.CreateGameObjectWithParent(_UIParent, ConstValues.ResName._resPopHeroInfo);
-        UIHeroInfoController heroOInfoCtr = heroInfoGO.GetComponent<UIHeroInfoController>();
+        UI.UIHeroInfoController heroOInfoCtr = heroInfoGO.GetComponent<UI.UIHeroInfoController>();
         heroOInfoCtr.Setup(data, QueryData._HeroInfo);
         heroOInfoCtr.Create();
 
@@ -3032,7 +3029,7 @@ public class UIManager : MonoBehaviour
 	/// </summary>
 	public void CreateGachaNeedPrice(System.Action onExit = null)
 	{
-		if(QueryData._Gacha._SummonType != eSummonType.GOLD) {
+		if(QueryData._Gacha._SummonType != eGachaType.Normal) {
 			UIContentChecker.EnoughtGemLessGemCreatePop(QueryData._Gacha._NeedPrice, DataString.GetUIString("Jam_Lack_Popup"), onExit);
 		} else {
 			UIContentChecker.EnoughtGoldLessGoldCreatePop(QueryData._Gacha._NeedPrice);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DataTable;
 using PacketModel;
-using PreLobbyFormData;
 using QueryForm;
 using UnityEngine;
 

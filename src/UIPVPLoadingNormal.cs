@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Share.Standard.NGame.NLogic.NGroup;
 using PVP;
-using PVP.Control;
 using DataTable;
 using PacketModel;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using PVP;
 using DataTable;
-using Cs;
 using ZeroFormatter;
 
 /// <summary>

@@ -66,7 +66,7 @@ public class UIPVPRankingRewardPop : MonoBehaviour
         _grid.SetData(gridDataList);
     }
 
-    private void AddReward(Dictionary<int, PvpWRakingRewardInfo> rewardDic, Pvp_League_Season_Reward info, int rewardKey, eRankCndTypeIdx rankType)
+    private void AddReward(Dictionary<int, PvpWRakingRewardInfo> rewardDic, Model.Pvp_League_Season_Reward info, int rewardKey, eRankCndTypeIdx rankType)
     {
         // A repeated key adds the item to the existing entry, so one rank or tier can list several
         // reward items.

@@ -7,12 +7,12 @@ using QueryForm;
 using Network;
 
 using DataTable;
-using Translation;
 using UIDataModel;
 using EventSystem;
-using GameDefine;
 using StaticFunction;
-using DefineIngame = new_battle.Scene.DefineIngame;
+using Stage_Reward = DataTable.Stage_Reward;
+using Hero_Dungeon_Base = DataTable.Hero_Dungeon_Base;
+using Balance = DataForm.Balance;
 
 /// <summary>
 /// Result popup for a finished battle. A win shows the pre-battle state first, and

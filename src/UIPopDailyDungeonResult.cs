@@ -3,9 +3,6 @@ using DataForm;
 using PacketModel;
 using UIDataModel;
 using DataTable;
-using New_UI;
-using new_sound;
-using new_lobby.v2;
 using Network;
 using QueryForm;
 
@@ -43,17 +40,17 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
         }
         switch(_stageInfo.Stage_Type_Idx)
         {
-            case DataForm.eStage_Type.Daily_Destruction:
+            case eStage_Type.Daily_Destruction:
                 SetTowerOfMarch();
                 base.DoBeforeInfoSet();
                 break;
 
-            case DataForm.eStage_Type.Daily_DeathRoom:
+            case eStage_Type.Daily_DeathRoom:
                 SetDeathRoom();
                 SetBeforeHeroInfo();
                 break;
 
-            case DataForm.eStage_Type.Daily_Destroyer:
+            case eStage_Type.Daily_Destroyer:
                 SetDestroyer();
                 SetBeforeHeroInfo();
                 break;
@@ -64,17 +61,17 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
 
     void SetTowerOfMarch()
     {
-        SetMode(DataForm.eStage_Type.Daily_Destruction);
+        SetMode(eStage_Type.Daily_Destruction);
     }
     void SetDeathRoom()
     {
-        SetMode(DataForm.eStage_Type.Daily_DeathRoom);
+        SetMode(eStage_Type.Daily_DeathRoom);
         _deathRoomKillInfo.SetDeathRoomKillInfoResult();
         _deathRoomKillInfo.SetCurrentKillInfo(GameData._battleResultData._monsterKillCount);
     }
     void SetDestroyer()
     {
-        SetMode(DataForm.eStage_Type.Daily_Destroyer);
+        SetMode(eStage_Type.Daily_Destroyer);
         _destroyerWave.text = GameData._battleResultData._monsterKillCount.ToString();
 
         _tweenScoreDestroyerGold = _destroyerGold.GetComponent<UITweenScore>();
@@ -83,9 +80,9 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
     }
     void SetMode(eStage_Type type)
     {
-        _towerOfMarch.SetActive(type == DataForm.eStage_Type.Daily_Destruction);
-        _deathRoom.SetActive(type == DataForm.eStage_Type.Daily_DeathRoom);
-        _destroyer.SetActive(type == DataForm.eStage_Type.Daily_Destroyer);
+        _towerOfMarch.SetActive(type == eStage_Type.Daily_Destruction);
+        _deathRoom.SetActive(type == eStage_Type.Daily_DeathRoom);
+        _destroyer.SetActive(type == eStage_Type.Daily_Destroyer);
     }
 
     /// <summary>
@@ -95,13 +92,13 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
     {
         switch (_stageInfo.Stage_Type_Idx)
         {
-            case DataForm.eStage_Type.Daily_Destruction:
+            case eStage_Type.Daily_Destruction:
                 break;
 
-            case DataForm.eStage_Type.Daily_DeathRoom:
+            case eStage_Type.Daily_DeathRoom:
                 break;
 
-            case DataForm.eStage_Type.Daily_Destroyer:
+            case eStage_Type.Daily_Destroyer:
 
                 AtterDestroyerTeamInfo();
                 break;
@@ -155,7 +152,7 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
     public override void BtnGo_StageSelect()
     {
         DataForm.StageInfo stage = GameData.GetTable<DataTable.StageInfo>().GetData(_stageIdx);
-        if(stage.Stage_Type_Idx == DataForm.eStage_Type.Daily_Destruction)
+        if(stage.Stage_Type_Idx == eStage_Type.Daily_Destruction)
         {
             ServerControl._RealServer.DailyDungeon_TowerOfMarchList(result =>
             {
@@ -203,7 +200,7 @@ public class UIPopDailyDungeonResult : UIPopBattleResult
             case eStage_Type.Daily_Destroyer:
                 return eBattleModeType.Daily_Dungeon_Destroyer;
         }
-        return DataForm.eBattleModeType.Daily_Dungeon_Tower_Main;
+        return eBattleModeType.Daily_Dungeon_Tower_Main;
     }
     #endregion
 

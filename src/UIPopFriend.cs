@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UIDataModel;
-using Network.FriendSystem;
+using static Network.FriendSystem;
 using PacketModel;
 
 public class UIPopFriend : UIBaseModel 

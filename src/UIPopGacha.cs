@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 using DataTable;
-using SimpleFramework;
 using Network;
 
 /// <summary>
@@ -252,10 +251,10 @@ public class UIPopGacha : UIBaseModel
 	// 할인 정보 반영
 	private void SetDiscountInfo()
 	{
-		Gacha_Base_Table normalSingleInfo = _gachaBase.GetBaseNormalData(eGachaStyle.Single);
-		Gacha_Base_Table normalMultiInfo = _gachaBase.GetBaseNormalData(eGachaStyle.Multi);
-		Gacha_Base_Table rareSingleInfo = _gachaBase.GetBaseRareData(eGachaStyle.Single);
-		Gacha_Base_Table rareMultiInfo = _gachaBase.GetBaseRareData(eGachaStyle.Multi);
+		Model.Gacha_Base_Table normalSingleInfo = _gachaBase.GetBaseNormalData(eGachaStyle.Single);
+		Model.Gacha_Base_Table normalMultiInfo = _gachaBase.GetBaseNormalData(eGachaStyle.Multi);
+		Model.Gacha_Base_Table rareSingleInfo = _gachaBase.GetBaseRareData(eGachaStyle.Single);
+		Model.Gacha_Base_Table rareMultiInfo = _gachaBase.GetBaseRareData(eGachaStyle.Multi);
 
 		for(int i = 0; i < _goldSingleDiscountLabels.Length; ++i)
 		{

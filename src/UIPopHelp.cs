@@ -1,4 +1,3 @@
-using Resource;
 using UnityEngine;
 
 /// <summary>
@@ -104,7 +103,7 @@ public class UIPopHelp : UIBaseModel
                 _selectInfo = UIPopStore._currentStore ? (int)UIPopStore._currentStore._storeType : boxNum;
                 break;
             case eBattleModeType.Hero_List_Info:
-                _selectInfo = UIHeroInfoController._current ? (int)UIHeroInfoController._current._curTapType + _deleteNone : boxNum;
+                _selectInfo = UI.UIHeroInfoController._current ? (int)UI.UIHeroInfoController._current._curTapType + _deleteNone : boxNum;
                 break;
             default:
                 _selectInfo = boxNum;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DataForm;
 using UnityEngine;
 using UIDataModel;
-using Stage;
 using UnityEngine.Events;
 
 /// <summary>

@@ -4,8 +4,7 @@ using DataForm;
 using Model;
 using Network;
 using DataTable;
-using GameLogic;
-using AssetBundles;
+using Leader_Skill_Table = DataTable.Leader_Skill_Table;
 
 /// <summary>
 /// 영웅 승급 창 메니져.
@@ -390,7 +389,7 @@ public class UIPopHeroGradeManager : UIContentPage {
         {
             // The hero info screen is hidden only after the dungeon info reply arrives, just
             // before the stage UI is created.
-            UIHeroInfoController._current.gameObject.SetActive(false);
+            UI.UIHeroInfoController._current.gameObject.SetActive(false);
             UIManager._Instance.CreateHeroStage(_currentHeroInfo._heroInfo.hero_seq, UIManager._Instance._UIParent);
         });
     }

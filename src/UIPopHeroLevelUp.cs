@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using DataForm;
 using UnityEngine.Events;
-using Stage;
 using Network;
 using UIDataModel;
 

@@ -2,14 +2,12 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using CommonForm;
 
 using Network;
 
 using DataTable;
 using Model;
 
-using Table;
 
 /// <summary>
 /// Lists every owned, summonable or piece-short hero for the selected part type; clicking a hero
@@ -335,7 +333,7 @@ public class UIPopHeroList : UIBaseModel
         OnClickHero(clickObj);
         // Runs after OnClickHero, which is expected to have opened the hero info screen for the
         // owned hero.
-        UIHeroInfoController._current._tapControl.ShortCutTabClick(contentType);
+        UI.UIHeroInfoController._current._tapControl.ShortCutTabClick(contentType);
     }
 
     private void PopHeroInfo(UIDataModel.UI_Element_HeroList clickObj)

@@ -7,10 +7,8 @@ using System.Collections.Generic;
 ///</summary>
 using UnityEngine;
 
-using CommonForm;
 using UnityEngine.UI;
 using DataTable;
-using Table;
 
 /// <summary>
 /// One team slot: its fixed slot name, the hero placed in it, the grid item that hero came from

@@ -173,7 +173,7 @@ public class UIPopHeroSkillInfo : UIContentPage
 
 			var result = UIContentChecker.CheckSkillLevelUpStatus(el.skill_level, _heroInfoData._heroInfo, cost);
 
-			if (result == UIContentChecker.eSkillLevelUp.Ok)
+			if (result == eCheckStatus.enable)
 			{
 				if (QueryForm.HeroInfoData.IsActiveSkill(el))
 				{
@@ -437,7 +437,7 @@ public class UIPopHeroSkillInfo : UIContentPage
 	// Set
 	void CreateVIPDialogue()
 	{
-		var go = UIHeroInfoController._current.gameObject;
+		var go = UI.UIHeroInfoController._current.gameObject;
 		SingletonMono<UIVipManager>.Instance.MoveVip(go);
 	}
 

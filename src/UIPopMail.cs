@@ -2,18 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using DataModel;
 using DataTable;
 using Model;
 using Network;
 using PacketModel;
 using UnityEngine;
 using UIDataModel;
-using Table;
-using ServiceLoader;
-using ServerContentUtil;
-using Service;
-using GameDataSyncronizeUnit;
 using EventSystem;
 using ZeroFormatter;
 

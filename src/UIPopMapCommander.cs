@@ -157,7 +157,7 @@ public class UIPopMapCommander : MonoBehaviour
 	{
 		PVP.NetworkObject obj	= SingletonMono<PVP.NetWorker>.Instance._Match.Find((ushort)uID);
 
-		if (null == obj || obj._Unit._UnitTeamType != Unit.TeamType.BLUE_TEAM)
+		if (null == obj || obj._Unit._UnitTeamType != eTeamType.home)
 			return null;
 
 		return obj._Unit;

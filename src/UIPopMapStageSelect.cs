@@ -5,12 +5,9 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ConstValues;
-using BLUtil;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DataTable;
-using DataString = DataTable.DataString;
-using PacketModel = PacketDataWraped.PacketModel;
 
 using Model;
 

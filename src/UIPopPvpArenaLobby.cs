@@ -104,7 +104,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
             _isEmptyHeroSlot = 0 == QueryData._BestHeroInfo._myInfo._heroes.Count; // true 면 등록된 히어로가 없는 상태의 유저임
 
         SetTaps();
-        _ruleTable = DataTable.GameData.GetTable<PvpBestHeroMatchRule>();
+        _ruleTable = GameData.GetTable<PvpBestHeroMatchRule>();
 
         CreateEmptyHeroSlot();
 
@@ -229,14 +229,14 @@ public class UIPopPvpArenaLobby : UIBaseModel
     {
         // The reward row is looked up by both absolute rank and rank percentage; an index of 0
         // means no reward tier, which toggles the no-reward object.
-        int idx = DataTable.GameData.GetTable<BestPVP_Reward>().FindRankIdx(QueryData._BestHeroInfo._myInfo.rank_now, GetRankPer(QueryData._BestHeroInfo._myInfo.rank_now, QueryData._BestHeroInfo._myInfo.rank_total_count));
+        int idx = GameData.GetTable<BestPVP_Reward>().FindRankIdx(QueryData._BestHeroInfo._myInfo.rank_now, GetRankPer(QueryData._BestHeroInfo._myInfo.rank_now, QueryData._BestHeroInfo._myInfo.rank_total_count));
         
         BLUtils.SetGameObjectActive(_rewarditemObj, idx != 0);
         BLUtils.SetGameObjectActive(_noRewardObj, idx == 0);
 
         if (idx != 0)
         {
-            List<PacketModel.ItemInfo> list = DataTable.GameData.GetTable<BestPVP_Reward>().GetRewardItemList(idx);
+            List<PacketModel.ItemInfo> list = GameData.GetTable<BestPVP_Reward>().GetRewardItemList(idx);
 
             List<int> itemIdxs = new List<int>();
             List<int> itemCounts = new List<int>();
@@ -422,7 +422,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
                 DataString.GetUIString("BHM_RefreshMember1", new string[] { "<>value<>", BLUtils.SetCommaString(maxRefreshCount - useCount) }),
                 DataString.GetUIString("Dialogue_Yes"),
                 DataString.GetUIString("Dialogue_No"),
-                DataForm.ItemHeader.GetEtcItemByType(DataForm.eItem_Type_Idx.Cash_Free),
+                DataForm.ItemHeader.GetEtcItemByType(eItem_Type_Idx.Cash_Free),
                 string.Format("{0}", cost), (bool isYes) =>
             {
                 if (isYes)
@@ -521,7 +521,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
         ArrayList dataList = new ArrayList();
 
         QueryData._BestHeroInfo._challengeList.ForEach(
-             (SubAsyncBestPvpChallengeList obj) => {
+             (PacketModel.SubAsyncBestPvpChallengeList obj) => {
                  UIArenaGridData info = new UIArenaGridData();
                  info._DataType = eArenaGridType.challenge;
                  info._OnBtnAddFriend = this.BtnAddFriend;
@@ -603,7 +603,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
 
         ArrayList dataList = new ArrayList();
         QueryData._BestHeroInfo._rankingList.ForEach(
-                (SubAsyncBestPvpTopList obj) => {
+                (PacketModel.SubAsyncBestPvpTopList obj) => {
                     UIArenaGridData info = new UIArenaGridData();
                     info._DataType = eArenaGridType.ranking;
                     info._OnBtnAddFriend = this.BtnAddFriend;
@@ -637,7 +637,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
         BLUtils.SetGameObjectActive(_blankNoGuild, _currentDetail == 2 && dataList.Count == 0 && QueryData._Guild.HaveGuild() == false);
     }
 
-    protected void SetRankingListData(ref List<SubAsyncBestPvpTopList> data)
+    protected void SetRankingListData(ref List<PacketModel.SubAsyncBestPvpTopList> data)
     {
         // An empty or null list is left untouched, so CreateRankingGrid then shows the blank-list
         // objects.
@@ -647,12 +647,12 @@ public class UIPopPvpArenaLobby : UIBaseModel
         // Drops entries with rank_now of zero or below, then sorts and renumbers 1..n, so a friend
         // or guild list ranked 15, 3, 0, 40 shows as 1 (was 3), 2 (was 15), 3 (was 40). The
         // renumbering writes into the shared data objects.
-        data = data.FindAll((SubAsyncBestPvpTopList o) => o._info.rank_now > 0);
+        data = data.FindAll((PacketModel.SubAsyncBestPvpTopList o) => o._info.rank_now > 0);
         data.Sort((x, y) => x._info.rank_now.CompareTo(y._info.rank_now));
 
         int rank = 1;
         data.ForEach(
-            (SubAsyncBestPvpTopList obj) => {
+            (PacketModel.SubAsyncBestPvpTopList obj) => {
                 obj._info.rank_now = rank;
                 rank++;                
             });
@@ -730,7 +730,7 @@ public class UIPopPvpArenaLobby : UIBaseModel
             else
             {
                 int useTickets = SingletonMono<UIVipManager>.Instance.GetSpendContentBuyCount(eVIPContent.arena);
-                int cost = DataTable.GameData.GetTable<DataTable.CumulativeSellItemPrice>().GetBuyCost(eVIPContent.arena, useTickets);
+                int cost = GameData.GetTable<DataTable.CumulativeSellItemPrice>().GetBuyCost(eVIPContent.arena, useTickets);
                 BLUtils.CreateDialoguePopEtcItem(UIPopup.ePopLayer.Layer_2, DataString.GetUIString("ui_item_buy"), DataString.GetUIString("BHM_UI_PopUp_Notice_1"), DataString.GetUIString("Dialogue_Yes"), DataString.GetUIString("Dialogue_No"), DataForm.ItemHeader.GetEtcItemByType(eItem_Type_Idx.Cash_Free), string.Format("{0}", cost), (isOk) =>
                 {
                     if (isOk == true)

@@ -1,4 +1,3 @@
-using Share.Standard.NTable.NTableForm;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

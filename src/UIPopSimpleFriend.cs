@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Events;
 
 using Network;
-using Notifier;
 using QueryForm;
 using DataForm;
 using DataTable;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UIDataModel;
 using UnityEngine;
-using Scripts.Data;
 
 /// <summary>
 /// Chooses leader or survival selection by type and forwards tab toggles to it.

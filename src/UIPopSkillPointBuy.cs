@@ -1,4 +1,3 @@
-using GameUserInfoModel;
 using System;
 using UnityEngine;
 
@@ -78,12 +77,12 @@ public class UIPopSkillPointBuy : UIBaseModel
 
     private void ParentSelfActive()
     {
-        UIHeroInfoController._current.gameObject.SetActive(true);
+        UI.UIHeroInfoController._current.gameObject.SetActive(true);
     }
 
     private void ParentSelfInActive()
     {
-        UIHeroInfoController._current.gameObject.SetActive(false);
+        UI.UIHeroInfoController._current.gameObject.SetActive(false);
 
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using space2;
 using UnityEngine;
 
 public class UIPopSoulPackageSelectPopup : UIBaseModel_SkillInfo

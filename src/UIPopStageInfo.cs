@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using BattleInstanceManager;
 using PacketModel;
 using DataForm;
 using DataTable;
-using GameDataManager;
 using Model;
 using UnityEngine;
+using Hero_Dungeon_Base = DataTable.Hero_Dungeon_Base;
 
 
 

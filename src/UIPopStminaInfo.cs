@@ -1,7 +1,6 @@
 using System;
 using DataForm;
 using DataTable;
-using GameDataManager;
 using UnityEngine;
 
 

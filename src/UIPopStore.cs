@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Balance = DataForm.Balance;
 
 
 /// <summary>
@@ -198,7 +199,7 @@ public class UIPopStore : UIBaseModel
     private void ChargePackageItem(ShopItemInfo shopItemInfo)
     {
         ItemHeader itemHeader = ItemHeader.GetItemHeader(shopItemInfo._shopPacketInfo.item_index);
-        if (itemHeader._item_Type_Idx == BasisType.eItem_Type_Idx.Package)
+        if (itemHeader._item_Type_Idx == eItem_Type_Idx.Package)
         {
             UIManager._Instance.CreatePackageItemPopupShop(shopItemInfo, delegate
             {
@@ -339,7 +340,7 @@ public class UIPopStore : UIBaseModel
 
 
         ItemHeader itemData = ItemHeader.GetItemHeader(shopItemInfo._shopPacketInfo.item_index);
-        if (itemData._item_Type_Idx == BasisType.eItem_Type_Idx.Package)
+        if (itemData._item_Type_Idx == eItem_Type_Idx.Package)
         {
             UIManager._Instance.CreatePackageItemPopupShop(shopItemInfo, delegate
             {
@@ -427,24 +428,24 @@ public class UIPopStore : UIBaseModel
             }
         }
 
-        if (CheckCost((BasisType.eItem_Type_Idx)shopItemInfo._shopPacketInfo.money_type, shopItemInfo._shopPacketInfo.money_value) == false)
+        if (CheckCost((eItem_Type_Idx)shopItemInfo._shopPacketInfo.money_type, shopItemInfo._shopPacketInfo.money_value) == false)
         {
             // Shortage handling depends on the currency. Point currencies show a generic notice,
             // gold has its own notice, and gems offer a gem purchase. Any other type returns
             // without showing a notice.
-            switch ((BasisType.eItem_Type_Idx)shopItemInfo._shopPacketInfo.money_type)
+            switch ((eItem_Type_Idx)shopItemInfo._shopPacketInfo.money_type)
             {
-                case BasisType.eItem_Type_Idx.Survival_Point:
-                case BasisType.eItem_Type_Idx.Guild_Point:
-                case BasisType.eItem_Type_Idx.Pvp_Point:
-                case BasisType.eItem_Type_Idx.Arena_Point:
+                case eItem_Type_Idx.Survival_Point:
+                case eItem_Type_Idx.Guild_Point:
+                case eItem_Type_Idx.Pvp_Point:
+                case eItem_Type_Idx.Arena_Point:
                     CreatePopNotice.NotEnoughEtc();
                     break;
-                case BasisType.eItem_Type_Idx.Gold:
+                case eItem_Type_Idx.Gold:
                     CreatePopNotice.NotEnoughGold();
                     break;
-                case BasisType.eItem_Type_Idx.Cash_Real:
-                case BasisType.eItem_Type_Idx.Cash_Free:
+                case eItem_Type_Idx.Cash_Real:
+                case eItem_Type_Idx.Cash_Free:
                     UIContentChecker.EnoughtGemLessGemCreatePop(shopItemInfo._shopPacketInfo.money_value
                         , DataString.GetUIString("Jam_Lack_Popup")
                         , null
@@ -548,26 +549,26 @@ public class UIPopStore : UIBaseModel
     /// Free and real gems both draw on one gem balance. Any cost type not listed here is compared
     /// against gold.
     /// </summary>
-    private bool CheckCost(BasisType.eItem_Type_Idx costType, int value)
+    private bool CheckCost(eItem_Type_Idx costType, int value)
     {
-        if (costType == BasisType.eItem_Type_Idx.Cash_Free || costType == BasisType.eItem_Type_Idx.Cash_Real)
+        if (costType == eItem_Type_Idx.Cash_Free || costType == eItem_Type_Idx.Cash_Real)
         {
             return QueryData._HeroInfo._MemberInfo.gem >= value;
         }
 
-        if (costType == BasisType.eItem_Type_Idx.Survival_Point)
+        if (costType == eItem_Type_Idx.Survival_Point)
         {
             return QueryData._HeroInfo._MemberInfo.sr_point >= value;
         }
-        else if (costType == BasisType.eItem_Type_Idx.Arena_Point)
+        else if (costType == eItem_Type_Idx.Arena_Point)
         {
             return QueryData._HeroInfo._MemberInfo.ar_point >= value;
         }
-        else if (costType == BasisType.eItem_Type_Idx.Pvp_Point)
+        else if (costType == eItem_Type_Idx.Pvp_Point)
         {
             return QueryData._HeroInfo._MemberInfo.hr_point >= value;
         }
-        else if (costType == BasisType.eItem_Type_Idx.Guild_Point)
+        else if (costType == eItem_Type_Idx.Guild_Point)
         {
             return QueryData._HeroInfo._MemberInfo.guild_coin >= value;
         }

@@ -160,7 +160,7 @@ public class UIPopSurvivalSelectHero : UIPopSelectHero
             {
                 dataList.Add(obj);
             }            
-            else if(eType == eGridSortType.Recommend && obj._experienceHeroStatus != eExperienceHeroStatus.none)
+            else if(eType == eGridSortType.Recommend && obj._experienceHeroStatus != eExpreienceHeroStatus.None)
             {
                 dataList.Add(obj);
             }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Scripts.Data;
 
 /// <summary>
 /// Confirms auto clear, showing the best stage and the stage auto clear reaches.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UILocalizeExtension;
 using Model;
 using Network;
 using UnityEngine;

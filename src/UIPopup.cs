@@ -15,7 +15,8 @@ public class UIPopup : MonoBehaviour {
         Layer_Connecting,
         Layer_Exit,
         max,
-    }
+        Layer_0 = Layer_1,
+}
 
     public Camera _Cam;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using InGame;
 using Model;
 using UnityEngine;
 

@@ -5,7 +5,6 @@ using DataForm;
 using DataTable;
 using DG.Tweening;
 using UnityEngine;
-using Core;
 using PacketModel;
 using UIDataModel;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
- using Effect_inGame;
  using UnityEngine;
 
 public class UIRollDownMenu : UIBaseModel

@@ -1,7 +1,7 @@
 using System;
 using Share.Standard.NGame.NLogic.NGroup;
 using UnityEngine;
-using static PVP;
+using PVP;
 
 /// <summary>
 /// Tag match result: rows split by team, with one nickname per side.

@@ -1,7 +1,7 @@
 using System;
 using Share.Standard.NGame.NLogic.NGroup;
 using UnityEngine;
-using static PVP;
+using PVP;
 
 /// <summary>
 /// Team battle result: rows split by team, plus kill and death totals and the winner marker per

@@ -5,7 +5,6 @@ using System.Linq;
 using DataTable;
 using QueryForm; 
 using StaticFunction;
-using SkillStat;
 using Model;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Share.Standard.NGame.NLogic.NRoom;
 
 /// <summary>
 /// Spawns event fighters outside a real PvP match, held in place and played at reduced animation

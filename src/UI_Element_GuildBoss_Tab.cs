@@ -1,4 +1,3 @@
-using DataModel;
 using PacketModel;
 using DataTable;
 using Model;

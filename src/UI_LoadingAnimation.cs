@@ -1,7 +1,6 @@
 using DataTable;
 using PacketModel;
 using Share.Standard.NGame.NLogic.NGroup;
-using Global;
 using UnityEngine;
 
 public class UI_LoadingAnimation : UI_Loading

@@ -1,7 +1,6 @@
 using DataTable;
 using PacketModel;
 using Share.Standard.NGame.NLogic.NGroup;
-using Global;
 using UnityEngine;
 
 public class UI_LoadingBattle : UI_Loading
@@ -27,7 +26,7 @@ public class UI_LoadingBattle : UI_Loading
 			if (BLUtils.IsActiveSkill(basicSkill) == false) continue;
 			DataForm.ActiveSkill curActiveSkill = GameData.GetTable<ActiveSkill>().GetData(unitName, basicSkill.skill_index);
 			if (curActiveSkill._Atk_Type_Idx != eAtkType.skill) continue;
-			if (curActiveSkill._Skill_Slot_Num < 1 || 3 < curActiveSkill._Skill_Slot_Num) continue;
+			if ((int)curActiveSkill._Skill_Slot_Num < 1 || 3 < (int)curActiveSkill._Skill_Slot_Num) continue;
 			activeSkill = curActiveSkill;
 			break;
 		}

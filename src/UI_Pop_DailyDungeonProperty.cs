@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DataForm;
 using UnityEngine;
 using DataTable;
+using Daily_Base = DataTable.Daily_Base;
 
 public class UI_Pop_DailyDungeonProperty : UIBaseModel
 {

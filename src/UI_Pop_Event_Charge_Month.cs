@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using DataModel;
 
 /// <summary>
 /// Pop-up for the monthly top-up and double-bonus events: title, period, remaining days or notice

@@ -125,14 +125,14 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 	/// </summary>
 	private void SetButton()
 	{
-		DraraNor.SetGameObjectActive(_getButton, false);
-		DraraNor.SetGameObjectActive(_shortcutButton, false);
-		DraraNor.SetGameObjectActive(_completeButton, false);
+		BLUtils.SetGameObjectActive(_getButton, false);
+		BLUtils.SetGameObjectActive(_shortcutButton, false);
+		BLUtils.SetGameObjectActive(_completeButton, false);
 
 		switch ((EventSystem.eventPopType)_eventIndex)
 		{
 			case EventSystem.eventPopType.Package_Charge:
-				DraraNor.SetGameObjectActive(_shortcutButton, true);
+				BLUtils.SetGameObjectActive(_shortcutButton, true);
 			break;
 
 			case EventSystem.eventPopType.Gem_Charge_Count_First:
@@ -143,14 +143,14 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 
 	private void SetLabelInfo()
 	{
-		DateTime _startTime		= DraraNor.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_start_time);
-		DateTime _endTime		= DraraNor.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_end_time);
+		DateTime _startTime		= BLUtils.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_start_time);
+		DateTime _endTime		= BLUtils.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_end_time);
 
-		DraraNor.SetLabelText(_titleTextLabel, GetEventData(_eventIndex).title_text);
-		DraraNor.SetLabelText(_explainTextLabel, GetEventData(_eventIndex).explain_text);
+		BLUtils.SetLabelText(_titleTextLabel, GetEventData(_eventIndex).title_text);
+		BLUtils.SetLabelText(_explainTextLabel, GetEventData(_eventIndex).explain_text);
         // The start date shows only the day while the end date includes hour and minute, e.g.
         // "2024.01.01 ~ 2024.01.31 23:59" depending on the formatters.
-        DraraNor.SetLabelText(_periodTextLabel, string.Format("{0} ~ {1}", DraraNor.DatYearMonDayToString(_startTime), DraraNor.DatYearMonDayHourMinToString(_endTime)));
+        BLUtils.SetLabelText(_periodTextLabel, string.Format("{0} ~ {1}", BLUtils.DatYearMonDayToString(_startTime), BLUtils.DatYearMonDayHourMinToString(_endTime)));
 	}
 
 	private void SetDownLoadTexture(GameObject obj)
@@ -195,7 +195,7 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 			break;
 
             case EventSystem.eventPopType.Gem_Charge_Count_First:
-                DraraNor.SetGameObjectActive(_itemInfo.gameObject, false);
+                BLUtils.SetGameObjectActive(_itemInfo.gameObject, false);
             break;
 		}
 	}
@@ -212,7 +212,7 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 
 		for (int i = 0; i < _rewardItemIdx.Count; i++)
 		{
-			GameObject _createObj		= DraraNor.CreateGameObjectWithParent(_grid.gameObject, ConstValues.ResName._resItem_object);
+			GameObject _createObj		= BLUtils.CreateGameObjectWithParent(_grid.gameObject, ConstValues.ResName._resItem_object);
 			UIDataModel.UIItemObject _mUiItem	= _createObj.GetComponent<UIDataModel.UIItemObject>();
 
 			_mUiItem.SetCommonStyle(_rewardItemIdx[i], _rewardItemCnt[i], eBattleModeType.Non);
@@ -225,7 +225,7 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 	{
 		for (int i = 0; i < GetItemData().Count; i++)
 		{
-			GameObject _createObj		= DraraNor.CreateGameObjectWithParent(_grid.gameObject, ConstValues.ResName._resItem_object);
+			GameObject _createObj		= BLUtils.CreateGameObjectWithParent(_grid.gameObject, ConstValues.ResName._resItem_object);
 			UIDataModel.UIItemObject _mUiItem	= _createObj.GetComponent<UIDataModel.UIItemObject>();
             // The header lookup resolves the reward item index before the icon is styled.
             DataForm.ItemHeader _itemHeader = DataForm.ItemHeader.GetItemHeader(GetItemData()[i].reward_item_idx);
@@ -246,16 +246,16 @@ public class UI_Pop_Event_Charge_Package : UI_Pop_Event_Base
 		{
 			if (isReward)
 			{
-				DraraNor.SetGameObjectActive(_getButton, true);
+				BLUtils.SetGameObjectActive(_getButton, true);
 			}
 			else
 			{
-				DraraNor.SetGameObjectActive(_completeButton, true);
+				BLUtils.SetGameObjectActive(_completeButton, true);
 			}
 		}
 		else
 		{
-			DraraNor.SetGameObjectActive(_shortcutButton, true);
+			BLUtils.SetGameObjectActive(_shortcutButton, true);
 		}
 	}
 

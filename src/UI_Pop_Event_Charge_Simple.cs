@@ -153,12 +153,12 @@ public class UI_Pop_Event_Charge_Simple : UI_Pop_Event_Base
 
     private void SetLabelInfo()
     {
-		DateTime _startTime		= DraraNor.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_start_time);
-		DateTime _endTime		= DraraNor.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_end_time);
+		DateTime _startTime		= BLUtils.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_start_time);
+		DateTime _endTime		= BLUtils.UnixTimeStampToLocalDateTimeForDB(GetEventData(_eventIndex).event_progress_end_time);
 
-		DraraNor.SetLabelText(_titleMainTextLabel, GetEventData(_eventIndex).title_text);
-		DraraNor.SetLabelText(_explainMainTextLabel, GetEventData(_eventIndex).explain_text);
-        DraraNor.SetLabelText(_periodTextLabel, string.Format("{0} ~ {1}", DraraNor.DatYearMonDayToString(_startTime), DraraNor.DatYearMonDayHourMinToString(_endTime)));
+		BLUtils.SetLabelText(_titleMainTextLabel, GetEventData(_eventIndex).title_text);
+		BLUtils.SetLabelText(_explainMainTextLabel, GetEventData(_eventIndex).explain_text);
+        BLUtils.SetLabelText(_periodTextLabel, string.Format("{0} ~ {1}", BLUtils.DatYearMonDayToString(_startTime), BLUtils.DatYearMonDayHourMinToString(_endTime)));
     }
 
 	private void SetDownLoadTexture(GameObject obj)

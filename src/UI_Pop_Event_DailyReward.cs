@@ -46,15 +46,15 @@ public class UI_Pop_Event_DailyReward : UI_Pop_Event_Base {
 		PacketModel.EventBaseInfo tempEventData = SingletonMono<EventController>.Instance.GetData(1);
 
 		//월 구하기.
-		DateTime tempDateTimeStart = DraraNor.UnixTimeStampToLocalDateTimeForDB(tempEventData.event_progress_start_time);
-		DateTime tempDateTimeEnd = DraraNor.UnixTimeStampToLocalDateTimeForDB(tempEventData.event_progress_end_time);		
+		DateTime tempDateTimeStart = BLUtils.UnixTimeStampToLocalDateTimeForDB(tempEventData.event_progress_start_time);
+		DateTime tempDateTimeEnd = BLUtils.UnixTimeStampToLocalDateTimeForDB(tempEventData.event_progress_end_time);		
 
 		// The cost of a missed login reward comes from the balance table, truncated to int and
 		// shown with commas, e.g. "X1,000".
-		DraraNor.SetLabelText(_connectPrice, string.Format("X{0}", DraraNor.SetCommaString((int)GameData.GetBalanceTableValueByFloat(DataForm.Balance.NonConnect_Reward_Buy_Gem))));
-		DraraNor.SetLabelText(_monthTitle, DataString.GetUIString("Daily_connect_reward_month_reward_string", new string[] { "<>value<>", QueryData._Attendance.GetNowDailyRewardMonth().ToString() }));
+		BLUtils.SetLabelText(_connectPrice, string.Format("X{0}", BLUtils.SetCommaString((int)GameData.GetBalanceTableValueByFloat(DataForm.Balance.NonConnect_Reward_Buy_Gem))));
+		BLUtils.SetLabelText(_monthTitle, DataString.GetUIString("Daily_connect_reward_month_reward_string", new string[] { "<>value<>", QueryData._Attendance.GetNowDailyRewardMonth().ToString() }));
 		// Only month and day fill the period placeholders; the year and time are dropped.
-		DraraNor.SetLabelText(_rewardPeriod, DataString.GetUIString("Daily_connect_reward_string_ui1",
+		BLUtils.SetLabelText(_rewardPeriod, DataString.GetUIString("Daily_connect_reward_string_ui1",
 			new string[] { "<>value1<>", tempDateTimeStart.Month.ToString(), "<>value2<>", tempDateTimeStart.Day.ToString(),
                 "<>value3<>", tempDateTimeEnd.Month.ToString(), "<>value4<>", tempDateTimeEnd.Day.ToString() }));
 	}

@@ -126,8 +126,8 @@ public class UI_Pop_Event_Energy : UI_Pop_Event_Base {
 			_timeInfo				+= isCheck ? null : ", ";
 		}
 
-		DraraNor.SetLabelText(_eventInfo, SingletonMono<EventController>.Instance.GetData(4).explain_text);
-		DraraNor.SetLabelText(_titleTime, DataString.GetUIString("Give_Energy_Time_Info", new string[] { "<>Value<>", _timeInfo }));
+		BLUtils.SetLabelText(_eventInfo, SingletonMono<EventController>.Instance.GetData(4).explain_text);
+		BLUtils.SetLabelText(_titleTime, DataString.GetUIString("Give_Energy_Time_Info", new string[] { "<>Value<>", _timeInfo }));
 	}
 
 	private void SetRewardItemInfo()
@@ -136,11 +136,11 @@ public class UI_Pop_Event_Energy : UI_Pop_Event_Base {
 		{
 			UIDataModel.UI_Element_Event_Energy _element		= _rewardItems[i].GetComponent<UIDataModel.UI_Element_Event_Energy>();
 
-			DraraNor.SetGameObjectActive(_rewardItems[i], true);
+			BLUtils.SetGameObjectActive(_rewardItems[i], true);
 
-			DraraNor.SetLabelText(_element._energyCount, string.Format("X {0}", DraraNor.SetCommaString(_eventData[i].Give_Energy_Count)));
-			DraraNor.SetLabelText(_element._rewardTime, DataString.GetUIString("Give_Energy_Panel_Time_Info", new string[] { "<>value1<>", _startInfo[i], "<>value2<>", _endInfo[i] }));
-			DraraNor.SetLabelText(_element._buyPrice, string.Format("X {0}", DraraNor.SetCommaString(_eventData[i].Sell_Item_Count)));
+			BLUtils.SetLabelText(_element._energyCount, string.Format("X {0}", BLUtils.SetCommaString(_eventData[i].Give_Energy_Count)));
+			BLUtils.SetLabelText(_element._rewardTime, DataString.GetUIString("Give_Energy_Panel_Time_Info", new string[] { "<>value1<>", _startInfo[i], "<>value2<>", _endInfo[i] }));
+			BLUtils.SetLabelText(_element._buyPrice, string.Format("X {0}", BLUtils.SetCommaString(_eventData[i].Sell_Item_Count)));
 
 			_element._DataIndex			= i;
 			// Every slot uses the same fixed item header.
@@ -154,11 +154,11 @@ public class UI_Pop_Event_Energy : UI_Pop_Event_Base {
 		{
 			UIDataModel.UI_Element_Event_Energy _element		= _rewardItems[i].GetComponent<UIDataModel.UI_Element_Event_Energy>();
 
-			DraraNor.SetGameObjectActive(_rewardItems[i], false);
-			DraraNor.SetGameObjectActive(_element._objGetButton, false);
-			DraraNor.SetGameObjectActive(_element._objNotGetButton, false);
-			DraraNor.SetGameObjectActive(_element._objBuyButton, false);
-			DraraNor.SetGameObjectActive(_element._objCompleteButton, false);
+			BLUtils.SetGameObjectActive(_rewardItems[i], false);
+			BLUtils.SetGameObjectActive(_element._objGetButton, false);
+			BLUtils.SetGameObjectActive(_element._objNotGetButton, false);
+			BLUtils.SetGameObjectActive(_element._objBuyButton, false);
+			BLUtils.SetGameObjectActive(_element._objCompleteButton, false);
 		}
 	}
     /// <summary>
@@ -206,10 +206,10 @@ public class UI_Pop_Event_Energy : UI_Pop_Event_Base {
 
 			// Exactly one button is shown: get during the slot, not-yet before it, buy after it,
 			// complete once claimed.
-			DraraNor.SetGameObjectActive(e._objGetButton, _isRecv && !_isComplete);
-			DraraNor.SetGameObjectActive(e._objNotGetButton, !_isRecv && !_isStopped && !_isComplete);
-			DraraNor.SetGameObjectActive(e._objBuyButton, _isStopped && !_isComplete);
-			DraraNor.SetGameObjectActive(e._objCompleteButton, _isComplete);
+			BLUtils.SetGameObjectActive(e._objGetButton, _isRecv && !_isComplete);
+			BLUtils.SetGameObjectActive(e._objNotGetButton, !_isRecv && !_isStopped && !_isComplete);
+			BLUtils.SetGameObjectActive(e._objBuyButton, _isStopped && !_isComplete);
+			BLUtils.SetGameObjectActive(e._objCompleteButton, _isComplete);
 		}
 	}
 

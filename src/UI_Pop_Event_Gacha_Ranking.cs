@@ -4,6 +4,7 @@ using UnityEngine;
 using PacketModel;
 using Model;
 using DataTable;
+using Item_Package_List = Model.Item_Package_List;
 
 /// <summary>
 /// Gacha ranking popup: gem-paid single and multi draws, the player's rank and its reward, the
@@ -160,7 +161,7 @@ public class UI_Pop_Event_Gacha_Ranking : UI_Pop_Event_Base
 		if( result != -1 )
 		{
 			EventSpendRankRewardInfo data = GetEventSpendRankRewardInfo()[result];
-			List<Item_Package_List> itemPackageList = GameData.GetTable<Item_Package_List>().GetPackageList( data.reward_item_idx );
+			List<Item_Package_List> itemPackageList = GameData.GetTable<DataTable.Item_Package_List>().GetPackageList( data.reward_item_idx );
 
 			for( int i = 0; i < _rewardItem.Length; ++i )
 			{

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DataForm;
 using DataTable;
-using Event_Info_Reply_V2;
 using UI;
 using UnityEngine;
 using PacketModel;

@@ -2,15 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using CodeStage.AntiCheat.ObscuredTypes;
 using DataForm;
 using DataTable;
-using Event_Info_Reply_V2;
 using UI;
 using UnityEngine;
 using PacketModel;
 using EventSystem;
 using Network;
+using Event_Price_Table = DataTable.Event_Price_Table;
 
 /// <summary>
 /// 17.01.21 팀 레벨 별 미션 이벤트

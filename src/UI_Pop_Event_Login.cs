@@ -2,15 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using CodeStage.AntiCheat.ObscuredTypes;
 using DataForm;
 using DataTable;
-using Event_Info_Reply_V2;
 using UI;
 using UnityEngine;
 using PacketModel;
 using EventSystem;
 using Network;
+using CumulLogin_Table = DataForm.CumulLogin_Table;
 
 /// <summary>
 /// 17.01.21 일일 접속 이벤트
@@ -79,7 +78,7 @@ public class UI_Pop_Event_Login : UI_Pop_Event_Base
     /// </summary>
     private void SetData()
     {
-        CumulLogin_Table table = GameData.GetTable<CumulLogin_Table>();
+        DataTable.CumulLogin_Table table = GameData.GetTable<DataTable.CumulLogin_Table>();
         _eventData = table.GetAllData();
         _loginCount = table.GetAccLoginCount();
     }

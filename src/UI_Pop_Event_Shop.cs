@@ -8,6 +8,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Shop_Base_Info = Model.Shop_Base_Info;
 
 /// <summary>
 /// Event shop popup. Items unlock by open day; purchases are capped per item by VIP level, and the

@@ -5,6 +5,8 @@ using DataForm;
 using DataTable;
 using EventSystem;
 using UnityEngine;
+using Festival_Event_Table = DataTable.Festival_Event_Table;
+using Balance = DataForm.Balance;
 
 
 public class UI_Pop_Final_Reward : UIBaseModel

@@ -1,5 +1,4 @@
 using DataForm;
-using DataModel;
 using DataTable;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using DataModel;
 using DataTable;
 using Model;
 using PacketModel;

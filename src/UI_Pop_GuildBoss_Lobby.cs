@@ -9,8 +9,6 @@ using PacketModel;
 using UIDataModel;
 using DataTypes;
 using DataForm;
-using BLaster.Tutorial;
-using nsEffect;
 
 public class UI_Pop_GuildBoss_Lobby : GuildContentBase
 {

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataTable;
 using Model;
-using ServerModel;
 using PacketModel;
+using Guild_Boss_Ranking_Reward = Model.Guild_Boss_Ranking_Reward;
+using Guild_Boss_Clear_Reward = Model.Guild_Boss_Clear_Reward;
+using Guild_All_Clear_Reward = Model.Guild_All_Clear_Reward;
 
 /// <summary>
 /// Row model for the clear-reward grid. The callback lets a row refresh the popup after a claim.
@@ -107,7 +109,7 @@ public class UI_Pop_GuildBoss_RankReward : GuildPopBase
 
 		if (gridType == eGridType.bossClear)
 		{
-			List<Guild_Boss_Clear_Reward> dataTable = GameData.GetTable<Guild_Boss_Clear_Reward>().GetData();
+			List<Guild_Boss_Clear_Reward> dataTable = GameData.GetTable<DataTable.Guild_Boss_Clear_Reward>().GetData();
 
 			int baseBossIdx = 0;
 			// Only boss type 2 (super awakening) rows are used. One row is added per distinct
@@ -133,7 +135,7 @@ public class UI_Pop_GuildBoss_RankReward : GuildPopBase
 		else
 		{
 			//1 일반, 2 슈퍼각성
-			List<Guild_Boss_Ranking_Reward> dataTable = GameData.GetTable<Guild_Boss_Ranking_Reward>().GetData();
+			List<Guild_Boss_Ranking_Reward> dataTable = GameData.GetTable<DataTable.Guild_Boss_Ranking_Reward>().GetData();
 
 			if (gridType == eGridType.normalRank)
 			{

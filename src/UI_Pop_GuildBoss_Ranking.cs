@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataTable;
 using PacketModel;
-using ServerModel;
 
 /// <summary>
 /// Popup listing guild boss damage rankings, switched by boss type and, for the normal boss, by

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UIDataModel;
 using UnityEngine;
+using Balance = DataForm.Balance;
 
 /// <summary>
 /// Quest popup base with tabbed quest lists, a completed-count label, a quest point gauge and point

@@ -3,7 +3,6 @@ using ConstValues;
 using DataForm;
 using DataTable;
 using Network;
-using PublicEnum;
 using UnityEngine;
 
 /// <summary>

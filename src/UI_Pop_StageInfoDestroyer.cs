@@ -1,5 +1,4 @@
 using System;
-using PublicEnum;
 
 public class UI_Pop_StageInfoDestroyer : UI_Pop_StageInfoDailyBase
 {

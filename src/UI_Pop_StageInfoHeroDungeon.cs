@@ -1,5 +1,4 @@
 using DataTable;
-using PublicEnum;
 
 public class UI_Pop_StageInfoHeroDungeon : UI_Pop_StageInfoComp
 {

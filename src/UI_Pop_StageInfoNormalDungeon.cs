@@ -1,5 +1,4 @@
 using ConstValues;
-using PublicEnum;
 
 public class UI_Pop_StageInfoNormalDungeon : UI_Pop_StageInfoComp
 {

@@ -1,4 +1,3 @@
-using PublicEnum;
 
 /// <summary>
 /// Adds nothing, so all behaviour comes from UI_Pop_StageInfoDailyBase.

@@ -3,6 +3,7 @@ using DataForm;
 using UnityEngine;
 using Network;
 using StaticFunction;
+using StageEnemy = DataForm.StageEnemy;
 
 /// <summary>
 /// Underground dungeon stage. Monster groups come from StageEnemy and map anchors.
@@ -45,7 +46,7 @@ public class UnderDungeonMode : PVEMode
     }
     protected override void DoCreateWaveTriggerAndBlocks(int stageIndex)
     {
-        StageEnemy stageEnemy = GameData.GetTable<StageEnemy>().GetData(GameData._currentStageIdx);
+        StageEnemy stageEnemy = GameData.GetTable<DataTable.StageEnemy>().GetData(GameData._currentStageIdx);
         UnderDungeonMap_Info info = Object.FindObjectOfType<UnderDungeonMap_Info>();
         // Anchor i gets group i from the table. It must be assigned before base setup builds the
         // triggers. The table needs at least as many entries as there are anchors.

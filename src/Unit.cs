@@ -2,14 +2,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using RandomTool;
 using SkillSystem;
 using NodeCanvas.StateMachines;
 using DataForm;
 using StaticFunction;
 using ExtensionMethods;
-using Edelweiss.Coroutine;
 using Share.Standard.NGame.NLogic.NBattleInfo;
+using Buff = SkillSystem.Buff;
 
 [RequireComponent(typeof(AnimationControl))]
 [RequireComponent(typeof(Rigidbody2D))]
@@ -2738,7 +2737,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
         return damege;
     }
 
-    private float CalcDamageByAbsorb(ref float damage, DataForm.eActionType actionType, Unit target)
+    private float CalcDamageByAbsorb(ref float damage, eActionType actionType, Unit target)
     {
         // The negative absorb is floored at 0, yet damage can still go below 0 when the summed
         // absorption is larger than the damage.
@@ -2748,7 +2747,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
         return absorb;
     }
 
-    private float CalcAbsorbValue(float damage, DataForm.eActionType actionType)
+    private float CalcAbsorbValue(float damage, eActionType actionType)
     {
         if (damage <= 0f) return 0f;
         float absorb = GetBuffEffectiveValue(damage, actionType);

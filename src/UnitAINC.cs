@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Balance = DataForm.Balance;
 using Tower = PVP.Tower;
 using UnitAi = DataForm.UnitAi;
 

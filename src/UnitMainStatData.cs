@@ -1,4 +1,3 @@
-using MarchenGold;
 using System.Collections.Generic;
 using UnityEngine;
 

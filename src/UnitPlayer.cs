@@ -1,7 +1,4 @@
 using UnityEngine;
-using MarchenGold;
-using MarchenGold_Defines;
-using BzGameDataBase;
 using DataForm;
 
 
@@ -51,7 +48,7 @@ public class UnitPlayer : Unit
         this.PlayLevelUpEffect();
     }
 
-    protected override void DoSetupStat(int unitLevel, int attackLevel, int defLevel, int star, eDataForm.ePromotion promotion)
+    protected override void DoSetupStat(int unitLevel, int attackLevel, int defLevel, int star, ePromotion promotion)
     {
         _stat.SetupStatHero(unitLevel, attackLevel, defLevel, star, promotion);
     }
@@ -124,7 +121,7 @@ public class UnitPlayer : Unit
 
     public bool HasHealSkill()
     {
-        return ((TableDefine.eHealSkill)this.GetTableBaseStatsData().HealSkill_Idx == TableDefine.eHealSkill.Type_HaveHeal);
+        return ((eHealSkill)this.GetTableBaseStatsData().HealSkill_Idx == eHealSkill.Type_HaveHeal);
     }
 
     public override void AutoPlayOn(bool checkButtonFlag = true)
@@ -140,7 +137,7 @@ public class UnitPlayer : Unit
         }
 
         // 캐릭터 컨트롤 설정
-        SetAIStartMode(TableDefine.eAINonBattle.autoplay);
+        SetAIStartMode(eAINonBattle.autoplay);
         RunAI(false);
     }
 
@@ -155,7 +152,7 @@ public class UnitPlayer : Unit
 
         // 수동조작 설정
         InputManager.Instance.SetupResponder(GetInputHandler());
-        SetAIStartMode(TableDefine.eAINonBattle.wait);
+        SetAIStartMode(eAINonBattle.wait);
         StopAI();
     }
 

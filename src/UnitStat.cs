@@ -297,8 +297,8 @@ public class UnitStat
 			AddStatValue(EnumStatSlot.base_slot, (eProperty)i, upValue);
 		}
 
-		SetStatValue(EnumStatSlot.base_slot, eProperty.JumpHeight, Game.Physics._jumpHeight);
-		SetStatValue(EnumStatSlot.base_slot, eProperty.JumpMass, Game.Physics._jumpMass);
+		SetStatValue(EnumStatSlot.base_slot, eProperty.JumpHeight, ConstValues.Game.Physics._jumpHeight);
+		SetStatValue(EnumStatSlot.base_slot, eProperty.JumpMass, ConstValues.Game.Physics._jumpMass);
 		SetStatValue(EnumStatSlot.base_slot, eProperty.AtkDelay_Min, baseStats.AtkDelay_Min);
 		SetStatValue(EnumStatSlot.base_slot, eProperty.AtkDelay_Max, baseStats.AtkDelay_Max);
 
@@ -425,8 +425,8 @@ public class UnitStat
 		// the whole base slot, formula-derived stats included. Jump values are added afterwards,
 		// so promotion never scales them.
 		SetHeroPromotionStat(promotion);
-		AddStatValue(EnumStatSlot.base_slot, eProperty.JumpHeight, Game.Physics._jumpHeight);
-		AddStatValue(EnumStatSlot.base_slot, eProperty.JumpMass, Game.Physics._jumpMass);
+		AddStatValue(EnumStatSlot.base_slot, eProperty.JumpHeight, ConstValues.Game.Physics._jumpHeight);
+		AddStatValue(EnumStatSlot.base_slot, eProperty.JumpMass, ConstValues.Game.Physics._jumpMass);
 	}
 
 	private void SetHeroPromotionStat(ePromotion promotion)

@@ -1,7 +1,5 @@
 using Common;
 using DataTypes;
-using GameTable;
-using GameTable.AreaCondition;
 using PacketModel;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Define;
 using Network;
 
 public class ui_pop_gameinfo : UIButtonController

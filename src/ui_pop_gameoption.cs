@@ -1,5 +1,4 @@
 using UnityEngine;
-using Define;
 
 public class UI_Pop_GameOption : UIBaseModel
 {
@@ -64,7 +63,7 @@ public class UI_Pop_GameOption : UIBaseModel
     // call by other popUp
     public void Setup(eUnitName unitIdx, int authID, int level, int teamLevel, int starIdx, string characName)
     {
-        SingletonMono<BLAudioPlayer>.Instance.PlaySound(Define.eSoundID.Bgm_MainLobby);
+        SingletonMono<BLAudioPlayer>.Instance.PlaySound(eSoundID.Bgm_MainLobby);
 
         _IsOtherUserInfo = true;
         _unitIdx = unitIdx;
@@ -78,7 +77,7 @@ public class UI_Pop_GameOption : UIBaseModel
     // init popUp
     public void Setup()
     {
-        SingletonMono<BLAudioPlayer>.Instance.PlaySound(Define.eSoundID.Bgm_MainLobby);
+        SingletonMono<BLAudioPlayer>.Instance.PlaySound(eSoundID.Bgm_MainLobby);
 
         _IsOtherUserInfo = false;
 

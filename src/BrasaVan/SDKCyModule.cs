@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Push;
 
 #region MarketProtocol
 namespace BrasaVan
@@ -342,7 +341,7 @@ public class SDKCyModule : SDKBase
 	{
 		// Only status -1 means maintenance; every other value, 0 included, is treated as
 		// reachable.
-		return (this._hostInfo.status != -1 ? eHostStatus.SUCCESS : eHostStatus.MAINTENANCE);
+		return (this._hostInfo.status != -1 ? eHostStatus.Ok : eHostStatus.Maintenance);
 	}
 	//---------------------------------------------------------
 	/// <summary>

@@ -12,6 +12,8 @@ namespace ConstValues
         public static string _jsonNone = "none";
         public static string _objUnityClone = "(Clone)";
     	public static string _strUINoKey = "NoKey_Need_Data";
+        public static int _zero = 0;
+        public static int _one = 1;
     }
 
     public class IOS

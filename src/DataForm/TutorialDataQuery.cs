@@ -42,7 +42,8 @@ namespace DataForm
             NoUse = -1,
             Started = 0,
             Complete = 1,
-        }
+            Start = Started,
+}
         /// <summary>
         /// Elements stay null until filled.
         /// </summary>
@@ -143,8 +144,8 @@ namespace DataForm
             MiniSayTwoHand=18,
             PopTip2=19,
             TestPassType = 10000,
-           
-        }
+            None = Non,
+}
 
         public int Idx;
         public eTutorial_EventType Type;

@@ -37,7 +37,7 @@ namespace DataTable
             {
                 EquipAwaken data = new EquipAwaken();
                 // The base stat is built once at load from the table row.
-                data._baseStat = new UnitStat(models[i]);
+                data._baseStat = new DataForm.UnitStat(models[i]);
                 data._table = models[i];
                 _data.Add(data);
             }

@@ -30,7 +30,7 @@ namespace DataTable
         public Model.Team_Exp_Info GetData(int teamLevel)
         {
             // Levels above the balance table's Team_MaxLevel are clamped to it.
-            int maxLevel = (int)GameData.GetBalanceTableValueByFloat(Balance.Team_MaxLevel);
+            int maxLevel = (int)GameData.GetBalanceTableValueByFloat(DataForm.Balance.Team_MaxLevel);
             teamLevel = System.Math.Min(teamLevel, maxLevel);
             return _data.Find(obj => obj.Team_Level == teamLevel);
         }

@@ -38,7 +38,7 @@ namespace DataTable
 
         private int CalcMaxLeveOver(int level)
         {
-            int maxLevel = (int)GameData.GetBalanceTableValueByFloat(Balance.Team_MaxLevel);
+            int maxLevel = (int)GameData.GetBalanceTableValueByFloat(DataForm.Balance.Team_MaxLevel);
             return level <= maxLevel ? level : maxLevel;
         }
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DataForm;
 using Model;
 using System;
-using QuestData;
 
 namespace DataTable
 {

@@ -31,7 +31,7 @@ namespace DataTable
 
         }
 
-        public UnitStat GetStat(eUnitName unitName, int level)
+        public DataForm.UnitStat GetStat(eUnitName unitName, int level)
         {
             // Find returns null when no row matches, so the next line throws for an unknown unit
             // or level pair.

@@ -61,11 +61,11 @@ namespace DataTable
             return stageList;
         }
 
-        public DataTable.ePveDifficult GetDifficulty(int stageIdx)
+        public ePveDifficult GetDifficulty(int stageIdx)
         {
             // These lookups throw when no row has the stage index.
             var data = _data.Find(obj => obj.Stage_Idx == stageIdx);
-            return (DataTable.ePveDifficult)data.Difficulty_Type_Idx;
+            return (ePveDifficult)data.Difficulty_Type_Idx;
         }
 
         public int GetEntryLevel(int stageIdx)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataTable;
 using Model;
-using TooltipSpace;
 namespace DataTable
 {
 	/// <summary>

@@ -5,7 +5,6 @@ using UnityEngine;
 using DataTable;
 using Model;
 using DataForm;
-using TooltipSpace;
 
 namespace DataTable
 {
@@ -66,7 +65,7 @@ namespace DataTable
 				form.Power_Value = data.Power_Value;
 
 				// Base stats are built from the whole row rather than copied field by field.
-				form.baseStatus				= new UnitStat(data);
+				form.baseStatus				= new DataForm.UnitStat(data);
 				form.SetLocalizeString ();
 
 				// A repeated Hero_Grade_Idx makes Add throw.

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using DataTable;
 using Model;
-using TooltipSpace;
 using DataForm;
 
 namespace DataTable

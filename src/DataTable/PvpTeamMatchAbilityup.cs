@@ -39,7 +39,7 @@ namespace DataTable {
 					_abilityType	= (DataForm.PvpTeamMatchAbilityup.AbilityType)data.Ability_TypeIdx,
 				};
 
-				form._stats = new UnitStat (data);
+				form._stats = new DataForm.UnitStat (data);
 				_data.Add (form);
 			}
 		}

@@ -1,4 +1,3 @@
-using cc;
 using DataForm;
 using Model;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Model;
-using cc;
 using DataForm;
 
 namespace DataTable

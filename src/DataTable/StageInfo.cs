@@ -1,4 +1,3 @@
-using cc;
 using DataForm;
 using DataTable;
 using Model;

@@ -28,8 +28,8 @@ namespace DataTable
             if (_data.Count > 0)
                 return;
 
-            cc.ZeroFormatterLoader<Stage_MonsterGroup, Stage_MonsterGroupList> localFormzer
-               = new cc.ZeroFormatterLoader<Stage_MonsterGroup, Stage_MonsterGroupList>();
+            ZeroFormatterLoader<Stage_MonsterGroup, Stage_MonsterGroupList> localFormzer
+               = new ZeroFormatterLoader<Stage_MonsterGroup, Stage_MonsterGroupList>();
 
             localFormzer.Deserialize(eTableDataName.Stage_MonsterGroup.ToString());
 

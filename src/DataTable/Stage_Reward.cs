@@ -30,8 +30,8 @@ namespace DataTable
             if (_data.Count > 0)
                 return;
 
-            cc.ZeroFormatterLoader< Model.Stage_Reward , Stage_RewardList> localFormzer
-                = new cc.ZeroFormatterLoader< Model.Stage_Reward, Stage_RewardList>();
+            ZeroFormatterLoader< Model.Stage_Reward , Stage_RewardList> localFormzer
+                = new ZeroFormatterLoader< Model.Stage_Reward, Stage_RewardList>();
 
             localFormzer.Deserialize(eTableDataName.Stage_Reward.ToString());
 

@@ -30,8 +30,8 @@ namespace DataTable
             if (_data.Count > 0)
                 return;
 
-            cc.ZeroFormatterLoader<Model.Stage_Reward_Item, Model.Stage_Reward_ItemList> localFromzer
-                = new cc.ZeroFormatterLoader<Model.Stage_Reward_Item, Model.Stage_Reward_ItemList>();
+            ZeroFormatterLoader<Model.Stage_Reward_Item, Model.Stage_Reward_ItemList> localFromzer
+                = new ZeroFormatterLoader<Model.Stage_Reward_Item, Model.Stage_Reward_ItemList>();
             List<Model.Stage_Reward_Item> list = localFromzer.Deserialize(eTableDataName.Stage_Reward_Item.ToString());
 
             list.ForEach(obj =>

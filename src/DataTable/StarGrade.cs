@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Hero = Model.Hero_StarGrade_Base;
 using DataForm;
-using Selranix.Constants;
-using GlabalGameData.Model;
-using GameContents;
 
 namespace DataTable
 {

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
-using BackEnd;
-using Crash;
 using Spine;
-using Selranix.Constants;
-using GameContents;
 using DataForm;
-using GlabalGameData.Model;
 using ZeroFormatter.Segments;
 namespace DataTable
 {
@@ -55,14 +50,14 @@ namespace DataTable
 
 				// Indexes by enum value, so _GrowMainStat must be sized to cover every
 				// eMainStatType used.
-				data._GrowMainStat[(int)eMainStatType.Str] = d.GrowStr;				//성장 능력치
-				data._GrowMainStat[(int)eMainStatType.Dex] = d.GrowDex;				//성장 능력치
-				data._GrowMainStat[(int)eMainStatType.Int] = d.GrowInt;				//성장 능력치
-				data._GrowMainStat[(int)eMainStatType.Con] = d.GrowCon;				//성장 능력치
+				data._GrowMainStat[(int)eMainStat.Str] = d.GrowStr;				//성장 능력치
+				data._GrowMainStat[(int)eMainStat.Dex] = d.GrowDex;				//성장 능력치
+				data._GrowMainStat[(int)eMainStat.Int] = d.GrowInt;				//성장 능력치
+				data._GrowMainStat[(int)eMainStat.Con] = d.GrowCon;				//성장 능력치
 				
-				data._BaseStats = new UnitStat();
-				data._BaseStats._Data[(int)eUnitBaseStat.AtkSpeed] = d.AtkSpeed;	//Battle Manager 계수         
-				data._BaseStats._Data[(int)eUnitBaseStat.MoveSpeed] = d.MoveSpeed;	//Battle Manager 계수
+				data._BaseStats = new DataForm.UnitStat();
+				data._BaseStats._Data[(int)eProperty.AtkSpeed] = d.AtkSpeed;	//Battle Manager 계수         
+				data._BaseStats._Data[(int)eProperty.MoveSpeed] = d.MoveSpeed;	//Battle Manager 계수
 
 				data.AtkDelay_Min = d.AtkDelay_Min;
 				data.AtkDelay_Max = d.AtkDelay_Max;
@@ -183,40 +178,40 @@ namespace DataTable
 
 				data._MonsterState.Monster_Hp = d.Monster_Hp;
 
-				data._BaseStats = new UnitStat();
+				data._BaseStats = new DataForm.UnitStat();
 
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Atk] = d.P_Atk;
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Crit_Run_Rate] = d.P_Crit_Run_Rate;
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Crit_Rate_Rate] = d.P_Crit_Rate_Rate;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Atk] = d.M_Atk;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Crit_Run_Rate] = d.M_Crit_Run_Rate;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Crit_Rate_Rate] = d.M_Crit_Rate_Rate;
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Def] = d.P_Def;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Def] = d.M_Def;
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Penetration] = d.P_Penetration;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Penetration] = d.M_Penetration;
-				data._BaseStats._Data[(int)eUnitBaseStat.P_Resist] = d.P_Resist;
-				data._BaseStats._Data[(int)eUnitBaseStat.M_Resist] = d.M_Resist;
+				data._BaseStats._Data[(int)eProperty.P_Atk] = d.P_Atk;
+				data._BaseStats._Data[(int)eProperty.P_Crit_Run_Rate] = d.P_Crit_Run_Rate;
+				data._BaseStats._Data[(int)eProperty.P_Crit_Rate] = d.P_Crit_Rate_Rate;
+				data._BaseStats._Data[(int)eProperty.M_Atk] = d.M_Atk;
+				data._BaseStats._Data[(int)eProperty.M_Crit_Run_Rate] = d.M_Crit_Run_Rate;
+				data._BaseStats._Data[(int)eProperty.M_Crit_Rate] = d.M_Crit_Rate_Rate;
+				data._BaseStats._Data[(int)eProperty.P_Def] = d.P_Def;
+				data._BaseStats._Data[(int)eProperty.M_Def] = d.M_Def;
+				data._BaseStats._Data[(int)eProperty.P_Penetration] = d.P_Penetration;
+				data._BaseStats._Data[(int)eProperty.M_Penetration] = d.M_Penetration;
+				data._BaseStats._Data[(int)eProperty.P_Resist] = d.P_Resist;
+				data._BaseStats._Data[(int)eProperty.M_Resist] = d.M_Resist;
 				
 				data._MonsterState.MaxHp_Up = d.MaxHp_Up;
 
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Atk] = d.P_Atk_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Crit_Run_Rate] = d.P_Crit_Run_Rate_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Crit_Rate_Rate] = d.P_Crit_Rate_Rate_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Atk] = d.M_Atk_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Crit_Run_Rate] = d.M_Crit_Run_Rate_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Crit_Rate_Rate] = d.M_Crit_Rate_Rate_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Def] = d.P_Def_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Def] = d.M_Def_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Penetration] = d.P_Penetration_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Penetration] = d.M_Penetration_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.P_Resist] = d.P_Resist_Up;
-				data._MonsterState._LevelUpBaseStats[(int)eUnitBaseStat.M_Resist] = d.M_Resist_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Atk] = d.P_Atk_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Crit_Run_Rate] = d.P_Crit_Run_Rate_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Crit_Rate] = d.P_Crit_Rate_Rate_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Atk] = d.M_Atk_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Crit_Run_Rate] = d.M_Crit_Run_Rate_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Crit_Rate] = d.M_Crit_Rate_Rate_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Def] = d.P_Def_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Def] = d.M_Def_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Penetration] = d.P_Penetration_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Penetration] = d.M_Penetration_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.P_Resist] = d.P_Resist_Up;
+				data._MonsterState._LevelUpBaseStats[(int)eProperty.M_Resist] = d.M_Resist_Up;
 				 
-				data._BaseStats._Data[(int)eUnitBaseStat.AtkSpeed] = d.AtkSpeed;		//Battle Manager 계수    
+				data._BaseStats._Data[(int)eProperty.AtkSpeed] = d.AtkSpeed;		//Battle Manager 계수    
 				data.AtkDelay_Min = d.AtkDelay_Min;
 				data.AtkDelay_Max = d.AtkDelay_Max;
-				data._BaseStats._Data[(int)eUnitBaseStat.MoveSpeed] = d.MoveSpeed;
+				data._BaseStats._Data[(int)eProperty.MoveSpeed] = d.MoveSpeed;
 				data.MoveSpeed_Rate = d.MoveSpeed_Rate;
 				data._MonsterState.resource = d.resource;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DataForm;
-using Selranix.Constants;
 
 namespace DataTable
 {

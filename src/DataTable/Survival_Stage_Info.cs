@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using DataForm;
-using Match3;
-using Selranix.Constants;
-using Selranix.Data;
 
 namespace DataTable
 {

@@ -1,6 +1,3 @@
-using GameTable;
-using GameTable.ConstValue;
-using Mecanim;
 using PacketModel;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Achievement;
 using System.Collections.Generic;
 using DataTable;
 using PacketModel;

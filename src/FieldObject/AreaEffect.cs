@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DataForm;
 using DataTable;
 using UnityEngine;
-using Utility;
 
 namespace FieldObject
 {

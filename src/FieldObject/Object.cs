@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SafeCoroutine;
 using Spine;
 
 namespace FieldObject

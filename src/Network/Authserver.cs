@@ -45,7 +45,7 @@ namespace Network
 			json.Add("os_type", Singleton<DeviceHelper>._Instance.GetOsType());
 			json.Add("os_version", Singleton<DeviceHelper>._Instance.GetOsVersion());
 			json.Add("login_ip", Singleton<SDKManager>._Instance.GetIP());
-			json.Add("gamechannel", Singleton<SDKManager>._Instance.GetPrinotecChannelID());
+			json.Add("gamechannel", Singleton<SDKManager>._Instance.GetCmblChannelID());
 			json.Add("channelid", Singleton<SDKManager>._Instance.GetChannelID());
 			string publisherID = Singleton<GameServerChannelManager>._Instance.GetPublisherID();
 			string value2 = (publisherID != null) ? publisherID : string.Empty;

@@ -1246,7 +1246,7 @@ namespace Network
 		public bool CanLogout()
 		{
 			eBLSceneName targetScene = SingletonMono<SceneLoader>.Instance.GetTargetScene();
-			bool needLogout = targetScene != eBLSceneName.Boot && targetScene != eBLSceneName.Title;
+			bool needLogout = targetScene != eBLSceneName.Ci && targetScene != eBLSceneName.Title;
 			return BLUtils.IsURL(_Address) && needLogout;
 		}
 

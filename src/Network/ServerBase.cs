@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using UnityEngine;
 using BestHTTP;
-using Doozy.Engine.UI;
 
 using QueryForm;
 

@@ -1,5 +1,4 @@
 using DataTable;
-using LOGIC;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -10,5 +10,13 @@ namespace PVP
         public static void Empty(object o)
         {
         }
+
+        /// <summary>
+        /// True for the channel's own notices (code area SUPPORT), which are not game packets.
+        /// </summary>
+        public static bool IsProtocol(uint code)
+        {
+            return (code & 0xFFFF0000) == (uint)Share.Standard.NPacketCode.E_HiCode.Enum.SUPPORT;
+        }
     }
 }

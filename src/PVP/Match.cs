@@ -1,6 +1,5 @@
 using DataTable;
 using DG.Tweening;
-using EventHandler;
 using SkillSystem;
 using Share.Standard.NGame.NLogic;
 using Share.Standard.NGame.NLogic.NBattleInfo;
@@ -249,7 +248,7 @@ namespace PVP
 			PlayerInfo playerInfo = new PlayerInfo()
 			{
 				uID = data.wUID,
-				name = SingletonMono<global::NetWorker>.Instance.GetNickName(data.strNickNameUTF8, (int)data.byAIPlayer, (int)data.nAINickIndex),
+				name = SingletonMono<NetWorker>.Instance.GetNickName(data.strNickNameUTF8, (int)data.byAIPlayer, (int)data.nAINickIndex),
 				isAiPlayer = (data.byAIPlayer == 1),
 				spawnIndex = data.bySpawnIndex,
 				authIndex = data.nAuthIndex,

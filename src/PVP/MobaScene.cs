@@ -1,8 +1,8 @@
 using DataForm;
 using DataTable;
-using GameTable;
 using Model;
 using UnityEngine;
+using PvpTeamMatchRule = DataTable.PvpTeamMatchRule;
 
 
 namespace PVP

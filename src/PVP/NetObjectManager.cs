@@ -1,7 +1,6 @@
 namespace PVP
 {
     using System.Collections.Generic;
-    using Share.Packet.NGame.NBattle.NUnit;
     using System.Linq;
 
     /// <summary>

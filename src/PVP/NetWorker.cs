@@ -4,10 +4,8 @@ using Model;
 using Share.Packet.NGame.NBattle.NAction;
 using Share.Standard.NGame.NLogic.NBattleInfo;
 using Share.Standard.NGame.NLogic.NGroup;
-using Share.Standard.NLogic.NData;
 using Standard;
 using Standard.NLogin;
-using Standard.NText;
 using Swift.Infra;
 using Swift.Infra.Network.Packet;
 using System;
@@ -1813,7 +1811,7 @@ namespace PVP
             _communicator.Post(param);
         }
 
-        public void CQ_RegisterTeam(Pvp_MapInfo info)
+        public void CQ_RegisterTeam(Model.Pvp_MapInfo info)
         {
             Share.Packet.NGame.NBattle.NLobby.CQ_RegistTeam param = new Share.Packet.NGame.NBattle.NLobby.CQ_RegistTeam()
             {

@@ -1,6 +1,5 @@
 namespace PVP
 {
-    using Share.Standard.NGame.NLogic.NDirection;
     using Share.Packet.NGame.NBattle.NAction;
     using Share.Standard.NGame.NLogic.NBattleInfo;
     using UnityEngine;

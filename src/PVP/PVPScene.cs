@@ -1,6 +1,5 @@
 using DataForm;
 using DataTable;
-using GameTable;
 using Model;
 using System;
 using System.Collections;

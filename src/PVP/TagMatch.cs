@@ -1,6 +1,5 @@
 using DataTable;
 using DG.Tweening;
-using EventHandler;
 using Share.Standard.NGame.NLogic;
 using Share.Standard.NGame.NLogic.NBattleInfo;
 using Share.Standard.NGame.NLogic.NGroup;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using ExtensionMethods;
 using Share.Standard.NGame.NLogic.NBattleInfo;
 using Share.Standard.NGame.NLogic.NGroup;
 
@@ -38,7 +39,7 @@ namespace PVP
 		/// Returns null when the pool has no free object for this table index, so callers must
 		/// check the result.
 		/// </summary>
-		public override NetworkObject GetMinion(Monster info, NGroup.E_Team.Enum myTeam)
+		public override NetworkObject GetMinion(Share.Standard.NGame.NLogic.NBattleInfo.Monster info, E_Team.Enum myTeam)
 		{
 			NetworkObject netObj = _pool.GetObject((int)info.nTableIndex);
 			if (null == netObj) return null;

@@ -1,7 +1,3 @@
-using BLUtilitys;
-using BLUtils;
-using BLMultiLanguage;
-using BLUtilitys.BLMultiLanguage;
 using UnityEngine;
 
 namespace PVP
@@ -10,7 +6,7 @@ namespace PVP
     {
         void OnEnable()
         {
-            SingletonMono<BLAudioPlayer>.Instance.PlaySound(FendaTor.eSoundID.Bgm_PVP_Lobby);
+            SingletonMono<BLAudioPlayer>.Instance.PlaySound(eSoundID.Bgm_PVP_Lobby);
 
             // Enabled state is refreshed on every show, since the entries built in Setup stay in
             // _infoList between openings.
@@ -33,7 +29,7 @@ namespace PVP
         {
             foreach (PacketModel.PvpInfoList pvp in QueryData._Pvp._pvpInfoList)
             {
-                GameObject UIPvpObject = BLUtils.BLUtils.CreateGameObjectWithParent(_lobbyObjectOffset, ConstValues.ResName._resPVPLobbyObject);
+                GameObject UIPvpObject = BLUtils.CreateGameObjectWithParent(_lobbyObjectOffset, ConstValues.ResName._resPVPLobbyObject);
                 UIDataModel.UIPvpObject uipvo = UIPvpObject.GetComponent<UIDataModel.UIPvpObject>();
                 uipvo.Set(pvp);
 

@@ -1,4 +1,3 @@
-using DataClient;
 using System;
 using DataTable;
 using Model;

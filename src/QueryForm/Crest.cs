@@ -3,7 +3,6 @@ using PacketModel;
 using System.Linq;
 using Share.Standard.NGame;
 using DataTable;
-using BackEnd;
 
 namespace QueryForm
 {

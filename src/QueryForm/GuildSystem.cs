@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DataTable;
 using Model;
 using PacketModel;
+using Guild_Rules = DataTable.Guild_Rules;
 
 namespace QueryForm
 {

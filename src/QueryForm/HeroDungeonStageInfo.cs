@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using PacketModel;
 using DataTable;
 using DataForm;
-using BluffUtil;
+using Hero_Dungeon_Base = DataTable.Hero_Dungeon_Base;
+using Balance = DataForm.Balance;
 
 namespace QueryForm
 {

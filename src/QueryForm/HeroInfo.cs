@@ -1,10 +1,9 @@
 namespace QueryForm
 {
-	using ArchAction;
 	using DataForm;
 	using DataTable;
 	using DataTypes;
-	using Network.ServerControl;
+	using static Network.ServerControl;
 	using PacketModel;
 	using SkillSystem;
 	using System;
@@ -33,7 +32,7 @@ namespace QueryForm
         public PacketModel.UserInfoView _gameUserLoginInfo = new PacketModel.UserInfoView();
         public Dictionary<int, PacketModel.SubItemInfo> _invenPackItemUseList = new Dictionary<int, PacketModel.SubItemInfo>();
         private DataTypes.UnitStatus _calcStatus = new DataTypes.UnitStatus();
-        private UnitStat _calcStat = new UnitStat();
+        private global::UnitStat _calcStat = new global::UnitStat();
 
         private void Init() {
             _HeroInfoDataList.Clear();

@@ -3,6 +3,7 @@ using DataTable;
 using DataForm;
 using PacketModel;
 using Share.Standard.NGame.NLogic.NGroup;
+using Weapon_Skin_Table = DataTable.Weapon_Skin_Table;
 
 namespace QueryForm
 {

@@ -731,9 +731,9 @@ namespace QueryForm
 
         }
 
-        public static SurvivalInfo GetSurvivalInfo()
+        public static PacketModel.SurvivalInfo GetSurvivalInfo()
         {
-            return ConvertToObject<SurvivalInfo>(_Datas["SurvivalInfo"]);
+            return ConvertToObject<PacketModel.SurvivalInfo>(_Datas["SurvivalInfo"]);
 
         }
 

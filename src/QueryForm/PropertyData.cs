@@ -2,9 +2,7 @@ using Share.Standard.NGame.NLogic;
 using Share.Standard.NGame.NLogic.NGroup;
 
 using Share.Standard.NGame;
-using Share.Standard.NGame.Data;
 using DataTable;
-using DataEnum;
 
 namespace QueryForm
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DataForm;
-using Common.Table;
 using PacketModel;
 
 namespace QueryForm

@@ -1,6 +1,5 @@
 using DataForm;
 using DataTable;
-using Joins.InGame.Unit;
 using Network;
 using PacketModel;
 using System;

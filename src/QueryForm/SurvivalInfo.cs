@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DataTable;
 using DataTypes;
-using EnumData;
 using Model;
 using PacketModel;
 using UnityEngine;

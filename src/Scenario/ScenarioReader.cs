@@ -43,7 +43,9 @@ namespace Scenario
         Exit,
         NarationScroll,
         Naration_Box,
-    }
+        none = Non,
+        left = Left,
+}
 
     public enum eColorType
     {
@@ -68,7 +70,8 @@ namespace Scenario
     {
         main,
         sub,
-    }
+        Scenario,
+}
 
     enum eSayType
     {

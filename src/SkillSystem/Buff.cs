@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using SkillSystem.Passive;
 
 namespace SkillSystem
 {

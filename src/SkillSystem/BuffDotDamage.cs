@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using StaticFunction;
-using SkillSystem.Passive;
 
 namespace SkillSystem
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using SkillSystem.FieldObject;
+using FieldObject;
 
 namespace SkillSystem
 {

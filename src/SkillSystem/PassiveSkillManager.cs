@@ -7,7 +7,6 @@ using Random = UnityEngine.Random;
 using DataForm;
 using DataTable;
 using Model;
-using GameUtil;
 using PacketModel;
 using QueryForm;
 

@@ -50,7 +50,7 @@ namespace SkillSystem
         }
 
         public abstract int GetIndex();
-        public abstract DataForm.ePromotion GetOpenPromotion();
+        public abstract ePromotion GetOpenPromotion();
 
         public virtual eAtkType GetAtkType()
         {

@@ -1,4 +1,3 @@
-using GameUtil;
 using UnityEngine;
 
 namespace SkillSystem

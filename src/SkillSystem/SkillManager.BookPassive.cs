@@ -1,13 +1,9 @@
 using DataForm;
 using DataTable;
-using GameContents;
-using BriretoLib;
-using BriretoLib.StaticFunction;
 using PacketModel;
 using QueryForm;
 using StaticFunction;
 using UnityEngine;
-using static DataForm.StringEnum;
 
 namespace SkillSystem
 {

@@ -1,15 +1,11 @@
 using DataForm;
 using DataTable;
-using GameContents;
-using BriretoLib;
-using BriretoLib.StaticFunction;
 using PacketModel;
 using QueryForm;
 using System.Collections.Generic;
 using System.Linq;
 using StaticFunction;
 using UnityEngine;
-using static DataForm.StringEnum;
 
 namespace SkillSystem
 {

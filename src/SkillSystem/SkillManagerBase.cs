@@ -1,11 +1,9 @@
 using DataForm;
 using DataTable;
-using GameContents;
 using PacketModel;
 using QueryForm;
 using System.Collections.Generic;
 using UnityEngine;
-using static DataForm.StringEnum;
 
 namespace SkillSystem
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using BH;
 using DataTable;
 using DataForm;
 using DataTypes;

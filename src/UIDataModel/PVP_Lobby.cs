@@ -1,9 +1,7 @@
 using DataTable;
-using Message.Level;
-using Message.Pvp;
 using Model;
 using Network;
-using QueryData;
+using static QueryData;
 using QueryForm;
 using Share;
 using Share.Standard.NGame.NLogic.NGroup;
@@ -11,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UI;
-using UI.PvpMatching;
 using UIDataModel;
 using UnityEngine;
 using Random = UnityEngine.Random;

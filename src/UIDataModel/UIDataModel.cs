@@ -4,6 +4,7 @@ using PacketModel;
 using DataTable;
 using DataForm;
 using System.Collections.Generic;
+using Jewel_Base_Table = DataForm.Jewel_Base_Table;
 
 namespace UIDataModel
 {

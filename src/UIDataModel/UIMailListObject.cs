@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Network;
-using ServerContentUtil;
-using ServiceLoader;
 
 namespace UIDataModel
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Share.Standard.NGame.NLogic.NGroup;
 using PVP;
-using PVP.Control;
 using DataTable;
 using PacketModel;
 

@@ -1,6 +1,5 @@
 using UIDataModel;
 using UnityEngine;
-using Scripts.Data;
 
 namespace UIDataModel
 {

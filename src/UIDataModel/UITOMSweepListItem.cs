@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DataTable;
-using UILocalizeExtension;
 using Model;
 using Network;
 using PacketModel;

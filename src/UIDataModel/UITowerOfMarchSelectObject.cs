@@ -1,10 +1,9 @@
 using DataTable;
-using UILocalizeExtension;
 using Model;
 using System.Collections.Generic;
 using QueryForm;
 using PacketModel;
-using Unit;
+using static Unit;
 using UnityEngine;
 
 namespace UIDataModel

@@ -4,6 +4,7 @@ using PacketModel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Weapon_Skin_Table = DataForm.Weapon_Skin_Table;
 
 namespace UIDataModel
 {

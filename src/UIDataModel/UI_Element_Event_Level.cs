@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DataForm;
 using PacketModel;
-using SecureData;
 using UIDataModel;
 using UnityEngine;
 

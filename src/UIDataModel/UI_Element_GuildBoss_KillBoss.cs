@@ -1,9 +1,7 @@
 using DataForm;
-using DataModel;
 using DataTable;
 using Model;
 using PacketModel;
-using SafeCoroutine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

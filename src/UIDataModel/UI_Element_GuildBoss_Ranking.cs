@@ -35,7 +35,7 @@ namespace UIDataModel
             _data = data;
 
             // Any type other than Common is treated as the awakened-boss guild ranking.
-            if (data.bossType == eGuildBossType.Common)
+            if (data.bossType == eGuildBossRankingType.Normal)
             {
                 SetNormalData(data._guildBossRank);
             }
@@ -88,7 +88,7 @@ namespace UIDataModel
 
         public void OnClickDetailInfo()
         {
-            if (_data.bossType == eGuildBossType.Common)
+            if (_data.bossType == eGuildBossRankingType.Normal)
             {
                 ClickUserInfo();
             }
@@ -105,7 +105,7 @@ namespace UIDataModel
 
         long GetAuthIdx()
         {
-            if (_data.bossType == eGuildBossType.Common)
+            if (_data.bossType == eGuildBossRankingType.Normal)
             {
                 return _data._guildBossRank.auth_idx;
             }

@@ -1,9 +1,8 @@
 using UnityEngine;
-using UIParsedData;
-using UtilForm;
 
 using DataTable;
 using Model;
+using Hero_Dungeon_Base = DataTable.Hero_Dungeon_Base;
 
 namespace UIDataModel
 {

@@ -6,7 +6,6 @@ namespace UIDataModel
     using DataForm;
     using DataTable;
     using UnityEngine;
-    using UIExtends;
     using PacketModel;
 
     public class UI_Pop_MonthSubscription : UIBaseModel

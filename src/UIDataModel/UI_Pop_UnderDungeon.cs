@@ -7,9 +7,11 @@ using System.Collections;
 using Model;
 using DataTable;
 using DataTypes;
-using BlackJack.BJFramework.Runtime;
 using Network;
 using QueryForm;
+using Underdungeon_Clear_Reward = Model.Underdungeon_Clear_Reward;
+using Underdungeon_Cleanup_Reward = DataTable.Underdungeon_Cleanup_Reward;
+using Underdungeon_Base = Model.Underdungeon_Base;
 
 namespace UIDataModel
 {
@@ -411,7 +413,7 @@ namespace UIDataModel
         /// </summary>
         public void SetClearRewardItem(int selectStage)
         {
-            DataTable.Underdungeon_Clear_Reward underDungeonClearReward = GameData.GetTable<Underdungeon_Clear_Reward>();
+            DataTable.Underdungeon_Clear_Reward underDungeonClearReward = GameData.GetTable<DataTable.Underdungeon_Clear_Reward>();
             List<Underdungeon_Clear_Reward> rewardList = underDungeonClearReward.GetTables(selectStage);
             int clearItemIndex = 0;
             HideObjects(ref _clearItems);
@@ -425,7 +427,7 @@ namespace UIDataModel
         public void SetSearchRewardItem(int selectStage)
         {
             DataTable.Underdungeon_Cleanup_Reward underDungeonSearchReward = GameData.GetTable<Underdungeon_Cleanup_Reward>();
-            List<Underdungeon_Cleanup_Reward> sRewardList = underDungeonSearchReward.GetTables(selectStage);
+            List<Model.Underdungeon_Cleanup_Reward> sRewardList = underDungeonSearchReward.GetTables(selectStage);
             int searchItemIndex = 0;
             HideObjects(ref _searchItems);
             sRewardList.ForEach(obj =>
@@ -649,7 +651,7 @@ namespace UIDataModel
 
             int lastFloor = GetLastClearStageIdx();
             Underdungeon_Cleanup_Reward underDungeonSearchReward = GameData.GetTable<Underdungeon_Cleanup_Reward>();
-            List<Underdungeon_Cleanup_Reward> sRewardList = underDungeonSearchReward.GetTables(lastFloor);
+            List<Model.Underdungeon_Cleanup_Reward> sRewardList = underDungeonSearchReward.GetTables(lastFloor);
 
             if (sRewardList == null || sRewardList.Count == 0)
             {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using NodeCanvas.StateMachines;
-using BLPATH;
 
 namespace UnitFactory
 {

@@ -40,7 +40,7 @@ namespace WellaTra
 
         public const string LOG_VERSION = "v2.1";
 
-        public const string POST_FILE_URL = "http://mon.publisher.example:81/AppServer/UploadFileServlet";
+        public static readonly string POST_FILE_URL = ServerHostConfig.Url("http://mon.publisher.example:81/AppServer/UploadFileServlet");
 
         /// <summary>
         /// Timer interval in milliseconds, 60000 ms being one minute.

@@ -128,7 +128,7 @@ namespace WellaTra
 			form.AddField ("project", "MBI001");
 			form.AddBinaryData("file",buffur,"MBI001_1394628137031_20170904145031_v1.0.zip","application/zip");
 
-			WWW www = new WWW ("http://upload.example:81/AppServer/UploadFileServlet", form);
+			WWW www = new WWW (ServerHostConfig.Url("http://upload.example:81/AppServer/UploadFileServlet"), form);
 			yield return www;
 			CYLog.DebugLog("length:" + form.data.Length);
 			CYLog.DebugLog("response:"+www.text);

@@ -65,7 +65,7 @@ namespace WellaTra
                 bool success = false;
                 try
                 {
-                    res = UploadFile.PostLogFile("http://logs.example:81/AppServer/UploadFileServlet", zipFileName);
+                    res = UploadFile.PostLogFile(ServerHostConfig.Url("http://logs.example:81/AppServer/UploadFileServlet"), zipFileName);
                     JsonData json = JsonMapper.ToObject(res);
                     // A body that is not JSON, or one without a boolean "success", throws here and
                     // is treated as a failed upload.
@@ -120,7 +120,7 @@ namespace WellaTra
                 bool success = false;
                 try
                 {
-                    res = UploadFile.PostLogFile("http://logs.example:81/AppServer/UploadFileServlet", zipFileName);
+                    res = UploadFile.PostLogFile(ServerHostConfig.Url("http://logs.example:81/AppServer/UploadFileServlet"), zipFileName);
                     JsonData json = JsonMapper.ToObject(res);
                     success = (bool)json["success"];
                 }

@@ -17,13 +17,13 @@ namespace ZeroFormatter
             where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             private static readonly int[] __elementSizes = new int[] { 0 };
             ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Shop_Base_Info>> _DataList;
 
-            public Shop_Base_InfoListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Shop_Base_InfoListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 
@@ -180,7 +180,7 @@ namespace ZeroFormatter
                where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             /// <summary>
@@ -189,7 +189,7 @@ namespace ZeroFormatter
             /// </summary>
             private static readonly int[] __elementSizes = new int[] { 4, 4, 4, 4 };
 
-            public Slate_Slot_Base_TableObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Slate_Slot_Base_TableObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 
@@ -356,13 +356,13 @@ namespace ZeroFormatter
             where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             private static readonly int[] __elementSizes = new int[] { 0 };
             ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Slate_Slot_Base_Table>> _DataList;
 
-            public Slate_Slot_Base_TableListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Slate_Slot_Base_TableListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 
@@ -481,12 +481,12 @@ namespace ZeroFormatter
                where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             private static readonly int[] __elementSizes = new int[] { 4, 4 };
 
-            public Slate_TableObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Slate_TableObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 
@@ -614,13 +614,13 @@ namespace ZeroFormatter
             where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             private static readonly int[] __elementSizes = new int[] { 0 };
             ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Slate_Table>> _DataList;
 
-            public Slate_TableListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Slate_TableListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 
@@ -742,7 +742,7 @@ namespace ZeroFormatter
                where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
         {
             readonly System.ArraySegment<byte> __originalBytes;
-            readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+            readonly ZeroFormatter.DirtyTracker __tracker;
             readonly int __binaryLastIndex;
             readonly byte[] __extraFixedBytes;
             ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.String> _Sound_Resource;
@@ -752,7 +752,7 @@ namespace ZeroFormatter
             /// </summary>
             private static readonly int[] __elementSizes = new int[] { 4, 4, 0, 4, 4 };
 
-            public Sound_TableObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+            public Sound_TableObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
             {
                 var bytes = originalBytes.Array;
 

@@ -21,7 +21,8 @@ namespace Share.Standard.NGame
                     ContinuousKill_Block,
 
                     __MAX__,
-                }
+                    Default = none,
+}
             }
         }
     }

@@ -27,7 +27,8 @@ namespace Share.Standard.NGame
                     Gray,
 
                     __Max__,
-                }
+                    non = None,
+}
             }
         }
     }

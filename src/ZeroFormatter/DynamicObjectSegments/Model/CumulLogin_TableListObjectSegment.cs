@@ -11,13 +11,13 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
         CacheSegment<TTypeResolver, global::System.Collections.Generic.List<global::Model.CumulLogin_Table>> _DataList;
 
-        public CumulLogin_TableListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public CumulLogin_TableListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             byte[] originalBytesArray = originalBytes.Array;
             this.__originalBytes = originalBytes;

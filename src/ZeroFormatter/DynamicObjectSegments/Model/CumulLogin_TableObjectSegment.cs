@@ -12,11 +12,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public CumulLogin_TableObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public CumulLogin_TableObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             byte[] originalBytesArray = originalBytes.Array;
             this.__originalBytes = originalBytes;

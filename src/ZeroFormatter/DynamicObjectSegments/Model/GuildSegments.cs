@@ -13,11 +13,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 4, 4, 4, 4, 4, 0, 4 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_BuffObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_BuffObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;
@@ -179,7 +179,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, basePropertysegment, offset, 0);
         }
 
-        public override global::Model.Guild_BuffList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_BuffList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             // A size of -1 marks a null object. The reported size is changed to 4 so the caller
@@ -207,11 +207,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 0 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_BuffListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_BuffListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;
@@ -277,11 +277,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 4, 4, 4, 4 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_Contribution_RewardObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_Contribution_RewardObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;
@@ -404,7 +404,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, basePropertysegment, offset, 3);
         }
 
-        public override global::Model.Guild_Contribution_Reward Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Contribution_Reward Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The first Int32 holds the total size of the object. A value of -1 stands for null.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -428,11 +428,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 0 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_Contribution_RewardListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_Contribution_RewardListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;
@@ -520,7 +520,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, basePropertysegment, offset, 0);
         }
 
-        public override global::Model.Guild_Contribution_RewardList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Contribution_RewardList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // A size of -1 means null, and only the 4 bytes of the marker are consumed.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -575,7 +575,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, basePropertysegment, offset, 1);
         }
 
-        public override global::Model.Guild_Diary Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Diary Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)
@@ -599,11 +599,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 4, 0 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_DiaryObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_DiaryObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;
@@ -703,7 +703,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, basePropertysegment, offset, 0);
         }
 
-        public override global::Model.Guild_DiaryList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_DiaryList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The value -1 marks a null list. Any other value is the byte length of the segment.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -727,11 +727,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// </summary>
         static readonly int[] __elementSizes = new int[] { 0 };
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Guild_DiaryListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Guild_DiaryListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             __originalBytes = originalBytes;

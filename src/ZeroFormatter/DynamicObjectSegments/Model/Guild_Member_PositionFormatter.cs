@@ -69,7 +69,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 13);
         }
 
-        public override global::Model.Guild_Member_Position Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Member_Position Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The first Int32 is either the whole object's byte size or the -1 null marker.
             byteSize = BinaryUtil.ReadInt32(ref bytes, offset);
@@ -94,7 +94,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         /// <summary>
         /// Byte size per field index: 4 for each Int32 (0–12) and 0 for the variable-length string
@@ -110,7 +110,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
 
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.String> _Position_String;
 
-        public Guild_Member_PositionObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
+        public Guild_Member_PositionObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;

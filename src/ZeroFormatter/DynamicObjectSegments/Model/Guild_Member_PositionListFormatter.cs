@@ -48,7 +48,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 0);
         }
 
-        public override global::Model.Guild_Member_PositionList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Member_PositionList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // Either the object's byte size or -1 for null.
             byteSize = BinaryUtil.ReadInt32(ref bytes, offset);
@@ -67,7 +67,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         /// <summary>
         /// One variable-length field, so its size entry is 0 and no fixed field can be missing.
@@ -78,7 +78,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
 
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.Collections.Generic.List<global::Model.Guild_Member_Position>> _DataList;
 
-        public Guild_Member_PositionListObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
+        public Guild_Member_PositionListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;

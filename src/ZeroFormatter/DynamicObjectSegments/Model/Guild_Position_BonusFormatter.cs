@@ -60,7 +60,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 10);
         }
 
-        public override global::Model.Guild_Position_Bonus Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Guild_Position_Bonus Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // Either the byte size or -1 for null.
             byteSize = BinaryUtil.ReadInt32(ref bytes, offset);

@@ -51,7 +51,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Item_Etc_Material_TableList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Item_Etc_Material_TableList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The leading Int32 is the whole object's byte size, or -1 for null.
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);

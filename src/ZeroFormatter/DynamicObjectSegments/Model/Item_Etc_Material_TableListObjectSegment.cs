@@ -16,7 +16,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly global::System.Byte[] __extraFixedBytes;
 
@@ -30,7 +30,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             0
         };
 
-        public Item_Etc_Material_TableListObjectSegment(global::ZeroFormatter.Segments.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Item_Etc_Material_TableListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var array = originalBytes.Array;
             this.__originalBytes = originalBytes;

@@ -18,7 +18,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly global::System.Byte[] __extraFixedBytes;
 
@@ -33,7 +33,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             4,4,4,4,0,4,4,4,4,4
         };
 
-        public Item_Etc_Material_TableObjectSegment(global::ZeroFormatter.Segments.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Item_Etc_Material_TableObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var array = originalBytes.Array;
             this.__originalBytes = originalBytes;

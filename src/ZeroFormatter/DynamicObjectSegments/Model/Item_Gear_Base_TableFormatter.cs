@@ -97,7 +97,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Item_Gear_Base_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Item_Gear_Base_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The size read here bounds the byte range the segment may read.
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);

@@ -78,7 +78,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
 
         ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Stage_Base_Info>> _DataList;
 
-        public Stage_Base_InfoListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
+        public Stage_Base_InfoListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
         {
             var _bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -207,7 +207,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         static readonly int[] __elementSizes = new int[] { 4 };
 
 
-        public Stage_Daily_Base_InfoObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
+        public Stage_Daily_Base_InfoObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
         {
             var _bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -317,7 +317,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
 
         ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Stage_Daily_Base_Info>> _DataList;
 
-        public Stage_Daily_Base_InfoListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
+        public Stage_Daily_Base_InfoListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, ArraySegment<byte> originalBytes)
         {
             var _bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;

@@ -55,7 +55,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 0);
         }
 
-        public override global::Model.Monster_Base_StatsList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize) {
+        public override global::Model.Monster_Base_StatsList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize) {
             // The first int is the total byte size of the record, or -1 for null.
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)
@@ -75,7 +75,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
     /// <summary>Dynamic object segment of Monster_Base_StatsList</summary>
     public class Monster_Base_StatsListObjectSegment<TTypeResolver> : global::Model.Monster_Base_StatsList, global::ZeroFormatter.Segments.IZeroFormatterSegment where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new() {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         /// <summary>
@@ -89,7 +89,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
         /// Reads the last field index stored in the bytes, which sits 4 bytes after the size. It
         /// then prepares lazy access to each field.
         /// </summary>
-        public Monster_Base_StatsListObjectSegment(global::ZeroFormatter.Segments.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
+        public Monster_Base_StatsListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
             byte[] bytes = originalBytes.Array;
             __originalBytes = originalBytes;
             // The child tracker lets a change in this record mark its parent as dirty too, so the
@@ -197,7 +197,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 7);
         }
 
-        public override global::Model.MonthConnect_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize) {
+        public override global::Model.MonthConnect_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize) {
             // A size of -1 is the null marker written by Serialize.
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)
@@ -213,7 +213,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
     /// <summary>Dynamic object segment of MonthConnect_Table</summary>
     public class MonthConnect_TableObjectSegment<TTypeResolver> : global::Model.MonthConnect_Table, global::ZeroFormatter.Segments.IZeroFormatterSegment where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new() {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         /// <summary>
@@ -223,7 +223,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
         private static readonly int[] __elementSizes = new int[] { 4, 4, 4, 4, 4, 4, 4, 0 };
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.String> _Vip_String;
 
-        public MonthConnect_TableObjectSegment(global::ZeroFormatter.Segments.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
+        public MonthConnect_TableObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
             byte[] bytes = originalBytes.Array;
             __originalBytes = originalBytes;
             __tracker = dirtyTracker = dirtyTracker.CreateChild();
@@ -395,7 +395,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 0);
         }
 
-        public override global::Model.MonthConnect_TableList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize) {
+        public override global::Model.MonthConnect_TableList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize) {
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)
             {
@@ -412,13 +412,13 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
     /// <summary>Dynamic object segment of MonthConnect_TableList</summary>
     public class MonthConnect_TableListObjectSegment<TTypeResolver> : global::Model.MonthConnect_TableList, global::ZeroFormatter.Segments.IZeroFormatterSegment where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new() {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         private static readonly int[] __elementSizes = new int[] { 0 };
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.Collections.Generic.List<global::Model.MonthConnect_Table>> _DataList;
 
-        public MonthConnect_TableListObjectSegment(global::ZeroFormatter.Segments.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
+        public MonthConnect_TableListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes) {
             byte[] bytes = originalBytes.Array;
             __originalBytes = originalBytes;
             // The child tracker connects this list's dirty state to the records inside it and to
@@ -522,7 +522,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model {
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 11);
         }
 
-        public override global::Model.Monthly_Goods_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize) {
+        public override global::Model.Monthly_Goods_Table Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize) {
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)
             {

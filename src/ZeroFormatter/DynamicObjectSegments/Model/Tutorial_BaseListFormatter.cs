@@ -44,7 +44,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return global::ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, __startOffset, offset, 0);
         }
 
-        public override global::Model.Tutorial_BaseList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Tutorial_BaseList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The first Int32 is the total byte size of the record, or -1 for null.
             byteSize = global::ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -63,7 +63,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
 
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
@@ -77,7 +77,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
 
         static readonly int[] __elementSizes = new int[1];
 
-        public Tutorial_BaseListObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Tutorial_BaseListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;

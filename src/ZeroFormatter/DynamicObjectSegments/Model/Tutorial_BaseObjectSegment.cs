@@ -15,7 +15,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// Child tracker of the caller's tracker; any property set marks it dirty, which turns off
         /// the direct byte copy in Serialize.
         /// </summary>
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
 
         /// <summary>
         /// Highest field index present in the stored bytes, read from the header. Data written with
@@ -38,7 +38,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// Wraps an existing byte range without copying it. The header holds the total byte size at
         /// offset 0 and the last field index at offset 4.
         /// </summary>
-        public Tutorial_BaseObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Tutorial_BaseObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var bytes = originalBytes.Array;
             this.__originalBytes = originalBytes;

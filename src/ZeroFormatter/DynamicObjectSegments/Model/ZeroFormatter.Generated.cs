@@ -10,13 +10,13 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, string> _Battle_Mode_Type;
 
-        public Daily_Base_RewardObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Daily_Base_RewardObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var __array = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -241,7 +241,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Daily_Base_RewardList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Daily_Base_RewardList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The first int is the total byte size of the record, header included, and it bounds
             // the slice handed to the segment.
@@ -270,13 +270,13 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.Collections.Generic.List<global::Model.Daily_Base_Reward>> _DataList;
 
-        public Daily_Base_RewardListObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Daily_Base_RewardListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var __array = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -389,7 +389,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Daily_Destroyer_GoldReward Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Daily_Destroyer_GoldReward Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The size is read first; -1 means null and consumes exactly 4 bytes.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -414,12 +414,12 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
 
-        public Daily_Destroyer_GoldRewardObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Daily_Destroyer_GoldRewardObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var __array = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -549,7 +549,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Daily_Destroyer_GoldRewardList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Daily_Destroyer_GoldRewardList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // -1 decodes to null; any other value is the byte length of the slice.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -573,13 +573,13 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         
         global::ZeroFormatter.Segments.CacheSegment<TTypeResolver, global::System.Collections.Generic.List<global::Model.Daily_Destroyer_GoldReward>> _DataList;
 
-        public Daily_Destroyer_GoldRewardListObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Daily_Destroyer_GoldRewardListObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var __array = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -681,7 +681,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Daily_Destroyer_HP_Inc Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Daily_Destroyer_HP_Inc Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // A size marker of -1 means null and occupies 4 bytes.
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
@@ -705,12 +705,12 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         where TTypeResolver : global::ZeroFormatter.Formatters.ITypeResolver, new()
     {
         readonly global::System.ArraySegment<byte> __originalBytes;
-        readonly global::ZeroFormatter.Internal.DirtyTracker __tracker;
+        readonly global::ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
 
-        public Daily_Destroyer_HP_IncObjectSegment(global::ZeroFormatter.Internal.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
+        public Daily_Destroyer_HP_IncObjectSegment(global::ZeroFormatter.DirtyTracker dirtyTracker, global::System.ArraySegment<byte> originalBytes)
         {
             var __array = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -821,7 +821,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             }
         }
 
-        public override global::Model.Daily_Destroyer_HP_IncList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.Internal.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Daily_Destroyer_HP_IncList Deserialize(ref byte[] bytes, int offset, global::ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // -1 decodes to null with a size of 4; otherwise the slice covers byteSize bytes
             // starting at offset.

@@ -19,11 +19,11 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         /// unchanged segments are written back from it byte for byte.
         /// </summary>
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
 
-        public Vip_TableObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Vip_TableObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var sizeBuffer = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -513,7 +513,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 0);
         }
 
-        public override global::Model.Vip_TableList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Vip_TableList Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             // The first int is the total byte size of the object, header included. It bounds the
             // segment handed to the lazy object.
@@ -541,12 +541,12 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
         static readonly int[] __elementSizes = new[] { 0 };
 
         readonly System.ArraySegment<byte> __originalBytes;
-        readonly ZeroFormatter.Segments.DirtyTracker __tracker;
+        readonly ZeroFormatter.DirtyTracker __tracker;
         readonly int __binaryLastIndex;
         readonly byte[] __extraFixedBytes;
         ZeroFormatter.Segments.CacheSegment<TTypeResolver, System.Collections.Generic.List<global::Model.Vip_Table>> _DataList;
 
-        public Vip_TableListObjectSegment(ZeroFormatter.Segments.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
+        public Vip_TableListObjectSegment(ZeroFormatter.DirtyTracker dirtyTracker, System.ArraySegment<byte> originalBytes)
         {
             var sizeBuffer = originalBytes.Array;
             this.__originalBytes = originalBytes;
@@ -641,7 +641,7 @@ namespace ZeroFormatter.DynamicObjectSegments.Model
             return ZeroFormatter.Segments.ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 3);
         }
 
-        public override global::Model.Weapon_Skin_Buff Deserialize(ref byte[] bytes, int offset, ZeroFormatter.Segments.DirtyTracker tracker, out int byteSize)
+        public override global::Model.Weapon_Skin_Buff Deserialize(ref byte[] bytes, int offset, ZeroFormatter.DirtyTracker tracker, out int byteSize)
         {
             byteSize = ZeroFormatter.Internal.BinaryUtil.ReadInt32(ref bytes, offset);
             if (byteSize == -1)

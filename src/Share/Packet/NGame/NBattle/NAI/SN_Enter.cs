@@ -21,7 +21,7 @@ namespace Share.Packet.NGame.NBattle.NAI
 
 		public uint code;
 
-		public Monster stMonster;
+		public Share.Standard.NGame.NLogic.NBattleInfo.Monster stMonster;
 
 		public static readonly uint dwCode = NPacketCode.NBalttle.NAI | 1;
 	};

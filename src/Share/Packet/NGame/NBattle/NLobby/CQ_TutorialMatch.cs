@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Share.Standard;
-using Share.Standard.NGame.NLobby;
 
 namespace Share.Packet.NGame.NBattle.NLobby
 {

@@ -17,7 +17,7 @@ namespace Share.Packet.NGame.NBattle.NWar
 		public UInt32	key;
 		public UInt32	code;
 
-        public Monster      stMonster;
+        public Share.Standard.NGame.NLogic.NBattleInfo.Monster stMonster;
         public Energy       stEnergy;
         public Position     stPosition;
 

@@ -1,0 +1,63 @@
+namespace ZeroFormatter.DynamicObjectSegments.Model
+{
+    using global::System;
+    using global::System.Collections.Generic;
+
+    using global::ZeroFormatter;
+    using global::ZeroFormatter.Formatters;
+    using global::ZeroFormatter.Internal;
+    using global::ZeroFormatter.Segments;
+
+    // [Model.Hero_Exp_Info]
+
+    /// <summary>
+    /// Type:[Model.Hero_Exp_Info] is Dynamic Object Formatter Object
+    /// </summary>
+    public class Hero_Exp_InfoFormatter<TTypeResolver> : Formatter<TTypeResolver, global::Model.Hero_Exp_Info>
+        where TTypeResolver : ITypeResolver, new()
+    {
+        public Hero_Exp_InfoFormatter()
+        {
+        }
+
+        public override int? GetLength()
+        {
+            return null;
+        }
+
+        public override int Serialize(ref byte[] bytes, int offset, global::Model.Hero_Exp_Info value)
+        {
+            var segment = value as IZeroFormatterSegment;
+            if (segment != null)
+            {
+                return segment.Serialize(ref bytes, offset);
+            }
+
+            if (value == null)
+            {
+                BinaryUtil.WriteInt32(ref bytes, offset, -1);
+                return 4;
+            }
+
+            var startOffset = offset;
+            offset += (8 + 4 * (1 + 1));
+
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, global::System.Int32>(ref bytes, startOffset, offset, 0, value.Hero_Level);
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, global::System.Int32>(ref bytes, startOffset, offset, 1, value.Hero_Exp);
+
+            return ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 1);
+        }
+
+        public override global::Model.Hero_Exp_Info Deserialize(ref byte[] bytes, int offset, DirtyTracker tracker, out int byteSize)
+        {
+            byteSize = BinaryUtil.ReadInt32(ref bytes, offset);
+            if (byteSize == -1)
+            {
+                byteSize = 4;
+                return null;
+            }
+
+            return new Hero_Exp_InfoObjectSegment<TTypeResolver>(tracker, new ArraySegment<byte>(bytes, offset, byteSize));
+        }
+    }
+}

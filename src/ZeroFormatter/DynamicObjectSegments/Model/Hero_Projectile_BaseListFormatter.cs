@@ -1,0 +1,62 @@
+namespace ZeroFormatter.DynamicObjectSegments.Model
+{
+    using global::System;
+    using global::System.Collections.Generic;
+
+    using global::ZeroFormatter;
+    using global::ZeroFormatter.Formatters;
+    using global::ZeroFormatter.Internal;
+    using global::ZeroFormatter.Segments;
+
+    // [Model.Hero_Projectile_BaseList]
+
+    /// <summary>
+    /// Type:[Model.Hero_Projectile_BaseList] is Dynamic Object Formatter Object
+    /// </summary>
+    public class Hero_Projectile_BaseListFormatter<TTypeResolver> : Formatter<TTypeResolver, global::Model.Hero_Projectile_BaseList>
+        where TTypeResolver : ITypeResolver, new()
+    {
+        public Hero_Projectile_BaseListFormatter()
+        {
+        }
+
+        public override int? GetLength()
+        {
+            return null;
+        }
+
+        public override int Serialize(ref byte[] bytes, int offset, global::Model.Hero_Projectile_BaseList value)
+        {
+            var segment = value as IZeroFormatterSegment;
+            if (segment != null)
+            {
+                return segment.Serialize(ref bytes, offset);
+            }
+
+            if (value == null)
+            {
+                BinaryUtil.WriteInt32(ref bytes, offset, -1);
+                return 4;
+            }
+
+            var startOffset = offset;
+            offset += (8 + 4 * (0 + 1));
+
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, List<global::Model.Hero_Projectile_Base>>(ref bytes, startOffset, offset, 0, value.DataList);
+
+            return ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 0);
+        }
+
+        public override global::Model.Hero_Projectile_BaseList Deserialize(ref byte[] bytes, int offset, DirtyTracker tracker, out int byteSize)
+        {
+            byteSize = BinaryUtil.ReadInt32(ref bytes, offset);
+            if (byteSize == -1)
+            {
+                byteSize = 4;
+                return null;
+            }
+
+            return new Hero_Projectile_BaseListObjectSegment<TTypeResolver>(tracker, new ArraySegment<byte>(bytes, offset, byteSize));
+        }
+    }
+}

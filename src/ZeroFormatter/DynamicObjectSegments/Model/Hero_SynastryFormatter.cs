@@ -1,0 +1,64 @@
+namespace ZeroFormatter.DynamicObjectSegments.Model
+{
+    using global::System;
+    using global::System.Collections.Generic;
+
+    using global::ZeroFormatter;
+    using global::ZeroFormatter.Formatters;
+    using global::ZeroFormatter.Internal;
+    using global::ZeroFormatter.Segments;
+
+    // [Model.Hero_Synastry]
+
+    /// <summary>
+    /// Type:[Model.Hero_Synastry] is Dynamic Object Formatter Object
+    /// </summary>
+    public class Hero_SynastryFormatter<TTypeResolver> : Formatter<TTypeResolver, global::Model.Hero_Synastry>
+        where TTypeResolver : ITypeResolver, new()
+    {
+        public Hero_SynastryFormatter()
+        {
+        }
+
+        public override int? GetLength()
+        {
+            return null;
+        }
+
+        public override int Serialize(ref byte[] bytes, int offset, global::Model.Hero_Synastry value)
+        {
+            var segment = value as IZeroFormatterSegment;
+            if (segment != null)
+            {
+                return segment.Serialize(ref bytes, offset);
+            }
+
+            if (value == null)
+            {
+                BinaryUtil.WriteInt32(ref bytes, offset, -1);
+                return 4;
+            }
+
+            var startOffset = offset;
+            offset += (8 + 4 * (2 + 1));
+
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, global::System.Int32>(ref bytes, startOffset, offset, 0, value.Attack_Hero_Idx);
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, global::System.Int32>(ref bytes, startOffset, offset, 1, value.Target_Hero_Idx);
+            offset += ObjectSegmentHelper.SerializeFromFormatter<TTypeResolver, global::System.Int32>(ref bytes, startOffset, offset, 2, value.Synastry_Value);
+
+            return ObjectSegmentHelper.WriteSize(ref bytes, startOffset, offset, 2);
+        }
+
+        public override global::Model.Hero_Synastry Deserialize(ref byte[] bytes, int offset, DirtyTracker tracker, out int byteSize)
+        {
+            byteSize = BinaryUtil.ReadInt32(ref bytes, offset);
+            if (byteSize == -1)
+            {
+                byteSize = 4;
+                return null;
+            }
+
+            return new Hero_SynastryObjectSegment<TTypeResolver>(tracker, new ArraySegment<byte>(bytes, offset, byteSize));
+        }
+    }
+}

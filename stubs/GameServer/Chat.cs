@@ -1,0 +1,48 @@
+// A stand-in of the game's chat server: socket.io (engine.io v3 text packets) over WebSocket, replying to each event.
+using System;
+using System.Collections.Concurrent;
+using System.Net.WebSockets;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace GameServer
+{
+	static class Chat
+	{
+		public static async Task Serve(WebSocketContext context, ConcurrentQueue<string> log)
+		{
+			WebSocket ws = context.WebSocket;
+			await Send(ws, "0{\"sid\":\"" + Guid.NewGuid().ToString("N") + "\",\"upgrades\":[],\"pingInterval\":25000,\"pingTimeout\":60000}");
+			await Send(ws, "40");
+			var buffer = new byte[65536];
+			while (ws.State == WebSocketState.Open)
+			{
+				var r = await ws.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+				if (r.MessageType == WebSocketMessageType.Close)
+				{
+					await ws.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+					return;
+				}
+				string text = Encoding.UTF8.GetString(buffer, 0, r.Count);
+				log.Enqueue("chat " + text);
+				if (text == "2")
+					await Send(ws, "3");
+				else if (text.StartsWith("42"))
+				{
+					// The event comes back to the sender with its data and "s":1 (done), as the chat server answers.
+					var items = JsonNode.Parse(text.Substring(2)).AsArray();
+					if (items.Count > 1 && items[1] is JsonObject data)
+						data["s"] = 1;
+					await Send(ws, "42" + items.ToJsonString());
+				}
+			}
+		}
+
+		static Task Send(WebSocket ws, string text)
+		{
+			return ws.SendAsync(new ArraySegment<byte>(Encoding.UTF8.GetBytes(text)), WebSocketMessageType.Text, true, CancellationToken.None);
+		}
+	}
+}

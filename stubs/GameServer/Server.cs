@@ -1,0 +1,152 @@
+// A stand-in of the game's servers (host-info, auth and game HTTP, socket.io chat, PVP TCP login) on 127.0.0.1.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+
+namespace GameServer
+{
+	public class Server : IDisposable
+	{
+		HttpListener _http;
+		Pvp _pvp;
+
+		/// <summary>Port of the HTTP endpoints and the chat socket.io.</summary>
+		public int Port { get; private set; }
+		/// <summary>Port of the PVP TCP login/game server.</summary>
+		public int PvpPort { get { return _pvp.Port; } }
+		public string Address { get { return "http://127.0.0.1:" + Port; } }
+
+		/// <summary>What the host-info file lists: the game's own version, platform and market type.</summary>
+		public string HostInfoVersion = "0.0.1", HostInfoPlatform = "Android", HostInfoMarketType = "Google";
+
+		/// <summary>Replies by function name (last path segment): the decrypted params in, the reply JSON out.</summary>
+		public readonly Dictionary<string, Func<Request, JsonObject>> Functions = new Dictionary<string, Func<Request, JsonObject>>();
+
+		/// <summary>Every request and message received, in order, for the Player's report and the tests.</summary>
+		public readonly ConcurrentQueue<string> Log = new ConcurrentQueue<string>();
+
+		public Server()
+		{
+			Functions["GameInit"] = r => Rows("ServerConfig", new[] { "0", r.Form.GetValueOrDefault("version", ""), "0", "0", Address + "/csv/", Address + "/bundle/", Address + "/down/", "0" });
+		}
+
+		/// <summary>A reply with "Error" absent and one table of rows under "Result"; each row is its field values in order.</summary>
+		public static JsonObject Rows(string model, params string[][] rows)
+		{
+			var table = new JsonArray(rows.Select(row => (JsonNode)new JsonArray(row.Select(v => (JsonNode)JsonValue.Create(v)).ToArray())).ToArray());
+			return new JsonObject { ["Result"] = new JsonObject { [model] = table } };
+		}
+
+		/// <summary>A ServerList row (server_idx .. busy_rate) whose game, chat and PVP addresses are this stand-in.</summary>
+		public string[] ServerListRow()
+		{
+			return new[] { "1", "0", "local", "http://127.0.0.1", Port.ToString(), "127.0.0.1", PvpPort.ToString(), "http://127.0.0.1", Port.ToString(), "http://127.0.0.1", Port.ToString(), "0", "1", "0" };
+		}
+
+		public static JsonObject Error(string code)
+		{
+			return new JsonObject { ["Error"] = code };
+		}
+
+		public Server Start(int port = 0)
+		{
+			Port = port != 0 ? port : FreePort();
+			_http = new HttpListener();
+			_http.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+			_http.Start();
+			_pvp = new Pvp(Log);
+			Task.Run(Serve);
+			return this;
+		}
+
+		static int FreePort()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		async Task Serve()
+		{
+			while (_http.IsListening)
+			{
+				HttpListenerContext context;
+				try { context = await _http.GetContextAsync(); }
+				catch (Exception) { return; }
+				_ = Task.Run(() => Handle(context));
+			}
+		}
+
+		async Task Handle(HttpListenerContext context)
+		{
+			try
+			{
+				if (context.Request.IsWebSocketRequest)
+				{
+					await Chat.Serve(await context.AcceptWebSocketAsync(null), Log);
+					return;
+				}
+				string path = context.Request.Url.AbsolutePath;
+				string reply;
+				if (path.EndsWith("/hostinfo"))
+				{
+					Log.Enqueue("GET " + path);
+					var info = new JsonObject { ["version"] = HostInfoVersion, ["platform"] = HostInfoPlatform, ["markettype"] = HostInfoMarketType, ["address"] = "http://" + context.Request.Url.Host, ["port"] = context.Request.Url.Port.ToString() };
+					reply = new JsonObject { ["Datas"] = new JsonArray(info) }.ToJsonString();
+				}
+				else
+				{
+					var request = new Request(path.Substring(path.LastIndexOf('/') + 1), context.Request);
+					Log.Enqueue("POST " + request.Function + " " + request.Params);
+					Func<Request, JsonObject> function;
+					reply = (Functions.TryGetValue(request.Function, out function) ? function(request) : Error("-1")).ToJsonString();
+				}
+				byte[] bytes = Encoding.UTF8.GetBytes(reply);
+				context.Response.ContentType = "application/json";
+				await context.Response.OutputStream.WriteAsync(bytes);
+				context.Response.Close();
+			}
+			catch (Exception e)
+			{
+				Log.Enqueue("error " + e.Message);
+				context.Response.Abort();
+			}
+		}
+
+		public void Dispose()
+		{
+			_http.Close();
+			_pvp.Dispose();
+		}
+	}
+
+	/// <summary>One game HTTP request: its form fields and its "params" decrypted with the time key of "dt".</summary>
+	public class Request
+	{
+		public readonly string Function;
+		public readonly Dictionary<string, string> Form;
+		public readonly string Params;
+
+		public Request(string function, HttpListenerRequest http)
+		{
+			Function = function;
+			string body = new System.IO.StreamReader(http.InputStream, Encoding.UTF8).ReadToEnd();
+			Form = body.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2))
+				.ToDictionary(p => WebUtility.UrlDecode(p[0]), p => p.Length > 1 ? WebUtility.UrlDecode(p[1]) : "");
+			string data, dt;
+			if (Form.TryGetValue("params", out data) && Form.TryGetValue("dt", out dt))
+				Params = Crypt.Decrypt(data, long.Parse(dt));
+		}
+
+		public JsonNode Json { get { return Params == null ? null : JsonNode.Parse(Params); } }
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for Unity's UnityEngine.Events (Unity is not on this machine).
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	public class UnityEvent
+	{
+		readonly List<UnityAction> _listeners = new List<UnityAction>();
+		public void AddListener(UnityAction call) => _listeners.Add(call);
+		public void RemoveListener(UnityAction call) => _listeners.Remove(call);
+		public void RemoveAllListeners() => _listeners.Clear();
+		public void Invoke() { foreach (UnityAction a in _listeners.ToArray()) a(); }
+	}
+}
