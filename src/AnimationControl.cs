@@ -55,7 +55,7 @@ public class AnimationControl : MonoBehaviour {
 		_aniEffectControl.Update(dt);
 	}
 
-	public void Init(Actor owner, GameObject spineObject)
+	public void Init(Actor owner, GameObject spineObject = null)
 	{
 		_owner = owner;
 		_running = true;
@@ -356,7 +356,7 @@ public class AnimationControl : MonoBehaviour {
 		AddEffect(new AnimationEffectColor(this, duration, _color, colorTo, delay, 0f));
 	}
 
-	public void Blink(float duration, Color endColor, float tick, float delay = 0f)
+	public void Blink(float duration, Color endColor, float tick = 0f, float delay = 0f)
 	{
 		AddEffect(new AnimationEffectBlink(this, duration, endColor, delay, tick));
 	}

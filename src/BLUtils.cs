@@ -68,7 +68,7 @@ public static partial class BLUtils
 		return go;
 	}
 
-	public static GameObject CopyGameObjectWithParent(GameObject prefab, GameObject parent)
+	public static GameObject CopyGameObjectWithParent(this GameObject prefab, GameObject parent)
 	{
 		if (null == prefab) return null;
 
@@ -129,14 +129,14 @@ public static partial class BLUtils
 		return null;
 	}
 
-	public static Transform[] FindChildsRecursively(Transform parent, string name)
+	public static List<Transform> FindChildsRecursively(Transform parent, string name)
 	{
 		List<Transform> list = new List<Transform>();
 		foreach (Transform t in parent.GetComponentsInChildren<Transform>(true))
 		{
 			if (t != parent && t.name == name) list.Add(t);
 		}
-		return list.ToArray();
+		return list;
 	}
 
 	public static Transform FindChildWithTagRecursively(Transform parent, string tag)
@@ -532,10 +532,10 @@ public static partial class BLUtils
 		return Physics2D.OverlapAreaNonAlloc(a, b, results, layerMask);
 	}
 
-	public static int OverlapAreaNonAlloc(Vector3 position, float range, ref Collider2D[] results, int layerMask)
+	public static int OverlapAreaNonAlloc(Vector3 position, Vector2 range, ref Collider2D[] results, int layerMask)
 	{
-		Vector2 a = new Vector2(position.x - range, position.y - range);
-		Vector2 b = new Vector2(position.x + range, position.y + range);
+		Vector2 a = new Vector2(position.x - range.x, position.y - range.y);
+		Vector2 b = new Vector2(position.x + range.x, position.y + range.y);
 		return Physics2D.OverlapAreaNonAlloc(a, b, results, layerMask);
 	}
 	#endregion

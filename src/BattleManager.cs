@@ -826,7 +826,7 @@ public class BattleManager : SingletonScene<BattleManager>
         return ( tag1.CompareTag( tag2 ) || tag1.CompareTag( ConstValues.EffectCommon._eff_all ) );
     }
 
-    public void PlayFrameAdjuster(GameObject monster, float duration)
+    public void PlayFrameAdjuster(GameObject monster, float duration = 1f)
     {
         if (CanPlayFrameAdjuster())
         {

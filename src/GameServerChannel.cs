@@ -26,6 +26,18 @@ public class GameServerChannel : PacketModel.ServerList
 
 	public PacketModel.ServerDownMessage _maintainanceMsg = new PacketModel.ServerDownMessage();
 
+	// server_status 값
+	public static class online_type
+	{
+		public const int maintainance = 2;
+	}
+
+	// busy_rate 값
+	public static class traffic_state
+	{
+		public const int over = 2;
+	}
+
 	/// <summary>
 	/// Copies the server list fields one by one; fields not named here keep their old values.
 	/// </summary>

@@ -166,7 +166,7 @@ public class HpMpBarBase : MonoObject {
 	}
 
 
-	public virtual void SetKillInfo(Share.Standard.NGame.NLogic.NBattleInfo.E_KillEvent.Enum type, int count)
+	public virtual void SetKillInfo(Share.Standard.NGame.NLogic.NBattleInfo.E_KillEvent.Enum type, int count = 0)
 	{
 		
 	}

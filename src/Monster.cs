@@ -3,9 +3,9 @@ using ExtensionMethods;
 using DataTable;
 public class Monster : Unit
 {
-    public override void OnDamage(eDamageType damageType, int damage, Unit attacker, bool applyDamage = true, bool checkDead = true, int originalDamage = 0)
+    public override void OnDamage(eDamageType damageType, int damage, Unit attacker, bool applyDamage = true, bool checkDead = true, int originalDamage = 0, bool isHideText = false)
     {
-        base.OnDamage(damageType, damage, attacker, applyDamage, checkDead, originalDamage);
+        base.OnDamage(damageType, damage, attacker, applyDamage, checkDead, originalDamage, isHideText);
         // Any damage, even zero, wakes the AI.
         _AI.SetAwaken();
     }

@@ -175,6 +175,6 @@ public class PVPInvitePlayerModel : UIDataModel.UIGridBaseItem
 
     void AnotherUserInfoProtocolCallBack(PacketModel.MemberInfo anotherMemberInfo, PacketModel.RankingInfos rankingInfos, PacketModel.AnotherMemberHeroInfo heroInfo)
     {
-        UIManager._Instance.ShowFriendUserInfoPop(UIPopup.Instance.GetPopLayerObject(), anotherMemberInfo, rankingInfos, heroInfo);
+        UIManager._Instance.ShowFriendUserInfoPop(UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_1), anotherMemberInfo, rankingInfos, heroInfo, false);
     }
 }

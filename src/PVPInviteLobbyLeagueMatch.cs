@@ -96,7 +96,7 @@ public class PVPInviteLobbyLeagueMatch : PVPInviteLobbyBase
         if (!BLUtils.IsShowNowSeason(_seasonTimeInfo.now_season_idx))
             return;
 
-        GameObject go = BLUtils.CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(), ConstValues.PopsNames._newSeasonPop);
+        GameObject go = BLUtils.CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_3), ConstValues.PopsNames._newSeasonPop);
         UIPVPNewSeasonPop comp = go.GetComponent<UIPVPNewSeasonPop>();
         PVP.PlayerInfo mine = GetMinePlayerInfo();
         // Season RP values are cast to int for the popup.
@@ -107,7 +107,7 @@ public class PVPInviteLobbyLeagueMatch : PVPInviteLobbyBase
     {
         // Find returns null when no slot holds the local player's auth index, and the next line
         // would then throw; callers assume the local player is already seated.
-        var value = _UImodel._userInfoes.Find(o => o._info._playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
+        var value = _UImodel._userInfoes.Find(o => (long)o._info._playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
         return value._info._playerInfo;
     }
 
@@ -120,7 +120,7 @@ public class PVPInviteLobbyLeagueMatch : PVPInviteLobbyBase
             _onTeamnfo.Invoke(playerInfo);
             InsertUser(playerInfo);
             _onUpdateInviteList.Invoke(playerInfo, InviteState.entered);
-            EnterChatting(playerInfo.authIndex);
+            EnterChatting((int)playerInfo.authIndex);
         };
     }
 
@@ -145,7 +145,7 @@ public class PVPInviteLobbyLeagueMatch : PVPInviteLobbyBase
     {
         _netWorker._OnMapSettingInfo = (mapInfo) =>
         {
-            SetMap(mapInfo.mapIndex);
+            SetMap((int)mapInfo.mapIndex);
         };
     }
 

@@ -106,7 +106,7 @@ public class PVPInviteLobbyManager : UIBaseModel
     {
         // Only the local player's own info opens the invite tabs; other players' info is ignored
         // here.
-        if (playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx)
+        if ((long)playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx)
         {
             _mineInfo = playerInfo;
             _tabInitList.ForEach((o) => o.SetActive(true));
@@ -116,7 +116,7 @@ public class PVPInviteLobbyManager : UIBaseModel
 
     void UpdateInviteList(PVP.PlayerInfo playerInfo, InviteState state)
     {
-        _invitePlayerManager.UpdataInviteList(playerInfo.authIndex, state);
+        _invitePlayerManager.UpdataInviteList((long)playerInfo.authIndex, state);
     }
 
     bool IsLeague()

@@ -80,7 +80,7 @@ public class PVPNetworkMatchBase
     {
         // Login is requested only for this connect code from the login server. All other connect
         // events are ignored.
-        if (code == 131216u && type == PVP.Communicator.SERVER_TYPE.LOGIN)
+        if (code == 131216u && type == PVP.Communicator.SERVER_TYPE.NONE)
         {
             SingletonMono<NetWorker>.Instance.Login((ulong)QueryData._HeroInfo.GetAuthIdx(), (ulong)_CallUserAuthIndex);
         }

@@ -32,7 +32,7 @@ public class PVPUserInfoSlot : MonoBehaviour
         // changes later.
         _playerInfo = playerInfo;
 
-        SetFaceAndNickName(playerInfo.authIndex, unitName, name);
+        SetFaceAndNickName((long)playerInfo.authIndex, unitName, name);
         // The tier row is hidden when isShowTier is false, so the tier table is never read for
         // that slot.
         SetTier(isShowTier , playerInfo.tier);
@@ -60,7 +60,7 @@ public class PVPUserInfoSlot : MonoBehaviour
 
         _playerInfo = playerInfo;
 
-        SetFaceAndNickName(playerInfo.authIndex, unitName, name);
+        SetFaceAndNickName((long)playerInfo.authIndex, unitName, name);
 
         _roomMasterMark.SetActive(false);
         _enterPlayer.SetActive(true);

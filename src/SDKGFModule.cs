@@ -150,7 +150,7 @@ public class SDKGFModule : SDKBase {
     //------------------------------------------- Common function -------------------
     public override void GetHost(Action<object> onResult)
     {
-        RunCallback(onResult, "true");
+        RunCallback(onResult, (object)"true");
     }
 
     public override void SetHost()
@@ -293,7 +293,7 @@ public class SDKGFModule : SDKBase {
             if (OnFinish != null)
                 OnFinish();
 
-            RunCallback(onResult, string.Empty);
+            RunCallback(onResult, (object)string.Empty);
         });
     }
     #endregion

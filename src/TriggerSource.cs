@@ -54,7 +54,7 @@ public class TriggerSource : MonoBehaviour
         for ( int i = 0 ; i < _circleColliders.Length ; ++i ) func(_circleColliders[i]);
     }
 
-    public void Init(Actor owner, CollideEventDelegate evt)
+    public void Init(Actor owner, CollideEventDelegate evt = null)
     {
         _owner = owner;
         _event = evt;

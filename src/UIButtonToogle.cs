@@ -14,7 +14,7 @@ public class UIButtonToogle : MonoBehaviour
     /// When isOn is true the enable list is shown and the disable list hidden, and the reverse when
     /// false.
     /// </summary>
-    public void Setup(bool isOn, Action onClickDisableButton = null)
+    public void Setup(bool isOn = true, Action onClickDisableButton = null)
     {
         _isON = isOn;
 

@@ -108,7 +108,7 @@ public class UIHeroSpine : MonoBehaviour
         UIManager.MakeLayerMaskUI(geo);
 
         //flip
-        GameUtils.InitSpriteFlip(geo.transform, unitName);
+        GameUtils.InitSpriteFlip(geo.transform, unitName, true);
 
         // Colliders are disabled, presumably so the spine's own hit boxes do not take input on a
         // UI screen.

@@ -1073,7 +1073,7 @@ public class UIManager : MonoBehaviour
 	}
 	
 	//길드 컨텐츠 유저 정보창.
-	public void ShowGuildContentUserInfoPop(GameObject parent, PacketModel.MemberInfo memberInfo, PacketModel.RankingInfos rankInfo, AnotherMemberHeroInfo heroInfo, bool isOtherServer)
+	public void ShowGuildContentUserInfoPop(GameObject parent, PacketModel.MemberInfo memberInfo, PacketModel.RankingInfos rankInfo, AnotherMemberHeroInfo heroInfo, bool isOtherServer = false)
 	{
 		_Instance.CreateOtherUserInfo (parent, memberInfo, rankInfo, heroInfo, isOtherServer, true, true);
 	}
@@ -2042,7 +2042,7 @@ public class UIManager : MonoBehaviour
 	/// <summary>
 	/// 이벤트 팝업.
 	/// </summary>
-	public void CreateEvent(System.Action<object> onLoaded, EventInfoData eventInfo = null)
+	public void CreateEvent(System.Action<object> onLoaded = null, EventInfoData eventInfo = null)
 	{
 		SingletonMono<BLAudioPlayer>.Instance.PlaySound(GetLobbyBgm(), 1f);
 
@@ -2342,7 +2342,7 @@ public class UIManager : MonoBehaviour
 	}
 
 	// 다른 서버 유저 정보 확인용.
-	public void CreateOtherServerUserInfo(GameObject parent, TopRanking topranking, RankingInfos rankInfo, bool isOtherServer, bool hideFriendRequest = false, bool hideWisper = false, bool registPop = true)
+	public void CreateOtherServerUserInfo(GameObject parent, TopRanking topranking, RankingInfos rankInfo, bool isOtherServer = true, bool hideFriendRequest = false, bool hideWisper = false, bool registPop = true)
 	{
 		GameObject go = BLUtils.CreateGameObjectWithParent(parent, ConstValues.ResName._resPopSimpleUserInfo);
 		UIPopSimpleFriendInfo pop = go.GetComponent<UIPopSimpleFriendInfo>();
@@ -2941,7 +2941,7 @@ public class UIManager : MonoBehaviour
 	/// <summary>
 	/// 공용 보상획득 팝업.
 	/// </summary>
-	public UIPopRewardGet CreateRewardPop(eRewardType kind, eRewardTitle title, System.Action callback = null, UIPopup.ePopLayer layer = UIPopup.ePopLayer.Layer_1)
+	public UIPopRewardGet CreateRewardPop(eRewardType kind = eRewardType.Item, eRewardTitle title = eRewardTitle.congratulations, System.Action callback = null, UIPopup.ePopLayer layer = UIPopup.ePopLayer.Layer_1)
 	{
 		GameObject go = UIPopup.Instance.GetPopLayerObject(layer);
 		GameObject prefabs = BLUtils.CreateGameObjectWithParent(go, ConstValues.ResName._resPopCommonRewardGet);

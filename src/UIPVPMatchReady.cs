@@ -157,7 +157,7 @@ public class UIPVPMatchReady : UIButtonController
     public void OnClickReady()
     {
         // The local slot is the one whose authIndex matches the signed-in member.
-        var slot = _userList.Find(o => o._playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
+        var slot = _userList.Find(o => (long)o._playerInfo.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
         slot.SetReady();
 
         SingletonMono<NetWorker>.Instance.CN_MatchingReady();
@@ -179,7 +179,7 @@ public class UIPVPMatchReady : UIButtonController
             Exit();
             uint limitTime = (uint)o;
             // 본인의 팀원만
-            var mine = _playerList.Find(finder => finder.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
+            var mine = _playerList.Find(finder => (long)finder.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
             var resultList = GetPlayerList(mine);
             // 방장이 최상단으로 리스트 정렬
             var orderedList = resultList.OrderByDescending(x => x.uID == _netWorker._RoomMasterUID);

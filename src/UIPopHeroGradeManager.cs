@@ -308,7 +308,7 @@ public class UIPopHeroGradeManager : UIContentPage {
                 _refreshUICallBack(true);
 
 
-            QuestProcessMgr.Check_HeroUpgrade_Complete(1);
+            QuestProcessMgr.Check_HeroUpgrade_Complete(1, (int)eQuestClearType.Hero_Buildup);
         });
     }
 

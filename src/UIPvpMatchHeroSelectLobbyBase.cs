@@ -198,7 +198,7 @@ public class UIPvpMatchHeroSelectLobbyBase : MonoBehaviour
             _joinPlayerList.Add(joinPlayerInfo);
         }
 
-        _myJoinPlayer = _joinPlayerList.Find(o => o._info.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
+        _myJoinPlayer = _joinPlayerList.Find(o => (long)o._info.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx);
 
         _model._joinPlayerTable.Reposition();
     }

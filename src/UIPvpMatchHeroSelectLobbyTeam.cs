@@ -27,7 +27,7 @@ public class UIPvpMatchHeroSelectLobbyTeam : UIPvpMatchHeroSelectLobbyBase
 
         // The free hero panel is hidden when the maximum count is 0. Otherwise it shows text such
         // as "2/5".
-        SetFreeHeroUsingCountInfo(experienceHeroList.byFreeHeroUsingCount, experienceHeroList.byFreeHeroUsingMaxCount);
+        SetFreeHeroUsingCountInfo((int)experienceHeroList.byFreeHeroUsingCount, (int)experienceHeroList.byFreeHeroUsingMaxCount);
 
         UIManager._Instance.SetPVPMessageType(eBattleModeType.Warrior_Hall_League_AttDef);
         _model._heroSelect.HideLeaderSkill();

@@ -52,7 +52,7 @@ public class UIScenarioActor : MonoBehaviour
 		FlipSprite(lookAt);
 	}
 
-	public void HideActor(Scenario.eDisappear disApearType, float delay = 0f)
+	public void HideActor(Scenario.eDisappear disApearType = Scenario.eDisappear.normal, float delay = 0f)
 	{
 		switch (disApearType)
 		{

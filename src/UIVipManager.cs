@@ -117,7 +117,7 @@ public class UIVipManager : SingletonMono<UIVipManager>
         return gainCount;
     }
 
-    public void MoveVip(GameObject currentUIRoot)
+    public void MoveVip(GameObject currentUIRoot = null)
     {
     }
 

@@ -103,7 +103,7 @@ public class UI_Pop_HeroDungeon_Lobby : UIBaseModel
             Network.ServerControl._RealServer.HeroDungeonInfo((Action<string>) (obj =>
             {
                 BLUtils.SetGameObjectActive(this.gameObject, false);
-                UIManager._Instance.CreateHeroStage((int) clickObj._data._name, (UIPopUpStack.OnBack) null);
+                UIManager._Instance.CreateHeroStage((int) clickObj._data._name, (GameObject) null);
             }));
         }
     }

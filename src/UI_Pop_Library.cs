@@ -353,7 +353,7 @@ public class UI_Pop_Library : UIBaseModel
                 if (null == heroForQueryingModel)
                 {
                     heroForQueryingModel = new QueryForm.HeroInfoData();
-                    heroForQueryingModel.CreateEventChar(i);
+                    heroForQueryingModel.CreateEventChar(i, 1, ePromotion.Lower, 0);
                 }
                 arrList.Add(heroForQueryingModel);
             }

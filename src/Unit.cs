@@ -3073,7 +3073,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
     
     ////////////////////////////////////////////////////////
     // 공격 당하는 경우
-    public virtual void OnDamage(eDamageType damageType, int damage, Unit attacker, bool applyDamage = true, bool checkDead = true,int originalDamage = 0)
+    public virtual void OnDamage(eDamageType damageType, int damage, Unit attacker, bool applyDamage = true, bool checkDead = true,int originalDamage = 0, bool isHideText = false)
     {
         if (attacker == null) attacker = this;
 
@@ -3094,14 +3094,14 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
             }
         }
 
-        SetupUIDamages(damageType, damage, attacker,originalDamage);
+        SetupUIDamages(damageType, damage, attacker,originalDamage, isHideText);
         CheckNextSkillStateDamaged();
         AfterDamageProc(checkDead, attacker);
         _IsAttackedFlagForAI = true;
         RunPassiveTermsWhenDamaged(damageType, attacker);
     }
 
-    private void SetupUIDamages(eDamageType damageType, int damage, Unit attacker, int originalDamage)
+    private void SetupUIDamages(eDamageType damageType, int damage, Unit attacker, int originalDamage, bool isHideText)
     {
         if (attacker == null) attacker = this;
 
@@ -3112,7 +3112,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
             if (uibattleinfo != null)
             {
                 uibattleinfo.OnDamage(damageType, damage, this, attacker);
-                ShowTextDamage(uibattleinfo, GetHudType(attacker, damageType), attacker, GetSocketTransBody(), damage);
+                if (!isHideText) ShowTextDamage(uibattleinfo, GetHudType(attacker, damageType), attacker, GetSocketTransBody(), damage);
                 UpdateComboUI(attacker, damageType);
             }
         }
@@ -3741,6 +3741,11 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
         }
 
         return targets;
+    }
+
+    public Unit SearchTargetNear(List<Unit> targets)
+    {
+        return GameUtils.SearchTargetNear(this, targets);
     }
 
     private int SortHPlow(Unit x, Unit y)

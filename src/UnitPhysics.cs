@@ -564,13 +564,13 @@ public class UnitPhysics
         if (CheckUnitState<UnitStateStanding>() || CheckUnitState<UnitStateMove>())
         {
             // Only standing or moving units are switched to jump when they lose ground.
-            _Owner.SetReserveState(eUnitStateType.jump, controlOff: false);
+            _Owner.SetReserveState(eUnitStateType.jump);
         }
     }
 
     private void OnColliedWall()
     {
-        _Owner.SetReserveState(eUnitStateType.attack_normal, controlOff: false);
+        _Owner.SetReserveState(eUnitStateType.attack_normal);
     }
     #region Interface
     private void SetVelocityYOff(bool backupVel = false)

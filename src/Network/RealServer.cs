@@ -2305,7 +2305,7 @@ namespace Network
 			this.Post(_Address + "/UnderDungeonSearchStart", new Action<string>(OnUnderDungeonSearchStart), true);
 		}
 
-		public void UnderDungeonSearchComplete(Action<string> action, int immediately)
+		public void UnderDungeonSearchComplete(Action<string> action, int immediately = 0)
 		{
 			this.RegisterBrocastData(nameof (OnUnderDungeonSearchComplete), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
@@ -2363,7 +2363,7 @@ namespace Network
 		}
 
 		public void SendAcountConsolidation(string user_pid, string user_gid, Action<string> action) {
-			RegisterBrocastData(nameof (OnSendConsolidation), action);
+			RegisterBrocastData("OnSendConsolidation", action);
 			Post(_Address + "/GameConsolidation", new HTTPControl.Data(PARAMS, CreateSendConsolidationData(user_pid, user_gid)), action, true);
 		}
 

@@ -248,7 +248,7 @@ namespace PVP
 			PlayerInfo playerInfo = new PlayerInfo()
 			{
 				uID = data.wUID,
-				name = SingletonMono<NetWorker>.Instance.GetNickName(data.strNickNameUTF8, (int)data.byAIPlayer, (int)data.nAINickIndex),
+				name = SingletonMono<NetWorker>.Instance.GetNickName(data.strNickNameUTF8, data.byAIPlayer, (int)data.nAINickIndex),
 				isAiPlayer = (data.byAIPlayer == 1),
 				spawnIndex = data.bySpawnIndex,
 				authIndex = data.nAuthIndex,

@@ -28,7 +28,7 @@ namespace PVP
 
 		public override void SetupCrestPassive(Unit unit, List<int> crestIndexList)
 		{
-			unit._SkillManager.SetupCrestPassive(crestIndexList, true);
+			unit._SkillManager.SetupCrestPassive(crestIndexList, 1);
 		}
 
 		/// <summary>

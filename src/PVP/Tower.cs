@@ -70,7 +70,7 @@ namespace PVP
 
 		public override void Init()
 		{
-			_tower.Init(_tower);
+			_tower.Init(_tower, _Transform.parent);
 			// The actor is initialised before the collider is resized.
 			SetColliderSize();
 		}

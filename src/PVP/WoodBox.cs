@@ -14,7 +14,7 @@ namespace PVP
 
 		public override void Init()
 		{
-			_woodenBox.Init(_woodenBox);
+			_woodenBox.Init(_woodenBox, _Transform.parent);
 		}
 
 		public override void SetUp()

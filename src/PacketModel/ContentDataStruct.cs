@@ -620,6 +620,7 @@ namespace PacketModel
     [Serializable]
     public class HeroSkill
     {
+        public const int SKILL_SLOT_COUNT = 4;
         public long hero_no;
         public int skill_index;
         public int skill_level;

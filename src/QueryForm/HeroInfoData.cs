@@ -138,7 +138,7 @@ namespace QueryForm
             return heroInfoData;
         }
 
-        public static HeroInfoData CreateBasicHeroInfo(eUnitName name, ePromotion promotion)
+        public static HeroInfoData CreateBasicHeroInfo(eUnitName name, ePromotion promotion = ePromotion.Lower)
         {
             int starIndex = GameData.GetTable<DataTable.StarGrade>().GetHeroFirstStarIdx(name);
             return CreateBasicHeroInfo(name, promotion, starIndex);

@@ -42,7 +42,7 @@ namespace QueryForm
 		public void SetShopList(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_LIST);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			// Both the list and the refresh counts are replaced wholesale, so a refresh packet
 			// fully overwrites the previous shop state.
@@ -59,7 +59,7 @@ namespace QueryForm
 		public void SetPackageShopList(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_PACKAGE_LIST);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_packageShopList = Parser.GetPackageShopList ();
 		}
@@ -67,7 +67,7 @@ namespace QueryForm
 		public void SetJewelShopList(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_JEWEL_LIST);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_jewelShopList = Parser.GetJewelShopList ();
 			_shopAddSellCountList = Parser.GetShopAddSellCountList ();
@@ -104,7 +104,7 @@ namespace QueryForm
 		public void SetShopRefresh(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_RAFRESH);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_shopList = Parser.GetShopList ();
 			_shopRefreshCount = Parser.GetShopRefreshCount ();
@@ -113,7 +113,7 @@ namespace QueryForm
 		public void SetGuildShopRefresh(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.GUILD_SHOP_REFRESH);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_guildShopList = Parser.GetGuildShopInfo ();
 			_shopRefreshCount = Parser.GetShopRefreshCount ();
@@ -122,7 +122,7 @@ namespace QueryForm
 		public void SetShopPackageRefresh(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_PACKAGE_REFRESH);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_packageShopList = Parser.GetPackageShopList ();
 			_shopAddSellCountList = Parser.GetShopAddSellCountList ();
@@ -132,7 +132,7 @@ namespace QueryForm
 		public void SetChargeShopList(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.CHARGE_SHOP_LIST);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			// The charge shop packet also carries event data, so the event info is refreshed from
 			// the same parsed packet before the shop lists are read.
 			QueryData._EventInfo.SetEventBaseInfo();
@@ -205,7 +205,7 @@ namespace QueryForm
 		public void SetGuildShopList(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.GUILD_SHOP_LIST);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 
 			_guildShopList = Parser.GetGuildShopInfo ();
 			_shopRefreshCount = Parser.GetShopRefreshCount ();
@@ -214,7 +214,7 @@ namespace QueryForm
 		public void SetEventChargeBMInfo(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.EVENT_CHARGE_BM);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			SetEventChargeBMInfo ();
 		}
 
@@ -240,7 +240,7 @@ namespace QueryForm
 		public void SetShopCashBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_CASH_BUY);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			QueryData._HeroInfo.UpdateVipInfo ();
 			QueryData._EventInfo.SetEventRewardList (false);
 			_chargeFirstCashList = Parser.GetChargeFirstCashList ();
@@ -249,7 +249,7 @@ namespace QueryForm
 		public void SetShopGoldBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_GOLD_BUY);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			QueryData._HeroInfo.UpdateVipInfo ();
 
 			_goldChargeResult = Parser.GetGoldChargeResult ();
@@ -258,7 +258,7 @@ namespace QueryForm
 		public void SetShopMakeBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_MAKE_BUY);	// 해당 항목 업데이트
+			QueryData._HeroInfo.UpdateMemberInfo ();	// 해당 항목 업데이트
 			_shopList = Parser.GetShopList ();
 			QueryData._HeroInfo.UpdateItem (Parser.GetItemDic(), ItemUpdateType.Reward);
 		}
@@ -266,7 +266,7 @@ namespace QueryForm
 		public void SetGuildShopBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.GUILD_SHOP_BUY);	// 해당 항목 업데이트
+			QueryData._HeroInfo.UpdateMemberInfo ();	// 해당 항목 업데이트
 			_guildShopList = Parser.GetGuildShopInfo ();
 			QueryData._HeroInfo.UpdateItem (Parser.GetItemDic(), ItemUpdateType.Reward);
 		}
@@ -274,7 +274,7 @@ namespace QueryForm
 		public void SetShopPackageBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_PACKAGE_BUY);	// 해당 항목 업데이트
+			QueryData._HeroInfo.UpdateMemberInfo ();	// 해당 항목 업데이트
 
 			_packageShopList = Parser.GetPackageShopList ();
 			_shopAddSellCountList = Parser.GetShopAddSellCountList ();
@@ -285,7 +285,7 @@ namespace QueryForm
 		public void SetShopJewelBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_JEWEL_BUY);	// 해당 항목 업데이트
+			QueryData._HeroInfo.UpdateMemberInfo ();	// 해당 항목 업데이트
 
 			_jewelShopList = Parser.GetJewelShopList ();
 			_shopAddSellCountList = Parser.GetShopAddSellCountList ();
@@ -306,7 +306,7 @@ namespace QueryForm
 		public void SetBuyCashCheckWelmeRia(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.BUY_CASH_CHECK_WELMERIA);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			QueryData._HeroInfo.UpdateVipInfo ();
 			QueryData._EventInfo.SetEventRewardList (false);
 			_chargeFirstCashList = Parser.GetChargeFirstCashList ();
@@ -321,7 +321,7 @@ namespace QueryForm
 		public void SetBuyCashCheckSDK(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.BUY_CASH_CHECK_SDK);	
+			QueryData._HeroInfo.UpdateMemberInfo ();	
 			QueryData._HeroInfo.UpdateVipInfo ();
 			QueryData._EventInfo.SetEventRewardList (false);
 			_chargeFirstCashList = Parser.GetChargeFirstCashList ();
@@ -332,7 +332,7 @@ namespace QueryForm
 		public void SetShopWeaponSkinBuy(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SHOP_WEAPONSKIN_BUY);	// 해당 항목 업데이트
+			QueryData._HeroInfo.UpdateMemberInfo ();	// 해당 항목 업데이트
 			QueryData._HeroInfo.UpdateItem (Parser.GetItemDic(), ItemUpdateType.Reward);
 		}
 

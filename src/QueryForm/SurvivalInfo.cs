@@ -90,7 +90,7 @@ namespace QueryForm
 		public void SetSurvivalInfo(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_INFO);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			
 			_packetInfo = Parser.GetSurvivalInfo();
 			
@@ -113,13 +113,13 @@ namespace QueryForm
 		public void SetSurvivalClear (string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_CLEAR);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 		}
 		
 		public void SetSurvivalPass(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_PASS);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			_currentStageInfo = Parser.GetSurvivalStageInfo();
 			_currentEnemyInfo = Parser.GetSurvivalEnemyInfo();
 			SetupEnemyHeroInfo(_currentEnemyInfo);
@@ -168,7 +168,7 @@ namespace QueryForm
 		public void SetSurvivalAreaRewardInfo(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_AREA_REWARD);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			QueryData._HeroInfo.UpdateItem (Parser.GetItemDic(), ItemUpdateType.Reward);
 		}
 
@@ -180,7 +180,7 @@ namespace QueryForm
 			}
 			
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_ALL_CLEAR_REWARD);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			_allClearRewarditemDic = Parser.GetItemDic ();
 			QueryData._HeroInfo.UpdateItem (_allClearRewarditemDic, ItemUpdateType.Reward);
 		}
@@ -188,7 +188,7 @@ namespace QueryForm
 		public void SetSurvivalNewDameageRewardInfo(string data)
 		{
 			Parser.SetupData (data);
-			QueryData._HeroInfo.UpdateMemberInfo (data, (int)PacketHead.detail.SURVIVAL_NEW_DAMAGE_REWARD);
+			QueryData._HeroInfo.UpdateMemberInfo ();
 			QueryData._HeroInfo.UpdateItem (Parser.GetItemDic(), ItemUpdateType.Reward);
 		}
 

@@ -295,7 +295,7 @@ namespace Scenario
         {
             if (Unit.AmIPlayer(unitname))
             {
-                if (null != SingletonScene<UnitManager>.Instance._Units.Find(pred: (Unit obj) => { return obj._UnitName == unitname; }))
+                if (null != SingletonScene<UnitManager>.Instance._Units.Find(match: (Unit obj) => { return obj._UnitName == unitname; }))
                 {
                     return true;
                 }

@@ -545,7 +545,7 @@ namespace SkillSystem
 			return runningBuffList;
 		}
 
-		public	void	ProcAfterAddBuff(Unit attacker, List<Buff> list, AttackOperation attackOP)
+		public	void	ProcAfterAddBuff(Unit attacker, List<Buff> list, AttackOperation attackOP = null)
 		{
 			//버프 엔드에서 타겟을 갱신하지 않기 위함.
 			for(int n = 0; n < list.Count; ++n)

@@ -249,7 +249,7 @@ namespace StaticFunction
             }
         }
 
-        public static void InitUnitFlip(Transform target, eUnitName name, bool uiChar)
+        public static void InitUnitFlip(Transform target, eUnitName name, bool uiChar = false)
         {
             //오른쪽 보는 유닛을 기준으로 만들었기 때문에 우측이면 리턴.
             if (IsTowardRightUnit(name)) return;

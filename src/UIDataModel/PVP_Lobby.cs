@@ -619,7 +619,7 @@ public class UIPvpJoinPlayerModel : MonoBehaviour
 
     public void Init(PVP.PlayerInfo info, bool isMineTeamColorMustBlue)
     {
-        bool isMyInfo = info.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx;
+        bool isMyInfo = (long)info.authIndex == QueryData._HeroInfo._MemberInfo.auth_idx;
         _InsertHero = false;
         _info = info;
         _mineFlag.Setup(isMyInfo);

@@ -332,7 +332,7 @@ namespace UIDataModel
         }
 
         /// <summary> 스테이지정보에서 아이템 프리뷰 세팅</summary>
-        public void SetDataStageInfo(ItemHeader data, bool isOnInputEvent)
+        public void SetDataStageInfo(ItemHeader data, bool isOnInputEvent = true)
         {
             _ItemHeader = data;
 
@@ -347,7 +347,7 @@ namespace UIDataModel
             }
         }
 
-        public void SetDataBattleResult(eBattleModeType battleType, Camera camera, ItemHeader data, int gainCount, bool isOnInputEvent)
+        public void SetDataBattleResult(eBattleModeType battleType, Camera camera, ItemHeader data, int gainCount, bool isOnInputEvent = true)
         {
             _ItemHeader = data;
             _Camera = camera;
@@ -441,12 +441,12 @@ namespace UIDataModel
         /// <summary>
         /// itemLevel is shown but needLevel is accepted and not used.
         /// </summary>
-        public void SetupGearCombineItem(int ItemIndex, int itemLevel, int needLevel , bool promotionUseParentheses = true)
+        public void SetupGearCombineItem(int ItemIndex, int itemLevel, int needLevel = 0, bool promotionUseParentheses = true)
         {
             SetupGearBaseItem(ItemIndex, itemLevel, promotionUseParentheses);
         }
 
-        public void SetupGearBaseItem(int ItemIndex, int itemLevel, bool promotionUseParentheses = true)
+        public void SetupGearBaseItem(int ItemIndex, int itemLevel = 0, bool promotionUseParentheses = true)
         {
             _ItemGearAcc = ItemHeader.GetItemAccGearData(ItemIndex);
             _ItemHeader = _ItemGearAcc;
@@ -469,7 +469,7 @@ namespace UIDataModel
             SetPromotionName(promotion, promotionUseParentheses);
         }
 
-        public void SetupGearMaterial(int itemIndex, int haveCount, int needCount, Action<UIItemObject> onClick, bool ShowAddMark = true)
+        public void SetupGearMaterial(int itemIndex, int haveCount, int needCount, Action<UIItemObject> onClick = null, bool ShowAddMark = true)
         {
             _ItemGearAcc = ItemHeader.GetItemAccGearData(itemIndex);
             _ItemHeader = _ItemGearAcc;

@@ -82,7 +82,7 @@ namespace UIDataModel {
         /// Streak markers are exclusive: both are cleared first, and any kill event other than the
         /// two handled leaves neither shown.
         /// </summary>
-        public void SetKilTypeInfo(Share.Standard.NGame.NLogic.NBattleInfo.E_KillEvent.Enum killEvent, int killCount)
+        public void SetKilTypeInfo(Share.Standard.NGame.NLogic.NBattleInfo.E_KillEvent.Enum killEvent, int killCount = 0)
         {
             ResetKillInfo();
 

@@ -31,7 +31,7 @@ namespace UIDataModel
         /// The face animation replaces the static icon, so the icon is hidden only when an
         /// animation anchor exists.
         /// </summary>
-        public void SetHeroFaceAni(eUnitName unitName, bool isSummoned)
+        public void SetHeroFaceAni(eUnitName unitName, bool isSummoned = true)
         {
             if (_heroFaceAniPos != null)
             {

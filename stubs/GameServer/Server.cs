@@ -24,7 +24,7 @@ namespace GameServer
 		public string Address { get { return "http://127.0.0.1:" + Port; } }
 
 		/// <summary>What the host-info file lists: the game's own version, platform and market type.</summary>
-		public string HostInfoVersion = "0.0.1", HostInfoPlatform = "Android", HostInfoMarketType = "Google";
+		public string HostInfoVersion = "0.0.1", HostInfoPlatform = "Android", HostInfoMarketType = "MARKET_AOS";
 
 		/// <summary>Replies by function name (last path segment): the decrypted params in, the reply JSON out.</summary>
 		public readonly Dictionary<string, Func<Request, JsonObject>> Functions = new Dictionary<string, Func<Request, JsonObject>>();
@@ -37,10 +37,10 @@ namespace GameServer
 			Functions["GameInit"] = r => Rows("ServerConfig", new[] { "0", r.Form.GetValueOrDefault("version", ""), "0", "0", Address + "/csv/", Address + "/bundle/", Address + "/down/", "0" });
 		}
 
-		/// <summary>A reply with "Error" absent and one table of rows under "Result"; each row is its field values in order.</summary>
+		/// <summary>A reply with "Error" absent and one table of rows under "Result"; each row is the text ['v1','v2',...] of its field values in order.</summary>
 		public static JsonObject Rows(string model, params string[][] rows)
 		{
-			var table = new JsonArray(rows.Select(row => (JsonNode)new JsonArray(row.Select(v => (JsonNode)JsonValue.Create(v)).ToArray())).ToArray());
+			var table = new JsonArray(rows.Select(row => (JsonNode)JsonValue.Create("['" + string.Join("','", row) + "']")).ToArray());
 			return new JsonObject { ["Result"] = new JsonObject { [model] = table } };
 		}
 
@@ -102,6 +102,12 @@ namespace GameServer
 					Log.Enqueue("GET " + path);
 					var info = new JsonObject { ["version"] = HostInfoVersion, ["platform"] = HostInfoPlatform, ["markettype"] = HostInfoMarketType, ["address"] = "http://" + context.Request.Url.Host, ["port"] = context.Request.Url.Port.ToString() };
 					reply = new JsonObject { ["Datas"] = new JsonArray(info) }.ToJsonString();
+				}
+				else if (path.EndsWith("/Patch.txt"))
+				{
+					// The asset-bundle patch list ({assetbundlepatchurl}/{platform}/Patch/Patch.txt): no bundles to download.
+					Log.Enqueue("GET " + path);
+					reply = "{\"data\":[]}";
 				}
 				else
 				{

@@ -358,6 +358,8 @@ public class UIPopupList : MonoBehaviour
 		current = prev;
 	}
 
+	public void AddItem(string text) => AddItem(text, null);
+
 	public void AddItem(string text, object data)
 	{
 		items.Add(text);

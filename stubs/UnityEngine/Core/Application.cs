@@ -86,6 +86,7 @@ namespace UnityEngine
 		public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
 		public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString() ?? "Null", null);
 		public static void LogError(object message) => Write(LogType.Error, message?.ToString() ?? "Null", null);
+		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => Write(LogType.Exception, exception.GetType().FullName + ": " + exception.Message, exception.StackTrace);
 		public static void LogException(Exception exception, Object context) => LogException(exception);
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }

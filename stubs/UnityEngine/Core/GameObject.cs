@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> _all = new List<GameObject>();
 		internal readonly List<Component> _components = new List<Component>();
-		internal bool _activeSelf = true, _dontDestroy, _isAsset;
+		internal bool _activeSelf = true, _dontDestroy, _isAsset, _placeholder;
 		internal int _scene;
 		readonly Transform _transform;
 		string _tag = "Untagged";
@@ -56,7 +56,8 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) => AddComponent(type, 0);
+		internal Component AddComponent(Type type, int blankDepth)
 		{
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
 				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
@@ -67,6 +68,7 @@ namespace UnityEngine
 			finally { Component._pendingOwner = null; }
 			c._gameObject = this;
 			_components.Add(c);
+			if (blankDepth > 0) Blank(c, blankDepth);
 			if (c is MonoBehaviour mb)
 			{
 				FrameLoop._behaviours.Add(mb);
@@ -76,8 +78,32 @@ namespace UnityEngine
 		}
 
 		IEnumerable<Component> Live => _components.Where(c => c);
-		public T GetComponent<T>() { foreach (Component c in _components) if (c is T t && c) return t; return default; }
-		public Component GetComponent(Type type) => Live.FirstOrDefault(type.IsInstanceOfType);
+		public T GetComponent<T>() { foreach (Component c in _components) if (c is T t && c) return t; return (T)(object)Placeholder(typeof(T)); }
+		public Component GetComponent(Type type) => Live.FirstOrDefault(type.IsInstanceOfType) ?? Placeholder(type);
+		// A placeholder prefab (Resources.Load of a prefab that isn't shipped) and its clones stand in for the missing
+		// prefab's components: the first request for one adds it, with blank references (see Blank).
+		Component Placeholder(Type type) => _placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, 2) : null;
+
+		// What Unity's loader gives a game component whose prefab isn't written: its serialized references hold blank
+		// placeholder objects (the game's own behaviours among them filled in turn, to a depth) and its serialized lists
+		// and arrays are empty; other values stay default.
+		static void Blank(Component owner, int depth)
+		{
+			for (Type t = owner.GetType(); t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					Type ft = f.FieldType;
+					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(owner) != null) continue;
+					if (ft.IsArray) f.SetValue(owner, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(owner, Activator.CreateInstance(ft));
+					else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+					{
+						GameObject child = new GameObject(f.Name) { _placeholder = true };
+						child._transform.SetParent(owner.transform, false);
+						f.SetValue(owner, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child._transform : (object)child.AddComponent(ft, depth - 1));
+					}
+				}
+		}
 		public Component GetComponent(string type) => Live.FirstOrDefault(c => c.GetType().Name == type);
 		public T[] GetComponents<T>() => Live.OfType<T>().ToArray();
 
@@ -148,6 +174,7 @@ namespace UnityEngine
 			go._activeSelf = false;
 			go.layer = src.layer;
 			go._tag = src._tag;
+			go._placeholder = src._placeholder;
 			map[src] = go;
 			Transform t = go._transform, st = src._transform;
 			t._localPosition = st._localPosition; t._localRotation = st._localRotation; t._localScale = st._localScale;

@@ -24,6 +24,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly Dictionary<string, TextAsset> _loaded = new Dictionary<string, TextAsset>();
+		static readonly Dictionary<string, GameObject> _placeholders = new Dictionary<string, GameObject>();
 		static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		static TextAsset LoadFile(string file)
@@ -42,12 +43,20 @@ namespace UnityEngine
 		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			if (!Fits(systemTypeInstance) || string.IsNullOrEmpty(path)) return null;
+			if (string.IsNullOrEmpty(path)) return null;
 			string dir = Path.Combine(Root, Path.GetDirectoryName(path) ?? "");
 			string name = Path.GetFileName(path);
-			if (!Directory.Exists(dir)) return null;
-			string file = Directory.GetFiles(dir).Where(f => !f.EndsWith(".meta") && Path.GetFileNameWithoutExtension(f) == name).OrderBy(f => f).FirstOrDefault();
-			return file == null ? null : LoadFile(file);
+			string file = !Directory.Exists(dir) ? null : Directory.GetFiles(dir).Where(f => !f.EndsWith(".meta") && Path.GetFileNameWithoutExtension(f) == name).OrderBy(f => f).FirstOrDefault();
+			if (file != null) return Fits(systemTypeInstance) ? LoadFile(file) : null;
+			// Prefabs are not shipped: a GameObject (or Object) path with no file gives a blank, inactive placeholder prefab
+			// named after the path's last part (see GameObject.Placeholder); a missing data file (TextAsset) gives null.
+			if (systemTypeInstance != null && systemTypeInstance != typeof(Object) && systemTypeInstance != typeof(GameObject)) return null;
+			lock (_placeholders)
+			{
+				if (!_placeholders.TryGetValue(path, out GameObject prefab) || !prefab)
+					_placeholders[path] = prefab = new GameObject(name) { _isAsset = true, _dontDestroy = true, _placeholder = true };
+				return prefab;
+			}
 		}
 
 		public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class BLUtilsTests
+{
+	[Fact]
+	public void SetCommaString_GroupsThousands()
+	{
+		Assert.Equal("1,234,567", BLUtils.SetCommaString(1234567));
+		Assert.Equal("9,876,543,210", 9876543210L.SetCommaString());
+		Assert.Equal("0", 0.SetCommaString());
+	}
+
+	[Fact]
+	public void SecHourMinSecToString_PadsHoursMinutesSeconds()
+	{
+		Assert.Equal("01:01:05", BLUtils.SecHourMinSecToString(3665));
+		Assert.Equal("00:00:00", BLUtils.SecHourMinSecToString(-5));
+		Assert.Equal("61:05", BLUtils.SecMinSecToString(3665));
+	}
+
+	[Fact]
+	public void UnixTimeStamps_RoundTrip()
+	{
+		DateTime local = BLUtils.UnixTimeStampToLocalDateTimeForDB(86400);
+		Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc), local.ToUniversalTime());
+		Assert.Equal(86400.0, BLUtils.DateTimeToUnixTimestamp(local), 3);
+		Assert.Equal(local, BLUtils.UnixTimeStampToLocalDateTimeForWEB(86400000L));
+	}
+
+	[Fact]
+	public void GameDataPaths_AreUnderPersistentDataPath()
+	{
+		Assert.Equal(Application.persistentDataPath, BLUtils.GetPlatformSaveDataPath());
+		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetGameDataSavePath());
+		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetAssetBundlePath());
+	}
+
+	[Fact]
+	public void UserDataAllPlayer_MissingKeyIsNull_SavedKeyReadsBack()
+	{
+		string key = "blutils_test_" + Guid.NewGuid().ToString("N");
+		Assert.Null(BLUtils.LoadUserDataAllPlayer(key));
+		BLUtils.SaveUserDataAllPlayer("value", key);
+		Assert.Equal("value", BLUtils.LoadUserDataAllPlayer(key));
+	}
+
+	[Fact]
+	public void ChatCommand_RoundTrips_AndMissingIsMinusOne()
+	{
+		string cmd = BLUtils.MakeChatCmdText("battleMode", 530);
+		Assert.Equal(530, BLUtils.GetCommandValue("hello " + cmd, "battleMode"));
+		Assert.Equal(-1, BLUtils.GetCommandValue("hello", "battleMode"));
+	}
+
+	[Fact]
+	public void Random512_SameSeedSameSequence_AndMaxIsInclusive()
+	{
+		var a = new Random512();
+		var b = new Random512();
+		a.Seed(42);
+		b.Seed(42);
+		for (int i = 0; i < 100; ++i)
+		{
+			int v = a.Next(1, 3);
+			Assert.Equal(v, b.Next(1, 3));
+			Assert.InRange(v, 1, 3);
+		}
+	}
+}
