@@ -2,42 +2,15 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Dialogue popups. Each is a Dialogue prefab placed on a UIPopup layer; its labels come from
-/// UIDialogueData, and the Yes/No/Confirm buttons are the parents of those labels. A button press
-/// calls the callback (true for Yes/Confirm, false for No) and closes the popup.
+/// Dialogue popups. Each places its Dialogue prefab on a UIPopup layer and sets it up through the
+/// prefab's own UIPopupControl (UIPopupControlItem for the item and store popups), which calls
+/// back (true for Yes/Confirm, false for No) and closes the popup.
 /// </summary>
 public static partial class BLUtils
 {
-	private static GameObject CreateDialogue(UIPopup.ePopLayer layer, string resName, string title, string message, string yes, string no, string confirm, Action<bool> callback, bool destroyOnClick = true)
+	private static T CreateDialogue<T>(UIPopup.ePopLayer layer, string resName) where T : UIPopupControl
 	{
-		GameObject pop = CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(layer), resName);
-		UIDialogueData data = pop.GetComponent<UIDialogueData>();
-		if (null == data)
-			return pop;
-
-		SetLabelText(data._Label_Title, title);
-		SetLabelText(data._Label_Context, message);
-		SetDialogueButton(pop, data._Label_Yes, yes, true, callback, destroyOnClick);
-		SetDialogueButton(pop, data._Label_No, no, false, callback, destroyOnClick);
-		SetDialogueButton(pop, data._Label_Confirm, confirm, true, callback, destroyOnClick);
-		return pop;
-	}
-
-	private static void SetDialogueButton(GameObject pop, UILabel label, string text, bool result, Action<bool> callback, bool destroyOnClick)
-	{
-		if (null == label) return;
-
-		SetGameObjectActive(label.transform.parent.gameObject, null != text);
-		if (null == text) return;
-
-		label.text = text;
-		UIEventListener.Get(label.transform.parent.gameObject).onClick = (go) =>
-		{
-			if (destroyOnClick)
-				UnityEngine.Object.Destroy(pop);
-			if (null != callback)
-				callback(result);
-		};
+		return CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(layer), resName).GetComponent<T>();
 	}
 
 	public static GameObject CreateDialoguePop(string message)
@@ -53,13 +26,9 @@ public static partial class BLUtils
 
 	public static GameObject CreateDialoguePopInstance(UIPopup.ePopLayer layer, string message)
 	{
-		GameObject pop = CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(layer), ConstValues.ResName._resUI_PopDialogue_Instance);
-		UIDialogueData data = pop.GetComponent<UIDialogueData>();
-		if (null != data)
-			SetLabelText(data._Label_Context, message);
-
-		UIEventListener.Get(pop).onClick = (go) => UnityEngine.Object.Destroy(pop);
-		return pop;
+		UIPopupControl pop = CreateDialogue<UIPopupControl>(layer, ConstValues.ResName._resUI_PopDialogue_Instance);
+		pop.SetInstantMsgPop(message);
+		return pop.gameObject;
 	}
 
 	public static GameObject CreateDialoguePopConfirm(string message)
@@ -74,19 +43,25 @@ public static partial class BLUtils
 
 	public static GameObject CreateDialoguePopConfirm(UIPopup.ePopLayer layer, string message, string confirm, Action<bool> onConfirm)
 	{
-		return CreateDialogue(layer, ConstValues.ResName._resPopDialogue, null, message, null, null, confirm, onConfirm);
+		UIPopupControl pop = CreateDialogue<UIPopupControl>(layer, ConstValues.ResName._resPopDialogue);
+		pop.SetComfirmMsgPop(message, confirm, onConfirm, true);
+		return pop.gameObject;
 	}
 
-	/// 제목이 있는 확인 팝업. isTop 이면 에러 레이어에 띄운다.
-	public static GameObject CreateDialoguePopConfirm(string title, string message, string confirm, Action<bool> onConfirm, bool isTop)
+	/// 제목이 있는 확인 팝업
+	public static GameObject CreateDialoguePopConfirm(string title, string message, string confirm, Action<bool> onConfirm, bool useXButtonConfirm)
 	{
-		return CreateDialogue(isTop ? UIPopup.ePopLayer.Layer_Error : UIPopup.ePopLayer.Layer_2, ConstValues.ResName._resPopDialogue, title, message, null, null, confirm, onConfirm);
+		UIPopupControl pop = CreateDialogue<UIPopupControl>(UIPopup.ePopLayer.Layer_2, ConstValues.ResName._resPopDialogue);
+		pop.SetComfirmMsgPop(title, message, confirm, onConfirm, true, useXButtonConfirm);
+		return pop.gameObject;
 	}
 
 	/// 버튼을 눌러도 닫히지 않는 확인 팝업 (점검 안내 등)
 	public static GameObject CreateDialoguePopConfirmNotDestory(UIPopup.ePopLayer layer, string message, string confirm, Action<bool> onConfirm)
 	{
-		return CreateDialogue(layer, ConstValues.ResName._resPopDialogue, null, message, null, null, confirm, onConfirm, false);
+		UIPopupControl pop = CreateDialogue<UIPopupControl>(layer, ConstValues.ResName._resPopDialogue);
+		pop.SetComfirmMsgPop(message, confirm, onConfirm, false);
+		return pop.gameObject;
 	}
 
 	public static GameObject CreateDialoguePopErrorConfirm(string message)
@@ -106,50 +81,33 @@ public static partial class BLUtils
 
 	public static GameObject CreateDialoguePopQuestion(UIPopup.ePopLayer layer, string message, string yes, string no, Action<bool> onYes)
 	{
-		return CreateDialogue(layer, ConstValues.ResName._resPopDialogue, null, message, yes, no, null, onYes);
+		UIPopupControl pop = CreateDialogue<UIPopupControl>(layer, ConstValues.ResName._resPopDialogue);
+		pop.SetMsgPopYesNo(message, yes, no, onYes, true);
+		return pop.gameObject;
 	}
 
 	/// 재화(costType) cost 를 쓰는 구매 확인 팝업
 	public static GameObject CreateDialoguePopStoreItem(UIPopup.ePopLayer layer, string title, string message, string itemName, int costType, int cost, string yes, string no, Action<bool> onYes)
 	{
-		GameObject pop = CreateDialogue(layer, ConstValues.ResName._resPopDialogueStoreItem, title, string.Format("{0}\n{1}", itemName, message), yes, no, null, onYes);
-		SetDialogueCost(pop, null, SetCommaString(cost));
-		return pop;
+		UIPopupControlItem pop = CreateDialogue<UIPopupControlItem>(layer, ConstValues.ResName._resPopDialogueStoreItem);
+		pop.SetStoreItemPopYesNo(title, message, itemName, costType, cost, yes, no, onYes, true);
+		return pop.gameObject;
 	}
 
-	/// 아이템(etcItem) 아이콘과 수량을 보여주는 확인 팝업
+	/// 아이템(etcItem) 아이콘과 설명(수량)을 보여주는 확인 팝업
 	public static GameObject CreateDialoguePopEtcItem(UIPopup.ePopLayer layer, string title, string message, string yes, string no, DataForm.ItemHeader etcItem, string count, Action<bool> onYes)
 	{
-		GameObject pop = CreateDialogue(layer, ConstValues.ResName._resPopDialogueItem, title, message, yes, no, null, onYes);
-		SetDialogueCost(pop, null != etcItem ? etcItem._item_Icon_Name : null, count);
-		return pop;
+		UIPopupControlItem pop = CreateDialogue<UIPopupControlItem>(layer, ConstValues.ResName._resPopDialogueItem);
+		pop.SetEtcItemPopYesNo(title, message, yes, no, etcItem, count, onYes, true);
+		return pop.gameObject;
 	}
 
-	public static GameObject CreateDialoguePopHeroCollection(UIPopup.ePopLayer layer, string title, string message, string subMessage, int prefabIdx, int coin, string yes, string no, Action<bool> onYes)
+	/// 영웅 회수 확인: subMessage 가 상품 이름 자리, costType(9010 보석/9020 골드) coin 이 비용
+	public static GameObject CreateDialoguePopHeroCollection(UIPopup.ePopLayer layer, string title, string message, string subMessage, int costType, int coin, string yes, string no, Action<bool> onYes)
 	{
-		GameObject pop = CreateDialogue(layer, ConstValues.ResName._resPopHeroCollectionConfirm, title, string.Format("{0}\n{1}", subMessage, message), yes, no, null, onYes);
-		SetDialogueCost(pop, null, SetCommaString(coin));
-		return pop;
-	}
-
-	/// 팝업 안의 재화 아이콘(UISprite)과 수량(UILabel 중 Dialogue 라벨이 아닌 것)
-	private static void SetDialogueCost(GameObject pop, string spriteName, string count)
-	{
-		UIDialogueData data = pop.GetComponent<UIDialogueData>();
-		if (null == data) return;
-
-		UISprite sprite = pop.GetComponentInChildren<UISprite>(true);
-		if (null != sprite && !string.IsNullOrEmpty(spriteName))
-			sprite.spriteName = spriteName;
-
-		foreach (UILabel label in pop.GetComponentsInChildren<UILabel>(true))
-		{
-			if (label != data._Label_Title && label != data._Label_Context && label != data._Label_Yes && label != data._Label_No && label != data._Label_Confirm)
-			{
-				label.text = count;
-				break;
-			}
-		}
+		UIPopupControlItem pop = CreateDialogue<UIPopupControlItem>(layer, ConstValues.ResName._resPopHeroCollectionConfirm);
+		pop.SetStoreItemPopYesNo(title, message, subMessage, costType, coin, yes, no, onYes, true);
+		return pop.gameObject;
 	}
 
 	/// 다운로드 용량 안내. 취소하면 종료한다 (호출하는 쪽에서).
@@ -169,7 +127,7 @@ public static partial class BLUtils
 
 	public static void CreateContentTeamLevelLowWarning(eBattleModeType modeType)
 	{
-		CreateDialoguePopInstance(DataString.GetUIString("main_menu_low_level", "<>LEVEL<>", GetContentOpenLevel(modeType).ToString()));
+		CreatePopNotice.NotEnoughContentLv(GetContentOpenLevel(modeType));
 	}
 
 	/// 길드 레벨이 모자라 열리지 않은 길드 컨텐츠 안내

@@ -94,9 +94,10 @@ public static partial class BLUtils
 		return Application.persistentDataPath;
 	}
 
+	/// 번들과 패치 정보는 퍼블리셔 구분 폴더에 둔다 (AssetBundlePathcherBase, AssetBundleInfoLoader 가 읽는 곳)
 	public static string GetAssetBundlePath()
 	{
-		return Path.Combine(GetPlatformSaveDataPath(), "AssetBundles");
+		return Path.Combine(GetPlatformSaveDataPath(), Singleton<PublisherManager>._Instance.GetPublisherSort().ToString());
 	}
 
 	public static string GetGameDataSavePath()

@@ -17,7 +17,7 @@ public class ModelMappingController
     public static void MapAllFields(object[] source, object dst)
     {
         int srcIdx = 0;
-        FieldInfo[] dstFields = dst.GetType().GetFields();
+        FieldInfo[] dstFields = dst.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
         try
         {
             foreach (FieldInfo fi in dstFields)

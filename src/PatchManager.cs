@@ -15,11 +15,14 @@ public class PatchManager : MonoBehaviour
 		// OnGameInit 이 ServerConfig 를 설정한 뒤에 불린다.
 		Network.ServerControl._AuthServer.GameInit(result =>
 		{
+			Debug.Log("Patch: ServerConfig set; streaming-asset copy, then asset-bundle patch");
 			_streamingAssetCopyManager.SetupNextLoader(_assetBundlePathcher);
 			_streamingAssetCopyManager.StartPatch(() =>
 			{
+				Debug.Log("Patch: assets ready; table version check and memory load");
 				_dbDataPatcher.CheckGameDataVersion(state =>
 				{
+					Debug.Log("Patch: tables loaded; Title");
 					SceneLoader.LoadScene(eBLSceneName.Title);
 				});
 			});

@@ -587,7 +587,7 @@ public enum ePrefsKey
     WhisperUserInfo,    // 귓속말 되었던 유저 정보 보관 : PlayerPref NickName|name1|name2|name3|... 형식.
 
     max,
-    Option_Key_Low,
+    Option_Key_Low = GameQuality_High,
 }
 
 public enum eProjectilNextAniType

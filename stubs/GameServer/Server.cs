@@ -34,14 +34,20 @@ namespace GameServer
 
 		public Server()
 		{
-			Functions["GameInit"] = r => Rows("ServerConfig", new[] { "0", r.Form.GetValueOrDefault("version", ""), "0", "0", Address + "/csv/", Address + "/bundle/", Address + "/down/", "0" });
+			Functions["GameInit"] = r => Rows("ServerConfig", new[] { "0", r.Form.GetValueOrDefault("version", ""), "0", "0", Address + "/csv/", Address + "/bundle", Address + "/down/", "0" });
 		}
 
 		/// <summary>A reply with "Error" absent and one table of rows under "Result"; each row is the text ['v1','v2',...] of its field values in order.</summary>
 		public static JsonObject Rows(string model, params string[][] rows)
 		{
-			var table = new JsonArray(rows.Select(row => (JsonNode)JsonValue.Create("['" + string.Join("','", row) + "']")).ToArray());
-			return new JsonObject { ["Result"] = new JsonObject { [model] = table } };
+			return AddRows(new JsonObject { ["Result"] = new JsonObject() }, model, rows);
+		}
+
+		/// <summary>Adds one more table of rows to a Rows reply.</summary>
+		public static JsonObject AddRows(JsonObject reply, string model, params string[][] rows)
+		{
+			reply["Result"][model] = new JsonArray(rows.Select(row => (JsonNode)JsonValue.Create("['" + string.Join("','", row) + "']")).ToArray());
+			return reply;
 		}
 
 		/// <summary>A ServerList row (server_idx .. busy_rate) whose game, chat and PVP addresses are this stand-in.</summary>

@@ -35,6 +35,9 @@ public class BLUtilsTests
 	{
 		Assert.Equal(Application.persistentDataPath, BLUtils.GetPlatformSaveDataPath());
 		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetGameDataSavePath());
+		// the bundle folder is named by the publisher's sort, as the boot sets it up
+		Singleton<PublisherManager>._Instance.CreatePublisher();
+		Singleton<PublisherManager>._Instance.Setup();
 		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetAssetBundlePath());
 	}
 

@@ -10,50 +10,11 @@ using Swift.Infra.Network;
 using Xunit;
 
 // The game's HTTP, chat and PVP clients against the server stand-in on 127.0.0.1.
-public class NetworkTests : IDisposable
+public class NetworkTests : ServerTestBase
 {
-	readonly GameServer.Server _server = new GameServer.Server().Start();
-
-	public NetworkTests()
-	{
-		ServerHostConfig._Host = "127.0.0.1";
-		ServerHostConfig._Port = _server.Port;
-		// What the boot sets up before the first request.
-		Singleton<PlatformManager>._Instance.CreatePlatform();
-		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.GF_SDK);
-		Singleton<PublisherManager>._Instance.CreatePublisher();
-		Singleton<PublisherManager>._Instance.Setup();
-		// The UI_Manager prefab's layer objects (the busy indicator is one) are not on this machine.
-		UIPopup popup = UIPopup.Instance;
-		if (popup.GetPopLayerObject(UIPopup.ePopLayer.Layer_Connecting) == null)
-		{
-			for (int i = 0; i < (int)UIPopup.ePopLayer.max; i++)
-				popup.PopList.Add(new UnityEngine.GameObject("Layer_" + i));
-			popup.Init();
-		}
-	}
-
-	public void Dispose()
-	{
-		_server.Dispose();
-	}
-
-	void Pump(Func<bool> done)
-	{
-		Stopwatch watch = Stopwatch.StartNew();
-		while (done() == false)
-		{
-			Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out; the server got: " + string.Join(" | ", _server.Log));
-			UnityEngine.FrameLoop.Step();
-			Thread.Sleep(5);
-		}
-	}
-
 	[Fact]
 	public void GameInitSendsEncryptedParamsAndMapsTheServerConfigRow()
 	{
-		// The auth address, as the host-info file names it.
-		Singleton<PublisherManager>._Instance.SetAddress("http://127.0.0.1", _server.Port.ToString());
 		string reply = null;
 		ServerControl._AuthServer.GameInit(result => reply = result);
 		Pump(() => reply != null);
@@ -73,7 +34,6 @@ public class NetworkTests : IDisposable
 			try { Singleton<GameData>._Instance.LoadTable("NetWorkError"); } catch (NullReferenceException) { }
 		}
 		_server.Functions["EventBaseInfo"] = request => GameServer.Server.Error("-99999");
-		ServerControl._RealServer._Address = _server.Address;
 		int errorKey = 0;
 		bool done = false;
 		ServerControl._RealServer._OnError = key => { errorKey = key; done = true; };

@@ -67,12 +67,9 @@ public class TableTests
 	[Fact]
 	public void MissingTableFile_FailsTheTableLoad()
 	{
-		File.Delete(TablePath("Guild_Rules"));
-		Assert.False(ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>.IsExistFile("Guild_Rules"));
-
-		GameData._Instance.ClearAllTable();
-
-		// No file and no bundled LocalData resource: the loader has no bytes to read.
-		Assert.Throws<NullReferenceException>(() => GameData._Instance.LoadTable("Guild_Rules"));
+		// No file and no bundled LocalData resource (Resources/LocalData holds the tables the app ships): the loader has no
+		// bytes to read.
+		Assert.False(ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>.IsExistFile("Guild_Rules_Unshipped"));
+		Assert.Throws<NullReferenceException>(() => new ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>().Deserialize("Guild_Rules_Unshipped"));
 	}
 }

@@ -32,7 +32,8 @@ namespace UnityEngine
 
 		public static string persistentDataPath => Dir("persistent");
 		public static string temporaryCachePath => Dir("cache");
-		public static string streamingAssetsPath => Dir("StreamingAssets");
+		// The build's read-only StreamingAssets (src/StreamingAssets, copied beside the assembly like Resources).
+		public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static string dataPath => Dir("Data");
 		public static RuntimePlatform platform => RuntimePlatform.WindowsEditor;
 		public static bool isPlaying => true;

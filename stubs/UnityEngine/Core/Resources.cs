@@ -54,7 +54,10 @@ namespace UnityEngine
 			lock (_placeholders)
 			{
 				if (!_placeholders.TryGetValue(path, out GameObject prefab) || !prefab)
+				{
 					_placeholders[path] = prefab = new GameObject(name) { _isAsset = true, _dontDestroy = true, _placeholder = true };
+					Debug.Log("Resources.Load(\"" + path + "\"): not shipped; a blank placeholder stands in");
+				}
 				return prefab;
 			}
 		}

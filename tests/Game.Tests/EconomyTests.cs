@@ -1,0 +1,446 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Network;
+using Xunit;
+using ZeroFormatter;
+using Server = GameServer.Server;
+
+// The items-and-economy jobs (inventory, store, purchase, tickets, VIP, gacha, mail, attendance, quests, events)
+// against the server stand-in on 127.0.0.1, for a logged-in player.
+[Collection("GameData tables")]
+public class EconomyTests : ServerTestBase
+{
+	const int Potion = 1000001, RandomBox = 1000002;
+
+	// The decrypted params of the last request of each function.
+	readonly Dictionary<string, JsonNode> _sent = new Dictionary<string, JsonNode>();
+
+	public EconomyTests()
+	{
+		// A logged-in player: the login reply's member row is already held.
+		QueryData.ResetAllQueryData();
+		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { nickname = "tester", level = 10, gold = 100, gem = 5, stamina = 50 };
+		// The tables these jobs read (the bundled ones are empty); the item headers come from one potion and one random box.
+		ZeroFormatterInitializer.Register();
+		var items = new Model.Item_Etc_Material_TableList { DataList = new List<Model.Item_Etc_Material_Table> {
+			new Model.Item_Etc_Material_Table { Item_Idx = Potion, Item_Type_Idx = (int)eItem_Type_Idx.Hero_Exp_Potion, Item_Icon_Name = "" },
+			new Model.Item_Etc_Material_Table { Item_Idx = RandomBox, Item_Type_Idx = (int)eItem_Type_Idx.Box_Random, Item_Icon_Name = "" } } };
+		GameData._Instance.ClearAllTable();
+		// The quest checks that follow every money change look in the quest tab: the game's table always has daily quests.
+		WithTable("Item_Etc_Material_Table", items, () => WithTable("Quest_Base", Quests(eQuestClearType.Daily_Friend_Point), () =>
+		{
+			foreach (string table in new[] { "ItemEtcMaterial", "ItemAccGearBase", "CrestBase", "Jewel_Base_Table", "Quest_Clear_Type", "Quest_Base", "Connect_Time_Reward", "Chat_Notice_Table", "Balance", "Tutorial_Base" })
+				GameData._Instance.LoadTable(table);
+		}));
+	}
+
+	// Runs load with the rows as the table's data file, as the patch leaves it (the folder is shared: the file goes again).
+	static void WithTable<T>(string name, T rows, Action load)
+	{
+		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
+		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(name + ".bin", BLUtils.GetBLBaseCryptKey()));
+		File.WriteAllBytes(file, ZeroFormatterSerializer.Serialize(rows));
+		try { load(); }
+		finally { File.Delete(file); }
+	}
+
+	// Answers a function with the reply, keeping what the game sent.
+	void Reply(string function, JsonObject reply)
+	{
+		_server.Functions[function] = request => { _sent[function] = request.Json; return reply; };
+	}
+
+	// Runs one game call and pumps frames until its callback runs.
+	void Call(Action<Action<string>> call)
+	{
+		bool done = false;
+		call(result => done = true);
+		Pump(() => done);
+	}
+
+	// A MemberInfo row (server_idx .. now_time) of the same player with the given money.
+	static string[] Member(long gold, int gem, int stamina = 50, int vipLevel = 0)
+	{
+		return new[] { "1", "pid", "1", "4242", "0", "0", vipLevel.ToString(), "0", "tester", "0", "10", "0", gold.ToString(), gem.ToString(), stamina.ToString(), "0", "0", "0", "0", "0", "0", "0", "0", "0" };
+	}
+
+	static JsonObject MemberReply(long gold, int gem, params string[][] items)
+	{
+		JsonObject reply = Server.Rows("MemberInfo", Member(gold, gem));
+		return items.Length == 0 ? reply : Server.AddRows(reply, "ItemInfo", items);
+	}
+
+	// Inventory and packages ------------------------------------------------------------------
+
+	[Fact]
+	public void InventoryInfoFillsTheItemBag()
+	{
+		Reply("InventoryInfo", MemberReply(100, 5, new[] { Potion.ToString(), "3" }));
+		Call(done => ServerControl._RealServer.InventoryInfo(done));
+
+		Assert.Equal(3, QueryData._HeroInfo.GetItemData(Potion).item_count);
+		Assert.Equal(eItem_Type_Idx.Hero_Exp_Potion, QueryData._HeroInfo.GetItemData(Potion)._itemHeader._item_Type_Idx);
+	}
+
+	[Fact]
+	public void ItemSellSendsTheCountAndTakesTheNewTotalAndGold()
+	{
+		QueryData._HeroInfo.UpdateItem(Potion, 3);
+		Reply("ShopItemSell", MemberReply(120, 5, new[] { Potion.ToString(), "1" }));
+		Call(done => ServerControl._RealServer.ShopItemSell(Potion, 2, (int)eItem_Type_Idx.Hero_Exp_Potion, done));
+
+		Assert.Equal(2, (int)_sent["ShopItemSell"]["item_count"]);
+		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
+		Assert.Equal(120, QueryData._HeroInfo._MemberInfo.gold);
+	}
+
+	[Fact]
+	public void RandomBoxOpenKeepsTheRewardsAndUsesTheBox()
+	{
+		QueryData._HeroInfo.UpdateItem(RandomBox, 1);
+		JsonObject reply = Server.AddRows(MemberReply(100, 5, new[] { RandomBox.ToString(), "0" }), "OpenBoxRewardItemList", new[] { Potion.ToString(), "4", "0", "0" });
+		Reply("ItemRandomBoxOpen", reply);
+		Call(done => ServerControl._RealServer.ItemRandomBoxOpen(RandomBox, 1, done));
+
+		Assert.Equal(RandomBox, (int)_sent["ItemRandomBoxOpen"]["item_index"]);
+		Assert.Equal(4, QueryData._HeroInfo.GetPackageItemDic()[Potion].item_count);
+		Assert.Null(QueryData._HeroInfo.GetItemData(RandomBox));
+	}
+
+	// Store -----------------------------------------------------------------------------------
+
+	[Fact]
+	public void ShopListKeepsTheSlotsOfEachCategoryAndTheRefreshCounts()
+	{
+		JsonObject reply = Server.AddRows(Server.AddRows(MemberReply(100, 5), "MemberShopList",
+			new[] { ((int)eStoreCategory.General).ToString(), "1", Potion.ToString(), "1", "1", "30", "0", "30", "1", "1", "0", "0" },
+			new[] { "99", "2", Potion.ToString(), "1", "1", "30", "0", "30", "1", "1", "0", "0" }),
+			"MmeberShopRefreshCount", new[] { "2", "7" });
+		Reply("ShopList", reply);
+		Call(done => ServerControl._RealServer.ShopDefaultList((int)eStoreCategory.General, done));
+
+		Assert.Equal((int)eStoreCategory.General, (int)_sent["ShopList"]["category_type"]);
+		Assert.Equal(1, QueryData._StoreInfo.GetShopList(eStoreCategory.General).Single().slot_idx);
+		Assert.Equal(2, QueryData._StoreInfo.GetFreeRefreshCount());
+		Assert.Equal(7, QueryData._StoreInfo.GetCashRefreshCount());
+	}
+
+	[Fact]
+	public void ShopMakeBuySendsTheSlotAndAddsTheItem()
+	{
+		Reply("ShopMakeBuy", MemberReply(70, 5, new[] { Potion.ToString(), "1" }));
+		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
+
+		Assert.Equal(3, (int)_sent["ShopMakeBuy"]["slot_idx"]);
+		Assert.Equal(Potion, (int)_sent["ShopMakeBuy"]["item_idx"]);
+		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
+		Assert.Equal(70, QueryData._HeroInfo._MemberInfo.gold);
+	}
+
+	// Real-money purchase ---------------------------------------------------------------------
+
+	// The store's cash goods (ShopAllList) become the products of the store stand-in.
+	void InitializeStore()
+	{
+		Reply("ShopAllList", Server.Rows("ChargeShopList", new[] { "1", "60", "0", "0", "1", "1", "0", "0", "", "gems", "gid", "1", "gems", "1", "gems_60", "", "0" }));
+		string init = null;
+		Singleton<SDKManager>._Instance.InitializeProduct(result => init = result);
+		Pump(() => init != null);
+		Assert.Equal("IsOk", init);
+	}
+
+	[Fact]
+	public void UnpaidPurchaseSendsNoReceiptAndGrantsNothing()
+	{
+		InitializeStore();
+		string done = null;
+		// As UIPopStore.ChargeShopItemClick: pay, then report the purchase to the server.
+		Singleton<SDKManager>._Instance.Pay(o => Singleton<SDKManager>._Instance.UpdatePayData(s => done = s), "gems_60", 0, 0);
+		Pump(() => done != null);
+
+		Assert.Equal("", done);
+		Assert.Equal(0, SingletonMono<SDKIAPModule>._Instance.PayState);
+		Assert.DoesNotContain(_server.Log, line => line.StartsWith("POST BuyCashGoogle") || line.StartsWith("POST BuyCashCheck"));
+		Assert.Equal(5, QueryData._HeroInfo._MemberInfo.gem);
+	}
+
+	[Fact]
+	public void PaidPurchaseSendsTheStoreReceiptToTheServer()
+	{
+		InitializeStore();
+		UnityEngine.Purchasing.FakeStore.NextPurchaseReceipt = "receipt-1";
+		Reply("BuyCashGoogle", MemberReply(100, 65));
+		object paid = null;
+		Singleton<SDKManager>._Instance.Pay(o => paid = o, "gems_60", 0, 0);
+		Pump(() => paid != null);
+
+		Assert.Equal("gems_60", (string)_sent["BuyCashGoogle"]["goods_id"]);
+		Assert.Equal("receipt-1", (string)_sent["BuyCashGoogle"]["receipt"]);
+		Assert.Equal(100, SingletonMono<SDKIAPModule>._Instance.PayState);
+	}
+
+	[Fact]
+	public void MonthSubscriptionChargeListSendsTheMarketAndKeepsTheOffers()
+	{
+		Reply("MonthSubscriptionChargeList", Server.Rows("ChargeShopMonthlyList", MonthlyRow()));
+		Call(done => ServerControl._RealServer.MonthSubscriptionChargeList(done));
+
+		Assert.Equal((int)Singleton<PlatformManager>._Instance.GetMarketType(), (int)_sent["MonthSubscriptionChargeList"]["market_type"]);
+		Assert.Single(QueryData._StoreInfo.GetMonthlyChargeShopList());
+	}
+
+	// Gold, stamina, arena and dungeon tickets --------------------------------------------------
+
+	[Fact]
+	public void GoldChargeKeepsTheDropsAndTheNewGold()
+	{
+		Reply("BuyGold", Server.AddRows(MemberReply(100, 5), "DropChargeGoldList", new[] { "500", "2", "1" }));
+		Call(done => ServerControl._RealServer.ShopGoldCharge(1, done));
+
+		Assert.Equal(1, (int)_sent["BuyGold"]["charge_count"]);
+		Assert.Equal(500, QueryData._StoreInfo.GetGoldChargeResult().Single().gold_vlaue);
+	}
+
+	[Fact]
+	public void StaminaBuyTakesTheNewStaminaAndVipCounts()
+	{
+		JsonObject reply = Server.AddRows(Server.Rows("MemberInfo", Member(100, 5, stamina: 170)), "VipInfo", new[] { "0", "1", "0", "0" });
+		Reply("BuyStamina", reply);
+		Call(done => ServerControl._RealServer.StaminaBuy(done));
+
+		Assert.Equal(2, (int)_sent["BuyStamina"]["charge_type"]);
+		Assert.Equal(170, QueryData._HeroInfo._MemberInfo.stamina);
+		Assert.Equal(1, QueryData._HeroInfo.GetVipContentSpendCount(eVIPContent.stamina));
+	}
+
+	[Fact]
+	public void HeroDungeonBuySendsTheStageAndHeroAndKeepsTheVipCount()
+	{
+		Reply("HeroDungeonBuy", Server.AddRows(MemberReply(100, 5), "HeroDungeonVipCount", new[] { "10001", "1" }));
+		Call(done => ServerControl._RealServer.HeroDungeonBuy(3, 10001, done));
+
+		Assert.Equal(3, (int)_sent["HeroDungeonBuy"]["stage_idx"]);
+		Assert.Equal(1, QueryData._HeroInfo.GetHeroDungeonSpendCount((eUnitName)10001));
+	}
+
+	// VIP ---------------------------------------------------------------------------------------
+
+	[Fact]
+	public void VipInfoShowsAnUnclaimedRewardUpToTheVipLevel()
+	{
+		JsonObject reply = Server.AddRows(Server.Rows("MemberInfo", Member(100, 5, vipLevel: 2)), "VipRewardInfo", new[] { "1", "1", "0" }, new[] { "2", "0", "0" }, new[] { "3", "0", "0" });
+		Reply("VipInfo", reply);
+		Call(done => ServerControl._RealServer.VipInfo(done));
+
+		Assert.Equal(3, QueryData._Vip._VipRewardInfo.Count);
+		Assert.True(QueryData._Vip.IsExistReward());
+	}
+
+	[Fact]
+	public void VipRewardBuySendsTheTypeAndLevel()
+	{
+		Reply("VipRewardBuy", Server.AddRows(Server.Rows("MemberInfo", Member(100, 5, vipLevel: 2)), "VipRewardInfo", new[] { "2", "1", "0" }));
+		Call(done => ServerControl._RealServer.VipRewardBuy(1, 2, done));
+
+		Assert.Equal(2, (int)_sent["VipRewardBuy"]["vip_level"]);
+		Assert.False(QueryData._Vip.IsExistReward());
+	}
+
+	// Gacha -------------------------------------------------------------------------------------
+
+	[Fact]
+	public void GachaListKeepsTheSlots()
+	{
+		Reply("GachaList", Server.AddRows(MemberReply(100, 5), "GachaInfo", new[] { "1", "3", "0", "0", "1", "0" }, new[] { "2", "0", "0", "0", "0", "0" }));
+		Call(done => ServerControl._RealServer.GachaList(done));
+
+		Assert.Equal(3, QueryData._Gacha.GetGachaData(0).ticket_count);
+	}
+
+	[Fact]
+	public void GachaRewardSendsTheSlotAndKeepsEachDrop()
+	{
+		JsonObject reply = Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "2" }), "GachaDropItem",
+			new[] { "1", Potion.ToString(), "1", "0", "0", "1" }, new[] { "2", Potion.ToString(), "1", "0", "0", "2" });
+		Reply("GachaReward", reply);
+		Call(done => ServerControl._RealServer.GachaReward(1, 10, 0, done));
+
+		Assert.Equal(10, (int)_sent["GachaReward"]["ticket_count"]);
+		Assert.Equal(2, QueryData._Gacha._SummonCount);
+		Assert.Equal(eGachaStyle.Multi, QueryData._Gacha._GachaStyle);
+		Assert.Equal(2, QueryData._HeroInfo.GetItemData(Potion).item_count);
+	}
+
+	[Fact]
+	public void GachaEventRewardSendsTheEventGachaAndKeepsTheDrop()
+	{
+		Reply("GachaEventReward", Server.AddRows(MemberReply(100, 5), "GachaDropItem", new[] { "1", Potion.ToString(), "1", "0", "0", "1" }));
+		Call(done => ServerControl._RealServer.GachaEventReward(7, done));
+
+		Assert.Equal(7, (int)_sent["GachaEventReward"]["event_gacha_idx"]);
+		Assert.Equal(eGachaStyle.Single, QueryData._Gacha._GachaStyle);
+	}
+
+	// Mail --------------------------------------------------------------------------------------
+
+	[Fact]
+	public void MailListKeepsMailsWithTheirItems()
+	{
+		JsonObject reply = Server.AddRows(Server.AddRows(MemberReply(100, 5), "MailList", new[] { "77", "gm", "1", "title", "msg", "0", "0" }, new[] { "78", "gm", "1", "title", "msg", "1", "0" }),
+			"MailItemList", new[] { "77", "0", Potion.ToString(), "2" });
+		Reply("MailList", reply);
+		Call(done => ServerControl._RealServer.GetMailList(0, done));
+
+		Assert.Equal(0, (long)_sent["MailList"]["mail_no"]);
+		Assert.Equal(77, QueryData._MailInfo.FindHighMailNo());
+		Assert.Equal(2, QueryData._MailInfo.FindItemList(77).Single().item_count);
+	}
+
+	[Fact]
+	public void MailRewardSendsTheMailAndAddsItsItems()
+	{
+		Reply("MailReward", MemberReply(100, 5, new[] { Potion.ToString(), "2" }));
+		Call(done => ServerControl._RealServer.GetMailReward(77, done));
+
+		Assert.Equal(77, (long)_sent["MailReward"]["mail_no"]);
+		Assert.Equal(2, QueryData._HeroInfo.GetItemData(Potion).item_count);
+	}
+
+	[Fact]
+	public void MailRewardAllAddsTheItemsAndReplacesTheList()
+	{
+		Reply("MailRewardAll", MemberReply(100, 5, new[] { Potion.ToString(), "5" }));
+		Call(done => ServerControl._RealServer.GetMailRewardAll(done));
+
+		Assert.Equal(5, QueryData._HeroInfo.GetItemData(Potion).item_count);
+		Assert.Empty(QueryData._MailInfo.GetAllMailList());
+	}
+
+	// Attendance --------------------------------------------------------------------------------
+
+	[Fact]
+	public void AttendanceRewardKeepsTheDayAndTheReward()
+	{
+		Reply("AttendanceReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "1" }), "AttendanceInfo", new[] { "8", "7", "5", "7", "1" }));
+		Call(done => ServerControl._RealServer.AttendanceReward(done));
+
+		Assert.True(QueryData._Attendance.IsGetDailyReward());
+		Assert.Equal(7, QueryData._Attendance.GetLastDailyRewardDay());
+		Assert.Equal(8, QueryData._Attendance.GetAccumulateTotalDay());
+		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
+	}
+
+	// Quests ------------------------------------------------------------------------------------
+
+	[Fact]
+	public void QuestListKeepsProgressAndPoints()
+	{
+		Reply("QuestList", Server.AddRows(Server.Rows("QuestList", new[] { "101", "3", "0" }), "QuestPointInfo", new[] { ((int)eQuestType.Single).ToString(), "40", "20" }));
+		Call(done => ServerControl._RealServer.QuestList(done));
+
+		Assert.Equal(3, QueryData._QuestInfo.Questlist[101].cur_value);
+		Assert.Equal(40, QueryData._QuestInfo.GetCurrentQuestPoint(eQuestType.Single));
+		Assert.True(QueryData._QuestInfo._InitComplete);
+	}
+
+	[Fact]
+	public void QuestRewardSendsTheQuestsAndMarksThemRewarded()
+	{
+		Reply("QuestReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "1" }), "QuestList", new[] { "101", "3", "1" }));
+		Call(done => ServerControl._RealServer.QuestReward(done, "101"));
+
+		Assert.Equal("101", (string)_sent["QuestReward"]["quest_idx_list"]);
+		Assert.Equal(1, QueryData._QuestInfo.Questlist[101].reward);
+		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
+	}
+
+	[Fact]
+	public void QuestPointRewardSendsThePointAndKeepsTheClaim()
+	{
+		Reply("QuestPointReward", Server.AddRows(MemberReply(100, 5), "QuestPointInfo", new[] { ((int)eQuestType.Single).ToString(), "40", "40" }));
+		Call(done => ServerControl._RealServer.QuestPointReward(done, (int)eQuestType.Single, 40));
+
+		Assert.Equal(40, (int)_sent["QuestPointReward"]["max_quest_point"]);
+		Assert.Equal(40, QueryData._QuestInfo.GetLastQuestPoint(eQuestType.Single));
+	}
+
+	// Events ------------------------------------------------------------------------------------
+
+	[Fact]
+	public void EventBaseInfoKeepsTheEvents()
+	{
+		Reply("EventBaseInfo", Server.Rows("EventBaseInfo", new[] { "6", "quest", "6", "0", "0", "0", "1", "0", "0", "0", "0", "0", "", "0", "", "", "", "", "0", "0", "0" }));
+		Call(done => ServerControl._RealServer.EventBaseInfo(done));
+
+		Assert.Equal(6, QueryData._EventInfo._EventBaseInfo.Single().event_idx);
+	}
+
+	[Fact]
+	public void EventRewardSendsTheChecksAndKeepsTheRewardState()
+	{
+		Reply("EventReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "1" }), "EventRewardList", new[] { "3", "2", "1" }));
+		Call(done => ServerControl._RealServer.EventReward(done, 3, "2"));
+
+		Assert.Equal("2", (string)_sent["EventReward"]["check_idx_list"]);
+		Assert.Equal(1, QueryData._EventInfo._EventRewardList.Single().is_reward);
+		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
+	}
+
+	// Rules the jobs rest on ---------------------------------------------------------------------
+
+	// Daily quests (1 + index) of the clear types, open to everyone.
+	static Model.Quest_BaseList Quests(params eQuestClearType[] clearTypes)
+	{
+		return new Model.Quest_BaseList { DataList = clearTypes.Select((type, i) => new Model.Quest_Base {
+			Quest_Idx = 1 + i, Quest_Tab_Idx = (int)eQuestTabType.Daily, Quest_Type_Idx = 1, Clear_Type_Idx = (int)type, Clear_Value_Max = 1000, Quest_Use_Check = 1 }).ToList() };
+	}
+
+	// The daily quests, shown once the quest list has come.
+	void DailyQuests(params eQuestClearType[] clearTypes)
+	{
+		WithTable("Quest_Base", Quests(clearTypes), () => GameData.GetTable<DataTable.Quest_Base>().Reset());
+		Reply("QuestList", Server.Rows("QuestList", clearTypes.Select((type, i) => new[] { (1 + i).ToString(), "0", "0" }).ToArray()));
+		Call(done => ServerControl._RealServer.QuestList(done));
+		// Quest progress goes out only once a game scene is the target.
+		SingletonMono<SceneLoader>.Instance.SetTargetScene(eBLSceneName.main_lobby);
+	}
+
+	public override void Dispose()
+	{
+		SingletonMono<SceneLoader>.Instance.SetTargetScene(eBLSceneName.Ci);
+		base.Dispose();
+	}
+
+	[Fact]
+	public void SpendingGoldSendsTheGoldQuestProgress()
+	{
+		DailyQuests(eQuestClearType.Total_Gold_Use);
+		Reply("QuestUpdate", Server.Rows("QuestList", new[] { "1", "30", "0" }));
+		Reply("ShopMakeBuy", MemberReply(70, 5));
+		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
+		Pump(() => QueryData._QuestInfo.Questlist[1].cur_value == 30);
+
+		Assert.Equal("1-30", (string)_sent["QuestUpdate"]["quest_data_list"]);
+	}
+
+	[Fact]
+	public void SpendingGemAndGoldTogetherCountsOnlyTheGems()
+	{
+		DailyQuests(eQuestClearType.Total_Gold_Use, eQuestClearType.Total_Gem_Use);
+		Reply("QuestUpdate", Server.Rows("QuestList", new[] { "2", "2", "0" }));
+		Reply("ShopMakeBuy", MemberReply(70, 3));
+		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
+		Pump(() => QueryData._QuestInfo.Questlist[2].cur_value == 2);
+
+		Assert.Equal("2-2", (string)_sent["QuestUpdate"]["quest_data_list"]);
+	}
+
+	// A ChargeShopMonthlyList row (Cash_Real_Goods_Idx .. Goods_Type).
+	static string[] MonthlyRow()
+	{
+		return new[] { "5", "1", "300", "0", "0", "1", "1", "0", "0", "", "month", "gid", "1", "month", "1", "month_1", "", "0" };
+	}
+}

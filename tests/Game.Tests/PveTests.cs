@@ -1,0 +1,395 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Network;
+using Xunit;
+using ZeroFormatter;
+
+// The PVE jobs (story stages, daily/hero/survival/underground dungeons, scenario library, tutorial, developer cheats):
+// the server calls their screens and modes make, against the server stand-in, and the replies mapped into QueryData.
+public class PveTests : ServerTestBase
+{
+	public PveTests()
+	{
+		QueryData.ResetAllQueryData();
+		// The member as the login left it (HeroInfos): a level or nickname change would be reported to the auth server.
+		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { nickname = "tester", level = 10, gold = 1000, gem = 100, stamina = 50 };
+		// The tables these jobs read, written as the game's table files (the key of their names comes with the test run).
+		ZeroFormatterInitializer.Register();
+		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
+		if (BLUtils.GetBLBaseCryptKey() == string.Empty)
+		{
+			string keyFile = Path.Combine(AppContext.BaseDirectory, "Resources", "AppConfig", "BaseCryptKey.txt");
+			Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
+			File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
+		}
+		GameData._Instance.ClearAllTable();
+		LoadTable("Stage_Base_Info", "StageInfo", new Model.Stage_Base_InfoList { DataList = new List<Model.Stage_Base_Info>
+		{
+			new Model.Stage_Base_Info { Stage_Idx = 101, Stage_Next = 102, Area_Idx = 100, Area_Stage_Idx = 1, Battle_Mode_Type_Idx = (int)eBattleModeType.Story_Normal },
+			new Model.Stage_Base_Info { Stage_Idx = 102, Stage_Next = 103, Before_Stage = 101, Area_Idx = 100, Area_Stage_Idx = 2, Battle_Mode_Type_Idx = (int)eBattleModeType.Story_Normal },
+		} });
+		// Spending gems or gold is checked against the quest tables: one daily quest of another clear type.
+		LoadTable("Quest_Base", "Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } });
+		LoadTable("Quest_Clear_Type", "Quest_Clear_Type", new Model.Quest_Clear_TypeList { DataList = new List<Model.Quest_Clear_Type>() });
+		LoadTable("Balance_Table", "Balance", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Hero_Dungeon_Day_Play_Number, Value = 3 } } });
+		LoadTable("Tutorial_Base", "Tutorial_Base", new Model.Tutorial_BaseList { DataList = new List<Model.Tutorial_Base>() });
+		LoadTable("Scenario_Library_Main_List", "Scenario_Library_Main_List", new Model.Scenario_Library_Main_ListList { DataList = new List<Model.Scenario_Library_Main_List> { new Model.Scenario_Library_Main_List { Idx = 1 }, new Model.Scenario_Library_Main_List { Idx = 2 } } });
+	}
+
+	public override void Dispose()
+	{
+		foreach (string file in _tableFiles)
+			File.Delete(file);
+		GameData._Instance.ClearAllTable();
+		base.Dispose();
+	}
+
+	readonly List<string> _tableFiles = new List<string>();
+
+	// Writes a table's rows where the game reads its table file, and loads the table.
+	void LoadTable<TList>(string fileName, string tableName, TList rows)
+	{
+		string path = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(fileName + ".bin", BLUtils.GetBLBaseCryptKey()));
+		File.WriteAllBytes(path, ZeroFormatterSerializer.Serialize(rows));
+		_tableFiles.Add(path);
+		if (tableName != null)
+			GameData._Instance.LoadTable(tableName);
+	}
+
+	// A MemberInfo row (server_idx .. now_time) with the given gem and stamina.
+	static string[] Member(int gem = 100, int stamina = 50)
+	{
+		return new[] { "1", "pid", "1", "4242", "0", "0", "0", "0", "tester", "0", "10", "0", "1000", gem.ToString(), stamina.ToString(), "0", "0", "0", "0", "0", "0", "0", "0", "0" };
+	}
+
+	// Runs one server call the way a screen does and waits for the game's own callback.
+	void Call(Action<Action<string>> call)
+	{
+		bool done = false;
+		call(result => done = true);
+		Pump(() => done);
+	}
+
+	// The decrypted params of the last request to this function.
+	JsonNode Sent(string function)
+	{
+		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
+		return JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
+	}
+
+	[Fact]
+	public void StageList_MapsClearedStagesAreaChestsAndScenarios()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "101", "3", "0", "0" }, new[] { "102", "2", "0", "0" });
+		GameServer.Server.AddRows(reply, "StageReward", new[] { "100", "1" });
+		GameServer.Server.AddRows(reply, "MemberScenario", new[] { "7", "1" });
+		_server.Functions["StageList"] = request => reply;
+
+		Call(done => ServerControl._RealServer.StageList(done));
+
+		QueryForm.StageInfoList stages = QueryData._StageInfo;
+		Assert.Equal(3, stages.GetStageClearStarCount(101));
+		Assert.Equal(2, stages.GetStageClearStarCount(102));
+		Assert.Equal(1, stages.GetStageReward(100).open_box_count);
+		Assert.True(stages.IsClearScenario(7));
+		// The next stage opens once the one before it is cleared; 101 is always open.
+		Assert.True(stages.IsAbleEnterStage(103));
+		Assert.False(stages.IsAbleEnterStage(104));
+	}
+
+	[Fact]
+	public void StageStart_SendsTheStageAndKeepsItsDrops()
+	{
+		_server.Functions["StageStart"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member(stamina: 44)), "DropItem", new[] { "9001", "5001", "2", "1" });
+
+		Call(done => ServerControl._RealServer.StageStart(102, done));
+
+		Assert.Equal(102, (int)Sent("StageStart")["stage_idx"]);
+		Assert.Equal(102, QueryData._StageInfo._stageCurrent.Stage_Idx);
+		Assert.Equal(9001, QueryData._StageInfo._stageDropItemList.Single().drop_idx);
+		Assert.Equal(44, QueryData._HeroInfo._MemberInfo.stamina);
+	}
+
+	[Fact]
+	public void StageClear_SendsStarsAndHeroesAndReplacesTheStageRecord()
+	{
+		QueryData._StageInfo.SetStageClearInfo(new List<PacketModel.StageClearInfo> { new PacketModel.StageClearInfo { Stage_Idx = 101, Clear_Star = 1 } });
+		_server.Functions["StageClear"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "StageClearInfo", new[] { "101", "3", "0", "0" });
+
+		Call(done => ServerControl._RealServer.StageClear(101, 9001, 3, new List<int> { 11, 12 }, done));
+
+		JsonNode sent = Sent("StageClear");
+		Assert.Equal(9001, (long)sent["drop_idx"]);
+		Assert.Equal(3, (int)sent["stage_star"]);
+		Assert.Equal(12, (int)sent["hero_idx2"]);
+		// The server's record replaces the stage's old one instead of adding a second.
+		Assert.Equal(3, QueryData._StageInfo._stageClearInfo.Single().Clear_Star);
+	}
+
+	[Fact]
+	public void StageFail_SendsTheModeAndFillsEmptyHeroSlotsWithZero()
+	{
+		_server.Functions["StageFail"] = request => GameServer.Server.Rows("MemberInfo", Member());
+
+		Call(done => ServerControl._RealServer.StageFail(102, (int)eBattleModeType.Story_Normal, new List<int> { 11 }, done));
+
+		JsonNode sent = Sent("StageFail");
+		Assert.Equal((int)eBattleModeType.Story_Normal, (int)sent["battle_mode_type"]);
+		Assert.Equal(11, (int)sent["hero_idx1"]);
+		Assert.Equal(0, (int)sent["hero_idx3"]);
+	}
+
+	[Fact]
+	public void StageChestOpen_SendsAreaAndChestAndTakesTheNewMemberInfo()
+	{
+		_server.Functions["StageChestOpen"] = request => GameServer.Server.Rows("MemberInfo", Member(gem: 130));
+
+		Call(done => ServerControl._RealServer.StageChestOpen(100, 2, done));
+
+		Assert.Equal(2, (int)Sent("StageChestOpen")["chest_type"]);
+		Assert.Equal(130, QueryData._HeroInfo._MemberInfo.gem);
+	}
+
+	[Fact]
+	public void StageClearForTicket_SendsTheTicketAndMapsTheSweepResult()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "StageDropInfo", new[] { "120", "800" });
+		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "102", "3", "0", "0" });
+		_server.Functions["StageClearForTicket"] = request => reply;
+
+		Call(done => ServerControl._RealServer.StageClearForTicket(102, 5, done));
+
+		Assert.Equal(5, (int)Sent("StageClearForTicket")["ticket_type"]);
+		Assert.Equal(800, QueryData._StageInfo._stageDropInfo.gold);
+		Assert.Equal(5, QueryData._StageInfo._ticketCurrent);
+		Assert.Equal(3, QueryData._StageInfo.GetStageClearStarCount(102));
+	}
+
+	[Fact]
+	public void Revive_TakesTheMemberInfoAfterPaying()
+	{
+		_server.Functions["Revive"] = request => GameServer.Server.Rows("MemberInfo", Member(gem: 70));
+
+		Call(done => ServerControl._RealServer.Revive(done));
+
+		Assert.Equal(70, QueryData._HeroInfo._MemberInfo.gem);
+	}
+
+	[Fact]
+	public void DailyDungeonInfo_MapsTheDayTokensAndCoolTimes()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "DailyDungeonDayOfWeek", new[] { "3" });
+		GameServer.Server.AddRows(reply, "DailyDungeonInfo", new[] { "5", "230", "2", "600" });
+		_server.Functions["DailyDungeonInfo"] = request => reply;
+
+		Call(done => ServerControl._RealServer.DailyDungeonInfo(done));
+
+		QueryForm.DailyDungeon daily = QueryData._DailyDungeon;
+		Assert.Equal(3, daily._DayofWeek.dayofweek);
+		Assert.Equal(2, daily.FindDungeonInfo(5, 230).token_count);
+		// last_play_time is the seconds left before the dungeon opens again.
+		Assert.False(daily.isCoolTimeEnd(230));
+		Assert.InRange(daily.GetCoolTimeToSec(230), 590, 600);
+	}
+
+	[Fact]
+	public void DeathRoomClear_SendsTheKillsAndMapsDropsAndCoolTime()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "DropItem", new[] { "0", "5001", "4", "1" });
+		GameServer.Server.AddRows(reply, "DailyDungeonInfo", new[] { "6", "220", "1", "0" });
+		_server.Functions["DailyDeathroomClear"] = request => reply;
+
+		Call(done => ServerControl._RealServer.DailyDungeon_DeathroomClear(6, (int)eBattleModeType.Daily_Dungeon_DeathRoom, 40, 2, done));
+
+		JsonNode sent = Sent("DailyDeathroomClear");
+		Assert.Equal(40, (int)sent["monster_kill_count"]);
+		Assert.Equal(2, (int)sent["named_monster_kill_count"]);
+		Assert.Equal(4, QueryData._DailyDungeon._itemInfo.Single().item_count);
+		Assert.True(QueryData._DailyDungeon.isCoolTimeEnd(220));
+	}
+
+	[Fact]
+	public void DestroyerClear_SendsTheWavesAndKeepsTheSavedGold()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "SaveGold", new[] { "wave", "4200" });
+		_server.Functions["DailyDestroyerClear"] = request => reply;
+
+		Call(done => ServerControl._RealServer.DailyDungeon_DestroyerClear(7, (int)eBattleModeType.Daily_Dungeon_Destroyer, 3, 1, 6, 25, 9, done));
+
+		JsonNode sent = Sent("DailyDestroyerClear");
+		Assert.Equal(6, (int)sent["end_wave"]);
+		Assert.Equal(25, (int)sent["break_object_last_per"]);
+		Assert.Equal(9, (int)sent["critical_point"]);
+		Assert.Equal(4200, QueryData._DailyDungeon.GetDestroyerGold().Gold);
+	}
+
+	[Fact]
+	public void TowerOfMarch_ListThenClearSendsTheThreeHeroes()
+	{
+		var list = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(list, "AdvanceTowerList", new[] { "8", "211", "1", "11", "12", "13", "0" });
+		GameServer.Server.AddRows(list, "AdvanceTowerAllClearList", new[] { "210" });
+		_server.Functions["DailyAdvanceTowerList"] = request => list;
+		_server.Functions["DailyAdvanceTowerClear"] = request => GameServer.Server.Rows("MemberInfo", Member());
+
+		Call(done => ServerControl._RealServer.DailyDungeon_TowerOfMarchList(done));
+		Call(done => ServerControl._RealServer.DailyDungeon_TowerOfMarchClear(8, 211, 11, 12, 13, done));
+
+		Assert.Equal(12, QueryData._DailyDungeon.FindTowerOfMarchStageInfo(211).hero2);
+		Assert.True(QueryData._DailyDungeon.IsAlreadyGetReward(eBattleModeType.Daily_Dungeon_Tower_Main));
+		Assert.Equal(13, (int)Sent("DailyAdvanceTowerClear")["hero_idx_3"]);
+	}
+
+	[Fact]
+	public void HeroDungeonClear_SendsTheHeroAndCountsTheDayPlaysLeft()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "HeroDungeonClearList", new[] { "1601", "3", "2" }, new[] { "1602", "1", "5" });
+		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "1601", "3", "2", "0" });
+		_server.Functions["HeroDungeonClear"] = request => reply;
+
+		Call(done => ServerControl._RealServer.HeroDungeonClear(1601, 0, 3, 21, done));
+
+		Assert.Equal(21, (int)Sent("HeroDungeonClear")["hero_idx"]);
+		QueryForm.HeroDungeonStageInfo dungeon = QueryData._HeroDungeonInfo;
+		Assert.Equal(3, dungeon.GetClearStarRate(1601));
+		Assert.Equal(3, QueryData._StageInfo.GetStageClearStarCount(1601));
+		// Three plays a day (Balance): two used leave one, more than three leave none, none used leave three.
+		Assert.Equal(1, dungeon.RemainCount(1601));
+		Assert.Equal(0, dungeon.RemainCount(1602));
+		Assert.Equal(3, dungeon.RemainCount(1603));
+	}
+
+	[Fact]
+	public void HeroDungeonInfo_MapsClearsAndVipCounts()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "HeroDungeonClearList", new[] { "1601", "2", "1" });
+		GameServer.Server.AddRows(reply, "HeroDungeonVipCount", new[] { "21", "4" });
+		_server.Functions["HeroDungeonInfo"] = request => reply;
+
+		Call(done => ServerControl._RealServer.HeroDungeonInfo(done));
+
+		Assert.Equal(2, QueryData._HeroDungeonInfo.GetClearStarRate(1601));
+		Assert.Equal(4, QueryData._HeroInfo._heroDungeonVipInfo.Single().vip_hero_dungeon_count);
+	}
+
+	[Fact]
+	public void SurvivalInfo_MapsTheStageHeroesAndEnemies()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "SurvivalInfo", new[] { "9000", "6", "1", "0" });
+		GameServer.Server.AddRows(reply, "SurvivalStageInfo", new[] { "7", "2" });
+		GameServer.Server.AddRows(reply, "SurvivalHero", new[] { "21", "800", "30", "0", "1500" });
+		GameServer.Server.AddRows(reply, "SurvivalEnemyList", new[] { "7", "31", "3", "20", "1", "1000", "650", "10", "1400", "0" });
+		_server.Functions["SurvivalInfo"] = request => reply;
+
+		Call(done => ServerControl._RealServer.SurvivalInfo(done));
+
+		QueryForm.SurvivalInfo survival = QueryData._SurvivalInfo;
+		Assert.Equal(7, survival.Get_CurrentStageStep());
+		Assert.Equal(2, survival.GetClearStar());
+		Assert.Equal(800, survival.Get_UnitHpInfo(21).hp);
+		Assert.Equal(650, survival.GetEnemyHeroInfos().Single()._hp);
+	}
+
+	[Fact]
+	public void UnderDungeonClear_SendsTheHeroesAndReloadsTheDungeon()
+	{
+		var reply = GameServer.Server.Rows("MemberInfo", Member());
+		GameServer.Server.AddRows(reply, "UnderDungeonInfo", new[] { "4" });
+		GameServer.Server.AddRows(reply, "UnderDungeonSearchInfo", new[] { "1", "2", "300" });
+		GameServer.Server.AddRows(reply, "DropItem", new[] { "0", "5002", "1", "1" });
+		_server.Functions["UnderDungeonClear"] = request => reply;
+
+		Call(done => ServerControl._RealServer.UnderDungeonClear(done, 4, 21, 22, 23));
+
+		JsonNode sent = Sent("UnderDungeonClear");
+		Assert.Equal(4, (int)sent["clear_stage_idx"]);
+		Assert.Equal(23, (int)sent["hero_idx_3"]);
+		Assert.Equal(4, QueryData._UnderDungeonInfo._UnderDungeonInfo.clear_stage_idx);
+		Assert.Equal(2, QueryData._UnderDungeonInfo._UnderDungeonSearchInfo.search_enable_count);
+		Assert.Equal(5002, QueryData._StageInfo._stageDropItemList.Single().item_index);
+	}
+
+	[Fact]
+	public void Library_InfoThenRewardMovesTheChapterToRewarded()
+	{
+		_server.Functions["LibaryInfo"] = request => GameServer.Server.Rows("MemberScenario", new[] { "1", ((int)eScenarioState.complete).ToString() });
+		_server.Functions["ScenarioReward"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "MemberScenario", new[] { "1", ((int)eScenarioState.reward).ToString() });
+		var library = GameData.GetTable<DataTable.Scenario_Library_Main_List>();
+
+		Call(done => ServerControl._RealServer.LibaryInfo(done));
+		// A chapter seen but not yet rewarded is flagged; one not played is not.
+		Assert.True(library.GetData(1).IsNoti);
+		Assert.Equal(eLibrarySort.SCEOND, library.GetData(1).librarySort);
+		Assert.False(library.GetData(2).IsNoti);
+
+		Call(done => ServerControl._RealServer.ScenarioReward(1, done));
+
+		Assert.Equal(1, (int)Sent("ScenarioReward")["sc_idx"]);
+		Assert.Equal(eScenarioState.reward, library.GetData(1).state);
+		Assert.False(library.GetData(1).IsNoti);
+		Assert.True(QueryData._ScenarioInfo.IsClearScenario(1, (int)eScenarioState.view));
+	}
+
+	[Fact]
+	public void ScenarioSave_SendsTheViewedStateAndMergesIt()
+	{
+		_server.Functions["ScenarioSave"] = request => GameServer.Server.Rows("MemberScenario", new[] { "2", ((int)eScenarioState.view).ToString() });
+
+		Call(done => ServerControl._RealServer.ScenarioSave(2, (int)eScenarioState.view, done));
+
+		Assert.Equal((int)eScenarioState.view, (int)Sent("ScenarioSave")["sc_type"]);
+		Assert.Equal(eScenarioState.view, GameData.GetTable<DataTable.Scenario_Library_Main_List>().GetData(2).state);
+	}
+
+	[Fact]
+	public void TutorialSave_CompletesTheStepAndOpensTheNextOne()
+	{
+		// Tutorial 4 of the lobby waits for tutorial 3.
+		LoadTable("Tutorial_Base", null, new Model.Tutorial_BaseList { DataList = new List<Model.Tutorial_Base>
+		{
+			new Model.Tutorial_Base { Idx = 3, Start_Battle_Mode_Type_Idx = (int)eBattleModeType.Main_Lobby },
+			new Model.Tutorial_Base { Idx = 4, Start_Battle_Mode_Type_Idx = (int)eBattleModeType.Main_Lobby, Require_SubType_Idx = (int)DataForm.Tutorial_Base.eTutorial_SubRequireType.TutorialComplete, SubType_Value = 3 },
+		} });
+		GameData.GetTable<DataTable.Tutorial_Base>().Reset();
+		_server.Functions["TutorialSave"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "TutorialClearList", new[] { "3", "1" });
+		TutorialManager tutorial = SingletonMono<TutorialManager>.Instance;
+		Assert.True(tutorial.CheckTutorial(eBattleModeType.Main_Lobby));
+		Assert.Equal(3, tutorial.tutorialBase.Idx);
+
+		bool saved = false;
+		tutorial.SaveTutorial(() => saved = true);
+		Pump(() => saved);
+
+		Assert.Equal(3, (int)Sent("TutorialSave")["tutorial_idx"]);
+		Assert.Contains(3, QueryData._TutorialInfo._tutorialList);
+		Assert.True(tutorial.CheckTutorial(eBattleModeType.Main_Lobby));
+		Assert.Equal(4, tutorial.tutorialBase.Idx);
+	}
+
+	[Fact]
+	public void DevCheat_SendsTheLevelGoldAndItem()
+	{
+		foreach (string function in new[] { "UserLevelUpdate", "UserGoldAdd", "ItemUpdate" })
+			_server.Functions[function] = request => GameServer.Server.Rows("MemberInfo", Member());
+
+		ServerControl._RealServer.DevCheat_UserLevelUpdate(30);
+		ServerControl._RealServer.DevCheat_UserGoldAdd(5000);
+		ServerControl._RealServer.DevCheat_ItemUpdate(5001, 9);
+		Pump(() => _server.Log.Count(line => line.StartsWith("POST ")) == 3);
+
+		Assert.Equal(30, (int)Sent("UserLevelUpdate")["level"]);
+		Assert.Equal(5000, (int)Sent("UserGoldAdd")["gold"]);
+		Assert.Equal(9, (int)Sent("ItemUpdate")["count"]);
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Xunit;
+
+// What the boot sets up before the game's first request, with the server stand-in on 127.0.0.1; the jobs' tests
+// derive from it and set the stand-in's replies (_server.Functions) themselves.
+public abstract class ServerTestBase : IDisposable
+{
+	protected readonly GameServer.Server _server = new GameServer.Server().Start();
+
+	protected ServerTestBase()
+	{
+		ServerHostConfig._Host = "127.0.0.1";
+		ServerHostConfig._Port = _server.Port;
+		Singleton<PlatformManager>._Instance.CreatePlatform();
+		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.GF_SDK);
+		Singleton<PublisherManager>._Instance.CreatePublisher();
+		Singleton<PublisherManager>._Instance.Setup();
+		Singleton<PublisherManager>._Instance.SetAddress("http://127.0.0.1", _server.Port.ToString());
+		Network.ServerControl._RealServer._Address = _server.Address;
+		// The UI_Manager prefab's layer objects (the busy indicator is one) are not on this machine.
+		UIPopup popup = UIPopup.Instance;
+		if (popup.GetPopLayerObject(UIPopup.ePopLayer.Layer_Connecting) == null)
+		{
+			for (int i = 0; i < (int)UIPopup.ePopLayer.max; i++)
+				popup.PopList.Add(new UnityEngine.GameObject("Layer_" + i));
+			popup.Init();
+		}
+	}
+
+	public virtual void Dispose()
+	{
+		_server.Dispose();
+	}
+
+	// Runs frames until done() holds (server replies reach the game on the frame loop).
+	protected void Pump(Func<bool> done)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (done() == false)
+		{
+			Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out; the server got: " + string.Join(" | ", _server.Log));
+			UnityEngine.FrameLoop.Step();
+			Thread.Sleep(5);
+		}
+	}
+}
