@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -5,94 +6,24 @@ using System.Collections.Generic;
 /// </summary>
 public static class EnumComparer
 {
-    public class ACTIONComparer : IEqualityComparer<InputManager.ACTION>
+    public class Comparer<T> : IEqualityComparer<T> where T : struct, Enum
     {
-        public bool Equals(InputManager.ACTION x, InputManager.ACTION y)
+        public bool Equals(T x, T y)
         {
-            return x == y;
+            return EqualityComparer<T>.Default.Equals(x, y);
         }
 
-        public int GetHashCode(InputManager.ACTION obj)
+        public int GetHashCode(T obj)
         {
-            return (int)obj;
+            return EqualityComparer<T>.Default.GetHashCode(obj);
         }
     }
 
-    public class ActionTypeComparer : IEqualityComparer<eActionType>
-    {
-        public bool Equals(eActionType x, eActionType y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(eActionType obj)
-        {
-            return (int)obj;
-        }
-    }
-
-    public class AtkTypeComparer : IEqualityComparer<eAtkType>
-    {
-        public bool Equals(eAtkType x, eAtkType y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(eAtkType obj)
-        {
-            return (int)obj;
-        }
-    }
-
-    public class HitboxTypeComparer : IEqualityComparer<Actor.eHitboxType>
-    {
-        public bool Equals(Actor.eHitboxType x, Actor.eHitboxType y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(Actor.eHitboxType obj)
-        {
-            return (int)obj;
-        }
-    }
-
-    public class PassiveTypeRefComparer : IEqualityComparer<ePassiveTypeRef>
-    {
-        public bool Equals(ePassiveTypeRef x, ePassiveTypeRef y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(ePassiveTypeRef obj)
-        {
-            return (int)obj;
-        }
-    }
-
-    public class SkillSlotComparer : IEqualityComparer<eSkillSlot>
-    {
-        public bool Equals(eSkillSlot x, eSkillSlot y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(eSkillSlot obj)
-        {
-            return (int)obj;
-        }
-    }
-
-    public class UnitNameComparer : IEqualityComparer<eUnitName>
-    {
-        public bool Equals(eUnitName x, eUnitName y)
-        {
-            return x == y;
-        }
-
-        public int GetHashCode(eUnitName obj)
-        {
-            return (int)obj;
-        }
-    }
+    public class ACTIONComparer : Comparer<InputManager.ACTION> { }
+    public class ActionTypeComparer : Comparer<eActionType> { }
+    public class AtkTypeComparer : Comparer<eAtkType> { }
+    public class HitboxTypeComparer : Comparer<Actor.eHitboxType> { }
+    public class PassiveTypeRefComparer : Comparer<ePassiveTypeRef> { }
+    public class SkillSlotComparer : Comparer<eSkillSlot> { }
+    public class UnitNameComparer : Comparer<eUnitName> { }
 }

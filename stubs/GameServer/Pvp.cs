@@ -1,4 +1,4 @@
-// A stand-in of the game's PVP login server on TCP: packets with a 16-byte header (crc, frame, size, key, code), little-endian.
+// A stand-in of the game's PVP login and game server on TCP: packets with a 16-byte header (crc, frame, size, key, code), little-endian.
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -11,7 +11,8 @@ namespace GameServer
 {
 	class Pvp : IDisposable
 	{
-		const uint CQ_Login = 0x00210101, SA_Login = 0x00210102;
+		const uint CQ_Login = 0x00210101, SA_Login = 0x00210102, CQ_Join = 0x00310111, SA_Join = 0x00310112;
+		const uint CQ_QuickMatching = 0x00320311, SA_QuickMatching = 0x00320312;
 
 		readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
 		readonly ConcurrentQueue<string> _log;
@@ -51,9 +52,15 @@ namespace GameServer
 						var body = new byte[Math.Max(BitConverter.ToUInt16(head, 6), (ushort)16) - 16];
 						await stream.ReadExactlyAsync(body);
 						uint code = BitConverter.ToUInt32(head, 12);
-						_log.Enqueue(string.Format("pvp 0x{0:X8} {1}", code, code == CQ_Login ? "auth " + BitConverter.ToUInt64(body, 0) : ""));
+						_log.Enqueue(string.Format("pvp 0x{0:X8} {1}", code, code == CQ_Login ? "auth " + BitConverter.ToUInt64(body, 0)
+							: code == CQ_QuickMatching ? "type " + BitConverter.ToUInt16(body, 0) + " map " + BitConverter.ToUInt32(body, 6) : ""));
 						if (code == CQ_Login)
 							await stream.WriteAsync(Login());
+						// The game writes the join's code into the header cut to 16 bits.
+						else if (code == (CQ_Join & 0xFFFF))
+							await stream.WriteAsync(Answer(SA_Join, 22, w => { }));
+						else if (code == CQ_QuickMatching)
+							await stream.WriteAsync(Answer(SA_QuickMatching, 31, w => { w.Write((byte)0); w.Write(0u); w.Write(1); }));	// byBattlePoint, dwBattlePointPassSec, bMyServer (4 bytes)
 					}
 				}
 				catch (Exception) { }
@@ -63,18 +70,27 @@ namespace GameServer
 		/// <summary>SA_Login: no error, new keys, and this server as the game server.</summary>
 		byte[] Login()
 		{
+			return Answer(SA_Login, 115, w =>
+			{
+				w.Write(++_serial);								// dwSerialKey
+				w.Write((uint)Environment.TickCount);			// dwRandomKey
+				w.Write((ushort)Port);							// wGamePort
+				w.Write(Fixed("127.0.0.1", 16));				// strGameIP
+				w.Write((byte)1);								// byFirstJoin
+				w.Write((byte)0);								// bGoFinalPosition
+				w.Write(Fixed("127.0.0.1", 65));				// strGameServerDomain
+			});
+		}
+
+		/// <summary>An answer: the header, wOrigin, nError (Success), then the rest of the body.</summary>
+		static byte[] Answer(uint code, ushort size, Action<BinaryWriter> body)
+		{
 			var packet = new MemoryStream();
 			var w = new BinaryWriter(packet);
-			w.Write(0u); w.Write((ushort)0); w.Write((ushort)115); w.Write(0u); w.Write(SA_Login);
+			w.Write(0u); w.Write((ushort)0); w.Write(size); w.Write(0u); w.Write(code);
 			w.Write((ushort)0);								// wOrigin
 			w.Write(0);										// nError: Success
-			w.Write(++_serial);								// dwSerialKey
-			w.Write((uint)Environment.TickCount);			// dwRandomKey
-			w.Write((ushort)Port);							// wGamePort
-			w.Write(Fixed("127.0.0.1", 16));				// strGameIP
-			w.Write((byte)1);								// byFirstJoin
-			w.Write((byte)0);								// bGoFinalPosition
-			w.Write(Fixed("127.0.0.1", 65));				// strGameServerDomain
+			body(w);
 			return packet.ToArray();
 		}
 

@@ -399,5 +399,4 @@ public class UIDraggableCamera : MonoBehaviour
 
 public class UIDragCamera : MonoBehaviour
 {
-	public UIDraggableCamera draggableCamera;
 }

@@ -130,21 +130,5 @@ public class UICenterOnChild : MonoBehaviour
 {
 	public delegate void OnCenterCallback(GameObject centeredObject);
 
-	public float springStrength = 8f;
 	public OnCenterCallback onCenter;
-
-	// Springs the scroll view above so the target sits at the centre of its view, then tells onCenter.
-	public void CenterOn(Transform target)
-	{
-		UIScrollView sv = NGUITools.FindInParents<UIScrollView>(gameObject);
-		if (sv == null || sv.panel == null || target == null) return;
-		UIPanel p = sv.panel;
-		Vector3 centre = new Vector3(p.baseClipRegion.x + p.clipOffset.x, p.baseClipRegion.y + p.clipOffset.y, 0f);
-		Vector3 offset = sv.transform.InverseTransformPoint(target.position) - centre;
-		if (sv.movement == UIScrollView.Movement.Horizontal) offset.y = 0f;
-		if (sv.movement == UIScrollView.Movement.Vertical) offset.x = 0f;
-		offset.z = 0f;
-		SpringPanel.Begin(sv.gameObject, sv.transform.localPosition - offset, springStrength);
-		if (onCenter != null) onCenter(target.gameObject);
-	}
 }

@@ -64,16 +64,6 @@ public static class NGUITools
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; i++) SetLayer(t.GetChild(i).gameObject, layer);
 	}
-
-	public static T FindInParents<T>(GameObject go) where T : Component
-	{
-		for (Transform t = go != null ? go.transform : null; t != null; t = t.parent)
-		{
-			T comp = t.GetComponent<T>();
-			if (comp != null) return comp;
-		}
-		return null;
-	}
 }
 
 public static class NGUIMath

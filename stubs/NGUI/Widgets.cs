@@ -111,7 +111,6 @@ public class UIPanel : MonoBehaviour
 
 	public Transform cachedTransform { get { return transform; } }
 	public float width { get { return GetViewSize().x; } }
-	public float height { get { return GetViewSize().y; } }
 
 	public Vector2 GetViewSize()
 	{

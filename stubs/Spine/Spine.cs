@@ -32,7 +32,6 @@ namespace Spine
 		public int Int;
 		public float Float;
 		public string String;
-		public Event (string name) { this.name = name; }
 		public override string ToString () { return name; }
 	}
 

@@ -346,4 +346,58 @@ public class AccountTests : ServerTestBase
 		Assert.Equal("down until noon", notice._Label_Context.text);
 		Assert.Equal(1, _server.Log.Count(l => l.StartsWith("POST ")));
 	}
+
+	[Fact]
+	public void LoginAnsweredWithTheLeaveCancelError_OffersTheCancelAndSendsUserOutCancel()
+	{
+		// The NetWorkError row of a server error whose action is the withdrawal cancel ("usercancle").
+		var rows = new Model.Network_ErrorList { DataList = new List<Model.Network_Error> { new Model.Network_Error { StringKey = -10300, CloseAction = "usercancle", PopStyleIndex = 1, Kor = "leaving", Eng = "leaving" } } };
+		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("Network_Error.bin", BLUtils.GetBLBaseCryptKey()));
+		File.WriteAllBytes(file, ZeroFormatterSerializer.Serialize(rows));
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("NetWorkError");
+		File.Delete(file);
+		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.NONE);
+		_server.Functions["PublisherAccountLogin"] = request => GameServer.Server.Error("-10300");
+		_server.Functions["UserOutCancel"] = request => Ok();
+		LoginPanel panel = Title();
+		panel._inputEMail.value = "me@mail.test";
+		panel._inputPassword.value = "secret";
+
+		GameObject layer = UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_1);
+		var shown = layer.GetComponentsInChildren<UIPopupControl>().ToList();
+
+		panel.BtnLogin();
+		Pump(() => layer.GetComponentsInChildren<UIPopupControl>().Except(shown).Any());
+		shown = layer.GetComponentsInChildren<UIPopupControl>().ToList();
+		Answer(UIPopup.ePopLayer.Layer_1, true);
+		// The cancel's answer brings the "log in again" notice.
+		Pump(() => layer.GetComponentsInChildren<UIPopupControl>().Except(shown).Any());
+		GameData._Instance.ClearAllTable();
+
+		Assert.Equal("me@mail.test", (string)Sent("UserOutCancel")["user_id"]);
+		Assert.Equal("secret", (string)Sent("UserOutCancel")["password"]);
+	}
+
+	[Fact]
+	public void SavedLoginAnsweredWithMinus10094OnTheTitle_ForgetsTheLoginAndOffersALoginAgain()
+	{
+		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.NONE);
+		BLUtils.SaveLoginData(LoginPanel._loginInfoKey, "me@mail.test", "secret");
+		eBLSceneName scene = SingletonMono<SceneLoader>.Instance.GetTargetScene();
+		SingletonMono<SceneLoader>.Instance.SetTargetScene(eBLSceneName.Title);
+		LoginPanel._LoginErrorCheck = false;
+		_server.Functions["PublisherAccountLogin"] = request => GameServer.Server.Error("-10094");
+		// The title scene holds one login panel (the reset finds it by type): earlier tests' panels go.
+		foreach (LoginPanel old in UnityEngine.Object.FindObjectsOfType<LoginPanel>())
+			UnityEngine.Object.DestroyImmediate(old.gameObject);
+
+		LoginPanel panel = Title();
+		Pump(() => panel._loginStart.activeSelf);
+		SingletonMono<SceneLoader>.Instance.SetTargetScene(scene);
+
+		Assert.True(string.IsNullOrEmpty(BLUtils.LoadUserDataAllPlayer(LoginPanel._loginInfoKey)));
+		Assert.Equal(1, _server.Log.Count(l => l.StartsWith("POST PublisherAccountLogin")));
+		Assert.False(panel._gameStart.activeSelf);
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -71,5 +72,32 @@ public class BLUtilsTests
 			Assert.Equal(v, b.Next(1, 3));
 			Assert.InRange(v, 1, 3);
 		}
+	}
+
+	[Fact]
+	public void ContentOpensAtItsTeamLevel_AndARowWithoutALevelNeverOpens()
+	{
+		// The TeamLevel_Open_Contents table, as the game names and loads it.
+		new TableTests();
+		var rows = new Model.TeamLevel_Open_ContentsList { DataList = new List<Model.TeamLevel_Open_Contents>
+		{
+			new Model.TeamLevel_Open_Contents { Open_Team_Level = 10, Battle_Mode_Type_Idx = (int)eBattleModeType.Survival_Main },
+			new Model.TeamLevel_Open_Contents { Open_Team_Level = 0, Battle_Mode_Type_Idx = (int)eBattleModeType.Undermaze_Main },
+		} };
+		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("TeamLevel_Open_Contents.bin", BLUtils.GetBLBaseCryptKey()));
+		File.WriteAllBytes(file, ZeroFormatter.ZeroFormatterSerializer.Serialize(rows));
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("TeamLevelOpenContents");
+		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { level = 9 };
+
+		Assert.False(BLUtils.IsOpenContentsBaseTeamLevel(eBattleModeType.Survival_Main));
+		QueryData._HeroInfo._MemberInfo.level = 10;
+		Assert.True(BLUtils.IsOpenContentsBaseTeamLevel(eBattleModeType.Survival_Main));
+		Assert.Equal(10, BLUtils.GetContentOpenLevel(eBattleModeType.Survival_Main));
+		Assert.False(BLUtils.IsOpenContentsBaseTeamLevel(eBattleModeType.Undermaze_Main));
+
+		File.Delete(file);
+		GameData._Instance.ClearAllTable();
+		QueryData.ResetAllQueryData();
 	}
 }

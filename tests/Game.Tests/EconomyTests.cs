@@ -443,4 +443,24 @@ public class EconomyTests : ServerTestBase
 	{
 		return new[] { "5", "1", "300", "0", "0", "1", "1", "0", "0", "", "month", "gid", "1", "month", "1", "month_1", "", "0" };
 	}
+
+	[Fact]
+	public void ArenaBuyTakesTheVipCountAndGivesBackTheArenaPlaysItsStepGains()
+	{
+		// The arena's purchase steps: the reply's arena_count (purchases made, this one included) picks the step.
+		var steps = new Model.Cumulative_SellItem_PriceList { DataList = new List<Model.Cumulative_SellItem_Price> {
+			new Model.Cumulative_SellItem_Price { Cumulative_SellItem_Idx = (int)eVIPContent.arena, Buy_Count = 1, Sell_Item_Value = 5 },
+			new Model.Cumulative_SellItem_Price { Cumulative_SellItem_Idx = (int)eVIPContent.arena, Buy_Count = 2, Sell_Item_Value = 3 } } };
+		WithTable("Cumulative_SellItem_Price", steps, () => GameData._Instance.LoadTable("CumulativeSellItemPrice"));
+		GameData._PVPInfo = new PacketModel.PvpInfoList { max_play_count = 5, contents_count = 5 };
+		Reply("BuyArena", Server.AddRows(Server.Rows("MemberInfo", Member(100, 2)), "VipInfo", new[] { "0", "0", "2", "0" }));
+
+		Call(done => ServerControl._RealServer.ArenaBuy(done));
+
+		Assert.Equal(4, (int)_sent["BuyArena"]["charge_type"]);
+		Assert.Equal(2, QueryData._HeroInfo.GetVipContentSpendCount(eVIPContent.arena));
+		Assert.Equal(2, GameData._PVPInfo.contents_count);
+		Assert.Equal(2, QueryData._HeroInfo._MemberInfo.gem);
+		GameData._PVPInfo = null;
+	}
 }

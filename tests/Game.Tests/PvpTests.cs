@@ -119,4 +119,27 @@ public class PvpTests : ServerTestBase
 		Assert.Equal(new[] { "first", "third" }, QueryData._Pvp._rankList.Select(r => r.nickname));
 		Assert.Equal("BP", (string)Sent("RankingInfo")["pvp_type"]);
 	}
+
+	[Fact]
+	public void DeathMatchJoinAsksForAQuickMatchOfTheModeAndMapAndTakesTheAnswer()
+	{
+		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
+		UIBattleInfoPvp._mapIndex = 7;
+		var networker = new PVPNetworkDeath();
+		networker.Setup(() => { }, true);
+		bool matching = false;
+		SingletonMono<NetWorker>.Instance._CallbackControl.Add(CallbackName.OnQuickMatching, o => matching = true);
+		Pump(() => matching);
+		networker.CloseNet();
+		UnityEngine.FrameLoop.Step();	// the released NetWorker goes at the end of the frame
+		UIBattleInfoPvp._PvPModeIndex = default;
+		UIBattleInfoPvp._mapIndex = 0;
+
+		// SA_Join (no error) opened the waiting popup and sent CQ_QuickMatching with the mode and map.
+		string quick = string.Format("pvp 0x{0:X8} type {1} map 7", Share.Packet.NGame.NBattle.NLobby.CQ_QuickMatching.dwCode, (int)eBattleModeType.Arena_DeathMatch);
+		Assert.Contains(quick, _server.Log);
+		UIPopPvpMatchWaiting waiting = UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_3).GetComponentInChildren<UIPopPvpMatchWaiting>();
+		Assert.NotNull(waiting);
+		UnityEngine.Object.DestroyImmediate(waiting.gameObject);
+	}
 }

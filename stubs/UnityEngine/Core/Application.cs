@@ -112,7 +112,6 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) => Put(key, value);
 		public static void SetString(string key, string value) => Put(key, value ?? "");
-		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) => TryGet(key, JsonValueKind.Number, out JsonElement e) && e.TryGetInt32(out int v) ? v : defaultValue;
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) => TryGet(key, JsonValueKind.String, out JsonElement e) ? e.GetString() : defaultValue;

@@ -116,12 +116,5 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 			catch (Exception e) { Debug.LogException(e); }
 		}
-
-		// Sends an application message (OnApplicationPause, OnApplicationFocus, OnApplicationQuit) to every live behaviour.
-		public static void SendToAll(string message, object arg)
-		{
-			foreach (MonoBehaviour b in _behaviours.ToArray())
-				if (b && b.isActiveAndEnabled) Call(b, message, arg, arg != null);
-		}
 	}
 }

@@ -107,8 +107,6 @@ namespace UnityEngine
 
 		public bool CompareTag(string t) => _gameObject.CompareTag(t);
 		public T GetComponent<T>() => _gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => _gameObject.GetComponent(type);
-		public Component GetComponent(string type) => _gameObject.GetComponent(type);
 		public T GetComponentInChildren<T>() => _gameObject.GetComponentInChildren<T>();
 		public T GetComponentInChildren<T>(bool includeInactive) => _gameObject.GetComponentInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => _gameObject.GetComponentInParent<T>();
@@ -117,7 +115,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => _gameObject.GetComponentsInChildren<T>(includeInactive);
 		public void GetComponentsInChildren<T>(bool includeInactive, System.Collections.Generic.List<T> result) => result.AddRange(_gameObject.GetComponentsInChildren<T>(includeInactive));
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive) => _gameObject.GetComponentsInChildren(t, includeInactive);
-		public void SendMessage(string m) => _gameObject.SendMessage(m);
 		public void SendMessage(string m, object v) => _gameObject.SendMessage(m, v);
 
 		internal override void DestroyNow()

@@ -72,6 +72,5 @@ namespace UnityEngine
 		}
 
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { _done = true };
-		public static void UnloadAsset(Object assetToUnload) { }
 	}
 }

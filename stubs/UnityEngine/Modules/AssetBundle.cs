@@ -7,7 +7,6 @@ namespace UnityEngine
 	public class AssetBundleRequest : AsyncOperation
 	{
 		public Object asset { get; internal set; }
-		public Object[] allAssets { get; internal set; } = new Object[0];
 	}
 
 	public class AssetBundle : Object

@@ -77,7 +77,6 @@ namespace UnityEngine
 	public class Collision2D
 	{
 		public Collider2D collider;
-		public GameObject gameObject => collider != null ? collider.gameObject : null;
 	}
 
 	public struct RaycastHit2D
@@ -86,7 +85,6 @@ namespace UnityEngine
 		public Vector2 point, normal;
 		internal float distance;
 		public Transform transform => collider != null ? collider.transform : null;
-		public static implicit operator bool(RaycastHit2D h) => h.collider != null;
 	}
 
 	public struct LayerMask
@@ -96,9 +94,6 @@ namespace UnityEngine
 			"BGGroundCol", "BGPlatformCol", "UnitPlatformCol", "UnitAliCol", "UnitAliJumpThr", "UnitAliAttack", "UnitAliThr",
 			"UnitEnmCol", "UnitEnmJumpThr", "UnitEnmAttack", "UnitEnmThr", "Dead", "BGDraw0", "BGDraw1", "BGDraw2", "BGDraw3",
 			"GuardianWall", "BGWall", "Prop", "Empty1", "NGUI", "UIPOP", "UiEffect", "pvpIcon" };
-		int _mask;
-		public static implicit operator int(LayerMask m) => m._mask;
-		public static implicit operator LayerMask(int i) => new LayerMask { _mask = i };
 		public static int NameToLayer(string name) => string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(Names, name);
 		public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? Names[layer] : "";
 		public static int GetMask(params string[] names)

@@ -84,7 +84,6 @@ namespace UnityEngine
 		public Texture mainTexture { get => _props.TryGetValue("_MainTex", out object t) ? (Texture)t : null; set => _props["_MainTex"] = value; }
 		public void SetColor(string name, Color value) => _props[name] = value;
 		public Color GetColor(string name) => _props.TryGetValue(name, out object c) ? (Color)c : Color.white;
-		public void SetFloat(string name, float value) => _props[name] = value;
 	}
 
 	public class MaterialPropertyBlock
@@ -100,7 +99,6 @@ namespace UnityEngine
 		Material[] _shared = new Material[0];
 		bool _instanced;
 		MaterialPropertyBlock _block;
-		public bool enabled = true;
 		public int sortingOrder, sortingLayerID;
 		public string sortingLayerName = "Default";
 		public Material[] sharedMaterials { get => (Material[])_shared.Clone(); set { _shared = value ?? new Material[0]; _instanced = false; } }
@@ -131,7 +129,6 @@ namespace UnityEngine
 	{
 		Vector3[] _positions = new Vector3[0];
 		public bool useWorldSpace = true;
-		public void SetPosition(int index, Vector3 position) { if (index >= _positions.Length) Array.Resize(ref _positions, index + 1); _positions[index] = position; }
 		public void SetPositions(Vector3[] positions) => _positions = (Vector3[])positions.Clone();
 	}
 
