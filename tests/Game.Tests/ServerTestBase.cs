@@ -31,6 +31,10 @@ public abstract class ServerTestBase : IDisposable
 
 	public virtual void Dispose()
 	{
+		// What a test left on screen goes, as the game's popup reset and a scene change take it.
+		UIPopup.Instance.DestoryPopChilds();
+		UnityEngine.SceneManagement.SceneManager.LoadScene("Ci");
+		UnityEngine.FrameLoop.Step();
 		_server.Dispose();
 	}
 
