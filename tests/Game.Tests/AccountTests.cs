@@ -64,13 +64,6 @@ public class AccountTests : ServerTestBase
 		return GameServer.Server.AddRows(reply, "ServerDownMessage", new[] { "down", "http://127.0.0.1/notice" });
 	}
 
-	// The decrypted params of the last request to this function.
-	JsonNode Sent(string function)
-	{
-		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
-		return JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
-	}
-
 	[Fact]
 	public void SdkLogin_ThePluginsLoginCallbackIsVerifiedByTheAuthServerAndOffersGameStart()
 	{

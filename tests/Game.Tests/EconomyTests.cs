@@ -53,14 +53,6 @@ public class EconomyTests : ServerTestBase
 		_server.Functions[function] = request => { _sent[function] = request.Json; return reply; };
 	}
 
-	// Runs one game call and pumps frames until its callback runs.
-	void Call(Action<Action<string>> call)
-	{
-		bool done = false;
-		call(result => done = true);
-		Pump(() => done);
-	}
-
 	// A MemberInfo row (server_idx .. now_time) of the same player with the given money.
 	static string[] Member(long gold, int gem, int stamina = 50, int vipLevel = 0)
 	{

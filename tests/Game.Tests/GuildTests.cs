@@ -35,13 +35,6 @@ public class GuildTests : ServerTestBase
 		return read();
 	}
 
-	// The decrypted params of the last request of a function, as the stand-in logged them.
-	System.Text.Json.Nodes.JsonNode Sent(string function)
-	{
-		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
-		return System.Text.Json.Nodes.JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
-	}
-
 	[Fact]
 	public void GuildCreateSendsTheChosenNameAndEmblemAndJoinsTheNewGuild()
 	{

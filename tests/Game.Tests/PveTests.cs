@@ -65,21 +65,6 @@ public class PveTests : ServerTestBase
 		return new[] { "1", "pid", "1", "4242", "0", "0", "0", "0", "tester", "0", "10", "0", "1000", gem.ToString(), stamina.ToString(), "0", "0", "0", "0", "0", "0", "0", "0", "0" };
 	}
 
-	// Runs one server call the way a screen does and waits for the game's own callback.
-	void Call(Action<Action<string>> call)
-	{
-		bool done = false;
-		call(result => done = true);
-		Pump(() => done);
-	}
-
-	// The decrypted params of the last request to this function.
-	JsonNode Sent(string function)
-	{
-		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
-		return JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
-	}
-
 	[Fact]
 	public void StageList_MapsClearedStagesAreaChestsAndScenarios()
 	{

@@ -28,20 +28,6 @@ public class PvpTests : ServerTestBase
 		return GameServer.Server.AddRows(reply, "MemberInfo", new[] { "1", "pub", "1", Me.ToString(), "0", "0", "0", "0", "me", "0", "30", "0", "1000", "10", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0" });
 	}
 
-	void Call(Action<Action<string>> call)
-	{
-		bool done = false;
-		call(result => done = true);
-		Pump(() => done);
-	}
-
-	// The decrypted params of the last request of a function, as the stand-in logged them.
-	JsonNode Sent(string function)
-	{
-		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
-		return JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
-	}
-
 	[Fact]
 	public void ArenaHeroSetSavesTheTeamAndListsChallengersByRank()
 	{

@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Xunit;
 
@@ -48,5 +50,20 @@ public abstract class ServerTestBase : IDisposable
 			UnityEngine.FrameLoop.Step();
 			Thread.Sleep(5);
 		}
+	}
+
+	// Runs one server call the way a screen does and waits for the game's own callback.
+	protected void Call(Action<Action<string>> call)
+	{
+		bool done = false;
+		call(result => done = true);
+		Pump(() => done);
+	}
+
+	// The decrypted params of the last request to a function, as the stand-in logged them.
+	protected JsonNode Sent(string function)
+	{
+		string line = _server.Log.Last(l => l.StartsWith("POST " + function + " "));
+		return JsonNode.Parse(line.Substring(("POST " + function + " ").Length));
 	}
 }
