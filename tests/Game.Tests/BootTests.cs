@@ -6,7 +6,9 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// The start as the Player runs it: scene "Ci" against the server stand-in, through the frame loop.
+// The start as the Player runs it: scene "Ci" against the server stand-in, through the frame loop. It runs first, on
+// a fresh engine, as the program does (collections run by name).
+[Collection("Boot")]
 public class BootTests
 {
 	[Fact]

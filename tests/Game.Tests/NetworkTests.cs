@@ -27,12 +27,9 @@ public class NetworkTests : ServerTestBase
 	[Fact]
 	public void ServerErrorCodeReachesTheErrorCallback()
 	{
-		// The error code is looked up in the NetWorkError table. No table data ships with the tests:
-		// LoadTable registers the table, then its Set fails on the missing data and leaves it empty.
-		if (GameData.GetTable<DataTable.NetWorkError>() == null)
-		{
-			try { Singleton<GameData>._Instance.LoadTable("NetWorkError"); } catch (NullReferenceException) { }
-		}
+		// The error code is looked up in the NetWorkError table: the shipped one, which is empty.
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("NetWorkError");
 		_server.Functions["EventBaseInfo"] = request => GameServer.Server.Error("-99999");
 		int errorKey = 0;
 		bool done = false;

@@ -33,10 +33,11 @@ public abstract class ServerTestBase : IDisposable
 
 	public virtual void Dispose()
 	{
-		// What a test left on screen goes, as the game's popup reset and a scene change take it.
-		UIPopup.Instance.DestoryPopChilds();
-		UnityEngine.SceneManagement.SceneManager.LoadScene("Ci");
-		UnityEngine.FrameLoop.Step();
+		// What a test left behind goes, screens and the game's singletons with their coroutines: the next test makes
+		// them anew.
+		foreach (UnityEngine.GameObject go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>())
+			if (go != null && go.transform.parent == null)
+				UnityEngine.Object.DestroyImmediate(go);
 		_server.Dispose();
 	}
 
