@@ -84,13 +84,10 @@ public static partial class BLUtils
 	{
 		if (null == child) return;
 
-		Transform t = child.transform;
-		t.parent = null != parent ? parent.transform : null;
-		t.localPosition = Vector3.zero;
-		t.localRotation = Quaternion.identity;
-		t.localScale = Vector3.one;
 		if (null != parent)
-			child.layer = parent.layer;
+			ExtensionMethods.GameObjectEx.ResetTransform(child, parent);
+		else
+			ExtensionMethods.GameObjectEx.ResetTransform(child);
 	}
 
 	/// NGUI 자식으로 붙인다 (레이어, 위젯 갱신).
@@ -98,7 +95,7 @@ public static partial class BLUtils
 	{
 		SetChildToParent(child, parent);
 		if (null != child && null != parent)
-			ChangeLayersRecursively(child.transform, LayerMask.LayerToName(parent.layer));
+			ExtensionMethods.GameObjectEx.ChangeLayersRecursively(child, parent.layer);
 	}
 
 	public static GameObject NGUICreateEmptyGameObject(string name, GameObject parent)
@@ -147,12 +144,7 @@ public static partial class BLUtils
 
 	public static Transform[] FindChildsWithTagRecursively(Transform parent, string tag)
 	{
-		List<Transform> list = new List<Transform>();
-		foreach (Transform t in parent.GetComponentsInChildren<Transform>(true))
-		{
-			if (t != parent && t.CompareTag(tag)) list.Add(t);
-		}
-		return list.ToArray();
+		return Array.FindAll(ExtensionMethods.GameObjectEx.FindChildWithTagRecursively(parent.gameObject, tag), t => t != parent);
 	}
 
 	public static void HideChilds(Transform parent)
@@ -163,9 +155,7 @@ public static partial class BLUtils
 
 	public static void ChangeLayersRecursively(Transform trans, string layerName)
 	{
-		int layer = LayerMask.NameToLayer(layerName);
-		foreach (Transform t in trans.GetComponentsInChildren<Transform>(true))
-			t.gameObject.layer = layer;
+		ExtensionMethods.GameObjectEx.ChangeLayersRecursively(trans.gameObject, LayerMask.NameToLayer(layerName));
 	}
 
 	/// 렌더러 sortingOrder 를 addOrder 만큼 올린다.
@@ -384,13 +374,7 @@ public static partial class BLUtils
 
 	public static void ShuffleList<T>(List<T> list)
 	{
-		for (int i = list.Count - 1; i > 0; --i)
-		{
-			int j = _Random.Next(0, i);
-			T temp = list[i];
-			list[i] = list[j];
-			list[j] = temp;
-		}
+		ExtensionMethods.GameObjectEx.ShuffleList(list);
 	}
 
 	public static string ToFileSize(long size)

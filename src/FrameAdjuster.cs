@@ -8,7 +8,6 @@ public class FrameAdjuster : SingletonScene<FrameAdjuster>
     const float _slowTimeScale = 0.2f;
 
     bool _isPlaying;
-    GameObject _target;
 
     public bool _IsPlaying
     {
@@ -17,14 +16,12 @@ public class FrameAdjuster : SingletonScene<FrameAdjuster>
 
     public void Play(GameObject target)
     {
-        _target = target;
         _isPlaying = true;
         Time.timeScale = _slowTimeScale;
     }
 
     public void End()
     {
-        _target = null;
         _isPlaying = false;
         Time.timeScale = 1f;
     }

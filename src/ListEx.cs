@@ -4,10 +4,7 @@ public static class ListEx
 {
     public static void Foreach<T>(this List<T> list, System.Action<T> action)
     {
-        for (int i = 0; i < list.Count; i++)
-        {
-            action(list[i]);
-        }
+        StaticFunction.GameUtils.Foreach(list, action);
     }
 
     /// <summary>
@@ -15,9 +12,6 @@ public static class ListEx
     /// </summary>
     public static void ForeachInv<T>(this List<T> list, System.Action<T> action)
     {
-        for (int i = list.Count - 1; i >= 0; i--)
-        {
-            action(list[i]);
-        }
+        StaticFunction.GameUtils.ForeachInv(list, action);
     }
 }

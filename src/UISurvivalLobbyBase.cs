@@ -18,7 +18,6 @@ public class UISurvivalLobbyBase : MonoBehaviour
 
     List<eUnitName> _playerNames = new List<eUnitName>();
     ArrayList _enemyList;
-    System.Action _onEnemyEmpty;
 
     public List<eUnitName> _PlayerNames
     {
@@ -45,12 +44,11 @@ public class UISurvivalLobbyBase : MonoBehaviour
     }
 
     /// <summary>
-    /// A null list (no rival) leaves the grid as it was; onBack is kept for an empty rival list.
+    /// A null list (no rival) leaves the grid as it was.
     /// </summary>
     public void EnemySetting(UIHeroSpine enemySpine, ArrayList enemyList, System.Action onBack)
     {
         _enemyList = enemyList;
-        _onEnemyEmpty = onBack;
         if (_enemyGrid != null && enemyList != null)
             _enemyGrid.SetData(enemyList);
     }
