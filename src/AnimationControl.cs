@@ -356,7 +356,7 @@ public class AnimationControl : MonoBehaviour {
 		AddEffect(new AnimationEffectColor(this, duration, _color, colorTo, delay, 0f));
 	}
 
-	public void Blink(float duration, Color endColor, float tick = 0f, float delay = 0f)
+	public void Blink(float duration, Color endColor, float tick = 0.1f, float delay = 0f)
 	{
 		AddEffect(new AnimationEffectBlink(this, duration, endColor, delay, tick));
 	}

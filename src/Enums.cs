@@ -407,6 +407,7 @@ public enum eUnitAnimation
 	falling,
 	down_ing,
 	stun_ing,
+	attack,
 	attack01,
 	attack02,
 	attack03,
@@ -444,6 +445,7 @@ public enum eUnitAnimation
 	dash_start,
 	dash_ing,
 	dash_end,
+	dead,
 	dead_start,
 	dead_ing,
 	idle_01,
@@ -455,8 +457,6 @@ public enum eUnitAnimation
 	sc_down,
 	destroy,
 	destroyed,
-	attack,
-	dead,
 	jump_step,
 	max,
 }
@@ -1068,11 +1068,11 @@ public enum eUnitStateType
 	sc_kncok_down_roll_last,
 
 	network_snapshot_move = 3000,
-	skill17,
 	squat,
 	move_short,
 	end_skill_multi,
-	attack_normal_combo02,
+	skill17 = attack_skill09,
+	attack_normal_combo02 = attack_normal_chain1,
 	None = none,
 	NONE = none,
 }

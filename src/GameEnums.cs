@@ -373,7 +373,7 @@ public enum eBattleModeType
     Survial = Survival_Main,
     UndergroundRaid = Undermaze_Main,
     Warrior_Hall_League = Warrior_Hall_League_Main,
-    WarriorHallOutGame_Main = Warrior_Hall_Main,
+    WarriorHallOutGame_Main = Warrior_Hall_Friendship_Random,
     Daily_Dungeon_Tower_First = Daily_Dungeon_Tower_Normal,
     Daily_Dungeon_Contents = Daily_Dungeon_DeathRoom,
     Daily_Dungeon_TeamTower = Daily_Dungeon_Destroyer,

@@ -19,7 +19,7 @@ public class MobaNoticePopManager : MonoBehaviour
         GurdianAttacked = MyTeamGuardianDamage,
         Domination_Melee_Tower_Red = Domination_RedTeamTower,
         Domination_Melee_Tower_Blue = Domination_BlueTeamTower,
-}
+    }
 
     public int _noticeGameOverApproachTime;
 

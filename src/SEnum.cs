@@ -38,7 +38,7 @@ public enum eItem_Parts_Idx
     weapon,
     max,
     None = non,
-    boots = shoes,
+    boots = weapon,
 }
 
 /// <summary>
@@ -134,7 +134,7 @@ public enum eItem_Type_Idx
     gold = Gold,
     Gold_Free = Free_Gold,
     Cash_Jam = Free_Gem,
-    Carrige_Hero = Free_VIP_Exp + 1,
+    Carrige_Hero = Box_Choice_Hero,
 }
 
 /// <summary>
@@ -246,8 +246,8 @@ public enum eLayerType
     UiEffect = 30,
     pvpIcon = 31,
     Platform = BGPlatformCol,
-    BGGroundMove = 6,
-    SummonedEnvirDeco = 7,
+    BGGroundMove = BGGroundCol,
+    SummonedEnvirDeco = GuardianWall,
 }
 
 public enum eLeaderSkillCondtion
@@ -910,15 +910,15 @@ public enum eQuestClearType
     Adventure_Play = Story_Battle,
     Story_AreaEnter_StageClear = Story_AreaEnter_Index,
     Tier_Class_TutoGacha_Cnt = 1001,
-    Story_AreaClear_GetStar,
-    Connect_Count,
-    Survival_Dungeon_Play,
-    Hard_Dungeon_Play,
-    Daily_Hard_Dungeon_Play,
-    Pvp_Team_AttDef_Play,
-    Pvp_Team_Dominate_Play,
-    Pvp_Normal_TagMatch_Play,
-    Pvp_Battle_Play,
+    Story_AreaClear_GetStar = Story_AreaEnter_Index,
+    Connect_Count = Connect,
+    Survival_Dungeon_Play = Survival_Battle_Accumulate,
+    Hard_Dungeon_Play = UnderDungeon_Clearup,
+    Daily_Hard_Dungeon_Play = Daily_UnderDungeon_Clearup,
+    Pvp_Team_AttDef_Play = Daily_Pvp_Team_Attdef,
+    Pvp_Team_Dominate_Play = Daily_Pvp_Team_Domin,
+    Pvp_Normal_TagMatch_Play = Daily_Pvp_TagMatch,
+    Pvp_Battle_Play = Pvp_Battle,
 }
 
 internal enum eQuestRewardItemType
@@ -1391,10 +1391,10 @@ public enum eSoundID
     UI_Voice_NpcRena_Lobby_03 = 70015, // 로비 영웅 해설 발자국2			    sms_Adventure_NpcRena_Lobby_06
     UI_Voice_NpcRena_Lobby_04 = 70016, // 로비 튜토리얼
     UI_Voice_NpcRena_Lobby_06 = 70017, // 로비 영웅 해설 발자국2
-   WinVoice,
-   Common_Reward,
-   Menu_Select_Coin,
-   recover_hp,
+    Common_Reward,
+    Menu_Select_Coin,
+    WinVoice = Battle_Win,
+    recover_hp = RecoveryHP,
 }
 
 public enum eSoundLocal

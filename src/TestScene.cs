@@ -17,7 +17,7 @@ public class TestScene : GameScene
         single,
         pvp,
         eTestStateType_Play = single,
-}
+    }
 
     [Serializable]
     public class MonsterInfo

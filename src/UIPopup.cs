@@ -16,7 +16,7 @@ public class UIPopup : MonoBehaviour {
         Layer_Exit,
         max,
         Layer_0 = Layer_1,
-}
+    }
 
     public Camera _Cam;
 

@@ -43,7 +43,7 @@ namespace DataForm
             Started = 0,
             Complete = 1,
             Start = Started,
-}
+        }
         /// <summary>
         /// Elements stay null until filled.
         /// </summary>
@@ -145,7 +145,8 @@ namespace DataForm
             PopTip2=19,
             TestPassType = 10000,
             None = Non,
-}
+           
+        }
 
         public int Idx;
         public eTutorial_EventType Type;

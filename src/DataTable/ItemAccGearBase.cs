@@ -3,7 +3,7 @@ namespace DataTable
     using System.Collections.Generic;
     using Model;
     using DataForm;
-using Item_Gear_Weapon_Material_Table = Model.Item_Gear_Weapon_Material_Table;
+    using Item_Gear_Weapon_Material_Table = Model.Item_Gear_Weapon_Material_Table;
 
     public class ItemAccGearBase : IDataTable
     {

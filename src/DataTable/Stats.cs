@@ -49,7 +49,7 @@ namespace DataTable
 				data.HealSkill_Idx = (eHealSkill)d.HealSkill_Idx;						//영웅 개인 회복 스킬
 
 				// Indexes by enum value, so _GrowMainStat must be sized to cover every
-				// eMainStatType used.
+				// eMainStat used.
 				data._GrowMainStat[(int)eMainStat.Str] = d.GrowStr;				//성장 능력치
 				data._GrowMainStat[(int)eMainStat.Dex] = d.GrowDex;				//성장 능력치
 				data._GrowMainStat[(int)eMainStat.Int] = d.GrowInt;				//성장 능력치

@@ -69,5 +69,5 @@ namespace PVP
 		OnUserInfoList,
 		OnTimeSync,
 		LeaveUserInfo,
-}
+	}
 }

@@ -37,7 +37,7 @@ namespace QueryForm
 
 		/// <summary>
 		/// Parser.SetupData must run first: every Parser getter below reads from the packet it
-		/// loads, and the member info update is handed the same data.
+		/// loads, and so does the member info update.
 		/// </summary>
 		public void SetShopList(string data)
 		{

@@ -45,7 +45,7 @@ namespace Scenario
         Naration_Box,
         none = Non,
         left = Left,
-}
+    }
 
     public enum eColorType
     {
@@ -71,7 +71,7 @@ namespace Scenario
         main,
         sub,
         Scenario,
-}
+    }
 
     enum eSayType
     {

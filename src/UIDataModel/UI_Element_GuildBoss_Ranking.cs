@@ -6,7 +6,7 @@ using UnityEngine;
 namespace UIDataModel
 {
     /// <summary>
-    /// One ranking row. Common bosses show a player with a hero face; other boss types show a guild
+    /// One ranking row. Normal bosses show a player with a hero face; other boss types show a guild
     /// with an emblem.
     /// </summary>
     public class UI_Element_GuildBoss_Ranking : UIGridBaseItem
@@ -34,7 +34,7 @@ namespace UIDataModel
         {
             _data = data;
 
-            // Any type other than Common is treated as the awakened-boss guild ranking.
+            // Any type other than Normal is treated as the awakened-boss guild ranking.
             if (data.bossType == eGuildBossRankingType.Normal)
             {
                 SetNormalData(data._guildBossRank);
@@ -112,7 +112,7 @@ namespace UIDataModel
             else
             {
                 // Guild rows have no user auth index, so 0 is returned. This is only reached from
-                // ClickUserInfo, which runs for Common rows.
+                // ClickUserInfo, which runs for Normal rows.
                 return 0;
             }
         }

@@ -216,4 +216,38 @@ public class BattleTests : IDisposable
 		Assert.Equal(1040, orc._HPMax);
 		Assert.Equal(88, orc._stat.GetTotalStatValue(eProperty.P_Atk));
 	}
+
+	[Fact]
+	public void States_ABossPhaseChangeRemovesTheSkillStatesAlone()
+	{
+		LoadTables(Monster(Orc));
+		Unit orc = Spawn(eUnitType.mob, Orc, 1);
+
+		orc._StateManager.RemoveSkillStates();
+
+		Assert.NotNull(orc.FindState(eUnitStateType.dead));
+		Assert.NotNull(orc.FindState(eUnitStateType.stun));
+	}
+
+	[Fact]
+	public void States_EachHitOfAThreeHitComboChangesToARegisteredState()
+	{
+		// Two normal attacks with a follow-up make three hits.
+		Write("Monster_A_Skill_Base", new Model.Monster_A_Skill_BaseList { DataList = new List<Model.Monster_A_Skill_Base> {
+			new Model.Monster_A_Skill_Base { Monster_A_Skill_Idx = 1, Monster_Idx = (int)Orc, Atk_Type_Idx = (int)eAtkType.normal, Monster_A_Skill_Next_Idx = 2 },
+			new Model.Monster_A_Skill_Base { Monster_A_Skill_Idx = 2, Monster_Idx = (int)Orc, Atk_Type_Idx = (int)eAtkType.normal, Monster_A_Skill_Next_Idx = 3 } } });
+		LoadTables(Monster(Orc));
+		Unit orc = Spawn(eUnitType.mob, Orc, 1);
+
+		for (var hit = eUnitStateType.attack_normal; hit < eUnitStateType.attack_normal_chain2; hit++)
+			Assert.NotNull(orc.FindState(orc.FindState(hit).GetNextNormalAttack()));
+	}
+
+	[Fact]
+	public void Animation_AttacksAndSkillsAreAttackAnimationsAndRunningIsNot()
+	{
+		Assert.True(AnimationControl.IsAttackAni(eUnitAnimation.attack01));
+		Assert.True(AnimationControl.IsAttackAni(eUnitAnimation.skill01));
+		Assert.False(AnimationControl.IsAttackAni(eUnitAnimation.run));
+	}
 }

@@ -22,7 +22,7 @@ namespace Share.Standard.NGame
 
                     __MAX__,
                     Default = none,
-}
+                }
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Share.Standard.NGame
 
                     __Max__,
                     non = None,
-}
+                }
             }
         }
     }
