@@ -303,10 +303,10 @@ public static partial class BLUtils
 		return rank.rp;
 	}
 
-	/// 영웅 획득 공지 문자열: 종류, 대상, 값, 순서, VIP 레벨
+	/// 영웅 획득 공지 문자열: "<>" 로 이은 종류, 순서, 대상, 값, VIP 레벨 (ChatNormal.GetHeroChoiceText 가 읽는 순서)
 	public static string MakeItemText(eChatStartType type, int idx, int value, int order, int vipLevel)
 	{
-		return string.Format("{0}|{1}|{2}|{3}|{4}", (int)type, idx, value, order, vipLevel);
+		return string.Format("{0}<>{1}<>{2}<>{3}<>{4}", (int)type, order, idx, value, vipLevel);
 	}
 	#endregion
 }

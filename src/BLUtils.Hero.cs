@@ -382,9 +382,14 @@ public static partial class BLUtils
 		return atkType != eAtkType.normal && slot != eSkillSlot.non;
 	}
 
+	/// applyPassive 면 영웅의 상시 패시브를 전투에서처럼 스킬 하나에 적용한다
 	public static SkillSystem.ActiveSkill CreateActiveSkill(QueryForm.HeroInfoData heroInfoData, DataForm.ActiveSkill skillData, int skillLevel, bool isMoba, bool applyPassive)
 	{
-		return new SkillSystem.ActiveSkill(null, skillData, true, skillLevel, isMoba);
+		SkillSystem.ActiveSkill skill = new SkillSystem.ActiveSkill(null, skillData, true, skillLevel, isMoba);
+		if (applyPassive && null != heroInfoData)
+			foreach (SkillSystem.PassiveSkill passive in new SkillSystem.SkillManager(null, heroInfoData, 0, isMoba)._PassiveSkills)
+				passive.ApplyEffectiveAlways(ref skill);
+		return skill;
 	}
 
 	/// 스킬 설명의 <>value{n}<> 자리에 효과 값을 넣을 태그

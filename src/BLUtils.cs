@@ -490,21 +490,49 @@ public static partial class BLUtils
 		return Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
 	}
 
+	/// iTween 가속 종류의 곡선: 이름의 In 곡선에서 Out(뒤집기)과 InOut(반씩 이어 붙이기)을 만든다
 	public static EasingFunction GetEasingFunction(iTween.EaseType type)
 	{
-		switch (type)
+		string name = type.ToString();
+		string curve = name.Replace("easeInOut", "").Replace("easeIn", "").Replace("easeOut", "");
+		if (name.StartsWith("easeInOut"))
+			return (start, end, value) => start + (end - start) * (value < 0.5f ? EaseIn(curve, 2f * value) * 0.5f : 1f - EaseIn(curve, 2f - 2f * value) * 0.5f);
+		if (name.StartsWith("easeOut"))
+			return (start, end, value) => start + (end - start) * (1f - EaseIn(curve, 1f - value));
+		return (start, end, value) => start + (end - start) * EaseIn(curve, value);
+	}
+
+	/// 0~1 의 t 에 대한 In 곡선 값 (linear, spring, punch 는 그 곡선 그대로)
+	static float EaseIn(string curve, float t)
+	{
+		switch (curve)
 		{
-			case iTween.EaseType.easeInQuad:
-				return (start, end, value) => (end - start) * value * value + start;
-			case iTween.EaseType.easeOutQuad:
-				return (start, end, value) => -(end - start) * value * (value - 2f) + start;
-			case iTween.EaseType.easeInCubic:
-				return (start, end, value) => (end - start) * value * value * value + start;
-			case iTween.EaseType.easeOutCubic:
-				return (start, end, value) => { value -= 1f; return (end - start) * (value * value * value + 1f) + start; };
-			default:
-				return (start, end, value) => Mathf.Lerp(start, end, value);
+			case "Quad": return t * t;
+			case "Cubic": return t * t * t;
+			case "Quart": return t * t * t * t;
+			case "Quint": return t * t * t * t * t;
+			case "Sine": return 1f - Mathf.Cos(t * Mathf.PI * 0.5f);
+			case "Expo": return t <= 0f ? 0f : Mathf.Pow(2f, 10f * (t - 1f));
+			case "Circ": return 1f - Mathf.Sqrt(1f - t * t);
+			case "Back": return t * t * (2.70158f * t - 1.70158f);
+			case "Elastic": return t <= 0f || t >= 1f ? t : -Mathf.Pow(2f, 10f * (t - 1f)) * Mathf.Sin((t - 1.075f) * 2f * Mathf.PI / 0.3f);
+			case "Bounce": return 1f - BounceOut(1f - t);
+			// 끝값을 넘었다가 잦아들며 끝값에 선다
+			case "spring": return 1f - Mathf.Pow(1f - t, 2.2f) * Mathf.Cos(t * Mathf.PI * (0.5f + 2.5f * t * t * t));
+			// 끝값 쪽으로 튀었다가 흔들리며 시작값으로 돌아온다
+			case "punch": return (1f - t) * Mathf.Sin(t * Mathf.PI * 3f);
 		}
+		return t;
+	}
+
+	/// 바닥에 세 번 튀고 서는 Out 곡선
+	static float BounceOut(float t)
+	{
+		if (t < 1f / 2.75f) return 7.5625f * t * t;
+		if (t < 2f / 2.75f) { t -= 1.5f / 2.75f; return 7.5625f * t * t + 0.75f; }
+		if (t < 2.5f / 2.75f) { t -= 2.25f / 2.75f; return 7.5625f * t * t + 0.9375f; }
+		t -= 2.625f / 2.75f;
+		return 7.5625f * t * t + 0.984375f;
 	}
 
 	/// 박스 영역(앞쪽 rangeX, 위아래 rangeY) 안의 콜라이더를 results 에 담고 수를 돌려준다.

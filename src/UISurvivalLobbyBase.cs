@@ -18,6 +18,7 @@ public class UISurvivalLobbyBase : MonoBehaviour
 
     List<eUnitName> _playerNames = new List<eUnitName>();
     ArrayList _enemyList;
+    System.Action _onBack;
 
     public List<eUnitName> _PlayerNames
     {
@@ -44,13 +45,27 @@ public class UISurvivalLobbyBase : MonoBehaviour
     }
 
     /// <summary>
-    /// A null list (no rival) leaves the grid as it was.
+    /// A null list (no rival) leaves the grid as it was and clears the rival's spine; the rival's
+    /// first hero leads. onBack is what the back button runs.
     /// </summary>
     public void EnemySetting(UIHeroSpine enemySpine, ArrayList enemyList, System.Action onBack)
     {
         _enemyList = enemyList;
+        _onBack = onBack;
         if (_enemyGrid != null && enemyList != null)
             _enemyGrid.SetData(enemyList);
+
+        if (enemySpine == null)
+            return;
+        PacketModel.GuildArenaEnemyHero leader = enemyList != null && enemyList.Count > 0 ? enemyList[0] as PacketModel.GuildArenaEnemyHero : null;
+        HeroInfoData rival = leader == null ? null : new HeroInfoData { _heroInfo = new SubMemberHeroInfo { hero_seq = leader.hero_seq, hero_star = leader.hero_star, hero_grade = leader.hero_grade } };
+        enemySpine.SetHeroSpine(enemySpine.gameObject, rival, 0);
+    }
+
+    public void OnClick_Back()
+    {
+        if (_onBack != null)
+            _onBack();
     }
 
     /// <summary>

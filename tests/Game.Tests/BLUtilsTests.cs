@@ -60,6 +60,14 @@ public class BLUtilsTests
 	}
 
 	[Fact]
+	public void EaseTypes_GiveTheirCurvesValueAtTheMidpoint()
+	{
+		// 0.5^4 of 16; the bounce's second arc, 7.5625 * (0.5 - 1.5/2.75)^2 + 0.75.
+		Assert.Equal(1.0, BLUtils.GetEasingFunction(iTween.EaseType.easeInQuart)(0f, 16f, 0.5f), 4);
+		Assert.Equal(0.765625, BLUtils.GetEasingFunction(iTween.EaseType.easeOutBounce)(0f, 1f, 0.5f), 4);
+	}
+
+	[Fact]
 	public void Random512_SameSeedSameSequence_AndMaxIsInclusive()
 	{
 		var a = new Random512();

@@ -177,6 +177,25 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
+	public void Skill_ThePassiveThatRaisesASkillRaisesItsShownValueWhenAsked()
+	{
+		// The hero's skill 5101 hits for 100; its always-on passive 5001 raises that skill's value by 50 %.
+		Write("Hero_A_Skill_Base", new Model.Hero_A_Skill_BaseList { DataList = new List<Model.Hero_A_Skill_Base> { new Model.Hero_A_Skill_Base
+			{ Hero_ASkill_Idx = 5101, Hero_Idx = (int)Hero, A_Skill_Type_Idx_1 = (int)eSkillEffectiveType.p_atk, A_Skill_Val_1 = 100 } } });
+		Write("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base> { new Model.Hero_P_Skill_Base
+			{ Hero_PSkill_Idx = 5001, Hero_Idx = (int)Hero, P_Skill_Active_Type_Idx = (int)DataForm.ePassiveSkillRunTerm.always, P_Skill_Type_Idx_1 = (int)eActionType.skill_idx,
+			  P_Skill_Idx_1 = 5101, P_Skill_Eff_Idx_1 = (int)ePassiveSkillEffType.skill_value, P_Skill_Val_1 = 50, P_Skill_Val_Type_Idx_1 = (int)eMathType.per } } });
+		LoadTables();
+		// The skill screens are outside a battle (no battle mode, so no leader skill).
+		UnityEngine.Object.DestroyImmediate(SingletonScene<BattleManager>.Instance.gameObject);
+		var hero = new QueryForm.HeroInfoData { _heroInfo = new SubMemberHeroInfo { hero_seq = (int)Hero, hero_star = 1 } };
+		DataForm.ActiveSkill skill = GameData.GetTable<DataTable.ActiveSkill>().GetData(Hero, 5101);
+
+		Assert.Equal(100, BLUtils.CreateActiveSkill(hero, skill, 1, false, false)._EffectiveList[0]._TotalValue);
+		Assert.Equal(150, BLUtils.CreateActiveSkill(hero, skill, 1, false, true)._EffectiveList[0]._TotalValue);
+	}
+
+	[Fact]
 	public void Buff_RaisesTheStatWhileItLastsAndIsGoneAfter()
 	{
 		LoadTables(Monster(Orc, pAtk: 80));

@@ -25,6 +25,20 @@ public class NetworkTests : ServerTestBase
 	}
 
 	[Fact]
+	public void PatchSceneStopsAtTheUpdateDialogueWhenGameInitForcesANewerAppVersion()
+	{
+		// ServerConfig: app version 9.9.9, action 1 (forced); the Patch scene's root as the Player makes it.
+		_server.Functions["GameInit"] = request => GameServer.Server.Rows("ServerConfig", new[] { "0", "9.9.9", "1", "0", "", "", "", "0" });
+		UnityEngine.Object.Instantiate((UnityEngine.GameObject)UnityEngine.Resources.Load("Patch")).GetComponent<PatchManager>();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPopupControl>() != null);
+		UnityEngine.FrameLoop.Run(30);
+
+		// The patch, and Title after it, never start: the bundle patch list is not asked for.
+		Assert.Equal(DataString.GetUIString("Dialogue_NewVersion_Update"), UnityEngine.Object.FindObjectOfType<UIPopupControl>()._Label_Context.text);
+		Assert.DoesNotContain(_server.Log, line => line.EndsWith("Patch.txt"));
+	}
+
+	[Fact]
 	public void ServerErrorCodeReachesTheErrorCallback()
 	{
 		// The error code is looked up in the NetWorkError table: the shipped one, which is empty.
