@@ -77,16 +77,12 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 	public delegate void BoolDelegate(GameObject go, bool state);
-	public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
 	// The game's copy: told after every click that reached a handler (the tutorial listens here).
 	public static System.Action _actOnclick;
 
 	public VoidDelegate onClick;
-	public BoolDelegate onHover;
 	public BoolDelegate onPress;
-	public BoolDelegate onSelect;
-	public VectorDelegate onDrag;
 	public VoidDelegate onDragOver;
 
 	protected void OnClick()
@@ -95,10 +91,7 @@ public class UIEventListener : MonoBehaviour
 		onClick(gameObject);
 		if (_actOnclick != null) _actOnclick();
 	}
-	protected void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
 	protected void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-	protected void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
-	protected void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
 	protected void OnDragOver() { if (onDragOver != null) onDragOver(gameObject); }
 
 	public static UIEventListener Get(GameObject go)

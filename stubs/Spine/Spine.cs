@@ -90,20 +90,17 @@ namespace Spine
 
 	/// <summary>
 	/// Plays animations on tracks as Update advances time. A track's entry ends (End) when it is replaced,
-	/// when a queued entry takes over, or when a non-looping entry reaches its end; Complete fires each time
-	/// the animation reaches its end. Event keys would come from the art, so Event is raised by none here.
+	/// when a queued entry takes over, or when a non-looping entry reaches its end. Event keys would come from
+	/// the art, so Event is raised by none here.
 	/// Mixing only blends poses, so the queue ignores mix durations.
 	/// </summary>
 	public class AnimationState
 	{
 		public delegate void StartEndDelegate (AnimationState state, int trackIndex);
 		public delegate void EventDelegate (AnimationState state, int trackIndex, Event e);
-		public delegate void CompleteDelegate (AnimationState state, int trackIndex, int loopCount);
 
-		public event StartEndDelegate Start;
 		public event StartEndDelegate End;
 		public event EventDelegate Event;
-		public event CompleteDelegate Complete;
 
 		public readonly AnimationStateData Data;
 		readonly List<TrackEntry> tracks = new List<TrackEntry>();
@@ -147,12 +144,8 @@ namespace Spine
 			for (int i = 0; i < tracks.Count; i++) {
 				TrackEntry current = tracks[i];
 				if (current == null) continue;
-				float lastTime = current.Time, endTime = current.EndTime;
+				float endTime = current.EndTime;
 				current.Time += delta * current.TimeScale;
-				if (endTime > 0 && (current.Loop ? (int)(current.Time / endTime) > (int)(lastTime / endTime) : lastTime < endTime && current.Time >= endTime)) {
-					if (Complete != null) Complete(this, i, (int)(current.Time / endTime));
-				}
-				if (tracks[i] != current) continue;
 				TrackEntry next = current.next;
 				if (next != null) {
 					if (current.Time >= next.Delay) {
@@ -172,7 +165,6 @@ namespace Spine
 			TrackEntry old = tracks[trackIndex];
 			tracks[trackIndex] = entry;
 			if (old != null && End != null) End(this, trackIndex);
-			if (Start != null) Start(this, trackIndex);
 		}
 	}
 }

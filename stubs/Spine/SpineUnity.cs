@@ -31,7 +31,7 @@ public class SkeletonRenderer : MonoBehaviour
 
 	public virtual void Awake ()
 	{
-		if (skeletonDataAsset == null) skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+		if (skeletonDataAsset == null) skeletonDataAsset = new SkeletonDataAsset();
 		skeleton = new Skeleton(skeletonDataAsset.GetSkeletonData(false));
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -6,7 +5,7 @@ using System.Text.Json.Nodes;
 using Network;
 using UnityEngine;
 using Xunit;
-using ZeroFormatter;
+using Server = GameServer.Server;
 
 // The account and session jobs (SDK, email and guest login, channel choice, game login and nickname, logout and
 // withdrawal, guest merge and coupon, notices, settings, player info) through the title and lobby screens' own
@@ -22,25 +21,9 @@ public class AccountTests : ServerTestBase
 		LoginPanel._EMail = null;
 		LoginPanel._Password = null;
 		// The UI string table the screens' labels and dialogues read (the game's String_Ui table file).
-		ZeroFormatterInitializer.Register();
-		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
-		if (BLUtils.GetBLBaseCryptKey() == string.Empty)
-		{
-			string keyFile = Path.Combine(AppContext.BaseDirectory, "Resources", "AppConfig", "BaseCryptKey.txt");
-			Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
-			File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
-		}
-		var strings = new Model.String_UiList { DataList = new List<Model.String_Ui> { new Model.String_Ui { Key_Value = "ui_level_info_string", Kor = "Lv.{0}", Eng = "Lv.{0}" } } };
-		File.WriteAllBytes(Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("String_Ui.bin", BLUtils.GetBLBaseCryptKey())), ZeroFormatterSerializer.Serialize(strings));
+		TableTests.WriteTable("String_Ui", new Model.String_UiList { DataList = new List<Model.String_Ui> { new Model.String_Ui { Key_Value = "ui_level_info_string", Kor = "Lv.{0}", Eng = "Lv.{0}" } } });
 		// As the boot's SetSDKs does (the auth requests carry the push key).
 		SingletonMono<PushManager>.Instance.StartPushService(ePushServiceType.GoogleiOS);
-	}
-
-	// A screen as its prefab would give it (prefabs are not shipped: the stand-in's blank placeholder, whose
-	// inspector references hold blank objects).
-	static T Screen<T>() where T : Component
-	{
-		return ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/" + typeof(T).Name))).GetComponent<T>();
 	}
 
 	// The title's login panel, with the channel row's status badges its prefab holds.
@@ -58,16 +41,16 @@ public class AccountTests : ServerTestBase
 	// The auth server's login reply: the stand-in as game server 1 ("local"), this account on it, no maintenance.
 	JsonObject AuthReply(string publisherId = "pub-1")
 	{
-		JsonObject reply = GameServer.Server.Rows("ServerList", _server.ServerListRow());
-		GameServer.Server.AddRows(reply, "AccountInfo", new[] { "4242", publisherId, "1", "0" });
-		GameServer.Server.AddRows(reply, "CharacterInfo", new[] { publisherId, "1", "12", "tester" });
-		return GameServer.Server.AddRows(reply, "ServerDownMessage", new[] { "down", "http://127.0.0.1/notice" });
+		JsonObject reply = Server.Rows("ServerList", _server.ServerListRow());
+		Server.AddRows(reply, "AccountInfo", new[] { "4242", publisherId, "1", "0" });
+		Server.AddRows(reply, "CharacterInfo", new[] { publisherId, "1", "12", "tester" });
+		return Server.AddRows(reply, "ServerDownMessage", new[] { "down", "http://127.0.0.1/notice" });
 	}
 
 	[Fact]
 	public void SdkLogin_ThePluginsLoginCallbackIsVerifiedByTheAuthServerAndOffersGameStart()
 	{
-		_server.Functions["PublisherLoginVerify"] = request => AuthReply();
+		Reply("PublisherLoginVerify", AuthReply());
 		Singleton<SDKManager>._Instance.InitSDK();
 		LoginPanel panel = Title();
 
@@ -78,7 +61,10 @@ public class AccountTests : ServerTestBase
 
 		Assert.Equal("gf-77", (string)Sent("PublisherLoginVerify")["userid"]);
 		Assert.Equal("tok-1", (string)Sent("PublisherLoginVerify")["token"]);
+		// The account row: its auth index and push flag (1) on the channels.
 		Assert.Equal("pub-1", Singleton<GameServerChannelManager>._Instance.GetPublisherID());
+		Assert.Equal(4242, Singleton<GameServerChannelManager>._Instance.GetFirstServer()._auth_idx);
+		Assert.True(Singleton<GameServerChannelManager>._Instance.GetFirstServer()._pushOnOff);
 		Assert.Equal("1.local", panel._channelInfo._server_name.text);
 		Assert.False(panel._loginStart.activeSelf);
 	}
@@ -87,8 +73,8 @@ public class AccountTests : ServerTestBase
 	public void EmailJoin_CreatesTheAccountAndTheNextTitleLogsInWithTheSavedLogin()
 	{
 		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.NONE);
-		_server.Functions["PublisherAccountCreate"] = request => AuthReply();
-		_server.Functions["PublisherAccountLogin"] = request => AuthReply();
+		Reply("PublisherAccountCreate", AuthReply());
+		Reply("PublisherAccountLogin", AuthReply());
 		LoginPanel panel = Title();
 		panel._inputEMail.value = "me@mail.test";
 		panel._inputPassword.value = "secret";
@@ -115,8 +101,8 @@ public class AccountTests : ServerTestBase
 	[Fact]
 	public void GuestLogin_JoinsAGuestAccountAndLogsInWithTheIdItGot()
 	{
-		_server.Functions["GuestJoin"] = request => GameServer.Server.AddRows(AuthReply("guest-pub"), "AccountGuestInfo", new[] { "77", "guest-pub", "guest-uuid-1" });
-		_server.Functions["GuestLogin"] = request => AuthReply("guest-pub");
+		Reply("GuestJoin", Server.AddRows(AuthReply("guest-pub"), "AccountGuestInfo", new[] { "77", "guest-pub", "guest-uuid-1" }));
+		Reply("GuestLogin", AuthReply("guest-pub"));
 		LoginPanel panel = Title();
 
 		panel.BtnGuestLogin();
@@ -143,7 +129,7 @@ public class AccountTests : ServerTestBase
 	public void ServerChannelChoice_ClickingARowSelectsItsServerAndPointsTheGameAtIt()
 	{
 		JsonObject reply = AuthReply();
-		GameServer.Server.AddRows(reply, "ServerList", _server.ServerListRow(), new[] { "2", "0", "second", "http://127.0.0.1", "9", "127.0.0.1", "9", "http://127.0.0.1", "9", "http://127.0.0.1", "9", "0", "2", "0" });
+		Server.AddRows(reply, "ServerList", _server.ServerListRow(), new[] { "2", "0", "second", "http://127.0.0.1", "9", "127.0.0.1", "9", "http://127.0.0.1", "9", "http://127.0.0.1", "9", "0", "2", "0" });
 		Singleton<GameServerChannelManager>._Instance.SetupChanneles(reply.ToJsonString());
 		var channels = Singleton<GameServerChannelManager>._Instance._channeles;
 		channels[0]._isLastPlay = true;
@@ -165,9 +151,9 @@ public class AccountTests : ServerTestBase
 		Singleton<GameServerChannelManager>._Instance.SetupChanneles(AuthReply().ToJsonString());
 		LoginPanel panel = Title();
 		Singleton<GameServerChannelManager>._Instance._SelectChannel = Singleton<GameServerChannelManager>._Instance.GetFirstServer();
-		_server.Functions["GameUserInfo"] = request => GameServer.Server.Rows("UserInfoView", new[] { "", "0" });
-		_server.Functions["UserJoin"] = request => GameServer.Server.Rows("MemberInfo", new[] { "1", "pub-1", "0", "4242", "0", "0", "0", "0", "Hero1", "0", "1", "0", "0", "0", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0" });
-		_server.Functions["CharacterCreate"] = request => new JsonObject();
+		Reply("GameUserInfo", Server.Rows("UserInfoView", new[] { "", "0" }));
+		Reply("UserJoin", Server.Rows("MemberInfo", new[] { "1", "pub-1", "0", "4242", "0", "0", "0", "0", "Hero1", "0", "1", "0", "0", "0", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0" }));
+		Reply("CharacterCreate", new JsonObject());
 
 		panel.BtnGameStart();
 		Pump(() => UnityEngine.Object.FindObjectOfType<UIPopCreateNickName>() != null);
@@ -184,18 +170,12 @@ public class AccountTests : ServerTestBase
 		Assert.Equal(4242, QueryData._HeroInfo._MemberInfo.auth_idx);
 	}
 
-	// A MemberInfo row (server_idx .. now_time) of the logged-in player.
-	static string[] Member(string nickname = "tester")
-	{
-		return new[] { "1", "pub-1", "0", "4242", "0", "0", "0", "0", nickname, "0", "12", "0", "1000", "10", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0" };
-	}
-
 	// Logged in to game server 1 with the auth reply's account.
 	void LoggedIn()
 	{
 		Singleton<GameServerChannelManager>._Instance.SetupChanneles(AuthReply().ToJsonString());
 		Singleton<GameServerChannelManager>._Instance._SelectChannel = Singleton<GameServerChannelManager>._Instance.GetFirstServer();
-		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { auth_idx = 4242, nickname = "tester", level = 12, server_idx = 1, gold = 1000, gem = 10, stamina = 50 };
+		LogIn();
 	}
 
 	// The game-info popup, opened in the lobby after the boot's GameInit gave the server config (coupon switch).
@@ -217,9 +197,9 @@ public class AccountTests : ServerTestBase
 	{
 		LoggedIn();
 		GameData._IsLogined = true;
-		_server.Functions["UserLogin"] = request => GameServer.Server.Rows("MemberInfo", Member());
-		_server.Functions["UserOut"] = request => Ok();
-		_server.Functions["Logout"] = request => Ok();
+		Reply("UserLogin", Server.Rows("MemberInfo", Member()));
+		Reply("UserOut", Ok());
+		Reply("Logout", Ok());
 		LoginPanel panel = Title();
 
 		panel.BtnUserOut();
@@ -234,11 +214,11 @@ public class AccountTests : ServerTestBase
 	[Fact]
 	public void GuestMerge_JoinsTheGuestToTheEmailAccountAndSendsTheNewIdsToTheGameServer()
 	{
-		Singleton<GameServerChannelManager>._Instance.SetupGuestChanneles(GameServer.Server.AddRows(AuthReply("guest-pub"), "AccountGuestInfo", new[] { "77", "guest-pub", "guest-uuid-1" }).ToJsonString());
+		Singleton<GameServerChannelManager>._Instance.SetupGuestChanneles(Server.AddRows(AuthReply("guest-pub"), "AccountGuestInfo", new[] { "77", "guest-pub", "guest-uuid-1" }).ToJsonString());
 		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { auth_idx = 77, nickname = "guest" };
-		_server.Functions["AuthInfo"] = request => GameServer.Server.Rows("AccountCsdInfo", new[] { "0", "0", "" });
-		_server.Functions["AuthConsolidation"] = request => GameServer.Server.Rows("AuthConsolidationPublisherId", new[] { "me@mail.test", "v-pub", "v-guest" });
-		_server.Functions["GameConsolidation"] = request => Ok();
+		Reply("AuthInfo", Server.Rows("AccountCsdInfo", new[] { "0", "0", "" }));
+		Reply("AuthConsolidation", Server.Rows("AuthConsolidationPublisherId", new[] { "me@mail.test", "v-pub", "v-guest" }));
+		Reply("GameConsolidation", Ok());
 		ui_pop_gameinfo info = GameInfo();
 		info._inputEMail.value = "me@mail.test";
 		info._inputPassword.value = "secret";
@@ -257,7 +237,7 @@ public class AccountTests : ServerTestBase
 	public void Coupon_SendsTheCodeAndHoldsTheRewardItems()
 	{
 		LoggedIn();
-		_server.Functions["CouponUse"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "CouponRewardItemList", new[] { "9010", "300" });
+		Reply("CouponUse", WithMember("CouponRewardItemList", new[] { "9010", "300" }));
 		ui_pop_gameinfo info = GameInfo();
 		info._inputCoupon.value = "SPRING-1";
 
@@ -273,7 +253,7 @@ public class AccountTests : ServerTestBase
 	public void TitleNotice_AsksForTheNoticesOnceAndLightsTheNoticeButton()
 	{
 		string[] notice = { "1", "1", "3", "title", "", "", "desc", "", "text", "0", "0", "2000000000", "0", "2000000000" };
-		_server.Functions["NoticeInfo"] = request => GameServer.Server.Rows("NoticeList", notice);
+		Reply("NoticeInfo", Server.Rows("NoticeList", notice));
 		LoginPanel panel = Title();
 
 		panel.CheckTitleNotice();
@@ -292,7 +272,7 @@ public class AccountTests : ServerTestBase
 	{
 		LoggedIn();
 		Assert.True(Singleton<GameServerChannelManager>._Instance.IsPushAlaramOn());
-		_server.Functions["PushOnOff"] = request => Ok();
+		Reply("PushOnOff", Ok());
 		ui_pop_gamesetting setting = Screen<ui_pop_gamesetting>();
 
 		setting.OnTogglePushAlarm(false);
@@ -306,7 +286,7 @@ public class AccountTests : ServerTestBase
 	public void MyInfo_OpeningThePlayerInfoAsksForTheRanksOfThisServer()
 	{
 		LoggedIn();
-		_server.Functions["MyInfo"] = request => GameServer.Server.Rows("RankingInfos", new[] { "5", "7", "9", "1", "11", "0", "0", "0" });
+		Reply("MyInfo", Server.Rows("RankingInfos", new[] { "5", "7", "9", "1", "11", "0", "0", "0" }));
 		Screen<ui_pop_myinfo>();
 
 		Pump(() => QueryData._HeroInfo._UserRankInfo != null);
@@ -317,16 +297,56 @@ public class AccountTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DelegateHeroChange_SendsTheHeroChosenAndTakesItAsTheLeadHero()
+	{
+		LoggedIn();
+		string[] member = Member();
+		member[9] = "10001";
+		Reply("DelegateHeroChange", Server.Rows("MemberInfo", member));
+
+		// ui_pop_myinfo.OnClickChangeHero, with the hero chosen on the selector.
+		Call(done => ServerControl._RealServer.DelegateHeroChange(10001, done));
+
+		Assert.Equal(10001, (int)Sent("DelegateHeroChange")["delegate_hero_idx"]);
+		Assert.Equal(10001, QueryData._HeroInfo._MemberInfo.delegate_hero_idx);
+	}
+
+	[Fact]
+	public void LobbyNotice_KeepsTheNewMailCountAndTheLobbyBanners()
+	{
+		LoggedIn();
+		Reply("LobbyNotice", Server.AddRows(WithMember("NewMailCount", new[] { "3" }), "LobbyBannerInfo", new[] { "1", "6", "0", "", "1", "", "0" }));
+
+		// UIMainLobby's check on entering the lobby.
+		Call(done => ServerControl._RealServer.LobbyNotice(done));
+
+		Assert.Equal(3, QueryData._MailInfo.GetNewMailCount());
+		Assert.Equal(6, QueryData._HeroInfo._lobbyBannerInfo.Single().event_idx);
+	}
+
+	[Fact]
+	public void TitleStartAnimation_WithTheTutorialCheatOff_SkipsTheTutorialOnTheServer()
+	{
+		LoggedIn();
+		PlayerPrefsKey.SetPrefsKey(ePrefsKey.UseTutorial, false);
+
+		// The title's start animation ends: the web info update before the move to the lobby.
+		Title().OnAnimationEventGameStartAniFinsh("titleGameStartAniFinsh");
+		Pump(() => _server.Log.Any(l => l.StartsWith("POST TutorialSkip")));
+		PlayerPrefsKey.SetPrefsKey(ePrefsKey.UseTutorial, true);
+	}
+
+	[Fact]
 	public void GameStart_OnAServerUnderMaintenance_ShowsItsNoticeAndLetsOnlyAnAdminIn()
 	{
-		_server.Functions["GameUserInfo"] = request => GameServer.Server.Rows("UserInfoView", new[] { "tester", "12" });
+		Reply("GameUserInfo", Server.Rows("UserInfoView", new[] { "tester", "12" }));
 		foreach (string admin in new[] { "0", "1" })
 		{
 			string[] server = _server.ServerListRow();
 			server[11] = "2";
-			JsonObject reply = GameServer.Server.Rows("ServerList", server);
-			GameServer.Server.AddRows(reply, "AccountInfo", new[] { "4242", "pub-1", "1", admin });
-			GameServer.Server.AddRows(reply, "ServerDownMessage", new[] { "down until noon", "http://127.0.0.1/notice" });
+			JsonObject reply = Server.Rows("ServerList", server);
+			Server.AddRows(reply, "AccountInfo", new[] { "4242", "pub-1", "1", admin });
+			Server.AddRows(reply, "ServerDownMessage", new[] { "down until noon", "http://127.0.0.1/notice" });
 			Singleton<GameServerChannelManager>._Instance.SetupChanneles(reply.ToJsonString());
 			Singleton<GameServerChannelManager>._Instance._SelectChannel = Singleton<GameServerChannelManager>._Instance.GetFirstServer();
 			Title().BtnGameStart();
@@ -344,15 +364,13 @@ public class AccountTests : ServerTestBase
 	public void LoginAnsweredWithTheLeaveCancelError_OffersTheCancelAndSendsUserOutCancel()
 	{
 		// The NetWorkError row of a server error whose action is the withdrawal cancel ("usercancle").
-		var rows = new Model.Network_ErrorList { DataList = new List<Model.Network_Error> { new Model.Network_Error { StringKey = -10300, CloseAction = "usercancle", PopStyleIndex = 1, Kor = "leaving", Eng = "leaving" } } };
-		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("Network_Error.bin", BLUtils.GetBLBaseCryptKey()));
-		File.WriteAllBytes(file, ZeroFormatterSerializer.Serialize(rows));
+		string file = TableTests.WriteTable("Network_Error", new Model.Network_ErrorList { DataList = new List<Model.Network_Error> { new Model.Network_Error { StringKey = -10300, CloseAction = "usercancle", PopStyleIndex = 1, Kor = "leaving", Eng = "leaving" } } });
 		GameData._Instance.ClearAllTable();
 		GameData._Instance.LoadTable("NetWorkError");
 		File.Delete(file);
 		Singleton<SDKManager>._Instance.CreateSDK(eSDKTYPE.NONE);
-		_server.Functions["PublisherAccountLogin"] = request => GameServer.Server.Error("-10300");
-		_server.Functions["UserOutCancel"] = request => Ok();
+		Reply("PublisherAccountLogin", Server.Error("-10300"));
+		Reply("UserOutCancel", Ok());
 		LoginPanel panel = Title();
 		panel._inputEMail.value = "me@mail.test";
 		panel._inputPassword.value = "secret";
@@ -380,7 +398,7 @@ public class AccountTests : ServerTestBase
 		eBLSceneName scene = SingletonMono<SceneLoader>.Instance.GetTargetScene();
 		SingletonMono<SceneLoader>.Instance.SetTargetScene(eBLSceneName.Title);
 		LoginPanel._LoginErrorCheck = false;
-		_server.Functions["PublisherAccountLogin"] = request => GameServer.Server.Error("-10094");
+		Reply("PublisherAccountLogin", Server.Error("-10094"));
 		// The title scene holds one login panel (the reset finds it by type): earlier tests' panels go.
 		foreach (LoginPanel old in UnityEngine.Object.FindObjectsOfType<LoginPanel>())
 			UnityEngine.Object.DestroyImmediate(old.gameObject);

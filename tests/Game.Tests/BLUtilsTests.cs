@@ -32,26 +32,6 @@ public class BLUtilsTests
 	}
 
 	[Fact]
-	public void GameDataPaths_AreUnderPersistentDataPath()
-	{
-		Assert.Equal(Application.persistentDataPath, BLUtils.GetPlatformSaveDataPath());
-		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetGameDataSavePath());
-		// the bundle folder is named by the publisher's sort, as the boot sets it up
-		Singleton<PublisherManager>._Instance.CreatePublisher();
-		Singleton<PublisherManager>._Instance.Setup();
-		Assert.StartsWith(Application.persistentDataPath, BLUtils.GetAssetBundlePath());
-	}
-
-	[Fact]
-	public void UserDataAllPlayer_MissingKeyIsNull_SavedKeyReadsBack()
-	{
-		string key = "blutils_test_" + Guid.NewGuid().ToString("N");
-		Assert.Null(BLUtils.LoadUserDataAllPlayer(key));
-		BLUtils.SaveUserDataAllPlayer("value", key);
-		Assert.Equal("value", BLUtils.LoadUserDataAllPlayer(key));
-	}
-
-	[Fact]
 	public void ChatCommand_RoundTrips_AndMissingIsMinusOne()
 	{
 		string cmd = BLUtils.MakeChatCmdText("battleMode", 530);

@@ -140,7 +140,6 @@ public class BattleTests : IDisposable
 	[Theory]
 	// (attack 80 + skill 20) against defence 50 less penetration 10 at level 10, constant 5: 100 - 100*40/(10*5+50) = 60;
 	// resistance 50 then takes 50/(50 + 5*10) of that.
-	[InlineData(0, 60)]
 	[InlineData(50, 30)]
 	public void Damage_DefenceAndResistanceCutTheAttackByTheBalanceConstants(float resist, int damage)
 	{

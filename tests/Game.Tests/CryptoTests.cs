@@ -1,15 +1,17 @@
+using System.IO;
 using Xunit;
 
 public class CryptoTests
 {
-	const string Key = "0123456789abcdef0123456789abcdef";
-
 	[Fact]
-	public void TableFileNameIsStableAndHoldsNoPathCharacters()
+	public void TableFileNameIsTheCipherOfItsNameWithoutPathCharactersAndTheLoaderFindsTheFileUnderIt()
 	{
-		string name = BLCrypto.EncryptAESFileName("Hero_Base_Stats", Key);
-		Assert.Equal(name, BLCrypto.EncryptAESFileName("Hero_Base_Stats", Key));
-		Assert.DoesNotContain("/", name);
-		Assert.Equal("Hero_Base_Stats", BLCrypto.DecryptAES(BLCrypto.EncryptAES("Hero_Base_Stats", Key), Key).TrimEnd('\0'));
+		string file = TableTests.WriteTable("Guild_Rules", new Model.Guild_RulesList());
+
+		// The AES cipher of "Guild_Rules.bin" under the key setting, in Base64 whose "/" (two, under the shipped key)
+		// became "(i1)"; a "/" left in would have named a folder.
+		Assert.Equal("Guild_Rules.bin", BLCrypto.DecryptAES(Path.GetFileName(file).Replace("(i1)", "/"), BLUtils.GetBLBaseCryptKey()).TrimEnd('\0'));
+		Assert.True(ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>.IsExistFile("Guild_Rules"));
+		File.Delete(file);
 	}
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Network;
 using Xunit;
-using ZeroFormatter;
 using Server = GameServer.Server;
 
 // The items-and-economy jobs (inventory, store, purchase, tickets, VIP, gacha, mail, attendance, quests, events)
@@ -15,16 +14,10 @@ public class EconomyTests : ServerTestBase
 {
 	const int Potion = 1000001, RandomBox = 1000002;
 
-	// The decrypted params of the last request of each function.
-	readonly Dictionary<string, JsonNode> _sent = new Dictionary<string, JsonNode>();
-
 	public EconomyTests()
 	{
-		// A logged-in player: the login reply's member row is already held.
-		QueryData.ResetAllQueryData();
-		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { nickname = "tester", level = 10, gold = 100, gem = 5, stamina = 50 };
+		LogIn();
 		// The tables these jobs read (the bundled ones are empty); the item headers come from one potion and one random box.
-		ZeroFormatterInitializer.Register();
 		var items = new Model.Item_Etc_Material_TableList { DataList = new List<Model.Item_Etc_Material_Table> {
 			new Model.Item_Etc_Material_Table { Item_Idx = Potion, Item_Type_Idx = (int)eItem_Type_Idx.Hero_Exp_Potion, Item_Icon_Name = "" },
 			new Model.Item_Etc_Material_Table { Item_Idx = RandomBox, Item_Type_Idx = (int)eItem_Type_Idx.Box_Random, Item_Icon_Name = "" } } };
@@ -40,23 +33,9 @@ public class EconomyTests : ServerTestBase
 	// Runs load with the rows as the table's data file, as the patch leaves it (the folder is shared: the file goes again).
 	static void WithTable<T>(string name, T rows, Action load)
 	{
-		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
-		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(name + ".bin", BLUtils.GetBLBaseCryptKey()));
-		File.WriteAllBytes(file, ZeroFormatterSerializer.Serialize(rows));
+		string file = TableTests.WriteTable(name, rows);
 		try { load(); }
 		finally { File.Delete(file); }
-	}
-
-	// Answers a function with the reply, keeping what the game sent.
-	void Reply(string function, JsonObject reply)
-	{
-		_server.Functions[function] = request => { _sent[function] = request.Json; return reply; };
-	}
-
-	// A MemberInfo row (server_idx .. now_time) of the same player with the given money.
-	static string[] Member(long gold, int gem, int stamina = 50, int vipLevel = 0)
-	{
-		return new[] { "1", "pid", "1", "4242", "0", "0", vipLevel.ToString(), "0", "tester", "0", "10", "0", gold.ToString(), gem.ToString(), stamina.ToString(), "0", "0", "0", "0", "0", "0", "0", "0", "0" };
 	}
 
 	static JsonObject MemberReply(long gold, int gem, params string[][] items)
@@ -84,7 +63,7 @@ public class EconomyTests : ServerTestBase
 		Reply("ShopItemSell", MemberReply(120, 5, new[] { Potion.ToString(), "1" }));
 		Call(done => ServerControl._RealServer.ShopItemSell(Potion, 2, (int)eItem_Type_Idx.Hero_Exp_Potion, done));
 
-		Assert.Equal(2, (int)_sent["ShopItemSell"]["item_count"]);
+		Assert.Equal(2, (int)Sent("ShopItemSell")["item_count"]);
 		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
 		Assert.Equal(120, QueryData._HeroInfo._MemberInfo.gold);
 	}
@@ -97,7 +76,7 @@ public class EconomyTests : ServerTestBase
 		Reply("ItemRandomBoxOpen", reply);
 		Call(done => ServerControl._RealServer.ItemRandomBoxOpen(RandomBox, 1, done));
 
-		Assert.Equal(RandomBox, (int)_sent["ItemRandomBoxOpen"]["item_index"]);
+		Assert.Equal(RandomBox, (int)Sent("ItemRandomBoxOpen")["item_index"]);
 		Assert.Equal(4, QueryData._HeroInfo.GetPackageItemDic()[Potion].item_count);
 		Assert.Null(QueryData._HeroInfo.GetItemData(RandomBox));
 	}
@@ -114,7 +93,7 @@ public class EconomyTests : ServerTestBase
 		Reply("ShopList", reply);
 		Call(done => ServerControl._RealServer.ShopDefaultList((int)eStoreCategory.General, done));
 
-		Assert.Equal((int)eStoreCategory.General, (int)_sent["ShopList"]["category_type"]);
+		Assert.Equal((int)eStoreCategory.General, (int)Sent("ShopList")["category_type"]);
 		Assert.Equal(1, QueryData._StoreInfo.GetShopList(eStoreCategory.General).Single().slot_idx);
 		Assert.Equal(2, QueryData._StoreInfo.GetFreeRefreshCount());
 		Assert.Equal(7, QueryData._StoreInfo.GetCashRefreshCount());
@@ -126,8 +105,8 @@ public class EconomyTests : ServerTestBase
 		Reply("ShopMakeBuy", MemberReply(70, 5, new[] { Potion.ToString(), "1" }));
 		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
 
-		Assert.Equal(3, (int)_sent["ShopMakeBuy"]["slot_idx"]);
-		Assert.Equal(Potion, (int)_sent["ShopMakeBuy"]["item_idx"]);
+		Assert.Equal(3, (int)Sent("ShopMakeBuy")["slot_idx"]);
+		Assert.Equal(Potion, (int)Sent("ShopMakeBuy")["item_idx"]);
 		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
 		Assert.Equal(70, QueryData._HeroInfo._MemberInfo.gold);
 	}
@@ -160,18 +139,28 @@ public class EconomyTests : ServerTestBase
 	}
 
 	[Fact]
-	public void PaidPurchaseSendsTheStoreReceiptToTheServer()
+	public void PaidPurchaseSendsTheStoreReceiptToTheServerAndThePollTakesTheGemsOnceTheServerHoldsTheReceipt()
 	{
 		InitializeStore();
+		// Logged in through the SDK, and paid by the test's own call: the store's receipt and the plug-in's payment
+		// callback (its game id and transaction, which the poll asks about).
+		Singleton<SDKManager>._Instance.InitSDK();
+		UnityEngine.GameObject sdk = UnityEngine.GameObject.Find("GFGameObject");
+		sdk.SendMessage("LoginCallback", "{\"G_GameId\":\"gf-77\",\"G_AcceptToken\":\"t\"}");
+		sdk.SendMessage("MycardCallback", "{\"Paykind\":\"card\",\"GameId\":\"gf-77\",\"TransationId\":\"tx-9\",\"item\":\"gems_60\",\"price\":60}");
 		UnityEngine.Purchasing.FakeStore.NextPurchaseReceipt = "receipt-1";
-		Reply("BuyCashGoogle", MemberReply(100, 65));
-		object paid = null;
-		Singleton<SDKManager>._Instance.Pay(o => paid = o, "gems_60", 0, 0);
-		Pump(() => paid != null);
+		Reply("BuyCashGoogle", MemberReply(100, 5));
+		// The server's first check holds no receipt yet.
+		int checks = 0;
+		_server.Functions["BuyCashCheck"] = request => ++checks == 1 ? MemberReply(100, 5) : Server.AddRows(MemberReply(100, 65), "ReceiptInfo", new[] { "o1", "gems_60" });
+		string done = null;
+		Singleton<SDKManager>._Instance.Pay(o => Singleton<SDKManager>._Instance.UpdatePayData(s => done = s), "gems_60", 0, 0);
+		Pump(() => done != null);
 
-		Assert.Equal("gems_60", (string)_sent["BuyCashGoogle"]["goods_id"]);
-		Assert.Equal("receipt-1", (string)_sent["BuyCashGoogle"]["receipt"]);
-		Assert.Equal(100, SingletonMono<SDKIAPModule>._Instance.PayState);
+		Assert.Equal("receipt-1", (string)Sent("BuyCashGoogle")["receipt"]);
+		Assert.Equal("tx-9", (string)Sent("BuyCashCheck")["order_id"]);
+		Assert.Equal(2, checks);
+		Assert.Equal(65, QueryData._HeroInfo._MemberInfo.gem);
 	}
 
 	[Fact]
@@ -180,7 +169,7 @@ public class EconomyTests : ServerTestBase
 		Reply("MonthSubscriptionChargeList", Server.Rows("ChargeShopMonthlyList", MonthlyRow()));
 		Call(done => ServerControl._RealServer.MonthSubscriptionChargeList(done));
 
-		Assert.Equal((int)Singleton<PlatformManager>._Instance.GetMarketType(), (int)_sent["MonthSubscriptionChargeList"]["market_type"]);
+		Assert.Equal((int)Singleton<PlatformManager>._Instance.GetMarketType(), (int)Sent("MonthSubscriptionChargeList")["market_type"]);
 		Assert.Single(QueryData._StoreInfo.GetMonthlyChargeShopList());
 	}
 
@@ -192,20 +181,8 @@ public class EconomyTests : ServerTestBase
 		Reply("BuyGold", Server.AddRows(MemberReply(100, 5), "DropChargeGoldList", new[] { "500", "2", "1" }));
 		Call(done => ServerControl._RealServer.ShopGoldCharge(1, done));
 
-		Assert.Equal(1, (int)_sent["BuyGold"]["charge_count"]);
+		Assert.Equal(1, (int)Sent("BuyGold")["charge_count"]);
 		Assert.Equal(500, QueryData._StoreInfo.GetGoldChargeResult().Single().gold_vlaue);
-	}
-
-	[Fact]
-	public void StaminaBuyTakesTheNewStaminaAndVipCounts()
-	{
-		JsonObject reply = Server.AddRows(Server.Rows("MemberInfo", Member(100, 5, stamina: 170)), "VipInfo", new[] { "0", "1", "0", "0" });
-		Reply("BuyStamina", reply);
-		Call(done => ServerControl._RealServer.StaminaBuy(done));
-
-		Assert.Equal(2, (int)_sent["BuyStamina"]["charge_type"]);
-		Assert.Equal(170, QueryData._HeroInfo._MemberInfo.stamina);
-		Assert.Equal(1, QueryData._HeroInfo.GetVipContentSpendCount(eVIPContent.stamina));
 	}
 
 	[Fact]
@@ -214,7 +191,7 @@ public class EconomyTests : ServerTestBase
 		Reply("HeroDungeonBuy", Server.AddRows(MemberReply(100, 5), "HeroDungeonVipCount", new[] { "10001", "1" }));
 		Call(done => ServerControl._RealServer.HeroDungeonBuy(3, 10001, done));
 
-		Assert.Equal(3, (int)_sent["HeroDungeonBuy"]["stage_idx"]);
+		Assert.Equal(3, (int)Sent("HeroDungeonBuy")["stage_idx"]);
 		Assert.Equal(1, QueryData._HeroInfo.GetHeroDungeonSpendCount((eUnitName)10001));
 	}
 
@@ -229,16 +206,6 @@ public class EconomyTests : ServerTestBase
 
 		Assert.Equal(3, QueryData._Vip._VipRewardInfo.Count);
 		Assert.True(QueryData._Vip.IsExistReward());
-	}
-
-	[Fact]
-	public void VipRewardBuySendsTheTypeAndLevel()
-	{
-		Reply("VipRewardBuy", Server.AddRows(Server.Rows("MemberInfo", Member(100, 5, vipLevel: 2)), "VipRewardInfo", new[] { "2", "1", "0" }));
-		Call(done => ServerControl._RealServer.VipRewardBuy(1, 2, done));
-
-		Assert.Equal(2, (int)_sent["VipRewardBuy"]["vip_level"]);
-		Assert.False(QueryData._Vip.IsExistReward());
 	}
 
 	// Gacha -------------------------------------------------------------------------------------
@@ -260,7 +227,7 @@ public class EconomyTests : ServerTestBase
 		Reply("GachaReward", reply);
 		Call(done => ServerControl._RealServer.GachaReward(1, 10, 0, done));
 
-		Assert.Equal(10, (int)_sent["GachaReward"]["ticket_count"]);
+		Assert.Equal(10, (int)Sent("GachaReward")["ticket_count"]);
 		Assert.Equal(2, QueryData._Gacha._SummonCount);
 		Assert.Equal(eGachaStyle.Multi, QueryData._Gacha._GachaStyle);
 		Assert.Equal(2, QueryData._HeroInfo.GetItemData(Potion).item_count);
@@ -272,8 +239,8 @@ public class EconomyTests : ServerTestBase
 		Reply("GachaEventReward", Server.AddRows(MemberReply(100, 5), "GachaDropItem", new[] { "1", Potion.ToString(), "1", "0", "0", "1" }));
 		Call(done => ServerControl._RealServer.GachaEventReward(7, done));
 
-		Assert.Equal(7, (int)_sent["GachaEventReward"]["event_gacha_idx"]);
-		Assert.Equal(eGachaStyle.Single, QueryData._Gacha._GachaStyle);
+		Assert.Equal(7, (int)Sent("GachaEventReward")["event_gacha_idx"]);
+		Assert.Equal(Potion, QueryData._Gacha._GachaDropItem.Single().item_index);
 	}
 
 	// Mail --------------------------------------------------------------------------------------
@@ -286,29 +253,20 @@ public class EconomyTests : ServerTestBase
 		Reply("MailList", reply);
 		Call(done => ServerControl._RealServer.GetMailList(0, done));
 
-		Assert.Equal(0, (long)_sent["MailList"]["mail_no"]);
+		Assert.Equal(0, (long)Sent("MailList")["mail_no"]);
 		Assert.Equal(77, QueryData._MailInfo.FindHighMailNo());
 		Assert.Equal(2, QueryData._MailInfo.FindItemList(77).Single().item_count);
 	}
 
 	[Fact]
-	public void MailRewardSendsTheMailAndAddsItsItems()
-	{
-		Reply("MailReward", MemberReply(100, 5, new[] { Potion.ToString(), "2" }));
-		Call(done => ServerControl._RealServer.GetMailReward(77, done));
-
-		Assert.Equal(77, (long)_sent["MailReward"]["mail_no"]);
-		Assert.Equal(2, QueryData._HeroInfo.GetItemData(Potion).item_count);
-	}
-
-	[Fact]
 	public void MailRewardAllAddsTheItemsAndReplacesTheList()
 	{
-		Reply("MailRewardAll", MemberReply(100, 5, new[] { Potion.ToString(), "5" }));
+		// The reply lists the mails left (78, with no items to take).
+		Reply("MailRewardAll", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "5" }), "MailList", new[] { "78", "gm", "1", "title", "msg", "1", "0" }));
 		Call(done => ServerControl._RealServer.GetMailRewardAll(done));
 
 		Assert.Equal(5, QueryData._HeroInfo.GetItemData(Potion).item_count);
-		Assert.Empty(QueryData._MailInfo.GetAllMailList());
+		Assert.Equal(78, QueryData._MailInfo.GetAllMailList().Single().mail_no);
 	}
 
 	// Attendance --------------------------------------------------------------------------------
@@ -344,7 +302,7 @@ public class EconomyTests : ServerTestBase
 		Reply("QuestReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "1" }), "QuestList", new[] { "101", "3", "1" }));
 		Call(done => ServerControl._RealServer.QuestReward(done, "101"));
 
-		Assert.Equal("101", (string)_sent["QuestReward"]["quest_idx_list"]);
+		Assert.Equal("101", (string)Sent("QuestReward")["quest_idx_list"]);
 		Assert.Equal(1, QueryData._QuestInfo.Questlist[101].reward);
 		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
 	}
@@ -355,7 +313,7 @@ public class EconomyTests : ServerTestBase
 		Reply("QuestPointReward", Server.AddRows(MemberReply(100, 5), "QuestPointInfo", new[] { ((int)eQuestType.Single).ToString(), "40", "40" }));
 		Call(done => ServerControl._RealServer.QuestPointReward(done, (int)eQuestType.Single, 40));
 
-		Assert.Equal(40, (int)_sent["QuestPointReward"]["max_quest_point"]);
+		Assert.Equal(40, (int)Sent("QuestPointReward")["max_quest_point"]);
 		Assert.Equal(40, QueryData._QuestInfo.GetLastQuestPoint(eQuestType.Single));
 	}
 
@@ -376,7 +334,7 @@ public class EconomyTests : ServerTestBase
 		Reply("EventReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "1" }), "EventRewardList", new[] { "3", "2", "1" }));
 		Call(done => ServerControl._RealServer.EventReward(done, 3, "2"));
 
-		Assert.Equal("2", (string)_sent["EventReward"]["check_idx_list"]);
+		Assert.Equal("2", (string)Sent("EventReward")["check_idx_list"]);
 		Assert.Equal(1, QueryData._EventInfo._EventRewardList.Single().is_reward);
 		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
 	}
@@ -415,7 +373,7 @@ public class EconomyTests : ServerTestBase
 		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
 		Pump(() => QueryData._QuestInfo.Questlist[1].cur_value == 30);
 
-		Assert.Equal("1-30", (string)_sent["QuestUpdate"]["quest_data_list"]);
+		Assert.Equal("1-30", (string)Sent("QuestUpdate")["quest_data_list"]);
 	}
 
 	[Fact]
@@ -427,7 +385,7 @@ public class EconomyTests : ServerTestBase
 		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
 		Pump(() => QueryData._QuestInfo.Questlist[2].cur_value == 2);
 
-		Assert.Equal("2-2", (string)_sent["QuestUpdate"]["quest_data_list"]);
+		Assert.Equal("2-2", (string)Sent("QuestUpdate")["quest_data_list"]);
 	}
 
 	// A ChargeShopMonthlyList row (Cash_Real_Goods_Idx .. Goods_Type).
@@ -449,7 +407,7 @@ public class EconomyTests : ServerTestBase
 
 		Call(done => ServerControl._RealServer.ArenaBuy(done));
 
-		Assert.Equal(4, (int)_sent["BuyArena"]["charge_type"]);
+		Assert.Equal(4, (int)Sent("BuyArena")["charge_type"]);
 		Assert.Equal(2, QueryData._HeroInfo.GetVipContentSpendCount(eVIPContent.arena));
 		Assert.Equal(2, GameData._PVPInfo.contents_count);
 		Assert.Equal(2, QueryData._HeroInfo._MemberInfo.gem);

@@ -1,25 +1,19 @@
-using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Network;
 using Xunit;
+using Server = GameServer.Server;
 
 // The guild jobs: the game's RealServer calls against the server stand-in, and what QueryData._Guild makes of the reply.
 public class GuildTests : ServerTestBase
 {
 	const long Me = 4242;
 
+	// Logged in: every guild reply carries the player's MemberInfo row (GuildSystem.SetParser reads it).
 	public GuildTests()
 	{
-		QueryData.ResetAllQueryData();
-		// Logged in: the member info the login gave, as the replies' MemberInfo row repeats it.
-		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { auth_idx = Me, nickname = "me", level = 30, gold = 1000, gem = 10, stamina = 50 };
-	}
-
-	// Every guild reply carries the player's MemberInfo row (GuildSystem.SetParser reads it).
-	static System.Text.Json.Nodes.JsonObject Reply(string model, params string[][] rows)
-	{
-		var reply = GameServer.Server.Rows(model, rows);
-		return GameServer.Server.AddRows(reply, "MemberInfo", new[] { "1", "pub", "1", Me.ToString(), "0", "0", "0", "0", "me", "0", "30", "0", "1000", "10", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0" });
+		LogIn();
 	}
 
 	static string[] GuildRow(string guildNo, int level)
@@ -27,25 +21,67 @@ public class GuildTests : ServerTestBase
 		return new[] { guildNo, "Knights", "me", level.ToString(), "1", "1", "1", "2", "3", "notice", "intro", "1", "20200101", "30" };
 	}
 
-	T Call<T>(Action<Action<string>> call, Func<T> read)
-	{
-		bool done = false;
-		call(result => done = true);
-		Pump(() => done);
-		return read();
-	}
-
 	[Fact]
 	public void GuildCreateSendsTheChosenNameAndEmblemAndJoinsTheNewGuild()
 	{
-		_server.Functions["GuildCreate"] = request => GameServer.Server.AddRows(Reply("GuildInfoList", GuildRow("G100", 1)), "GuildMemberInfoList", new[] { "G100", "1", Me.ToString(), "0", "me", "0", "30", "0", "0" });
+		Reply("GuildCreate", Server.AddRows(WithMember("GuildInfoList", GuildRow("G100", 1)), "GuildMemberInfoList", new[] { "G100", "1", Me.ToString(), "0", "me", "0", "30", "0", "0" }));
 
-		bool have = Call(done => ServerControl._RealServer.GuildCreate(done, "Knights", 1, 0, 3, 4, 5), () => QueryData._Guild.HaveGuild());
+		Call(done => ServerControl._RealServer.GuildCreate(done, "Knights", 1, 0, 3, 4, 5));
 
-		Assert.True(have);
+		Assert.True(QueryData._Guild.HaveGuild());
 		Assert.Equal(1, QueryData._Guild.GetMyMemberInfo().permission_idx);
 		Assert.Equal("Knights", (string)Sent("GuildCreate")["guild_name"]);
 		Assert.Equal(4, (int)Sent("GuildCreate")["emblem_idx"]);
+	}
+
+	// A guild list screen as its prefab gives it, opened; its rows draw each guild's emblem (color 1, mark 2, background 3).
+	static T Open<T>() where T : GuildCreateBase
+	{
+		string file = TableTests.WriteTable("Guild_Emblem", new Model.Guild_EmblemList { DataList = new List<Model.Guild_Emblem> {
+			new Model.Guild_Emblem { Color_Idx = 1, Color_Code = "FFFFFF", Emblem_Idx = 2, Emblem_Resouce = "", Bg_Idx = 3, Bg_Resouce = "" } } });
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("Guild_Emblem");
+		File.Delete(file);
+		T screen = Screen<T>();
+		screen.Creat(null);
+		return screen;
+	}
+
+	[Fact]
+	public void GuildRecommendSearchShowsTheGuildFoundAndItsJoinButtonJoinsAtOnce()
+	{
+		// Guild rows: guild_no, name, leader, level, open, join type (1: at once), emblem, introduction, members, cap.
+		Reply("GuildRecommendList", WithMember("GuildRecommandList", new[] { "G100", "Knights", "boss", "5", "1", "0", "1", "2", "3", "", "9", "30", "40" }));
+		Reply("GuildSearch", WithMember("GuildRecommandList", new[] { "G200", "Wolves", "boss", "3", "1", "1", "1", "2", "3", "", "5", "30", "40" }));
+		Reply("GuildJoinDirect", WithMember("GuildInfoList", GuildRow("G200", 3)));
+		GuildRecommend screen = Open<GuildRecommend>();
+		Pump(() => screen._table.GetComponentInChildren<GuildRecommendModel>() != null);
+
+		// The search's one row takes the list's place.
+		screen.OnClickSearchGuild("Wolves");
+		Pump(() => screen._table.GetComponentInChildren<GuildRecommendModel>()._name.text == "Wolves");
+		screen._table.GetComponentInChildren<GuildRecommendModel>().OnClickJoin();
+		Pump(() => QueryData._Guild.HaveGuild());
+
+		Assert.Equal("Wolves", (string)Sent("GuildSearch")["guild_name"]);
+		Assert.Equal("G200", (string)Sent("GuildJoinDirect")["guild_no"]);
+		Assert.Equal("G200", QueryData._Guild._guildInfo.guild_no);
+	}
+
+	[Fact]
+	public void GuildInviteListsTheInvitesAndAcceptingOneJoinsItsGuild()
+	{
+		// An invite row: invite_idx, then the guild's (as above, with the leader's level and the invite's date).
+		Reply("GuildRecommendList", WithMember("GuildInviteListForUser", new[] { "9", "G300", "Owls", "boss", "2", "1", "0", "1", "2", "3", "", "5", "30", "40", "2024-01-01" }));
+		Reply("GuildJoinInviteAccept", WithMember("GuildInfoList", GuildRow("G300", 2)));
+		GuildInvite screen = Open<GuildInvite>();
+		Pump(() => screen._table.GetComponentInChildren<GulidInviteModel>() != null);
+
+		screen._table.GetComponentInChildren<GulidInviteModel>().OnClickInviteAccept();
+		Pump(() => QueryData._Guild.HaveGuild());
+
+		Assert.Equal(9, (int)Sent("GuildJoinInviteAccept")["invite_idx"]);
+		Assert.Equal("G300", QueryData._Guild._guildInfo.guild_no);
 	}
 
 	[Fact]
@@ -53,13 +89,14 @@ public class GuildTests : ServerTestBase
 	{
 		_server.Functions["GuildLobbyInfo"] = request =>
 		{
-			var reply = Reply("GuildInfoList", GuildRow((string)request.Json["guild_no"], 2));
-			GameServer.Server.AddRows(reply, "GuildMemberInfoListForLobby", new[] { "G100", "1", Me.ToString(), "me", "0", "30" }, new[] { "G100", "3", "77", "you", "0", "20" });
-			GameServer.Server.AddRows(reply, "GuildBanquetNoti", new[] { "1" });
-			return GameServer.Server.AddRows(reply, "GuildJoinRequestNoti", new[] { "2" });
+			var reply = WithMember("GuildInfoList", GuildRow((string)request.Json["guild_no"], 2));
+			Server.AddRows(reply, "GuildMemberInfoListForLobby", new[] { "G100", "1", Me.ToString(), "me", "0", "30" }, new[] { "G100", "3", "77", "you", "0", "20" });
+			Server.AddRows(reply, "GuildBanquetNoti", new[] { "1" });
+			return Server.AddRows(reply, "GuildJoinRequestNoti", new[] { "2" });
 		};
 
-		var guild = Call(done => ServerControl._RealServer.GuildLobbyInfo(done, "G100"), () => QueryData._Guild);
+		Call(done => ServerControl._RealServer.GuildLobbyInfo(done, "G100"));
+		var guild = QueryData._Guild;
 
 		Assert.Equal("G100", guild._guildInfo.guild_no);
 		Assert.Equal(new[] { "me", "you" }, guild._guildMemberInfoListForLobbyList.Select(m => m.nickname));
@@ -70,11 +107,12 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void GuildMemberDonationKeepsThePreviousGuildLevelForTheLevelUpCheck()
 	{
-		_server.Functions["GuildInfo"] = request => Reply("GuildInfoList", GuildRow("G100", 1));
-		_server.Functions["GuildMemberDonation"] = request => GameServer.Server.AddRows(Reply("GuildInfoList", GuildRow("G100", 2)), "GuildMemberDonationCheck", new[] { "2", "1" });
-		Call(done => ServerControl._RealServer.GuildInfo(done), () => 0);
+		Reply("GuildInfo", WithMember("GuildInfoList", GuildRow("G100", 1)));
+		Reply("GuildMemberDonation", Server.AddRows(WithMember("GuildInfoList", GuildRow("G100", 2)), "GuildMemberDonationCheck", new[] { "2", "1" }));
+		Call(done => ServerControl._RealServer.GuildInfo(done));
 
-		var guild = Call(done => ServerControl._RealServer.GuildMemberDonation(done, "G100", 2), () => QueryData._Guild);
+		Call(done => ServerControl._RealServer.GuildMemberDonation(done, "G100", 2));
+		var guild = QueryData._Guild;
 
 		Assert.Equal(1, guild._oldGuildInfo.level);
 		Assert.Equal(2, guild._guildInfo.level);
@@ -85,9 +123,10 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void GuildBanquetRewardReadsTheBanquetState()
 	{
-		_server.Functions["GuildBanquetGetReward"] = request => Reply("GuildBanquetCheck", new[] { "1", "3", "1500", "600", "0" });
+		Reply("GuildBanquetGetReward", WithMember("GuildBanquetCheck", new[] { "1", "3", "1500", "600", "0" }));
 
-		var banquet = Call(done => ServerControl._RealServer.GuildBanquetGetReward(done, "G100"), () => QueryData._Guild._guildBanqueCheck);
+		Call(done => ServerControl._RealServer.GuildBanquetGetReward(done, "G100"));
+		var banquet = QueryData._Guild._guildBanqueCheck;
 
 		Assert.Equal(3, banquet.banquet_level);
 		Assert.Equal(1500, banquet.guild_daily_contribution);
@@ -98,14 +137,12 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void GuildBonusScrambleGetReadsTheListAndTheDailyCount()
 	{
-		_server.Functions["GuildBonusScrambleGet"] = request =>
-		{
-			var reply = Reply("GuildBonusScrambleList", new[] { "5", "2", "300", "4", "3600", "1", "boss" });
-			GameServer.Server.AddRows(reply, "GuildBonusUserScrambleCount", new[] { "3" });
-			return GameServer.Server.AddRows(reply, "GuildBonusUserScrambleGetInfo", new[] { "9020", "1", "75" });
-		};
+		var reply = WithMember("GuildBonusScrambleList", new[] { "5", "2", "300", "4", "3600", "1", "boss" });
+		Server.AddRows(reply, "GuildBonusUserScrambleCount", new[] { "3" });
+		Reply("GuildBonusScrambleGet", Server.AddRows(reply, "GuildBonusUserScrambleGetInfo", new[] { "9020", "1", "75" }));
 
-		var guild = Call(done => ServerControl._RealServer.GuildBonusScrambleGet(done, "G100", 5, 2), () => QueryData._Guild);
+		Call(done => ServerControl._RealServer.GuildBonusScrambleGet(done, "G100", 5, 2));
+		var guild = QueryData._Guild;
 
 		Assert.Equal(300, guild._guildBonusScrambleList.Single().bonus_remain_value);
 		Assert.Equal(3, guild._guildBonusScramebleCount.user_scramble_count);
@@ -116,15 +153,13 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void GuildBossLobbyFindsMyDamageRankAndToday()
 	{
-		_server.Functions["GuildBossLobbyInfo"] = request =>
-		{
-			var reply = Reply("GuildBossList", new[] { "11", "20240101", "20240107", "101", "3", "1", "2", "500", "1000", "1", "4", "3600" });
-			GameServer.Server.AddRows(reply, "GuildBossDateInfo", new[] { "20240103", "3600", "20240101", "20240107", "3" });
-			GameServer.Server.AddRows(reply, "GuildBossUserInfo", new[] { "1", "0", "2" });
-			return GameServer.Server.AddRows(reply, "GuildBossDamageRank", new[] { "3", "77", "0", "you", "0", "20", "9000", "1" }, new[] { "3", Me.ToString(), "0", "me", "0", "30", "4000", "2" });
-		};
+		var reply = WithMember("GuildBossList", new[] { "11", "20240101", "20240107", "101", "3", "1", "2", "500", "1000", "1", "4", "3600" });
+		Server.AddRows(reply, "GuildBossDateInfo", new[] { "20240103", "3600", "20240101", "20240107", "3" });
+		Server.AddRows(reply, "GuildBossUserInfo", new[] { "1", "0", "2" });
+		Reply("GuildBossLobbyInfo", Server.AddRows(reply, "GuildBossDamageRank", new[] { "3", "77", "0", "you", "0", "20", "9000", "1" }, new[] { "3", Me.ToString(), "0", "me", "0", "30", "4000", "2" }));
 
-		var guild = Call(done => ServerControl._RealServer.GuildBossLobbyInfo(done, "G100"), () => QueryData._Guild);
+		Call(done => ServerControl._RealServer.GuildBossLobbyInfo(done, "G100"));
+		var guild = QueryData._Guild;
 
 		Assert.Equal(2, guild._guildBossMyRank.rank);
 		Assert.Equal(eGuildMoment.Today, guild.GetGuildBossMoment(3));
@@ -135,14 +170,12 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void GuildArenaInfoSetsUpBothTeamsHeroes()
 	{
-		_server.Functions["GuildArenaInfo"] = request =>
-		{
-			var reply = Reply("GuildArenaInfo", new[] { "2", "1", "0", "0" });
-			GameServer.Server.AddRows(reply, "GuildArenaHero", new[] { "1", "10", "500", "800", "20", "0" });
-			return GameServer.Server.AddRows(reply, "GuildArenaEnemyHero", new[] { "2", "20", "5", "30", "1", "600", "0", "0" }, new[] { "3", "21", "5", "30", "1", "600", "450", "10" });
-		};
+		var reply = WithMember("GuildArenaInfo", new[] { "2", "1", "0", "0" });
+		Server.AddRows(reply, "GuildArenaHero", new[] { "1", "10", "500", "800", "20", "0" });
+		Reply("GuildArenaInfo", Server.AddRows(reply, "GuildArenaEnemyHero", new[] { "2", "20", "5", "30", "1", "600", "0", "0" }, new[] { "3", "21", "5", "30", "1", "600", "450", "10" }));
 
-		var guild = Call(done => ServerControl._RealServer.GuildArena_SurvivalInfo(done, "G100"), () => QueryData._Guild);
+		Call(done => ServerControl._RealServer.GuildArena_SurvivalInfo(done, "G100"));
+		var guild = QueryData._Guild;
 
 		Assert.Equal(2, guild._guildArenaInfo.challenge_cnt);
 		Assert.Equal(800, guild.FindHeroInfo(10)._hp);
@@ -154,25 +187,19 @@ public class GuildTests : ServerTestBase
 	[Fact]
 	public void ManagementRightsFollowMyGradeInTheMemberList()
 	{
-		// The rank table as the game loads it (ZeroFormatter file under its encrypted name; see TableTests).
-		ZeroFormatter.ZeroFormatterInitializer.Register();
-		string keyFile = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "AppConfig", "BaseCryptKey.txt");
-		System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(keyFile));
-		if (BLUtils.GetBLBaseCryptKey() == string.Empty)
-			System.IO.File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
-		System.IO.Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
-		var ranks = new Model.Guild_Member_PositionList { DataList = new System.Collections.Generic.List<Model.Guild_Member_Position>
+		// The rank table as the game loads it.
+		TableTests.WriteTable("Guild_Member_Position", new Model.Guild_Member_PositionList { DataList = new List<Model.Guild_Member_Position>
 		{
 			new Model.Guild_Member_Position { Permission_Idx = (int)eGuildMemberGrade.master, Invite = 1, approval = 1, Dissolution = 1 },
 			new Model.Guild_Member_Position { Permission_Idx = (int)eGuildMemberGrade.elite, Invite = 1, approval = 2 },
-		} };
-		System.IO.File.WriteAllBytes(System.IO.Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("Guild_Member_Position.bin", BLUtils.GetBLBaseCryptKey())), ZeroFormatter.ZeroFormatterSerializer.Serialize(ranks));
+		} });
 		GameData._Instance.ClearAllTable();
 		GameData._Instance.LoadTable("Guild_Member_Position");
-		_server.Functions["GuildManagementInfo"] = request => GameServer.Server.AddRows(Reply("GuildInfoList", GuildRow("G100", 1)), "GuildMemberInfoList",
-			new[] { "G100", "1", "77", "0", "boss", "0", "40", "0", "0" }, new[] { "G100", ((int)eGuildMemberGrade.elite).ToString(), Me.ToString(), "0", "me", "0", "30", "0", "0" });
+		Reply("GuildManagementInfo", Server.AddRows(WithMember("GuildInfoList", GuildRow("G100", 1)), "GuildMemberInfoList",
+			new[] { "G100", "1", "77", "0", "boss", "0", "40", "0", "0" }, new[] { "G100", ((int)eGuildMemberGrade.elite).ToString(), Me.ToString(), "0", "me", "0", "30", "0", "0" }));
 
-		var me = Call(done => ServerControl._RealServer.GuildManagementInfo(done, "G100"), () => (eGuildMemberGrade)QueryData._Guild.GetMyMemberInfo().permission_idx);
+		Call(done => ServerControl._RealServer.GuildManagementInfo(done, "G100"));
+		var me = (eGuildMemberGrade)QueryData._Guild.GetMyMemberInfo().permission_idx;
 
 		var table = GameData.GetTable<DataTable.Guild_Member_Position>();
 		Assert.True(table.HavePermission(eGuildPermissionType.Invite, me));

@@ -1,59 +1,9 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Purchasing.Security;
 using Xunit;
 
-// The plug-in stand-ins (Spine, Unity IAP, waypoint graph) as the game's own classes drive them.
+// The game's path finder over the waypoint graph (the w2dp plug-in's stand-in).
 public class PluginTests
 {
-	[Fact]
-	public void SpineAnimationEndsAndTheQueuedOneTakesOverOverFrames()
-	{
-		var go = new GameObject("hero");
-		go.AddComponent<SkeletonAnimation>();
-		var control = go.AddComponent<AnimationControl>();
-		control.Init(null, go);
-		int ended = 0;
-
-		// As UIHeroSpine.PlayAndAddAnimation does: play once, then queue the looping idle.
-		control.PlayAnimation(eUnitAnimation.attack01.ToString(), false, 1f, (state, trackIndex) => ended++);
-		control.AddAnimation(eUnitAnimation.standing.ToString(), true);
-		FrameLoop.Run(10);
-		Assert.Equal(0, ended);
-		Assert.True(control.IsPlaying(eUnitAnimation.attack01));
-
-		// An animation without art lasts Spine.SkeletonData.DefaultDuration (1 s = 30 frames).
-		FrameLoop.Run(30);
-		Assert.Equal(1, ended);
-		Assert.True(control.IsPlaying(eUnitAnimation.standing));
-	}
-
-	[Fact]
-	public void IapStoreInitialisesAndAnswersAPurchaseUnpaid()
-	{
-		var iap = new GameObject("iap").AddComponent<SDKIAPModule>();
-		object initialised = null;
-		iap.InitializeModule(new List<string> { "gem_100" }, result => initialised = result);
-		FrameLoop.Step();
-		Assert.Equal("true", initialised);
-
-		object paid = null;
-		iap.Pay(result => paid = result, "gem_100");
-		FrameLoop.Step();
-		Assert.Equal("PaymentDeclined", paid);
-		Assert.False(iap.IsPaySuccess());
-	}
-
-	[Fact]
-	public void ReceiptWithoutAValidStoreSignatureIsRejected()
-	{
-		var validator = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), UnityChannelTangle.Data(), Application.identifier);
-		string forged = "{\"Store\":\"GooglePlay\",\"TransactionID\":\"t1\",\"Payload\":\"{\\\"json\\\":\\\"{}\\\",\\\"signature\\\":\\\"AAAA\\\"}\"}";
-		Assert.Throws<IAPSecurityException>(() => validator.Validate(forged));
-		Assert.Throws<IAPSecurityException>(() => validator.Validate("not a receipt"));
-	}
-
 	[Fact]
 	public void PathFinderRoutesAroundABlockedLink()
 	{

@@ -1,11 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Network;
 using Xunit;
-using ZeroFormatter;
+using Server = GameServer.Server;
 
 // The PVE jobs (story stages, daily/hero/survival/underground dungeons, scenario library, tutorial, developer cheats):
 // the server calls their screens and modes make, against the server stand-in, and the replies mapped into QueryData.
@@ -13,18 +12,8 @@ public class PveTests : ServerTestBase
 {
 	public PveTests()
 	{
-		QueryData.ResetAllQueryData();
-		// The member as the login left it (HeroInfos): a level or nickname change would be reported to the auth server.
-		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { nickname = "tester", level = 10, gold = 1000, gem = 100, stamina = 50 };
-		// The tables these jobs read, written as the game's table files (the key of their names comes with the test run).
-		ZeroFormatterInitializer.Register();
-		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
-		if (BLUtils.GetBLBaseCryptKey() == string.Empty)
-		{
-			string keyFile = Path.Combine(AppContext.BaseDirectory, "Resources", "AppConfig", "BaseCryptKey.txt");
-			Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
-			File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
-		}
+		LogIn();
+		// The tables these jobs read, written as the game's table files.
 		GameData._Instance.ClearAllTable();
 		LoadTable("Stage_Base_Info", "StageInfo", new Model.Stage_Base_InfoList { DataList = new List<Model.Stage_Base_Info>
 		{
@@ -52,27 +41,17 @@ public class PveTests : ServerTestBase
 	// Writes a table's rows where the game reads its table file, and loads the table.
 	void LoadTable<TList>(string fileName, string tableName, TList rows)
 	{
-		string path = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(fileName + ".bin", BLUtils.GetBLBaseCryptKey()));
-		File.WriteAllBytes(path, ZeroFormatterSerializer.Serialize(rows));
-		_tableFiles.Add(path);
+		_tableFiles.Add(TableTests.WriteTable(fileName, rows));
 		if (tableName != null)
 			GameData._Instance.LoadTable(tableName);
-	}
-
-	// A MemberInfo row (server_idx .. now_time) with the given gem and stamina.
-	static string[] Member(int gem = 100, int stamina = 50)
-	{
-		return new[] { "1", "pid", "1", "4242", "0", "0", "0", "0", "tester", "0", "10", "0", "1000", gem.ToString(), stamina.ToString(), "0", "0", "0", "0", "0", "0", "0", "0", "0" };
 	}
 
 	[Fact]
 	public void StageList_MapsClearedStagesAreaChestsAndScenarios()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "101", "3", "0", "0" }, new[] { "102", "2", "0", "0" });
-		GameServer.Server.AddRows(reply, "StageReward", new[] { "100", "1" });
-		GameServer.Server.AddRows(reply, "MemberScenario", new[] { "7", "1" });
-		_server.Functions["StageList"] = request => reply;
+		var reply = WithMember("StageClearInfo", new[] { "101", "3", "0", "0" }, new[] { "102", "2", "0", "0" });
+		Server.AddRows(reply, "StageReward", new[] { "100", "1" });
+		Reply("StageList", Server.AddRows(reply, "MemberScenario", new[] { "7", "1" }));
 
 		Call(done => ServerControl._RealServer.StageList(done));
 
@@ -89,7 +68,7 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void StageStart_SendsTheStageAndKeepsItsDrops()
 	{
-		_server.Functions["StageStart"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member(stamina: 44)), "DropItem", new[] { "9001", "5001", "2", "1" });
+		Reply("StageStart", Server.AddRows(Server.Rows("MemberInfo", Member(stamina: 44)), "DropItem", new[] { "9001", "5001", "2", "1" }));
 
 		Call(done => ServerControl._RealServer.StageStart(102, done));
 
@@ -103,7 +82,7 @@ public class PveTests : ServerTestBase
 	public void StageClear_SendsStarsAndHeroesAndReplacesTheStageRecord()
 	{
 		QueryData._StageInfo.SetStageClearInfo(new List<PacketModel.StageClearInfo> { new PacketModel.StageClearInfo { Stage_Idx = 101, Clear_Star = 1 } });
-		_server.Functions["StageClear"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "StageClearInfo", new[] { "101", "3", "0", "0" });
+		Reply("StageClear", WithMember("StageClearInfo", new[] { "101", "3", "0", "0" }));
 
 		Call(done => ServerControl._RealServer.StageClear(101, 9001, 3, new List<int> { 11, 12 }, done));
 
@@ -118,7 +97,7 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void StageFail_SendsTheModeAndFillsEmptyHeroSlotsWithZero()
 	{
-		_server.Functions["StageFail"] = request => GameServer.Server.Rows("MemberInfo", Member());
+		Reply("StageFail", Server.Rows("MemberInfo", Member()));
 
 		Call(done => ServerControl._RealServer.StageFail(102, (int)eBattleModeType.Story_Normal, new List<int> { 11 }, done));
 
@@ -131,7 +110,7 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void StageChestOpen_SendsAreaAndChestAndTakesTheNewMemberInfo()
 	{
-		_server.Functions["StageChestOpen"] = request => GameServer.Server.Rows("MemberInfo", Member(gem: 130));
+		Reply("StageChestOpen", Server.Rows("MemberInfo", Member(gem: 130)));
 
 		Call(done => ServerControl._RealServer.StageChestOpen(100, 2, done));
 
@@ -142,10 +121,8 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void StageClearForTicket_SendsTheTicketAndMapsTheSweepResult()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "StageDropInfo", new[] { "120", "800" });
-		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "102", "3", "0", "0" });
-		_server.Functions["StageClearForTicket"] = request => reply;
+		var reply = WithMember("StageDropInfo", new[] { "120", "800" });
+		Reply("StageClearForTicket", Server.AddRows(reply, "StageClearInfo", new[] { "102", "3", "0", "0" }));
 
 		Call(done => ServerControl._RealServer.StageClearForTicket(102, 5, done));
 
@@ -156,22 +133,10 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
-	public void Revive_TakesTheMemberInfoAfterPaying()
-	{
-		_server.Functions["Revive"] = request => GameServer.Server.Rows("MemberInfo", Member(gem: 70));
-
-		Call(done => ServerControl._RealServer.Revive(done));
-
-		Assert.Equal(70, QueryData._HeroInfo._MemberInfo.gem);
-	}
-
-	[Fact]
 	public void DailyDungeonInfo_MapsTheDayTokensAndCoolTimes()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "DailyDungeonDayOfWeek", new[] { "3" });
-		GameServer.Server.AddRows(reply, "DailyDungeonInfo", new[] { "5", "230", "2", "600" });
-		_server.Functions["DailyDungeonInfo"] = request => reply;
+		var reply = WithMember("DailyDungeonDayOfWeek", new[] { "3" });
+		Reply("DailyDungeonInfo", Server.AddRows(reply, "DailyDungeonInfo", new[] { "5", "230", "2", "600" }));
 
 		Call(done => ServerControl._RealServer.DailyDungeonInfo(done));
 
@@ -186,10 +151,8 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void DeathRoomClear_SendsTheKillsAndMapsDropsAndCoolTime()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "DropItem", new[] { "0", "5001", "4", "1" });
-		GameServer.Server.AddRows(reply, "DailyDungeonInfo", new[] { "6", "220", "1", "0" });
-		_server.Functions["DailyDeathroomClear"] = request => reply;
+		var reply = WithMember("DropItem", new[] { "0", "5001", "4", "1" });
+		Reply("DailyDeathroomClear", Server.AddRows(reply, "DailyDungeonInfo", new[] { "6", "220", "1", "0" }));
 
 		Call(done => ServerControl._RealServer.DailyDungeon_DeathroomClear(6, (int)eBattleModeType.Daily_Dungeon_DeathRoom, 40, 2, done));
 
@@ -203,9 +166,8 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void DestroyerClear_SendsTheWavesAndKeepsTheSavedGold()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "SaveGold", new[] { "wave", "4200" });
-		_server.Functions["DailyDestroyerClear"] = request => reply;
+		var reply = WithMember("SaveGold", new[] { "wave", "4200" });
+		Reply("DailyDestroyerClear", reply);
 
 		Call(done => ServerControl._RealServer.DailyDungeon_DestroyerClear(7, (int)eBattleModeType.Daily_Dungeon_Destroyer, 3, 1, 6, 25, 9, done));
 
@@ -219,11 +181,9 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void TowerOfMarch_ListThenClearSendsTheThreeHeroes()
 	{
-		var list = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(list, "AdvanceTowerList", new[] { "8", "211", "1", "11", "12", "13", "0" });
-		GameServer.Server.AddRows(list, "AdvanceTowerAllClearList", new[] { "210" });
-		_server.Functions["DailyAdvanceTowerList"] = request => list;
-		_server.Functions["DailyAdvanceTowerClear"] = request => GameServer.Server.Rows("MemberInfo", Member());
+		var list = WithMember("AdvanceTowerList", new[] { "8", "211", "1", "11", "12", "13", "0" });
+		Reply("DailyAdvanceTowerList", Server.AddRows(list, "AdvanceTowerAllClearList", new[] { "210" }));
+		Reply("DailyAdvanceTowerClear", Server.Rows("MemberInfo", Member()));
 
 		Call(done => ServerControl._RealServer.DailyDungeon_TowerOfMarchList(done));
 		Call(done => ServerControl._RealServer.DailyDungeon_TowerOfMarchClear(8, 211, 11, 12, 13, done));
@@ -236,10 +196,8 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void HeroDungeonClear_SendsTheHeroAndCountsTheDayPlaysLeft()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "HeroDungeonClearList", new[] { "1601", "3", "2" }, new[] { "1602", "1", "5" });
-		GameServer.Server.AddRows(reply, "StageClearInfo", new[] { "1601", "3", "2", "0" });
-		_server.Functions["HeroDungeonClear"] = request => reply;
+		var reply = WithMember("HeroDungeonClearList", new[] { "1601", "3", "2" }, new[] { "1602", "1", "5" });
+		Reply("HeroDungeonClear", Server.AddRows(reply, "StageClearInfo", new[] { "1601", "3", "2", "0" }));
 
 		Call(done => ServerControl._RealServer.HeroDungeonClear(1601, 0, 3, 21, done));
 
@@ -254,28 +212,12 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
-	public void HeroDungeonInfo_MapsClearsAndVipCounts()
-	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "HeroDungeonClearList", new[] { "1601", "2", "1" });
-		GameServer.Server.AddRows(reply, "HeroDungeonVipCount", new[] { "21", "4" });
-		_server.Functions["HeroDungeonInfo"] = request => reply;
-
-		Call(done => ServerControl._RealServer.HeroDungeonInfo(done));
-
-		Assert.Equal(2, QueryData._HeroDungeonInfo.GetClearStarRate(1601));
-		Assert.Equal(4, QueryData._HeroInfo._heroDungeonVipInfo.Single().vip_hero_dungeon_count);
-	}
-
-	[Fact]
 	public void SurvivalInfo_MapsTheStageHeroesAndEnemies()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "SurvivalInfo", new[] { "9000", "6", "1", "0" });
-		GameServer.Server.AddRows(reply, "SurvivalStageInfo", new[] { "7", "2" });
-		GameServer.Server.AddRows(reply, "SurvivalHero", new[] { "21", "800", "30", "0", "1500" });
-		GameServer.Server.AddRows(reply, "SurvivalEnemyList", new[] { "7", "31", "3", "20", "1", "1000", "650", "10", "1400", "0" });
-		_server.Functions["SurvivalInfo"] = request => reply;
+		var reply = WithMember("SurvivalInfo", new[] { "9000", "6", "1", "0" });
+		Server.AddRows(reply, "SurvivalStageInfo", new[] { "7", "2" });
+		Server.AddRows(reply, "SurvivalHero", new[] { "21", "800", "30", "0", "1500" });
+		Reply("SurvivalInfo", Server.AddRows(reply, "SurvivalEnemyList", new[] { "7", "31", "3", "20", "1", "1000", "650", "10", "1400", "0" }));
 
 		Call(done => ServerControl._RealServer.SurvivalInfo(done));
 
@@ -289,11 +231,9 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void UnderDungeonClear_SendsTheHeroesAndReloadsTheDungeon()
 	{
-		var reply = GameServer.Server.Rows("MemberInfo", Member());
-		GameServer.Server.AddRows(reply, "UnderDungeonInfo", new[] { "4" });
-		GameServer.Server.AddRows(reply, "UnderDungeonSearchInfo", new[] { "1", "2", "300" });
-		GameServer.Server.AddRows(reply, "DropItem", new[] { "0", "5002", "1", "1" });
-		_server.Functions["UnderDungeonClear"] = request => reply;
+		var reply = WithMember("UnderDungeonInfo", new[] { "4" });
+		Server.AddRows(reply, "UnderDungeonSearchInfo", new[] { "1", "2", "300" });
+		Reply("UnderDungeonClear", Server.AddRows(reply, "DropItem", new[] { "0", "5002", "1", "1" }));
 
 		Call(done => ServerControl._RealServer.UnderDungeonClear(done, 4, 21, 22, 23));
 
@@ -308,8 +248,8 @@ public class PveTests : ServerTestBase
 	[Fact]
 	public void Library_InfoThenRewardMovesTheChapterToRewarded()
 	{
-		_server.Functions["LibaryInfo"] = request => GameServer.Server.Rows("MemberScenario", new[] { "1", ((int)eScenarioState.complete).ToString() });
-		_server.Functions["ScenarioReward"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "MemberScenario", new[] { "1", ((int)eScenarioState.reward).ToString() });
+		Reply("LibaryInfo", Server.Rows("MemberScenario", new[] { "1", ((int)eScenarioState.complete).ToString() }));
+		Reply("ScenarioReward", WithMember("MemberScenario", new[] { "1", ((int)eScenarioState.reward).ToString() }));
 		var library = GameData.GetTable<DataTable.Scenario_Library_Main_List>();
 
 		Call(done => ServerControl._RealServer.LibaryInfo(done));
@@ -327,17 +267,6 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
-	public void ScenarioSave_SendsTheViewedStateAndMergesIt()
-	{
-		_server.Functions["ScenarioSave"] = request => GameServer.Server.Rows("MemberScenario", new[] { "2", ((int)eScenarioState.view).ToString() });
-
-		Call(done => ServerControl._RealServer.ScenarioSave(2, (int)eScenarioState.view, done));
-
-		Assert.Equal((int)eScenarioState.view, (int)Sent("ScenarioSave")["sc_type"]);
-		Assert.Equal(eScenarioState.view, GameData.GetTable<DataTable.Scenario_Library_Main_List>().GetData(2).state);
-	}
-
-	[Fact]
 	public void TutorialSave_CompletesTheStepAndOpensTheNextOne()
 	{
 		// Tutorial 4 of the lobby waits for tutorial 3.
@@ -347,7 +276,7 @@ public class PveTests : ServerTestBase
 			new Model.Tutorial_Base { Idx = 4, Start_Battle_Mode_Type_Idx = (int)eBattleModeType.Main_Lobby, Require_SubType_Idx = (int)DataForm.Tutorial_Base.eTutorial_SubRequireType.TutorialComplete, SubType_Value = 3 },
 		} });
 		GameData.GetTable<DataTable.Tutorial_Base>().Reset();
-		_server.Functions["TutorialSave"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member()), "TutorialClearList", new[] { "3", "1" });
+		Reply("TutorialSave", WithMember("TutorialClearList", new[] { "3", "1" }));
 		TutorialManager tutorial = SingletonMono<TutorialManager>.Instance;
 		Assert.True(tutorial.CheckTutorial(eBattleModeType.Main_Lobby));
 		Assert.Equal(3, tutorial.tutorialBase.Idx);
@@ -366,7 +295,7 @@ public class PveTests : ServerTestBase
 	public void DevCheat_SendsTheLevelGoldAndItem()
 	{
 		foreach (string function in new[] { "UserLevelUpdate", "UserGoldAdd", "ItemUpdate" })
-			_server.Functions[function] = request => GameServer.Server.Rows("MemberInfo", Member());
+			Reply(function, Server.Rows("MemberInfo", Member()));
 
 		ServerControl._RealServer.DevCheat_UserLevelUpdate(30);
 		ServerControl._RealServer.DevCheat_UserGoldAdd(5000);

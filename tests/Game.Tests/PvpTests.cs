@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json.Nodes;
 using Network;
 using PVP;
 using Xunit;
+using Server = GameServer.Server;
 
 // The PVP jobs: the game's RealServer/AuthServer calls and its TCP match client against the server stand-in,
 // and what QueryData._Pvp / _BestHeroInfo make of the replies.
@@ -14,29 +13,18 @@ public class PvpTests : ServerTestBase
 
 	public PvpTests()
 	{
-		QueryData.ResetAllQueryData();
+		// Logged in on a channel whose PVP server is the stand-in; the replies' MemberInfo row repeats the player.
+		LogIn();
 		QueryData._Pvp = new QueryForm.Pvp();
-		// Logged in on a channel whose PVP server is the stand-in; the member info the login gave.
 		Singleton<GameServerChannelManager>._Instance._SelectChannel = new GameServerChannel { server_idx = 1, pvp_socket_ip = "127.0.0.1", pvp_socket_port = _server.PvpPort.ToString() };
-		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { server_idx = 1, auth_idx = Me, nickname = "me", level = 30, gold = 1000, gem = 10, stamina = 50 };
-	}
-
-	// A reply with the player's MemberInfo row (the handlers refresh the member info from it).
-	static JsonObject Reply(string model, params string[][] rows)
-	{
-		var reply = GameServer.Server.Rows(model, rows);
-		return GameServer.Server.AddRows(reply, "MemberInfo", new[] { "1", "pub", "1", Me.ToString(), "0", "0", "0", "0", "me", "0", "30", "0", "1000", "10", "50", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0", "0" });
 	}
 
 	[Fact]
 	public void ArenaHeroSetSavesTheTeamAndListsChallengersByRank()
 	{
-		_server.Functions["BestPVPHeroSet"] = request =>
-		{
-			var reply = Reply("AsyncBestPvpInfo", new[] { Me.ToString(), "9", "9", "8", "8", "1", "0", "0", "100", "10", "500" }, new[] { Me.ToString(), "9", "9", "8", "8", "1", "0", "0", "100", "11", "400" });
-			GameServer.Server.AddRows(reply, "AsyncBestPvpChallengeList", new[] { "70", "7", "20", "far", "0", "", "0", "0", "0" }, new[] { "50", "5", "20", "near", "0", "", "0", "0", "0" });
-			return GameServer.Server.AddRows(reply, "AsyncBestPvpChallengeHeroList", new[] { "50", "12", "300", "20" }, new[] { "70", "13", "300", "20" }, new[] { "50", "14", "300", "20" });
-		};
+		var reply = WithMember("AsyncBestPvpInfo", new[] { Me.ToString(), "9", "9", "8", "8", "1", "0", "0", "100", "10", "500" }, new[] { Me.ToString(), "9", "9", "8", "8", "1", "0", "0", "100", "11", "400" });
+		Server.AddRows(reply, "AsyncBestPvpChallengeList", new[] { "70", "7", "20", "far", "0", "", "0", "0", "0" }, new[] { "50", "5", "20", "near", "0", "", "0", "0", "0" });
+		Reply("BestPVPHeroSet", Server.AddRows(reply, "AsyncBestPvpChallengeHeroList", new[] { "50", "12", "300", "20" }, new[] { "70", "13", "300", "20" }, new[] { "50", "14", "300", "20" }));
 
 		Call(done => ServerControl._RealServer.BestPVPHeroSet(new List<eUnitName> { (eUnitName)10, (eUnitName)11 }, done));
 
@@ -51,7 +39,7 @@ public class PvpTests : ServerTestBase
 	[Fact]
 	public void PvpInfoListsTheModesAndTheirPlayCounts()
 	{
-		_server.Functions["PvPInfo"] = request => Reply("PvpInfoList", new[] { "530", "0", "2000000000", "5", "1", "0", "5", "0", "0", "1" }, new[] { "540", "0", "2000000000", "2", "1", "0", "5", "0", "0", "1" });
+		Reply("PvPInfo", WithMember("PvpInfoList", new[] { "530", "0", "2000000000", "5", "1", "0", "5", "0", "0", "1" }, new[] { "540", "0", "2000000000", "2", "1", "0", "5", "0", "0", "1" }));
 
 		Call(done => ServerControl._RealServer.PVPInfo(eBattleModeType.Warrior_Hall_Main, done));
 
@@ -63,24 +51,10 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
-	public void DeathMatchNetworkerLogsInWithThePlayersAuthAndJoinsTheGameServer()
-	{
-		bool loggedIn = false;
-		var networker = new PVPNetworkDeath();
-		networker.Setup(() => loggedIn = true, true);
-		string join = string.Format("pvp 0x{0:X8}", (ushort)Share.Packet.NGame.NLocation.NIdentity.CQ_Join.dwCode);
-		Pump(() => loggedIn && _server.Log.Any(line => line.StartsWith(join)));
-		networker.CloseNet();
-
-		// ConnectHandler logged in with the player's auth index (no inviting caller: 0).
-		Assert.Contains(_server.Log, line => line.EndsWith("auth " + Me));
-	}
-
-	[Fact]
 	public void FriendPvpListFillsTheInviteList()
 	{
-		_server.Functions["FriendPVPList"] = request => GameServer.Server.Rows("FriendPvpList",
-			new[] { "77", "1", "1", "0", "25", "ally", "10", "0", "pub", "", "0", "0", "0", "1", "3", "1200" });
+		Reply("FriendPVPList", Server.Rows("FriendPvpList",
+			new[] { "77", "1", "1", "0", "25", "ally", "10", "0", "pub", "", "0", "0", "0", "1", "3", "1200" }));
 
 		Call(done => ServerControl._RealServer.FriendPVPList(done));
 
@@ -91,13 +65,40 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void LeagueBeforeSeasonTopRankKeepsTheTopRanksAndMyLastSeason()
+	{
+		// Top rows: server, auth, rank, nickname, guild, hero, tier, rp, level, vip; mine: .. before_season_rank (12).
+		Reply("BeforeSeasonTopRank", Server.AddRows(Server.Rows("PvpLeagueBeforeSeasonTopRank", new[] { "1", "77", "1", "ace", "", "10", "5", "2400", "40", "3" }),
+			"PvpLeagueUserInfo", new[] { "1", Me.ToString(), "3", "1500", "0", "4", "10", "5", "15", "12", "3", "1600", "20", "8", "6", "400" }));
+
+		// PVPInviteLobbyLeagueMatch.OnClickSeasonRanking: the player's auth and server.
+		Call(done => ServerControl._RealServer.BeforeSeasonTopRank(QueryData._HeroInfo._MemberInfo.auth_idx, QueryData._HeroInfo._MemberInfo.server_idx, done));
+
+		Assert.Equal(Me, (long)Sent("BeforeSeasonTopRank")["auth_idx"]);
+		Assert.Equal("ace", QueryData._Pvp._leagueBeforeSeasonTopRank.Single().nickname);
+		Assert.Equal(12, QueryData._Pvp._pvpLeagueBeforeMineInfo.before_season_rank);
+	}
+
+	[Fact]
+	public void LeagueRankingRewardReceiveTakesThePointsOfTheReward()
+	{
+		Reply("PvPLeagueSeasonReward", Server.Rows("MemberInfo", Member(hrPoint: 500)));
+
+		// UIPvpSeasonRewardPopup.OnClickRecive: the top menu then shows the player's hr_point.
+		Call(done => ServerControl._RealServer.LeagueRankingRewardReceive(done));
+
+		Assert.Equal(Me.ToString(), (string)Sent("PvPLeagueSeasonReward")["auth_idx"]);
+		Assert.Equal(500, QueryData._HeroInfo._MemberInfo.hr_point);
+	}
+
+	[Fact]
 	public void DeathMatchRankingDropsPlayersWithoutPointsAndOrdersByRank()
 	{
-		_server.Functions["RankingInfo"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("TopRanking",
+		Reply("RankingInfo", Server.AddRows(Server.Rows("TopRanking",
 			new[] { "1", "71", "third", "30", "1", "0", "0", "0", "", "900", "1100", "0", "10", "0", "5", "1", "0", "3" },
 			new[] { "1", "72", "idle", "30", "1", "0", "0", "0", "", "900", "0", "0", "10", "0", "5", "1", "0", "2" },
 			new[] { "1", "73", "first", "30", "1", "0", "0", "0", "", "0", "1500", "0", "10", "0", "5", "1", "0", "1" }),
-			"DeathMatchPvpUserInfo", new[] { "1", Me.ToString(), "1000", "4", "2", "6", "20", "8", "60", "100", "0", "1" });
+			"DeathMatchPvpUserInfo", new[] { "1", Me.ToString(), "1000", "4", "2", "6", "20", "8", "60", "100", "0", "1" }));
 
 		Call(done => ServerControl._AuthServer.PVPRankingInfo(done, eNetworkPvpType.BP));
 
@@ -121,7 +122,9 @@ public class PvpTests : ServerTestBase
 		UIBattleInfoPvp._PvPModeIndex = default;
 		UIBattleInfoPvp._mapIndex = 0;
 
-		// SA_Join (no error) opened the waiting popup and sent CQ_QuickMatching with the mode and map.
+		// ConnectHandler logged in with the player's auth index (no inviting caller: 0); SA_Join (no error) opened the
+		// waiting popup and sent CQ_QuickMatching with the mode and map.
+		Assert.Contains(_server.Log, line => line.EndsWith("auth " + Me));
 		string quick = string.Format("pvp 0x{0:X8} type {1} map 7", Share.Packet.NGame.NBattle.NLobby.CQ_QuickMatching.dwCode, (int)eBattleModeType.Arena_DeathMatch);
 		Assert.Contains(quick, _server.Log);
 		UIPopPvpMatchWaiting waiting = UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_3).GetComponentInChildren<UIPopPvpMatchWaiting>();

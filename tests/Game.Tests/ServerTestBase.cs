@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
+using UnityEngine;
 using Xunit;
 
 // What the boot sets up before the game's first request, with the server stand-in on 127.0.0.1; the jobs' tests
@@ -13,6 +14,8 @@ public abstract class ServerTestBase : IDisposable
 
 	protected ServerTestBase()
 	{
+		// Unity runs this before the first scene ([RuntimeInitializeOnLoadMethod]).
+		ZeroFormatter.ZeroFormatterInitializer.Register();
 		ServerHostConfig._Host = "127.0.0.1";
 		ServerHostConfig._Port = _server.Port;
 		Singleton<PlatformManager>._Instance.CreatePlatform();
@@ -26,7 +29,7 @@ public abstract class ServerTestBase : IDisposable
 		if (popup.GetPopLayerObject(UIPopup.ePopLayer.Layer_Connecting) == null)
 		{
 			for (int i = 0; i < (int)UIPopup.ePopLayer.max; i++)
-				popup.PopList.Add(new UnityEngine.GameObject("Layer_" + i));
+				popup.PopList.Add(new GameObject("Layer_" + i));
 			popup.Init();
 		}
 	}
@@ -35,10 +38,17 @@ public abstract class ServerTestBase : IDisposable
 	{
 		// What a test left behind goes, screens and the game's singletons with their coroutines: the next test makes
 		// them anew.
-		foreach (UnityEngine.GameObject go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>())
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
 			if (go != null && go.transform.parent == null)
 				UnityEngine.Object.DestroyImmediate(go);
 		_server.Dispose();
+	}
+
+	// A screen as its prefab would give it (prefabs are not shipped: the stand-in's blank placeholder, whose
+	// inspector references hold blank objects).
+	protected static T Screen<T>() where T : Component
+	{
+		return ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/" + typeof(T).Name))).GetComponent<T>();
 	}
 
 	// Runs frames until done() holds (server replies reach the game on the frame loop).
@@ -48,7 +58,7 @@ public abstract class ServerTestBase : IDisposable
 		while (done() == false)
 		{
 			Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out; the server got: " + string.Join(" | ", _server.Log));
-			UnityEngine.FrameLoop.Step();
+			FrameLoop.Step();
 			Thread.Sleep(5);
 		}
 	}
@@ -59,6 +69,32 @@ public abstract class ServerTestBase : IDisposable
 		bool done = false;
 		call(result => done = true);
 		Pump(() => done);
+	}
+
+	// The player as the login left it, whom a reply's MemberInfo row (Member) repeats: a level or nickname change
+	// would be reported to the auth server.
+	protected static void LogIn()
+	{
+		QueryData.ResetAllQueryData();
+		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { server_idx = 1, auth_idx = 4242, nickname = "tester", level = 10, gold = 100, gem = 5, stamina = 50 };
+	}
+
+	// The player's MemberInfo row (server_idx .. now_time), with the money and points given.
+	protected static string[] Member(long gold = 100, int gem = 5, int stamina = 50, int vipLevel = 0, int hrPoint = 0)
+	{
+		return new[] { "1", "pid", "1", "4242", "0", "0", vipLevel.ToString(), "0", "tester", "0", "10", "0", gold.ToString(), gem.ToString(), stamina.ToString(), "0", "0", hrPoint.ToString(), "0", "0", "0", "0", "0", "0" };
+	}
+
+	// A reply of the rows with the player's MemberInfo row, as most replies carry it.
+	protected static JsonObject WithMember(string model, params string[][] rows)
+	{
+		return GameServer.Server.AddRows(GameServer.Server.Rows(model, rows), "MemberInfo", Member());
+	}
+
+	// Answers a function with the reply.
+	protected void Reply(string function, JsonObject reply)
+	{
+		_server.Functions[function] = request => reply;
 	}
 
 	// The decrypted params of the last request to a function, as the stand-in logged them.

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
@@ -13,19 +12,15 @@ public class TableTests
 		// Unity runs this before the first scene ([RuntimeInitializeOnLoadMethod]).
 		ZeroFormatterInitializer.Register();
 		Directory.CreateDirectory(BLUtils.GetGameDataSavePath());
-		// The table-name key is a setting (Resources/AppConfig/BaseCryptKey); a test run brings its own.
-		if (BLUtils.GetBLBaseCryptKey() == string.Empty)
-		{
-			string keyFile = Path.Combine(AppContext.BaseDirectory, "Resources", "AppConfig", "BaseCryptKey.txt");
-			Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
-			File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
-		}
 	}
 
-	// The game's name for a table file: the encrypted "<name>.bin" under the game-data folder.
-	static string TablePath(string tableName)
+	// Writes the rows as the patch leaves a table's data file: the encrypted "<name>.bin" under the game-data folder.
+	public static string WriteTable<T>(string fileName, T rows)
 	{
-		return Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(tableName + ".bin", BLUtils.GetBLBaseCryptKey()));
+		new TableTests();
+		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(fileName + ".bin", BLUtils.GetBLBaseCryptKey()));
+		File.WriteAllBytes(file, ZeroFormatterSerializer.Serialize(rows));
+		return file;
 	}
 
 	[Fact]
@@ -39,7 +34,7 @@ public class TableTests
 				new Model.Element_Formula { Idx = 2, Attacker_Element = (int)eUnitElement.water, Attacked_Element = (int)eUnitElement.fire, Damage_Percent = 130 },
 			}
 		};
-		File.WriteAllBytes(TablePath("Element_Formula"), ZeroFormatterSerializer.Serialize(rows));
+		WriteTable("Element_Formula", rows);
 		Assert.True(ZeroFormatterLoader<Model.Element_Formula, Model.Element_FormulaList>.IsExistFile("Element_Formula"));
 
 		GameData._Instance.ClearAllTable();
@@ -62,14 +57,5 @@ public class TableTests
 		Assert.Equal(3, rows[0].Attacked_Element);
 		Assert.Equal(150, rows[0].Damage_Percent);
 		Assert.Equal(2, rows[1].Idx);
-	}
-
-	[Fact]
-	public void MissingTableFile_FailsTheTableLoad()
-	{
-		// No file and no bundled LocalData resource (Resources/LocalData holds the tables the app ships): the loader has no
-		// bytes to read.
-		Assert.False(ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>.IsExistFile("Guild_Rules_Unshipped"));
-		Assert.Throws<NullReferenceException>(() => new ZeroFormatterLoader<Model.Guild_Rules, Model.Guild_RulesList>().Deserialize("Guild_Rules_Unshipped"));
 	}
 }

@@ -16,10 +16,7 @@ namespace UnityEngine
 		public override string ToString() => text;
 	}
 
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject => (T)System.Activator.CreateInstance(typeof(T), true);
-	}
+	public class ScriptableObject : Object { }
 
 	public static class Resources
 	{

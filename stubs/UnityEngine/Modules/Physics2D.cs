@@ -95,7 +95,6 @@ namespace UnityEngine
 			"UnitEnmCol", "UnitEnmJumpThr", "UnitEnmAttack", "UnitEnmThr", "Dead", "BGDraw0", "BGDraw1", "BGDraw2", "BGDraw3",
 			"GuardianWall", "BGWall", "Prop", "Empty1", "NGUI", "UIPOP", "UiEffect", "pvpIcon" };
 		public static int NameToLayer(string name) => string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(Names, name);
-		public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? Names[layer] : "";
 		public static int GetMask(params string[] names)
 		{
 			int m = 0;
