@@ -68,7 +68,10 @@ namespace UnityEngine
 			finally { Component._pendingOwner = null; }
 			c._gameObject = this;
 			_components.Add(c);
-			if (blankDepth > 0) Blank(c, blankDepth);
+			Action<Component> content = null;
+			bool given = _placeholder && PrefabContent.TryGetValue(type, out content);
+			if (blankDepth > 0 || given) Blank(c, given ? 2 : blankDepth);
+			if (given) content(c);
 			if (c is MonoBehaviour mb)
 			{
 				FrameLoop._behaviours.Add(mb);
@@ -76,6 +79,11 @@ namespace UnityEngine
 			}
 			return c;
 		}
+
+		/// <summary>What a prefab that isn't written holds beyond blank references and no placeholder can guess (a list of
+		/// parts, say), by component type: the Player gives it, and it is added with the component on a placeholder, whose
+		/// references are blank as a placeholder prefab's are.</summary>
+		public static readonly Dictionary<Type, Action<Component>> PrefabContent = new Dictionary<Type, Action<Component>>();
 
 		IEnumerable<Component> Live => _components.Where(c => c);
 		public T GetComponent<T>() { foreach (Component c in _components) if (c is T t && c) return t; return (T)(object)Placeholder(typeof(T)); }
@@ -85,8 +93,9 @@ namespace UnityEngine
 		Component Placeholder(Type type) => _placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, 2) : null;
 
 		// What Unity's loader gives a game component whose prefab isn't written: its serialized references hold blank
-		// placeholder objects (the game's own behaviours among them filled in turn, to a depth) and its serialized lists
-		// and arrays are empty; other values stay default.
+		// placeholder objects (the game's own behaviours among them filled in turn, to a depth), or the component of that
+		// type which the owner's object or a parent already holds; its serialized lists and arrays are empty; other values
+		// stay default.
 		static void Blank(Component owner, int depth)
 		{
 			for (Type t = owner.GetType(); t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
@@ -96,6 +105,7 @@ namespace UnityEngine
 					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(owner) != null) continue;
 					if (ft.IsArray) f.SetValue(owner, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(owner, Activator.CreateInstance(ft));
+					else if (ft != typeof(Transform) && Held(owner, ft) is Component held) f.SetValue(owner, held);
 					else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
 					{
 						GameObject child = new GameObject(f.Name) { _placeholder = true };
@@ -103,6 +113,14 @@ namespace UnityEngine
 						f.SetValue(owner, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child._transform : (object)child.AddComponent(ft, depth - 1));
 					}
 				}
+		}
+		static Component Held(Component owner, Type type)
+		{
+			if (!typeof(Component).IsAssignableFrom(type)) return null;
+			for (Transform t = owner.transform; t != null; t = t._parent)
+				foreach (Component c in t._gameObject.Live)
+					if (c != owner && type.IsInstanceOfType(c)) return c;
+			return null;
 		}
 		public Component GetComponent(string type) => Live.FirstOrDefault(c => c.GetType().Name == type);
 		public T[] GetComponents<T>() => Live.OfType<T>().ToArray();
@@ -120,7 +138,12 @@ namespace UnityEngine
 				if (t._gameObject.activeInHierarchy) yield return t._gameObject;
 		}
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-		public T GetComponentInChildren<T>(bool includeInactive) => Tree(includeInactive).SelectMany(g => g.GetComponents<T>()).FirstOrDefault();
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			T found = Tree(includeInactive).SelectMany(g => g.GetComponents<T>()).FirstOrDefault();
+			// On a placeholder, a component that the tree doesn't hold is added, as GetComponent<T> does.
+			return found != null || !_placeholder || GetComponentsInChildren<T>(true).Length > 0 ? found : (T)(object)Placeholder(typeof(T));
+		}
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => Tree(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive) => Tree(includeInactive).SelectMany(g => g.Live.Where(t.IsInstanceOfType)).ToArray();
