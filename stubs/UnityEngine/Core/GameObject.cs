@@ -88,8 +88,8 @@ namespace UnityEngine
 		IEnumerable<Component> Live => _components.Where(c => c);
 		public T GetComponent<T>() { foreach (Component c in _components) if (c is T t && c) return t; return (T)(object)Placeholder(typeof(T)); }
 		public Component GetComponent(Type type) => Live.FirstOrDefault(type.IsInstanceOfType) ?? Placeholder(type);
-		// A placeholder prefab (Resources.Load of a prefab that isn't shipped) and its clones stand in for the missing
-		// prefab's components: the first request for one adds it, with blank references (see Blank).
+		// A placeholder prefab (Resources.Load of a prefab that isn't shipped, a bundle's asset) and its clones stand in for
+		// the missing prefab's components: the first request for one adds it, with blank references (see Blank).
 		Component Placeholder(Type type) => _placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, 2) : null;
 
 		// What Unity's loader gives a game component whose prefab isn't written: its serialized references hold blank

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AssetBundle (Unity is not on this machine): a bundle file that exists loads, but holds no asset the stand-ins can build.
+// Stand-in for Unity's AssetBundle (Unity is not on this machine): a bundle file that exists loads, and each asset asked of it is a blank placeholder (art is not shipped).
 using System;
 using System.Collections.Generic;
 using System.IO;
