@@ -116,10 +116,9 @@ namespace UnityEngine
 		}
 		static Component Held(Component owner, Type type)
 		{
-			if (!typeof(Component).IsAssignableFrom(type)) return null;
 			for (Transform t = owner.transform; t != null; t = t._parent)
 				foreach (Component c in t._gameObject.Live)
-					if (c != owner && type.IsInstanceOfType(c)) return c;
+					if (c != owner && c.GetType() == type) return c;
 			return null;
 		}
 		public Component GetComponent(string type) => Live.FirstOrDefault(c => c.GetType().Name == type);
