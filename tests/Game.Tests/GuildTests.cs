@@ -55,12 +55,12 @@ public class GuildTests : ServerTestBase
 		Reply("GuildSearch", WithMember("GuildRecommandList", new[] { "G200", "Wolves", "boss", "3", "1", "1", "1", "2", "3", "", "5", "30", "40" }));
 		Reply("GuildJoinDirect", WithMember("GuildInfoList", GuildRow("G200", 3)));
 		GuildRecommend screen = Open<GuildRecommend>();
-		Pump(() => screen._table.GetComponentInChildren<GuildRecommendModel>() != null);
+		Pump(() => screen._table.GetComponentsInChildren<GuildRecommendModel>().FirstOrDefault() != null);
 
 		// The search's one row takes the list's place.
 		screen.OnClickSearchGuild("Wolves");
-		Pump(() => screen._table.GetComponentInChildren<GuildRecommendModel>()._name.text == "Wolves");
-		screen._table.GetComponentInChildren<GuildRecommendModel>().OnClickJoin();
+		Pump(() => screen._table.GetComponentsInChildren<GuildRecommendModel>().FirstOrDefault()._name.text == "Wolves");
+		screen._table.GetComponentsInChildren<GuildRecommendModel>().FirstOrDefault().OnClickJoin();
 		Pump(() => QueryData._Guild.HaveGuild());
 
 		Assert.Equal("Wolves", (string)Sent("GuildSearch")["guild_name"]);
@@ -75,9 +75,9 @@ public class GuildTests : ServerTestBase
 		Reply("GuildRecommendList", WithMember("GuildInviteListForUser", new[] { "9", "G300", "Owls", "boss", "2", "1", "0", "1", "2", "3", "", "5", "30", "40", "2024-01-01" }));
 		Reply("GuildJoinInviteAccept", WithMember("GuildInfoList", GuildRow("G300", 2)));
 		GuildInvite screen = Open<GuildInvite>();
-		Pump(() => screen._table.GetComponentInChildren<GulidInviteModel>() != null);
+		Pump(() => screen._table.GetComponentsInChildren<GulidInviteModel>().FirstOrDefault() != null);
 
-		screen._table.GetComponentInChildren<GulidInviteModel>().OnClickInviteAccept();
+		screen._table.GetComponentsInChildren<GulidInviteModel>().FirstOrDefault().OnClickInviteAccept();
 		Pump(() => QueryData._Guild.HaveGuild());
 
 		Assert.Equal(9, (int)Sent("GuildJoinInviteAccept")["invite_idx"]);
