@@ -28,6 +28,57 @@ public sealed partial class Player
 				_tabLockMark = Part(c, "lockMark").gameObject, _input = (UIInput)Part(c, "input", typeof(UIInput)), _tabOffset = Part(c, "offset").gameObject,
 				_tabLock = (Collider2D)Part(c, "lock", typeof(BoxCollider2D)), _scrollView = (UIScrollView)Part(c, "scrollView", typeof(UIScrollView)),
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
+		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
+		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
+		// The stage info screen: the on/off objects of its three hero slots and the element mark.
+		{ typeof(UIPopStageInfo), c =>
+			{
+				UIPopStageInfo info = (UIPopStageInfo)c;
+				info._OnObjects = Parts(c, new[] { "on1", "on2", "on3" }).ToArray();
+				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
+				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
+			} },
+		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
+		{ typeof(UI_LoadingBattle), c =>
+			{
+				((UI_LoadingBattle)c)._lblBattle = new[] { "heroName", "heroInfo", "skillName", "skillInfo" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				((UI_LoadingBattle)c)._sprBattle = new[] { "heroType", "heroIllust", "skillIcon" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
+			} },
+		// The battle camera's layer cameras, the main layer (01, the scene's main camera) first.
+		{ typeof(CameraDirecter), c =>
+			{
+				List<BLCamera> cameras = new[] { "01", "00", "02", "03" }.Select(n => (BLCamera)Part(c, "Camera" + n, typeof(BLCamera))).ToList();
+				cameras[0].GetComponent<Camera>().tag = "MainCamera";
+				Field(typeof(CameraDirecter), "_listLayerCamera").SetValue(c, cameras);
+			} },
+		// The unit prefab (ingame_common/Unit): the graphic socket that the unit's sprite goes under.
+		{ typeof(UnitPlayer), c => Part(c, "graphic") },
+		// The PVEBattle scene's HUD: the battle info and the battle control.
+		{ typeof(BattleScene), c =>
+			{
+				Part(c, "UIBattleInfoPve", typeof(UIBattleInfoPve));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
+			} },
+		// The battle control's three skill buttons, slots 1 to 3.
+		{ typeof(UIBattleControl), c => ((UIBattleControl)c)._skillBtns = new[] { eSkillSlot.slot01, eSkillSlot.slot02, eSkillSlot.slot03 }
+			.Select(slot => { SkillButton button = (SkillButton)Part(c, slot.ToString(), typeof(SkillButton)); button._uiPlaceSlot = slot; return button; }).ToList() },
+		// The result screen's hero rows, one a team slot: face, level-up mark, experience label and slider.
+		{ typeof(UIPopBattleResult), c =>
+			{
+				UIPopBattleResult result = (UIPopBattleResult)c;
+				string[] rows = { "hero1", "hero2", "hero3" };
+				result._unitFaceInfo = rows.Select(n => (UIDataModel.UnitIconModelBase)Part(c, n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+				result._isLvUp = Parts(c, rows.Select(n => n + "LvUp")).ToList();
+				result._unitExpLabel = rows.Select(n => (UITweenScore)Part(c, n + "Exp", typeof(UITweenScore))).ToList();
+				result._unitExpSlider = rows.Select(n => (UITweenSliderGague)Part(c, n + "ExpSlider", typeof(UITweenSliderGague))).ToList();
+			} },
+		// The hero select popup's three team slots, and its grid's row prefab (a hero row, kept inactive as a prefab is).
+		{ typeof(UIPopSeleHeroComponent), c =>
+			{
+				((UIPopSeleHeroComponent)c)._slotModelList = new[] { "slot1", "slot2", "slot3" }.Select(n => (UIHeroSlotModel)Part(c, n, typeof(UIHeroSlotModel))).ToList();
+				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
+				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

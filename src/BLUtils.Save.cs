@@ -20,7 +20,7 @@ public static partial class BLUtils
 	/// 저장된 값이 없으면 null
 	public static string LoadUserDataAllPlayer(string key)
 	{
-		return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetString(key) : null;
+		return PlayerPrefs.GetString(key, null);
 	}
 
 	private static string GetIndependenceKey(string key)

@@ -33,7 +33,10 @@ namespace GameServer
 				{
 					// The event comes back to the sender with its data and "s":1 (done), as the chat server answers.
 					var items = JsonNode.Parse(text.Substring(2)).AsArray();
-					if (items.Count > 1 && items[1] is JsonObject data)
+					// channel_list is answered with its text: one channel, empty ({"list":[user count of each channel]}).
+					if ((string)items[0] == "channel_list")
+						items = new JsonArray("channel_list", "{\"list\":[0]}");
+					else if (items.Count > 1 && items[1] is JsonObject data)
 						data["s"] = 1;
 					await Send(ws, "42" + items.ToJsonString());
 				}

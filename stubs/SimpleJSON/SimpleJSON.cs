@@ -53,14 +53,12 @@ namespace SimpleJSON
 			return sb.ToString();
 		}
 
-		/// <summary>Parses JSON text; numbers, true/false/null are kept as their text. Malformed text throws.</summary>
+		/// <summary>Parses JSON text; numbers, true/false/null are kept as their text. Malformed text throws; text after the
+		/// value (the zero padding of a decrypted file) is ignored, as the library does.</summary>
 		public static JSONNode Parse (string aJSON)
 		{
 			int i = 0;
-			JSONNode node = ParseValue(aJSON, ref i);
-			SkipSpace(aJSON, ref i);
-			if (i != aJSON.Length) throw new System.Exception("JSON Parse: unexpected text at " + i);
-			return node;
+			return ParseValue(aJSON, ref i);
 		}
 
 		static void SkipSpace (string s, ref int i)
