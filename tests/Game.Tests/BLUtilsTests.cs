@@ -66,14 +66,12 @@ public class BLUtilsTests
 	public void ContentOpensAtItsTeamLevel_AndARowWithoutALevelNeverOpens()
 	{
 		// The TeamLevel_Open_Contents table, as the game names and loads it.
-		new TableTests();
 		var rows = new Model.TeamLevel_Open_ContentsList { DataList = new List<Model.TeamLevel_Open_Contents>
 		{
 			new Model.TeamLevel_Open_Contents { Open_Team_Level = 10, Battle_Mode_Type_Idx = (int)eBattleModeType.Survival_Main },
 			new Model.TeamLevel_Open_Contents { Open_Team_Level = 0, Battle_Mode_Type_Idx = (int)eBattleModeType.Undermaze_Main },
 		} };
-		string file = Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName("TeamLevel_Open_Contents.bin", BLUtils.GetBLBaseCryptKey()));
-		File.WriteAllBytes(file, ZeroFormatter.ZeroFormatterSerializer.Serialize(rows));
+		string file = TableTests.WriteTable("TeamLevel_Open_Contents", rows);
 		GameData._Instance.ClearAllTable();
 		GameData._Instance.LoadTable("TeamLevelOpenContents");
 		QueryData._HeroInfo._MemberInfo = new PacketModel.MemberInfo { level = 9 };

@@ -25,37 +25,37 @@ public class BattleTests : IDisposable
 			Directory.CreateDirectory(Path.GetDirectoryName(keyFile));
 			File.WriteAllText(keyFile, "0123456789abcdef0123456789abcdef");
 		}
-		Write("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> {
+		TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> {
 			new Model.Balance_Table { ValueKey = DataForm.Balance.Damage_Formula_Def_Constant, Value = 5, CF_Text = "" },
 			new Model.Balance_Table { ValueKey = DataForm.Balance.Damage_Formula_Resist_Constant, Value = 5, CF_Text = "" } } });
-		Write("Element_Formula", new Model.Element_FormulaList { DataList = new List<Model.Element_Formula>() });
-		Write("Hero_Synastry", new Model.Hero_SynastryList { DataList = new List<Model.Hero_Synastry>() });
-		Write("Hero_StarGrade_Base", new Model.Hero_StarGrade_BaseList { DataList = new List<Model.Hero_StarGrade_Base> {
+		TableTests.WriteTable("Element_Formula", new Model.Element_FormulaList { DataList = new List<Model.Element_Formula>() });
+		TableTests.WriteTable("Hero_Synastry", new Model.Hero_SynastryList { DataList = new List<Model.Hero_Synastry>() });
+		TableTests.WriteTable("Hero_StarGrade_Base", new Model.Hero_StarGrade_BaseList { DataList = new List<Model.Hero_StarGrade_Base> {
 			new Model.Hero_StarGrade_Base { Idx = 1, Tier_Idx = 1, Star = 1, Nor_Str = 2, Nor_Con = 1.5f, Nor_Dex = 1, Nor_Int = 1, Power_Rate_Value = 1 } } });
-		Write("Hero_Grade_Promotion", new Model.Hero_Grade_PromotionList { DataList = new List<Model.Hero_Grade_Promotion> {
+		TableTests.WriteTable("Hero_Grade_Promotion", new Model.Hero_Grade_PromotionList { DataList = new List<Model.Hero_Grade_Promotion> {
 			new Model.Hero_Grade_Promotion { Hero_Grade_Idx = (int)ePromotion.Lower, Hero_Garde_Text = "0", MaxHp = 1.5f, P_Atk = 1.2f } } });
-		Write("Hero_Base_Stats", new Model.Hero_Base_StatsList { DataList = new List<Model.Hero_Base_Stats> {
+		TableTests.WriteTable("Hero_Base_Stats", new Model.Hero_Base_StatsList { DataList = new List<Model.Hero_Base_Stats> {
 			new Model.Hero_Base_Stats { Hero_Idx = (int)Hero, Hero_Tier = 1, GrowStr = 1, GrowCon = 2, AtkSpeed = 1, MoveSpeed = 5 } } });
-		Write("Hero_Stats_Formula", new Model.Hero_Stats_FormulaList { DataList = new List<Model.Hero_Stats_Formula> {
+		TableTests.WriteTable("Hero_Stats_Formula", new Model.Hero_Stats_FormulaList { DataList = new List<Model.Hero_Stats_Formula> {
 			new Model.Hero_Stats_Formula { Hero_Idx = (int)Hero, Stats_Idx = (int)eProperty.MaxHp, Stat_Idx = (int)eMainStat.Con, Multi = 10, Plus = 100, Percent = 1 },
 			new Model.Hero_Stats_Formula { Hero_Idx = (int)Hero, Stats_Idx = (int)eProperty.P_Atk, Stat_Idx = (int)eMainStat.Str, Multi = 3, Devide = 2, Percent = 1 } } });
-		Write("Pvp_TeamMatch_Abilityup", new Model.Pvp_TeamMatch_AbilityupList { DataList = new List<Model.Pvp_TeamMatch_Abilityup> {
+		TableTests.WriteTable("Pvp_TeamMatch_Abilityup", new Model.Pvp_TeamMatch_AbilityupList { DataList = new List<Model.Pvp_TeamMatch_Abilityup> {
 			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Attack },
 			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Defence } } });
-		Write("Action_Type", new Model.Action_TypeList { DataList = new List<Model.Action_Type> {
+		TableTests.WriteTable("Action_Type", new Model.Action_TypeList { DataList = new List<Model.Action_Type> {
 			new Model.Action_Type { Action_Type_Idx = (int)eActionType.p_atk, Buff_StatusProperty1_Idx = (int)eProperty.P_Atk, Buff_StatusProperty2_Idx = (int)eProperty.none, Buff_StatusProperty3_Idx = (int)eProperty.none },
 			new Model.Action_Type { Action_Type_Idx = (int)eActionType.p_def, Buff_StatusProperty1_Idx = (int)eProperty.P_Def, Buff_StatusProperty2_Idx = (int)eProperty.none, Buff_StatusProperty3_Idx = (int)eProperty.none } } });
 		// +50% physical attack on oneself for 1 s; -20 physical defence on an enemy for 1 s.
-		Write("Buff_Base", new Model.Buff_BaseList { DataList = new List<Model.Buff_Base> {
+		TableTests.WriteTable("Buff_Base", new Model.Buff_BaseList { DataList = new List<Model.Buff_Base> {
 			new Model.Buff_Base { Buff_Idx = PAtkUpBuff, Buff_Type = "buff", Buff_Target_Idx = (int)eTarget.me, Action_Type_Idx = (int)eActionType.p_atk, Buff_Val = 50, Buff_Val_Calculating_Type_Idx = (int)eMathType.per, Buff_DurationTime = 1 },
 			new Model.Buff_Base { Buff_Idx = PDefDownDebuff, Buff_Type = "debuff", Buff_Target_Idx = (int)eTarget.enemy, Action_Type_Idx = (int)eActionType.p_def, Buff_Val = 20, Buff_Val_Calculating_Type_Idx = (int)eMathType.minus, Buff_DurationTime = 1 } } });
 		// One optimisation row (flag 0) so every quality level has its flags; all off, so no effects are spawned.
-		Write("Option_Table", new Model.Option_TableList { DataList = new List<Model.Option_Table> { new Model.Option_Table { Idx = 0 } } });
-		Write("Stage_Base_Info", new Model.Stage_Base_InfoList { DataList = new List<Model.Stage_Base_Info>() });
-		Write("Hero_A_Skill_Base", new Model.Hero_A_Skill_BaseList { DataList = new List<Model.Hero_A_Skill_Base>() });
-		Write("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base>() });
+		TableTests.WriteTable("Option_Table", new Model.Option_TableList { DataList = new List<Model.Option_Table> { new Model.Option_Table { Idx = 0 } } });
+		TableTests.WriteTable("Stage_Base_Info", new Model.Stage_Base_InfoList { DataList = new List<Model.Stage_Base_Info>() });
+		TableTests.WriteTable("Hero_A_Skill_Base", new Model.Hero_A_Skill_BaseList { DataList = new List<Model.Hero_A_Skill_Base>() });
+		TableTests.WriteTable("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base>() });
 		// The orc's normal attack: physical, +20 attack on its own, and the defence debuff on the one it hits.
-		Write("Monster_A_Skill_Base", new Model.Monster_A_Skill_BaseList { DataList = new List<Model.Monster_A_Skill_Base> {
+		TableTests.WriteTable("Monster_A_Skill_Base", new Model.Monster_A_Skill_BaseList { DataList = new List<Model.Monster_A_Skill_Base> {
 			new Model.Monster_A_Skill_Base { Monster_A_Skill_Idx = 1001, Monster_Idx = (int)Orc, Atk_Type_Idx = (int)eAtkType.normal, Skill_Slot_Num = (int)eSkillSlot.slot01,
 				Target_Type_Idx = (int)eTarget.enemy, A_Skill_Type_Idx_1 = (int)eSkillEffectiveType.p_atk, A_Skill_Val_1 = 20, A_Skill_Val_Type_Idx_1 = (int)eMathType.plus,
 				A_Skill_Buff_Type_Idx_1 = PDefDownDebuff, A_Skill_Buff_Level_Base_1 = 1, Shot_Eff = "", Attack_Eff_Resource = "", Monster_Skill_Animation = "", Hit_Ani = "", Attack_Event_Resource = "" } } });
@@ -69,15 +69,10 @@ public class BattleTests : IDisposable
 		_units.ForEach(UnityEngine.Object.DestroyImmediate);
 	}
 
-	static void Write<T>(string name, T list)
-	{
-		File.WriteAllBytes(Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(name + ".bin", BLUtils.GetBLBaseCryptKey())), ZeroFormatterSerializer.Serialize(list));
-	}
-
 	// Monster rows differ from test to test; every other table is the constructor's.
 	static void LoadTables(params Model.Monster_Base_Stats[] monsters)
 	{
-		Write("Monster_Base_Stats", new Model.Monster_Base_StatsList { DataList = new List<Model.Monster_Base_Stats>(monsters) });
+		TableTests.WriteTable("Monster_Base_Stats", new Model.Monster_Base_StatsList { DataList = new List<Model.Monster_Base_Stats>(monsters) });
 		GameData._Instance.ClearAllTable();
 		foreach (string name in new[] { "Balance", "Element_Formula", "HeroSynastry", "StarGrade", "Promotion", "Stats", "HeroStatsFormula",
 			"PvpTeamMatchAbilityup", "ActionType", "Buff", "PassiveSkill", "ActiveSkill", "OptionTable", "StageInfo" })
@@ -179,9 +174,9 @@ public class BattleTests : IDisposable
 	public void Skill_ThePassiveThatRaisesASkillRaisesItsShownValueWhenAsked()
 	{
 		// The hero's skill 5101 hits for 100; its always-on passive 5001 raises that skill's value by 50 %.
-		Write("Hero_A_Skill_Base", new Model.Hero_A_Skill_BaseList { DataList = new List<Model.Hero_A_Skill_Base> { new Model.Hero_A_Skill_Base
+		TableTests.WriteTable("Hero_A_Skill_Base", new Model.Hero_A_Skill_BaseList { DataList = new List<Model.Hero_A_Skill_Base> { new Model.Hero_A_Skill_Base
 			{ Hero_ASkill_Idx = 5101, Hero_Idx = (int)Hero, A_Skill_Type_Idx_1 = (int)eSkillEffectiveType.p_atk, A_Skill_Val_1 = 100 } } });
-		Write("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base> { new Model.Hero_P_Skill_Base
+		TableTests.WriteTable("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base> { new Model.Hero_P_Skill_Base
 			{ Hero_PSkill_Idx = 5001, Hero_Idx = (int)Hero, P_Skill_Active_Type_Idx = (int)DataForm.ePassiveSkillRunTerm.always, P_Skill_Type_Idx_1 = (int)eActionType.skill_idx,
 			  P_Skill_Idx_1 = 5101, P_Skill_Eff_Idx_1 = (int)ePassiveSkillEffType.skill_value, P_Skill_Val_1 = 50, P_Skill_Val_Type_Idx_1 = (int)eMathType.per } } });
 		LoadTables();
@@ -251,7 +246,7 @@ public class BattleTests : IDisposable
 	public void States_EachHitOfAThreeHitComboChangesToARegisteredState()
 	{
 		// Two normal attacks with a follow-up make three hits.
-		Write("Monster_A_Skill_Base", new Model.Monster_A_Skill_BaseList { DataList = new List<Model.Monster_A_Skill_Base> {
+		TableTests.WriteTable("Monster_A_Skill_Base", new Model.Monster_A_Skill_BaseList { DataList = new List<Model.Monster_A_Skill_Base> {
 			new Model.Monster_A_Skill_Base { Monster_A_Skill_Idx = 1, Monster_Idx = (int)Orc, Atk_Type_Idx = (int)eAtkType.normal, Monster_A_Skill_Next_Idx = 2 },
 			new Model.Monster_A_Skill_Base { Monster_A_Skill_Idx = 2, Monster_Idx = (int)Orc, Atk_Type_Idx = (int)eAtkType.normal, Monster_A_Skill_Next_Idx = 3 } } });
 		LoadTables(Monster(Orc));

@@ -46,8 +46,7 @@ public class HeroTests : ServerTestBase
 	// Hands rows to the game as its table file (ZeroFormatter bytes under the encrypted name) and loads the table.
 	static void LoadTable<TList>(string table, string file, TList rows)
 	{
-		new TableTests();
-		File.WriteAllBytes(Path.Combine(BLUtils.GetGameDataSavePath(), BLCrypto.EncryptAESFileName(file + ".bin", BLUtils.GetBLBaseCryptKey())), ZeroFormatter.ZeroFormatterSerializer.Serialize(rows));
+		TableTests.WriteTable(file, rows);
 		GameData._Instance.LoadTable(table);
 	}
 
