@@ -56,8 +56,8 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-		public Component AddComponent(Type type) => AddComponent(type, 0);
-		internal Component AddComponent(Type type, int blankDepth)
+		public Component AddComponent(Type type) => AddComponent(type, false);
+		internal Component AddComponent(Type type, bool blank)
 		{
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
 				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
@@ -70,7 +70,7 @@ namespace UnityEngine
 			_components.Add(c);
 			Action<Component> content = null;
 			bool given = _placeholder && PrefabContent.TryGetValue(type, out content);
-			if (blankDepth > 0 || given) Blank(c, given ? 2 : blankDepth);
+			if (blank || given) Blank(c);
 			if (given) content(c);
 			if (c is MonoBehaviour mb)
 			{
@@ -90,19 +90,19 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => Live.FirstOrDefault(type.IsInstanceOfType) ?? Placeholder(type);
 		// A placeholder prefab (Resources.Load of a prefab that isn't shipped, a bundle's asset) and its clones stand in for
 		// the missing prefab's components: the first request for one adds it, with blank references (see Blank).
-		Component Placeholder(Type type) => _placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, 2) : null;
+		Component Placeholder(Type type) => _placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type, true) : null;
 
 		// What Unity's loader gives a game component whose prefab isn't written: its serialized references hold blank
-		// placeholder objects (the game's own behaviours among them filled in turn, to a depth), or the component of that
+		// placeholder objects (the game's own behaviours among them filled in turn, at any depth), or the component of that
 		// type which the owner's object or a parent already holds; its serialized lists and arrays are empty; other values
-		// stay default.
-		static void Blank(Component owner, int depth)
+		// and the [HideInInspector] fields, which no prefab sets, stay as the code leaves them.
+		static void Blank(Component owner)
 		{
 			for (Type t = owner.GetType(); t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					Type ft = f.FieldType;
-					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(owner) != null) continue;
+					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || f.GetValue(owner) != null) continue;
 					if (ft.IsArray) f.SetValue(owner, Array.CreateInstance(ft.GetElementType(), 0));
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(owner, Activator.CreateInstance(ft));
 					else if (ft != typeof(Transform) && Held(owner, ft) is Component held) f.SetValue(owner, held);
@@ -110,7 +110,7 @@ namespace UnityEngine
 					{
 						GameObject child = new GameObject(f.Name) { _placeholder = true };
 						child._transform.SetParent(owner.transform, false);
-						f.SetValue(owner, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child._transform : (object)child.AddComponent(ft, depth - 1));
+						f.SetValue(owner, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child._transform : (object)child.AddComponent(ft, true));
 					}
 				}
 		}
