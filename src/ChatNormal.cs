@@ -1543,7 +1543,7 @@ public class ChatNormal : UIButtonController
 		if (null == data) return;
 		if (!data.ContainsKey("a")) return;
 		// Item notices about this player's own auth index are skipped.
-		if (data["a"].Equals(QueryData._HeroInfo.GetAuthIdx())) return;
+		if (Convert.ToInt64(data["a"]) == QueryData._HeroInfo.GetAuthIdx()) return;
 
 		ChatData chat = new ChatData(eChatMessageType.Hero_Notice, eChatTabType.System, CheckMessageColor(eChatMessageType.Hero_Notice), false);
 		chat.SetUp(data);
