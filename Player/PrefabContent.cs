@@ -79,6 +79,42 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The options popup's areas in eUserInfoTabType order, each with its screen and inactive until shown, and a tab (toggle) for each.
+		{ typeof(UI_Pop_GameOption), c =>
+			{
+				string[] tabs = Enum.GetNames(typeof(eUserInfoTabType));
+				((UI_Pop_GameOption)c)._objArea = tabs.Select(n => Part(c, n, typeof(UI_Pop_GameOption).Assembly.GetType("ui_pop_" + n)).gameObject).ToArray();
+				foreach (GameObject area in ((UI_Pop_GameOption)c)._objArea)
+					area.SetActive(false);
+				((UI_Pop_GameOption)c)._objTab = tabs.Select(n => Part(c, n + "Tab", typeof(UIToggle)).gameObject).ToArray();
+			} },
+		// My info: a label for each ePlayerInfo, five stars, and the rank grid's row prefab (kept inactive as a prefab is).
+		{ typeof(ui_pop_myinfo), c =>
+			{
+				((ui_pop_myinfo)c)._lblInfo = Enum.GetNames(typeof(ePlayerInfo)).Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				((ui_pop_myinfo)c)._starList = Parts(c, new[] { "star1", "star2", "star3", "star4", "star5" }).ToArray();
+				((ui_pop_myinfo)c)._rankGrid.itemPrefab = Part(c, "rankRow", typeof(UIDataModel.AnotherUserRankInfoListObject)).transform;
+				((ui_pop_myinfo)c)._rankGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A rank row: the icon of each match mode, in the order of its mode names.
+		{ typeof(UIDataModel.AnotherUserRankInfoListObject), c => ((UIDataModel.AnotherUserRankInfoListObject)c)._matchIcon =
+			Parts(c, new[] { "deathMatchIcon", "expertIcon", "leagueIcon", "tagMatchIcon" }).ToList() },
+		// The server list: its one tab and its grid's row prefab, a channel row (kept inactive as a prefab is).
+		{ typeof(UIPopServerChannel), c =>
+			{
+				((UIPopServerChannel)c)._tabList = new[] { (UIChannelTab)Part(c, "tab", typeof(UIChannelTab)) };
+				((UIPopServerChannel)c)._baseGrid.itemPrefab = Part(c, "channelRow", typeof(UIChannelObject)).transform;
+				((UIPopServerChannel)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The simple hero select popup's grid row prefab, a hero row (kept inactive as a prefab is).
+		{ typeof(UIPopSimpleHeroSelectComponent), c =>
+			{
+				((UIPopSimpleHeroSelectComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UISimpleHeroSelectItem)).transform;
+				((UIPopSimpleHeroSelectComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A simple hero select row: the mark of each of the three team slots.
+		{ typeof(UIDataModel.UISimpleHeroSelectItem), c => ((UIDataModel.UISimpleHeroSelectItem)c)._slotListImg =
+			new[] { "slot1", "slot2", "slot3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
