@@ -115,6 +115,34 @@ public sealed partial class Player
 		// A simple hero select row: the mark of each of the three team slots.
 		{ typeof(UIDataModel.UISimpleHeroSelectItem), c => ((UIDataModel.UISimpleHeroSelectItem)c)._slotListImg =
 			new[] { "slot1", "slot2", "slot3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
+		// The friend popup: a tab object for each eFriendInfoType but None, in that order, the two marks (friendship points to
+		// collect, requests waiting) and its grid's row prefab, a friend row (kept inactive as a prefab is).
+		{ typeof(UIPopFriend), c =>
+			{
+				((UIPopFriend)c)._tabObjects = Parts(c, new[] { "friendTab", "requestTab", "recommendTab" }).ToList();
+				((UIPopFriend)c)._notiObjs = Parts(c, new[] { "receiveEnergyNoti", "requestNoti" }).ToList();
+				((UIPopFriend)c)._friendGrid.itemPrefab = Part(c, "friendRow", typeof(UIDataModel.FriendInfoListItem)).transform;
+				((UIPopFriend)c)._friendGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A friend row: the three states of the point sent and of the point received, a status mark for each eLastLoginTime
+		// (friend and request layouts) and the online and offline marks.
+		{ typeof(UIDataModel.FriendInfoListItem), c =>
+			{
+				UIDataModel.FriendInfoListItem row = (UIDataModel.FriendInfoListItem)c;
+				row._sendEnergyStatus = Parts(c, new[] { "send0", "send1", "send2" }).ToList();
+				row._receiveEnergyStatus = Parts(c, new[] { "receive0", "receive1", "receive2" }).ToList();
+				string[] logins = Enum.GetNames(typeof(eLastLoginTime)).Where(n => n != "Max").ToArray();
+				row._friendLoginStatusObj = Parts(c, logins.Select(n => "friend" + n)).ToList();
+				row._friendWaitLoginStatusObj = Parts(c, logins.Select(n => "wait" + n)).ToList();
+				row._friendConnectionStatusObj = Parts(c, new[] { "online", "offline" }).ToList();
+			} },
+		// Another player's profile: five stars and the rank grid's row prefab (kept inactive as a prefab is).
+		{ typeof(UIPopSimpleFriendInfo), c =>
+			{
+				((UIPopSimpleFriendInfo)c)._starList = Parts(c, new[] { "star1", "star2", "star3", "star4", "star5" }).ToArray();
+				((UIPopSimpleFriendInfo)c)._rankGrid.itemPrefab = Part(c, "rankRow", typeof(UIDataModel.AnotherUserRankInfoListObject)).transform;
+				((UIPopSimpleFriendInfo)c)._rankGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
