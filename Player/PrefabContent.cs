@@ -79,6 +79,23 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The item dialogues (Dialogue_Item, Dialogue_StoreItem): their yes, no and confirm buttons.
+		{ typeof(UIPopupControlItem), c => ((UIPopupControlItem)c)._btnObjectList = Parts(c, new[] { "Btn_Yes", "Btn_No", "Btn_Confirm" }).ToList() },
+		// The reward popup's panels, each the concrete reward part of its kind (the guild center's is a notice panel).
+		{ typeof(UIPopRewardGet), c =>
+			{
+				UIPopRewardGet reward = (UIPopRewardGet)c;
+				reward._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem));
+				reward._rewardStat = (UIRewardBase)Part(c, "rewardStat", typeof(UIRewardStat));
+				reward._rewardSkill = (UIRewardBase)Part(c, "rewardSkill", typeof(UIRewardSkill));
+				reward._rewardNotice = (UIRewardBase)Part(c, "rewardNotice", typeof(UIRewardNotice));
+				reward._rewardHeroStamp = (UIRewardBase)Part(c, "rewardHeroStamp", typeof(UIRewardHeroStamp));
+				reward._rewardGuildCenter = (UIRewardBase)Part(c, "rewardGuildCenter", typeof(UIRewardNotice));
+			} },
+		// The PVP weekly reward panel's reward part: an item reward.
+		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
+		// The floating message box's label template (baseLabel) holds its "Label".
+		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
