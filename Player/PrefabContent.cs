@@ -98,6 +98,14 @@ public sealed partial class Player
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
 	};
 
+	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
+	/// the path stops without it.</summary>
+	public static readonly Dictionary<string, Type> PrefabComponents = new Dictionary<string, Type>
+	{
+		// The title's server cheat popup (TitleManager.BtnServerCheat).
+		{ "DevUI/ServerCheatPop", typeof(DevCheatServerPop) },
+	};
+
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
 	// with blank references.
 	static Component Part(Component owner, string name, Type type = null)

@@ -23,6 +23,9 @@ namespace UnityEngine
 		static readonly Dictionary<string, TextAsset> _loaded = new Dictionary<string, TextAsset>();
 		static readonly Dictionary<string, GameObject> _placeholders = new Dictionary<string, GameObject>();
 		static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
+		/// <summary>The component that a prefab path holds where no line of the code asks for it (the Player gives them): its
+		/// placeholder comes with it.</summary>
+		public static readonly Dictionary<string, Type> PrefabComponents = new Dictionary<string, Type>();
 
 		static TextAsset LoadFile(string file)
 		{
@@ -54,6 +57,7 @@ namespace UnityEngine
 				{
 					_placeholders[path] = prefab = new GameObject(name) { _isAsset = true, _dontDestroy = true, _placeholder = true };
 					Debug.Log("Resources.Load(\"" + path + "\"): not shipped; a blank placeholder stands in");
+					if (PrefabComponents.TryGetValue(path, out Type held)) prefab.GetComponent(held);
 				}
 				return prefab;
 			}
