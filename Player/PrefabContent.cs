@@ -79,6 +79,22 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The guild lobby's floating menu: its four event buttons.
+		{ typeof(GuildFloatingMenu), c => ((GuildFloatingMenu)c)._buttonList = new[] { eGuildLobbyEventType.Banquet, eGuildLobbyEventType.PositionBnous,
+			eGuildLobbyEventType.BnousContest, eGuildLobbyEventType.EventBase }.Select(t => { GuildFloatingMenuButton button = (GuildFloatingMenuButton)Part(c, t.ToString(),
+			typeof(GuildFloatingMenuButton)); button._eventType = t; return button; }).ToList() },
+		// The banquet popup: its open/closed info and its three reward buttons (claimable, not yet, claimed).
+		{ typeof(GuildEventBanquet), c =>
+			{
+				((GuildEventBanquet)c)._openInfoObj = Parts(c, new[] { "open", "closed" }).ToArray();
+				((GuildEventBanquet)c)._rewardButton = Parts(c, new[] { "reward", "notYet", "rewarded" }).ToArray();
+			} },
+		// The position bonus popup: its three reward buttons (claimable, no rank, claimed) and four item slots.
+		{ typeof(GuildEventPosition), c =>
+			{
+				((GuildEventPosition)c)._rewardButton = Parts(c, new[] { "reward", "noRank", "rewarded" }).ToArray();
+				((GuildEventPosition)c)._itemInfo = new[] { "item1", "item2", "item3", "item4" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
