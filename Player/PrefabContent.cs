@@ -95,6 +95,23 @@ public sealed partial class Player
 				((GuildEventPosition)c)._rewardButton = Parts(c, new[] { "reward", "noRank", "rewarded" }).ToArray();
 				((GuildEventPosition)c)._itemInfo = new[] { "item1", "item2", "item3", "item4" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToArray();
 			} },
+		// The guild bonus popup's three tabs: open bonuses, payment and scramble.
+		{ typeof(GuildBonus), c => ((GuildBonus)c)._subTab = new[] { eGuildBnousTab.GuildBonusOpen, eGuildBnousTab.GuildBonusPayment, eGuildBnousTab.GuildBonusScramble }
+			.Select(t => { GuildBonusTabBase tab = (GuildBonusTabBase)Part(c, t.ToString(), t == eGuildBnousTab.GuildBonusOpen ? typeof(GuildBonusTab)
+				: t == eGuildBnousTab.GuildBonusPayment ? typeof(GuildBonusTabGet) : typeof(GuildBonusTabScramble)); tab._tabType = t;
+				return new GuildBonus.TabModel { _tabType = t, _tabObject = tab }; }).ToList() },
+		// The open bonus tab: a row for the gold, gem and jackpot bonuses.
+		{ typeof(GuildBonusTab), c => ((GuildBonusTab)c)._modelList = new[] { eGuildBnousType.Gold, eGuildBnousType.Jam, eGuildBnousType.Jackpot }
+			.Select(t => { GuildBnousModel model = (GuildBnousModel)Part(c, t.ToString(), typeof(GuildBnousModel)); model._modelType = t; return model; }).ToList() },
+		// The payment tab: a package button for gold, gems and hero pieces.
+		{ typeof(GuildBonusTabGet), c => ((GuildBonusTabGet)c)._modelList = new[] { eGuildBnousGiveType.Gold, eGuildBnousGiveType.Jam, eGuildBnousGiveType.HeroPiece }
+			.Select(t => { GuildBnousGiveModel model = (GuildBnousGiveModel)Part(c, t.ToString(), typeof(GuildBnousGiveModel)); model._type = t; return model; }).ToList() },
+		// The scramble tab's grid row (kept inactive as a prefab is).
+		{ typeof(GuildBonusTabScramble), c =>
+			{
+				((GuildBonusTabScramble)c)._grid.itemPrefab = Part(c, "scrambleRow", typeof(GuildBnousScrambleModel)).transform;
+				((GuildBonusTabScramble)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
