@@ -112,6 +112,40 @@ public sealed partial class Player
 				((GuildBonusTabScramble)c)._grid.itemPrefab = Part(c, "scrambleRow", typeof(GuildBnousScrambleModel)).transform;
 				((GuildBonusTabScramble)c)._grid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The management popup's four tabs, each with the permissions that show it (the admin tab: any of its buttons').
+		{ typeof(GuildMgt), c => ((GuildMgt)c)._guildTabList = new[] { eGuildMgtTab.Info, eGuildMgtTab.Member, eGuildMgtTab.Admin, eGuildMgtTab.Diary }.Select(t =>
+			{
+				GuildMgtTabBase tab = (GuildMgtTabBase)Part(c, t.ToString(), t == eGuildMgtTab.Info ? typeof(GuildMgtTabInfo) : t == eGuildMgtTab.Member ? typeof(GuildMgtTabMember)
+					: t == eGuildMgtTab.Admin ? typeof(GuildMgtTabModifity) : typeof(GuildMgtTabDiary));
+				tab._tabType = t;
+				tab._permissionList = t != eGuildMgtTab.Admin ? new List<eGuildPermissionType> { eGuildPermissionType.AllAllow } : new List<eGuildPermissionType> { eGuildPermissionType.Emblem,
+					eGuildPermissionType.Public, eGuildPermissionType.Intro, eGuildPermissionType.Notice, eGuildPermissionType.Handover, eGuildPermissionType.Dissolution };
+				return new GuildMgt.TabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// The management info tab's member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabInfo), c => { ((GuildMgtTabInfo)c)._grid.itemPrefab = Part(c, "memberRow", typeof(GuildMgtInfoMemberModel)).transform; ((GuildMgtTabInfo)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The diary tab's row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabDiary), c => { ((GuildMgtTabDiary)c)._grid.itemPrefab = Part(c, "diaryRow", typeof(GuildMgtDiaryModel)).transform; ((GuildMgtTabDiary)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The member tab's sub-tabs (members, invites, join requests), each with its row and the permission that enables it.
+		{ typeof(GuildMgtTabMember), c => ((GuildMgtTabMember)c)._subTab = new[] { eGuildMgtSubTab.Member, eGuildMgtSubTab.Invite, eGuildMgtSubTab.JoinComfirm }.Select(t =>
+			{
+				GuildMgtSubTabBase tab = (GuildMgtSubTabBase)Part(c, t.ToString(), t == eGuildMgtSubTab.Member ? typeof(GuildMgtSubTabMemberList)
+					: t == eGuildMgtSubTab.Invite ? typeof(GuildMgtSubTabInviteList) : typeof(GuildMgtSubTabJoinComfirmList));
+				tab._tabType = t;
+				tab._permissionChecker._permissionType = t == eGuildMgtSubTab.Member ? eGuildPermissionType.AllAllow : t == eGuildMgtSubTab.Invite ? eGuildPermissionType.Invite : eGuildPermissionType.approval;
+				tab._listModel = Part(tab, "row", t == eGuildMgtSubTab.Member ? typeof(GuildMgtMemberModel) : t == eGuildMgtSubTab.Invite ? typeof(GuildMgtInvitedModel) : typeof(GuildMgtJoinComfirmModel)).gameObject;
+				tab._listModel.SetActive(false);
+				return new GuildMgtTabMember.SubTabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// A member row's last login: a marker for each eLastLoginTime, in that order.
+		{ typeof(GuildLoginTimeModel), c => ((GuildLoginTimeModel)c)._timeMarker = Enum.GetValues(typeof(eLastLoginTime)).Cast<eLastLoginTime>().Where(t => t != eLastLoginTime.Max)
+			.Select(t => new GuildLoginTimeModel.TimeMarker { _loginTime = t, _gameObject = Part(c, t.ToString()).gameObject }).ToList() },
+		// The member list's two sort lists, wired to their handlers.
+		{ typeof(GuildMgtSubTabMemberList), c =>
+			{
+				((GuildMgtSubTabMemberList)c)._orderBy.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingBy"));
+				((GuildMgtSubTabMemberList)c)._orderKind.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingKind"));
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
