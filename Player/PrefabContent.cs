@@ -146,6 +146,10 @@ public sealed partial class Player
 				((GuildMgtSubTabMemberList)c)._orderBy.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingBy"));
 				((GuildMgtSubTabMemberList)c)._orderKind.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingKind"));
 			} },
+		// The invite popup's row of a recommended player (kept inactive as a prefab is).
+		{ typeof(GuildMgtInvitePopup), c => { ((GuildMgtInvitePopup)c)._grid.itemPrefab = Part(c, "userRow", typeof(GuildMgtInviteForGuildModel)).transform; ((GuildMgtInvitePopup)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The handover's member list: its member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtSelectMemberPopup), c => { ((GuildMgtSelectMemberPopup)c)._handOverPrefab = Part(c, "memberRow", typeof(GuildMgtMemberModel)).gameObject; ((GuildMgtSelectMemberPopup)c)._handOverPrefab.SetActive(false); } },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

@@ -71,6 +71,8 @@ public class GuildMgtInvitePopup : GuildSubPopupBase
         {
             GuildMgtInviteForGuildModel comp = o as GuildMgtInviteForGuildModel;
             comp._OnInvite = ReflashAllInviteAndInviteInfo;
+            // The pool holds more rows than players; a row given no player is left as it is.
+            if (comp._info == null) return;
             GuildInviteListForGuild info = QueryData._Guild._guildInviteListForGuild.Find(finder => finder.auth_idx == comp._info.auth_idx);
             // A row is disabled when the guild is full, the invite cap is reached, nobody on the
             // list can be invited, or this player already has a pending invite.
