@@ -150,6 +150,48 @@ public sealed partial class Player
 		{ typeof(GuildMgtInvitePopup), c => { ((GuildMgtInvitePopup)c)._grid.itemPrefab = Part(c, "userRow", typeof(GuildMgtInviteForGuildModel)).transform; ((GuildMgtInvitePopup)c)._grid.itemPrefab.gameObject.SetActive(false); } },
 		// The handover's member list: its member row (kept inactive as a prefab is).
 		{ typeof(GuildMgtSelectMemberPopup), c => { ((GuildMgtSelectMemberPopup)c)._handOverPrefab = Part(c, "memberRow", typeof(GuildMgtMemberModel)).gameObject; ((GuildMgtSelectMemberPopup)c)._handOverPrefab.SetActive(false); } },
+		// The development screen: per donation (free, gold, small gem, big gem) its point, price, give and reward labels and its done mark.
+		{ typeof(GuildDevelopment), c =>
+			{
+				GuildDevelopment development = (GuildDevelopment)c;
+				string[] gives = { "free", "gold", "smallGem", "bigGem" };
+				development._getPointText = gives.Select(n => (UILabel)Part(c, n + "GetPoint", typeof(UILabel))).ToArray();
+				development._buyPointText = gives.Select(n => (UILabel)Part(c, n + "BuyPoint", typeof(UILabel))).ToArray();
+				development._givePointText = gives.Select(n => (UILabel)Part(c, n + "GivePoint", typeof(UILabel))).ToArray();
+				development._rewardItemVaueText = gives.Select(n => (UILabel)Part(c, n + "Reward", typeof(UILabel))).ToArray();
+				development._giveCompleteObj = Parts(c, gives.Select(n => n + "Complete")).ToArray();
+			} },
+		// The weekly donation gauge: per reward step its slider, count label and chest.
+		{ typeof(GuildDonationClearManager), c =>
+			{
+				GuildDonationClearManager clear = (GuildDonationClearManager)c;
+				string[] steps = { "step1", "step2", "step3", "step4" };
+				clear._slider = steps.Select(n => (UISlider)Part(c, n + "Slider", typeof(UISlider))).ToArray();
+				clear._displayGiveNums = steps.Select(n => (UILabel)Part(c, n + "Count", typeof(UILabel))).ToList();
+				clear._rewardBoxList = steps.Select(n => (MapClearRewardBox)Part(c, n + "Chest", typeof(MapClearRewardBox))).ToList();
+			} },
+		// The temple's two grids, every buff and the buffs owned, with their rows (kept inactive as a prefab is).
+		{ typeof(GuildTemple), c => ((GuildTemple)c)._templeGrid = new[] { typeof(UIDataModel.UITempleListObject), typeof(UIDataModel.UITempleMyInfoListObject) }.Select(t =>
+			{
+				UIBaseGrid grid = (UIBaseGrid)Part(c, t.Name, typeof(UIBaseGrid));
+				grid.itemPrefab = Part(grid, "row", t).transform;
+				grid.itemPrefab.gameObject.SetActive(false);
+				return grid;
+			}).ToArray() },
+		// A temple row: its cost labels, its level info (next level, max) and its upgrade buttons (on, off).
+		{ typeof(UIDataModel.UITempleListObject), c =>
+			{
+				((UIDataModel.UITempleListObject)c)._buffCost = new[] { (UILabel)Part(c, "cost", typeof(UILabel)) };
+				((UIDataModel.UITempleListObject)c)._buffLvInfo = Parts(c, new[] { "nextLevel", "maxLevel" }).ToArray();
+				((UIDataModel.UITempleListObject)c)._buffUpBtn = Parts(c, new[] { "upgrade", "upgradeOff" }).ToArray();
+			} },
+		// The temple level-up popup's minus, plus and max buttons (on, off).
+		{ typeof(UIPopupTempleLevelUp), c =>
+			{
+				((UIPopupTempleLevelUp)c)._buffMinusBtn = Parts(c, new[] { "minus", "minusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffPlusBtn = Parts(c, new[] { "plus", "plusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffMaxBtn = Parts(c, new[] { "max", "maxOff" }).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
