@@ -192,6 +192,19 @@ public sealed partial class Player
 				((UIPopupTempleLevelUp)c)._buffPlusBtn = Parts(c, new[] { "plus", "plusOff" }).ToArray();
 				((UIPopupTempleLevelUp)c)._buffMaxBtn = Parts(c, new[] { "max", "maxOff" }).ToArray();
 			} },
+		// The guild boss lobby: an anchor for each weekday's tab, the three party slots with their weekly-hero marks, the week's three
+		// recommended heroes, and the start buttons (play, replay, disabled) with their entry count labels.
+		{ typeof(UI_Pop_GuildBoss_Lobby), c =>
+			{
+				UI_Pop_GuildBoss_Lobby lobby = (UI_Pop_GuildBoss_Lobby)c;
+				string[] three = { "1", "2", "3" };
+				lobby._tabAnchors = Parts(c, Enumerable.Range(0, 7).Select(i => "tab" + i)).ToArray();
+				lobby._PlayerHeroInfos = three.Select(n => (UIDataModel.UnitIconModelBase)Part(c, "player" + n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+				lobby._heroWeeklyEffect = Parts(c, three.Select(n => "weeklyEffect" + n)).ToList();
+				lobby._weeklyHeroLst = three.Select(n => (UIHeroFaceAnimation)Part(c, "weeklyHero" + n, typeof(UIHeroFaceAnimation))).ToList();
+				lobby._startButtons = Parts(c, Enum.GetNames(typeof(UI_Pop_GuildBoss_Lobby.eStartButtonState))).ToArray();
+				lobby._remainCount = lobby._startButtons.Select(b => (UILabel)Part(c, b.name + "Count", typeof(UILabel))).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
