@@ -205,6 +205,20 @@ public sealed partial class Player
 				lobby._startButtons = Parts(c, Enum.GetNames(typeof(UI_Pop_GuildBoss_Lobby.eStartButtonState))).ToArray();
 				lobby._remainCount = lobby._startButtons.Select(b => (UILabel)Part(c, b.name + "Count", typeof(UILabel))).ToArray();
 			} },
+		// The guild create tab's emblem grids (background, mark, colour), each with its item (kept inactive as a prefab is).
+		{ typeof(GuildCreat), c => ((GuildCreat)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildCreat.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
+		// The emblem change popup's emblem picker: its grids, as the create tab's.
+		{ typeof(GuildEmblemCreateBase), c => ((GuildEmblemCreateBase)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildEmblemCreateBase.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
