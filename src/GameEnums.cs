@@ -536,6 +536,7 @@ public enum eChatWindowStyle
 public enum eCheckStatus
 {
     enable,
+    StageClear = enable,
     maxLv,
     maxEquipPromotion,
     maxEquipPromotionByHero,
@@ -562,7 +563,6 @@ public enum eCheckStatus
     ImpossibleOpenWeaponSkinBuff,
     WeaponSkinMaxGrade,
     DefaultWeaponSkin,
-    StageClear,
     max,
 }
 

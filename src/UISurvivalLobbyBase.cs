@@ -52,6 +52,20 @@ public class UISurvivalLobbyBase : MonoBehaviour
     {
         _enemyList = enemyList;
         _onBack = onBack;
+        // 적 영웅 데이터: 전투(SurvivalMode.SetupMonsterSpawner)가 읽는다.
+        QueryData._SurvivalInfo.ClearEnemyInfo();
+        if (enemyList != null)
+        {
+            foreach (object enemy in enemyList)
+            {
+                PacketModel.SurvivalEnemyList survivalEnemy = enemy as PacketModel.SurvivalEnemyList;
+                PacketModel.GuildArenaEnemyHero arenaEnemy = enemy as PacketModel.GuildArenaEnemyHero;
+                if (survivalEnemy != null)
+                    QueryData._SurvivalInfo.CreateEnemyHeroInfoData(survivalEnemy.enemy_hero_idx, survivalEnemy);
+                else if (arenaEnemy != null)
+                    QueryData._SurvivalInfo.CreateEnemyHeroInfoData(arenaEnemy.hero_seq, arenaEnemy.hero_level, arenaEnemy.hero_star, arenaEnemy.hero_grade);
+            }
+        }
         if (_enemyGrid != null && enemyList != null)
             _enemyGrid.SetData(enemyList);
 
@@ -129,7 +143,8 @@ public class UISurvivalLobbyBase : MonoBehaviour
 
     public bool isCheckPlyaerIncludeTeam()
     {
-        return GetPlayerList().Count > 0;
+        // The results send exactly _slotCount heroes (SurvivalMode.ResultSendPost).
+        return GetPlayerList().Count >= _slotCount;
     }
 
     /// <summary>

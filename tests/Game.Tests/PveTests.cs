@@ -119,16 +119,23 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
-	public void StageClearForTicket_SendsTheTicketAndMapsTheSweepResult()
+	public void StageClearForTicket_SweepOfAThreeStarStageSendsTheCountAndMapsTheResult()
 	{
+		QueryData._StageInfo.SetStageClearInfo(new List<PacketModel.StageClearInfo> { new PacketModel.StageClearInfo { Stage_Idx = 102, Clear_Star = 3 } });
 		var reply = WithMember("StageDropInfo", new[] { "120", "800" });
 		Reply("StageClearForTicket", Server.AddRows(reply, "StageClearInfo", new[] { "102", "3", "0", "0" }));
+		LoadTable("Stage_Reward_Item", "Stage_Reward_Item", new Model.Stage_Reward_ItemList { DataList = new List<Model.Stage_Reward_Item>() });
+		UIPopStageInfo info = Screen<UIPopStageInfo>();
+		// The prefab's three stars.
+		info.clearStarList = new List<UnityEngine.GameObject> { new UnityEngine.GameObject(), new UnityEngine.GameObject(), new UnityEngine.GameObject() };
+		info.Setup(null, new DataForm.StageInfo { Stage_Idx = 102, Battle_Mode_Type_Idx = eBattleModeType.Story_Normal, Play_Token_Cost = 6 });
 
-		Call(done => ServerControl._RealServer.StageClearForTicket(102, 5, done));
+		// Stamina 50 covers a run of 6: the sweep of ten goes to the server.
+		info.BtnSeveralTimes();
+		Pump(() => QueryData._StageInfo._stageDropInfo?.gold == 800);
 
-		Assert.Equal(5, (int)Sent("StageClearForTicket")["ticket_type"]);
+		Assert.Equal(10, (int)Sent("StageClearForTicket")["ticket_type"]);
 		Assert.Equal(800, QueryData._StageInfo._stageDropInfo.gold);
-		Assert.Equal(5, QueryData._StageInfo._ticketCurrent);
 		Assert.Equal(3, QueryData._StageInfo.GetStageClearStarCount(102));
 	}
 
@@ -226,6 +233,21 @@ public class PveTests : ServerTestBase
 		Assert.Equal(2, survival.GetClearStar());
 		Assert.Equal(800, survival.Get_UnitHpInfo(21).hp);
 		Assert.Equal(650, survival.GetEnemyHeroInfos().Single()._hp);
+	}
+
+	[Fact]
+	public void SurvivalStart_AOneHeroTeamIsRefused()
+	{
+		QueryData._HeroInfo._HeroInfoDataList.Add(new QueryForm.HeroInfoData { _heroInfo = new SubMemberHeroInfo { hero_no = 1, hero_seq = 21, hero_star = 1, hero_level = 10 } });
+		LoadTable("Sound_Table", "Sound", new Model.Sound_TableList { DataList = new List<Model.Sound_Table>() });
+		UI_Pop_SurvivalLobby lobby = Screen<UI_Pop_SurvivalLobby>();
+		lobby._surVivalLobbyBase.SelectCallBack(new List<eUnitName> { (eUnitName)21 });
+
+		lobby.Btn_Click_Start();
+
+		// The result sends three heroes: the lobby asks for a full team.
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPopupControl>() != null);
+		Assert.Equal(DataString.GetUIString("Dialogue_Survival_Need_Player"), UnityEngine.Object.FindObjectOfType<UIPopupControl>()._Label_Context.text);
 	}
 
 	[Fact]
