@@ -30,13 +30,14 @@ public sealed partial class Player
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
 		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
 		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
-		// The stage info screen: the on/off objects of its three hero slots and the element mark.
+		// The stage info screen: the on/off objects of its three hero slots, the element mark and the three clear stars.
 		{ typeof(UIPopStageInfo), c =>
 			{
 				UIPopStageInfo info = (UIPopStageInfo)c;
 				info._OnObjects = Parts(c, new[] { "on1", "on2", "on3" }).ToArray();
 				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
 				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
+				info.clearStarList = Parts(c, new[] { "star1", "star2", "star3" }).ToList();
 			} },
 		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
 		{ typeof(UI_LoadingBattle), c =>
