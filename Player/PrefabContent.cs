@@ -80,6 +80,19 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The sweep popup's result box: its effect's tween.
+		{ typeof(UISweepObject), c => ((UISweepObject)c)._effTween = (UITweener)Part(c, "eff", typeof(TweenAlpha)) },
+		// The area map (MapObjects/<Area_Map_Resource>): the stage anchors of its normal (Stage_Object_1..10) and elite (1..6) modes.
+		{ typeof(UISelectMapInfo), c =>
+			{
+				UISelectMapInfo map = (UISelectMapInfo)c;
+				map._nomalObj = Part(c, "normal").gameObject;
+				map._eliteObj = Part(c, "elite").gameObject;
+				for (int i = 1; i <= 10; i++)
+					Part(map._nomalObj.transform, "Stage_Object_" + i);
+				for (int i = 1; i <= 6; i++)
+					Part(map._eliteObj.transform, "Stage_Object_" + i);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
