@@ -93,6 +93,13 @@ public sealed partial class Player
 				for (int i = 1; i <= 6; i++)
 					Part(map._eliteObj.transform, "Stage_Object_" + i);
 			} },
+		// The daily dungeon card: its weekday marks, on and off, Monday to Sunday.
+		{ typeof(UIDataModel.UIDailyDungeonSelectObject), c =>
+			{
+				string[] days = { "mon", "tue", "wed", "thu", "fri", "sat", "sun" };
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOn = days.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOff = days.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
