@@ -100,6 +100,17 @@ public sealed partial class Player
 				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOn = days.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
 				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOff = days.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
 			} },
+		// The underground dungeon: its floor grid's row prefab (a floor row, kept inactive as a prefab is), the enemy buff icons and the team's three hero icons.
+		{ typeof(UIDataModel.UI_Pop_UnderDungeon), c =>
+			{
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab = Part(c, "floorRow", typeof(UIDataModel.UI_Element_UnderDungeon)).transform;
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+				((UIDataModel.UI_Pop_UnderDungeon)c)._sprEnemyBuffIcons = new[] { "buff1", "buff2" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Pop_UnderDungeon)c)._PlayerHeroInfos = new[] { "hero1", "hero2", "hero3" }.Select(n => (UIDataModel.UnitIconModelBase)Part(c, n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+			} },
+		// The underground floor row: its treasure box of each eRareLevel (normal, rare).
+		{ typeof(UIDataModel.UI_Element_UnderDungeon), c => ((UIDataModel.UI_Element_UnderDungeon)c)._boxs = new[] { "normal", "rare" }
+			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
