@@ -30,13 +30,14 @@ public sealed partial class Player
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
 		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
 		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
-		// The stage info screen: the on/off objects of its three hero slots and the element mark.
+		// The stage info screen: the on/off objects of its three hero slots, the element mark and the three clear stars.
 		{ typeof(UIPopStageInfo), c =>
 			{
 				UIPopStageInfo info = (UIPopStageInfo)c;
 				info._OnObjects = Parts(c, new[] { "on1", "on2", "on3" }).ToArray();
 				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
 				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
+				info.clearStarList = Parts(c, new[] { "star1", "star2", "star3" }).ToList();
 			} },
 		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
 		{ typeof(UI_LoadingBattle), c =>
@@ -219,6 +220,37 @@ public sealed partial class Player
 				element.SetActive(false);
 				return new GuildEmblemCreateBase.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
 			}).ToList() },
+		// The sweep popup's result box: its effect's tween.
+		{ typeof(UISweepObject), c => ((UISweepObject)c)._effTween = (UITweener)Part(c, "eff", typeof(TweenAlpha)) },
+		// The area map (MapObjects/<Area_Map_Resource>): the stage anchors of its normal (Stage_Object_1..10) and elite (1..6) modes.
+		{ typeof(UISelectMapInfo), c =>
+			{
+				UISelectMapInfo map = (UISelectMapInfo)c;
+				map._nomalObj = Part(c, "normal").gameObject;
+				map._eliteObj = Part(c, "elite").gameObject;
+				for (int i = 1; i <= 10; i++)
+					Part(map._nomalObj.transform, "Stage_Object_" + i);
+				for (int i = 1; i <= 6; i++)
+					Part(map._eliteObj.transform, "Stage_Object_" + i);
+			} },
+		// The daily dungeon card: its weekday marks, on and off, Monday to Sunday.
+		{ typeof(UIDataModel.UIDailyDungeonSelectObject), c =>
+			{
+				string[] days = { "mon", "tue", "wed", "thu", "fri", "sat", "sun" };
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOn = days.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOff = days.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
+		// The underground dungeon: its floor grid's row prefab (a floor row, kept inactive as a prefab is), the enemy buff icons and the team's three hero icons.
+		{ typeof(UIDataModel.UI_Pop_UnderDungeon), c =>
+			{
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab = Part(c, "floorRow", typeof(UIDataModel.UI_Element_UnderDungeon)).transform;
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+				((UIDataModel.UI_Pop_UnderDungeon)c)._sprEnemyBuffIcons = new[] { "buff1", "buff2" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Pop_UnderDungeon)c)._PlayerHeroInfos = new[] { "hero1", "hero2", "hero3" }.Select(n => (UIDataModel.UnitIconModelBase)Part(c, n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+			} },
+		// The underground floor row: its treasure box of each eRareLevel (normal, rare).
+		{ typeof(UIDataModel.UI_Element_UnderDungeon), c => ((UIDataModel.UI_Element_UnderDungeon)c)._boxs = new[] { "normal", "rare" }
+			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
