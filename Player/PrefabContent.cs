@@ -251,6 +251,25 @@ public sealed partial class Player
 		// The underground floor row: its treasure box of each eRareLevel (normal, rare).
 		{ typeof(UIDataModel.UI_Element_UnderDungeon), c => ((UIDataModel.UI_Element_UnderDungeon)c)._boxs = new[] { "normal", "rare" }
 			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
+		// The guild arena ranking popup: its two tabs (guild, personal), a mark for each member grade, and each grid's row (kept inactive as a prefab is).
+		{ typeof(GuildRankingPopup), c =>
+			{
+				GuildRankingPopup ranking = (GuildRankingPopup)c;
+				ranking._rankingTab._tabObjs = new[] { "guildTab", "personalTab" }.Select(n => (UITabButton)Part(c, n, typeof(UITabButton))).ToList();
+				ranking._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+				ranking._guildGrid.itemPrefab = Part(c, "guildRow", typeof(UIDataModel.GuildSurvivalRankingGuildList)).transform;
+				ranking._userGrid.itemPrefab = Part(c, "userRow", typeof(UIDataModel.GuildSurvivalRankingUserList)).transform;
+				ranking._guildGrid.itemPrefab.gameObject.SetActive(false);
+				ranking._userGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A ranking row's rank icons (first, second, third, others).
+		{ typeof(UIDataModel.GuildSurvivalRankingGuildList), c => ((UIDataModel.GuildSurvivalRankingGuildList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList() },
+		// A member ranking row's rank icons and its member grade marks.
+		{ typeof(UIDataModel.GuildSurvivalRankingUserList), c =>
+			{
+				((UIDataModel.GuildSurvivalRankingUserList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList();
+				((UIDataModel.GuildSurvivalRankingUserList)c)._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
