@@ -354,7 +354,8 @@ public class UI_Pop_GuildBoss_Lobby : GuildContentBase
             UnitIconModelBase icon = _PlayerHeroInfos[i];
             eUnitName heroName = _playList[i];
 
-            if (heroName == eUnitName.none)
+            // An empty slot is saved as player_min (UIPopSelectHero.SaveHeroSlot); none comes from a party never saved.
+            if ((int)heroName <= 0)
             {
                 icon.gameObject.SetActive(false);
             }
