@@ -111,6 +111,8 @@ public sealed partial class Player
 		// The underground floor row: its treasure box of each eRareLevel (normal, rare).
 		{ typeof(UIDataModel.UI_Element_UnderDungeon), c => ((UIDataModel.UI_Element_UnderDungeon)c)._boxs = new[] { "normal", "rare" }
 			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
+		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
+		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
