@@ -113,6 +113,25 @@ public sealed partial class Player
 			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
 		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
 		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
+		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is).
+		{ typeof(UI_Pop_HeroDungeon_Lobby), c =>
+			{
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab = Part(c, "heroCard", typeof(UIDataModel.UI_Element_HeroBookHeroBig)).transform;
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The big hero card: its tier, role and element marks, for the hero owned and not.
+		{ typeof(UIDataModel.UI_Element_HeroBookHeroBig), c =>
+			{
+				string[] marks = { "tier", "role", "element" };
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._ableinfos = marks.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._disableInfos = marks.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
+		// The hero dungeon's stage list: its grid's row prefab (a stage row, kept inactive as a prefab is).
+		{ typeof(UIPopHeroStageShortCut_HeroStage), c =>
+			{
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab = Part(c, "stageRow", typeof(UIDataModel.UI_Element_HeroDungeon)).transform;
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
