@@ -30,7 +30,7 @@ public sealed partial class Player
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
 		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
 		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
-		// The stage info screen: the on/off objects of its three hero slots, the element mark and the three clear stars.
+		// The stage info screen: the on/off objects of its three hero slots, the element mark, the three clear stars and the slots' icon anchors.
 		{ typeof(UIPopStageInfo), c =>
 			{
 				UIPopStageInfo info = (UIPopStageInfo)c;
@@ -38,6 +38,7 @@ public sealed partial class Player
 				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
 				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
 				info.clearStarList = Parts(c, new[] { "star1", "star2", "star3" }).ToList();
+				info._heroIconSlotParent = Parts(c, new[] { "slot1", "slot2", "slot3" }).ToList();
 			} },
 		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
 		{ typeof(UI_LoadingBattle), c =>
@@ -131,6 +132,12 @@ public sealed partial class Player
 			{
 				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab = Part(c, "stageRow", typeof(UIDataModel.UI_Element_HeroDungeon)).transform;
 				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The HeroDungeon scene's HUD, as PVEBattle's: the battle info and the battle control.
+		{ typeof(HeroDungeonScene), c =>
+			{
+				Part(c, "UIBattleInfoPve", typeof(UIBattleInfoPve));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
 			} },
 	};
 
