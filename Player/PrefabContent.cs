@@ -156,6 +156,16 @@ public sealed partial class Player
 		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 		// The floating message box's label template (baseLabel) holds its "Label".
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
+		// The area map's star chests: three chests, each with its star count labels (front and back) and reward icon.
+		{ typeof(MapClearRewardManager), c =>
+			{
+				MapClearRewardManager chests = (MapClearRewardManager)c;
+				string[] names = { "chest1", "chest2", "chest3" };
+				chests._rewardBoxList = names.Select(n => (MapClearRewardBox)Part(c, n, typeof(MapClearRewardBox))).ToList();
+				chests._displayStarNums = names.Select(n => (UILabel)Part(c, n + "Stars", typeof(UILabel))).ToList();
+				chests._displayBackStarNums = names.Select(n => (UILabel)Part(c, n + "BackStars", typeof(UILabel))).ToList();
+				chests._rewardIcon = Parts(c, names.Select(n => n + "Reward")).ToList();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
