@@ -30,7 +30,7 @@ public sealed partial class Player
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
 		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
 		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
-		// The stage info screen: the on/off objects of its three hero slots, the element mark and the three clear stars.
+		// The stage info screen: the on/off objects of its three hero slots, the element mark, the three clear stars and the slots' icon anchors.
 		{ typeof(UIPopStageInfo), c =>
 			{
 				UIPopStageInfo info = (UIPopStageInfo)c;
@@ -38,6 +38,7 @@ public sealed partial class Player
 				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
 				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
 				info.clearStarList = Parts(c, new[] { "star1", "star2", "star3" }).ToList();
+				info._heroIconSlotParent = Parts(c, new[] { "slot1", "slot2", "slot3" }).ToList();
 			} },
 		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
 		{ typeof(UI_LoadingBattle), c =>
@@ -269,6 +270,32 @@ public sealed partial class Player
 			{
 				((UIDataModel.GuildSurvivalRankingUserList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList();
 				((UIDataModel.GuildSurvivalRankingUserList)c)._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
+		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
+		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is).
+		{ typeof(UI_Pop_HeroDungeon_Lobby), c =>
+			{
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab = Part(c, "heroCard", typeof(UIDataModel.UI_Element_HeroBookHeroBig)).transform;
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The big hero card: its tier, role and element marks, for the hero owned and not.
+		{ typeof(UIDataModel.UI_Element_HeroBookHeroBig), c =>
+			{
+				string[] marks = { "tier", "role", "element" };
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._ableinfos = marks.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._disableInfos = marks.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
+		// The hero dungeon's stage list: its grid's row prefab (a stage row, kept inactive as a prefab is).
+		{ typeof(UIPopHeroStageShortCut_HeroStage), c =>
+			{
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab = Part(c, "stageRow", typeof(UIDataModel.UI_Element_HeroDungeon)).transform;
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The HeroDungeon scene's HUD, as PVEBattle's: the battle info and the battle control.
+		{ typeof(HeroDungeonScene), c =>
+			{
+				Part(c, "UIBattleInfoPve", typeof(UIBattleInfoPve));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
 			} },
 		// The item dialogues (Dialogue_Item, Dialogue_StoreItem): their yes, no and confirm buttons.
 		{ typeof(UIPopupControlItem), c => ((UIPopupControlItem)c)._btnObjectList = Parts(c, new[] { "Btn_Yes", "Btn_No", "Btn_Confirm" }).ToList() },
@@ -287,6 +314,16 @@ public sealed partial class Player
 		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 		// The floating message box's label template (baseLabel) holds its "Label".
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
+		// The area map's star chests: three chests, each with its star count labels (front and back) and reward icon.
+		{ typeof(MapClearRewardManager), c =>
+			{
+				MapClearRewardManager chests = (MapClearRewardManager)c;
+				string[] names = { "chest1", "chest2", "chest3" };
+				chests._rewardBoxList = names.Select(n => (MapClearRewardBox)Part(c, n, typeof(MapClearRewardBox))).ToList();
+				chests._displayStarNums = names.Select(n => (UILabel)Part(c, n + "Stars", typeof(UILabel))).ToList();
+				chests._displayBackStarNums = names.Select(n => (UILabel)Part(c, n + "BackStars", typeof(UILabel))).ToList();
+				chests._rewardIcon = Parts(c, names.Select(n => n + "Reward")).ToList();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
