@@ -270,6 +270,7 @@ public sealed partial class Player
 			{
 				((UIDataModel.GuildSurvivalRankingUserList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList();
 				((UIDataModel.GuildSurvivalRankingUserList)c)._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+			} },
 		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
 		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
 		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is).
