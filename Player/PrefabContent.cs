@@ -325,6 +325,9 @@ public sealed partial class Player
 				chests._displayBackStarNums = names.Select(n => (UILabel)Part(c, n + "BackStars", typeof(UILabel))).ToList();
 				chests._rewardIcon = Parts(c, names.Select(n => n + "Reward")).ToList();
 			} },
+		// The guild arena's and the guild boss's result screens hold the result screen's hero rows.
+		{ typeof(UIPopGuildSurvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		{ typeof(UIPopGuildBossResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
