@@ -30,13 +30,15 @@ public sealed partial class Player
 				_grid = (UIGrid)Part(c, "grid", typeof(UIGrid)), _targeTo = (UITargetToLast)Part(c, "targetTo", typeof(UITargetToLast)) }).ToList() },
 		// The stage map popup is set as the Adventure screen (UIManager.IsAdventureMode), which shows the top menu and its back button.
 		{ typeof(UIPopMapStageSelect), c => ((UIPopMapStageSelect)c)._currentModeType = eBattleModeType.Adventure },
-		// The stage info screen: the on/off objects of its three hero slots and the element mark.
+		// The stage info screen: the on/off objects of its three hero slots, the element mark, the three clear stars and the slots' icon anchors.
 		{ typeof(UIPopStageInfo), c =>
 			{
 				UIPopStageInfo info = (UIPopStageInfo)c;
 				info._OnObjects = Parts(c, new[] { "on1", "on2", "on3" }).ToArray();
 				info._OffObjects = Parts(c, new[] { "off1", "off2", "off3" }).ToArray();
 				info._weekMarks = new[] { (UISprite)Part(c, "weekMark", typeof(UISprite)) };
+				info.clearStarList = Parts(c, new[] { "star1", "star2", "star3" }).ToList();
+				info._heroIconSlotParent = Parts(c, new[] { "slot1", "slot2", "slot3" }).ToList();
 			} },
 		// The battle loading screen: its labels and sprites in the order of UI_LoadingBattle's eBattleLabel and eBattleSprite.
 		{ typeof(UI_LoadingBattle), c =>
@@ -160,6 +162,236 @@ public sealed partial class Player
 		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 		// The floating message box's label template (baseLabel) holds its "Label".
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
+		// The guild lobby's floating menu: its four event buttons.
+		{ typeof(GuildFloatingMenu), c => ((GuildFloatingMenu)c)._buttonList = new[] { eGuildLobbyEventType.Banquet, eGuildLobbyEventType.PositionBnous,
+			eGuildLobbyEventType.BnousContest, eGuildLobbyEventType.EventBase }.Select(t => { GuildFloatingMenuButton button = (GuildFloatingMenuButton)Part(c, t.ToString(),
+			typeof(GuildFloatingMenuButton)); button._eventType = t; return button; }).ToList() },
+		// The banquet popup: its open/closed info and its three reward buttons (claimable, not yet, claimed).
+		{ typeof(GuildEventBanquet), c =>
+			{
+				((GuildEventBanquet)c)._openInfoObj = Parts(c, new[] { "open", "closed" }).ToArray();
+				((GuildEventBanquet)c)._rewardButton = Parts(c, new[] { "reward", "notYet", "rewarded" }).ToArray();
+			} },
+		// The position bonus popup: its three reward buttons (claimable, no rank, claimed) and four item slots.
+		{ typeof(GuildEventPosition), c =>
+			{
+				((GuildEventPosition)c)._rewardButton = Parts(c, new[] { "reward", "noRank", "rewarded" }).ToArray();
+				((GuildEventPosition)c)._itemInfo = new[] { "item1", "item2", "item3", "item4" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToArray();
+			} },
+		// The guild bonus popup's three tabs: open bonuses, payment and scramble.
+		{ typeof(GuildBonus), c => ((GuildBonus)c)._subTab = new[] { eGuildBnousTab.GuildBonusOpen, eGuildBnousTab.GuildBonusPayment, eGuildBnousTab.GuildBonusScramble }
+			.Select(t => { GuildBonusTabBase tab = (GuildBonusTabBase)Part(c, t.ToString(), t == eGuildBnousTab.GuildBonusOpen ? typeof(GuildBonusTab)
+				: t == eGuildBnousTab.GuildBonusPayment ? typeof(GuildBonusTabGet) : typeof(GuildBonusTabScramble)); tab._tabType = t;
+				return new GuildBonus.TabModel { _tabType = t, _tabObject = tab }; }).ToList() },
+		// The open bonus tab: a row for the gold, gem and jackpot bonuses.
+		{ typeof(GuildBonusTab), c => ((GuildBonusTab)c)._modelList = new[] { eGuildBnousType.Gold, eGuildBnousType.Jam, eGuildBnousType.Jackpot }
+			.Select(t => { GuildBnousModel model = (GuildBnousModel)Part(c, t.ToString(), typeof(GuildBnousModel)); model._modelType = t; return model; }).ToList() },
+		// The payment tab: a package button for gold, gems and hero pieces.
+		{ typeof(GuildBonusTabGet), c => ((GuildBonusTabGet)c)._modelList = new[] { eGuildBnousGiveType.Gold, eGuildBnousGiveType.Jam, eGuildBnousGiveType.HeroPiece }
+			.Select(t => { GuildBnousGiveModel model = (GuildBnousGiveModel)Part(c, t.ToString(), typeof(GuildBnousGiveModel)); model._type = t; return model; }).ToList() },
+		// The scramble tab's grid row (kept inactive as a prefab is).
+		{ typeof(GuildBonusTabScramble), c =>
+			{
+				((GuildBonusTabScramble)c)._grid.itemPrefab = Part(c, "scrambleRow", typeof(GuildBnousScrambleModel)).transform;
+				((GuildBonusTabScramble)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The management popup's four tabs, each with the permissions that show it (the admin tab: any of its buttons').
+		{ typeof(GuildMgt), c => ((GuildMgt)c)._guildTabList = new[] { eGuildMgtTab.Info, eGuildMgtTab.Member, eGuildMgtTab.Admin, eGuildMgtTab.Diary }.Select(t =>
+			{
+				GuildMgtTabBase tab = (GuildMgtTabBase)Part(c, t.ToString(), t == eGuildMgtTab.Info ? typeof(GuildMgtTabInfo) : t == eGuildMgtTab.Member ? typeof(GuildMgtTabMember)
+					: t == eGuildMgtTab.Admin ? typeof(GuildMgtTabModifity) : typeof(GuildMgtTabDiary));
+				tab._tabType = t;
+				tab._permissionList = t != eGuildMgtTab.Admin ? new List<eGuildPermissionType> { eGuildPermissionType.AllAllow } : new List<eGuildPermissionType> { eGuildPermissionType.Emblem,
+					eGuildPermissionType.Public, eGuildPermissionType.Intro, eGuildPermissionType.Notice, eGuildPermissionType.Handover, eGuildPermissionType.Dissolution };
+				return new GuildMgt.TabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// The management info tab's member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabInfo), c => { ((GuildMgtTabInfo)c)._grid.itemPrefab = Part(c, "memberRow", typeof(GuildMgtInfoMemberModel)).transform; ((GuildMgtTabInfo)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The diary tab's row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabDiary), c => { ((GuildMgtTabDiary)c)._grid.itemPrefab = Part(c, "diaryRow", typeof(GuildMgtDiaryModel)).transform; ((GuildMgtTabDiary)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The member tab's sub-tabs (members, invites, join requests), each with its row and the permission that enables it.
+		{ typeof(GuildMgtTabMember), c => ((GuildMgtTabMember)c)._subTab = new[] { eGuildMgtSubTab.Member, eGuildMgtSubTab.Invite, eGuildMgtSubTab.JoinComfirm }.Select(t =>
+			{
+				GuildMgtSubTabBase tab = (GuildMgtSubTabBase)Part(c, t.ToString(), t == eGuildMgtSubTab.Member ? typeof(GuildMgtSubTabMemberList)
+					: t == eGuildMgtSubTab.Invite ? typeof(GuildMgtSubTabInviteList) : typeof(GuildMgtSubTabJoinComfirmList));
+				tab._tabType = t;
+				tab._permissionChecker._permissionType = t == eGuildMgtSubTab.Member ? eGuildPermissionType.AllAllow : t == eGuildMgtSubTab.Invite ? eGuildPermissionType.Invite : eGuildPermissionType.approval;
+				tab._listModel = Part(tab, "row", t == eGuildMgtSubTab.Member ? typeof(GuildMgtMemberModel) : t == eGuildMgtSubTab.Invite ? typeof(GuildMgtInvitedModel) : typeof(GuildMgtJoinComfirmModel)).gameObject;
+				tab._listModel.SetActive(false);
+				return new GuildMgtTabMember.SubTabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// A member row's last login: a marker for each eLastLoginTime, in that order.
+		{ typeof(GuildLoginTimeModel), c => ((GuildLoginTimeModel)c)._timeMarker = Enum.GetValues(typeof(eLastLoginTime)).Cast<eLastLoginTime>().Where(t => t != eLastLoginTime.Max)
+			.Select(t => new GuildLoginTimeModel.TimeMarker { _loginTime = t, _gameObject = Part(c, t.ToString()).gameObject }).ToList() },
+		// The member list's two sort lists, wired to their handlers.
+		{ typeof(GuildMgtSubTabMemberList), c =>
+			{
+				((GuildMgtSubTabMemberList)c)._orderBy.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingBy"));
+				((GuildMgtSubTabMemberList)c)._orderKind.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingKind"));
+			} },
+		// The invite popup's row of a recommended player (kept inactive as a prefab is).
+		{ typeof(GuildMgtInvitePopup), c => { ((GuildMgtInvitePopup)c)._grid.itemPrefab = Part(c, "userRow", typeof(GuildMgtInviteForGuildModel)).transform; ((GuildMgtInvitePopup)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The handover's member list: its member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtSelectMemberPopup), c => { ((GuildMgtSelectMemberPopup)c)._handOverPrefab = Part(c, "memberRow", typeof(GuildMgtMemberModel)).gameObject; ((GuildMgtSelectMemberPopup)c)._handOverPrefab.SetActive(false); } },
+		// The development screen: per donation (free, gold, small gem, big gem) its point, price, give and reward labels and its done mark.
+		{ typeof(GuildDevelopment), c =>
+			{
+				GuildDevelopment development = (GuildDevelopment)c;
+				string[] gives = { "free", "gold", "smallGem", "bigGem" };
+				development._getPointText = gives.Select(n => (UILabel)Part(c, n + "GetPoint", typeof(UILabel))).ToArray();
+				development._buyPointText = gives.Select(n => (UILabel)Part(c, n + "BuyPoint", typeof(UILabel))).ToArray();
+				development._givePointText = gives.Select(n => (UILabel)Part(c, n + "GivePoint", typeof(UILabel))).ToArray();
+				development._rewardItemVaueText = gives.Select(n => (UILabel)Part(c, n + "Reward", typeof(UILabel))).ToArray();
+				development._giveCompleteObj = Parts(c, gives.Select(n => n + "Complete")).ToArray();
+			} },
+		// The weekly donation gauge: per reward step its slider, count label and chest.
+		{ typeof(GuildDonationClearManager), c =>
+			{
+				GuildDonationClearManager clear = (GuildDonationClearManager)c;
+				string[] steps = { "step1", "step2", "step3", "step4" };
+				clear._slider = steps.Select(n => (UISlider)Part(c, n + "Slider", typeof(UISlider))).ToArray();
+				clear._displayGiveNums = steps.Select(n => (UILabel)Part(c, n + "Count", typeof(UILabel))).ToList();
+				clear._rewardBoxList = steps.Select(n => (MapClearRewardBox)Part(c, n + "Chest", typeof(MapClearRewardBox))).ToList();
+			} },
+		// The temple's two grids, every buff and the buffs owned, with their rows (kept inactive as a prefab is).
+		{ typeof(GuildTemple), c => ((GuildTemple)c)._templeGrid = new[] { typeof(UIDataModel.UITempleListObject), typeof(UIDataModel.UITempleMyInfoListObject) }.Select(t =>
+			{
+				UIBaseGrid grid = (UIBaseGrid)Part(c, t.Name, typeof(UIBaseGrid));
+				grid.itemPrefab = Part(grid, "row", t).transform;
+				grid.itemPrefab.gameObject.SetActive(false);
+				return grid;
+			}).ToArray() },
+		// A temple row: its cost labels, its level info (next level, max) and its upgrade buttons (on, off).
+		{ typeof(UIDataModel.UITempleListObject), c =>
+			{
+				((UIDataModel.UITempleListObject)c)._buffCost = new[] { (UILabel)Part(c, "cost", typeof(UILabel)) };
+				((UIDataModel.UITempleListObject)c)._buffLvInfo = Parts(c, new[] { "nextLevel", "maxLevel" }).ToArray();
+				((UIDataModel.UITempleListObject)c)._buffUpBtn = Parts(c, new[] { "upgrade", "upgradeOff" }).ToArray();
+			} },
+		// The temple level-up popup's minus, plus and max buttons (on, off).
+		{ typeof(UIPopupTempleLevelUp), c =>
+			{
+				((UIPopupTempleLevelUp)c)._buffMinusBtn = Parts(c, new[] { "minus", "minusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffPlusBtn = Parts(c, new[] { "plus", "plusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffMaxBtn = Parts(c, new[] { "max", "maxOff" }).ToArray();
+			} },
+		// The guild boss lobby: an anchor for each weekday's tab, the three party slots with their weekly-hero marks, the week's three
+		// recommended heroes, and the start buttons (play, replay, disabled) with their entry count labels.
+		{ typeof(UI_Pop_GuildBoss_Lobby), c =>
+			{
+				UI_Pop_GuildBoss_Lobby lobby = (UI_Pop_GuildBoss_Lobby)c;
+				string[] three = { "1", "2", "3" };
+				lobby._tabAnchors = Parts(c, Enumerable.Range(0, 7).Select(i => "tab" + i)).ToArray();
+				lobby._PlayerHeroInfos = three.Select(n => (UIDataModel.UnitIconModelBase)Part(c, "player" + n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+				lobby._heroWeeklyEffect = Parts(c, three.Select(n => "weeklyEffect" + n)).ToList();
+				lobby._weeklyHeroLst = three.Select(n => (UIHeroFaceAnimation)Part(c, "weeklyHero" + n, typeof(UIHeroFaceAnimation))).ToList();
+				lobby._startButtons = Parts(c, Enum.GetNames(typeof(UI_Pop_GuildBoss_Lobby.eStartButtonState))).ToArray();
+				lobby._remainCount = lobby._startButtons.Select(b => (UILabel)Part(c, b.name + "Count", typeof(UILabel))).ToArray();
+			} },
+		// The guild create tab's emblem grids (background, mark, colour), each with its item (kept inactive as a prefab is).
+		{ typeof(GuildCreat), c => ((GuildCreat)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildCreat.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
+		// The emblem change popup's emblem picker: its grids, as the create tab's.
+		{ typeof(GuildEmblemCreateBase), c => ((GuildEmblemCreateBase)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildEmblemCreateBase.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
+		// The sweep popup's result box: its effect's tween.
+		{ typeof(UISweepObject), c => ((UISweepObject)c)._effTween = (UITweener)Part(c, "eff", typeof(TweenAlpha)) },
+		// The area map (MapObjects/<Area_Map_Resource>): the stage anchors of its normal (Stage_Object_1..10) and elite (1..6) modes.
+		{ typeof(UISelectMapInfo), c =>
+			{
+				UISelectMapInfo map = (UISelectMapInfo)c;
+				map._nomalObj = Part(c, "normal").gameObject;
+				map._eliteObj = Part(c, "elite").gameObject;
+				for (int i = 1; i <= 10; i++)
+					Part(map._nomalObj.transform, "Stage_Object_" + i);
+				for (int i = 1; i <= 6; i++)
+					Part(map._eliteObj.transform, "Stage_Object_" + i);
+			} },
+		// The daily dungeon card: its weekday marks, on and off, Monday to Sunday.
+		{ typeof(UIDataModel.UIDailyDungeonSelectObject), c =>
+			{
+				string[] days = { "mon", "tue", "wed", "thu", "fri", "sat", "sun" };
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOn = days.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UIDailyDungeonSelectObject)c)._weekMarksOff = days.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
+		// The underground dungeon: its floor grid's row prefab (a floor row, kept inactive as a prefab is), the enemy buff icons and the team's three hero icons.
+		{ typeof(UIDataModel.UI_Pop_UnderDungeon), c =>
+			{
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab = Part(c, "floorRow", typeof(UIDataModel.UI_Element_UnderDungeon)).transform;
+				((UIDataModel.UI_Pop_UnderDungeon)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+				((UIDataModel.UI_Pop_UnderDungeon)c)._sprEnemyBuffIcons = new[] { "buff1", "buff2" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Pop_UnderDungeon)c)._PlayerHeroInfos = new[] { "hero1", "hero2", "hero3" }.Select(n => (UIDataModel.UnitIconModelBase)Part(c, n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+			} },
+		// The underground floor row: its treasure box of each eRareLevel (normal, rare).
+		{ typeof(UIDataModel.UI_Element_UnderDungeon), c => ((UIDataModel.UI_Element_UnderDungeon)c)._boxs = new[] { "normal", "rare" }
+			.Select(n => (UIDataModel.UIUnderDungeonBox)Part(c, n, typeof(UIDataModel.UIUnderDungeonBox))).ToArray() },
+		// The guild arena ranking popup: its two tabs (guild, personal), a mark for each member grade, and each grid's row (kept inactive as a prefab is).
+		{ typeof(GuildRankingPopup), c =>
+			{
+				GuildRankingPopup ranking = (GuildRankingPopup)c;
+				ranking._rankingTab._tabObjs = new[] { "guildTab", "personalTab" }.Select(n => (UITabButton)Part(c, n, typeof(UITabButton))).ToList();
+				ranking._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+				ranking._guildGrid.itemPrefab = Part(c, "guildRow", typeof(UIDataModel.GuildSurvivalRankingGuildList)).transform;
+				ranking._userGrid.itemPrefab = Part(c, "userRow", typeof(UIDataModel.GuildSurvivalRankingUserList)).transform;
+				ranking._guildGrid.itemPrefab.gameObject.SetActive(false);
+				ranking._userGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A ranking row's rank icons (first, second, third, others).
+		{ typeof(UIDataModel.GuildSurvivalRankingGuildList), c => ((UIDataModel.GuildSurvivalRankingGuildList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList() },
+		// A member ranking row's rank icons and its member grade marks.
+		{ typeof(UIDataModel.GuildSurvivalRankingUserList), c =>
+			{
+				((UIDataModel.GuildSurvivalRankingUserList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList();
+				((UIDataModel.GuildSurvivalRankingUserList)c)._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+			} },
+		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
+		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
+		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is).
+		{ typeof(UI_Pop_HeroDungeon_Lobby), c =>
+			{
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab = Part(c, "heroCard", typeof(UIDataModel.UI_Element_HeroBookHeroBig)).transform;
+				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The big hero card: its tier, role and element marks, for the hero owned and not.
+		{ typeof(UIDataModel.UI_Element_HeroBookHeroBig), c =>
+			{
+				string[] marks = { "tier", "role", "element" };
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._ableinfos = marks.Select(n => (UISprite)Part(c, n + "On", typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Element_HeroBookHeroBig)c)._disableInfos = marks.Select(n => (UISprite)Part(c, n + "Off", typeof(UISprite))).ToArray();
+			} },
+		// The hero dungeon's stage list: its grid's row prefab (a stage row, kept inactive as a prefab is).
+		{ typeof(UIPopHeroStageShortCut_HeroStage), c =>
+			{
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab = Part(c, "stageRow", typeof(UIDataModel.UI_Element_HeroDungeon)).transform;
+				((UIPopHeroStageShortCut_HeroStage)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The HeroDungeon scene's HUD, as PVEBattle's: the battle info and the battle control.
+		{ typeof(HeroDungeonScene), c =>
+			{
+				Part(c, "UIBattleInfoPve", typeof(UIBattleInfoPve));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
+			} },
+		// The area map's star chests: three chests, each with its star count labels (front and back) and reward icon.
+		{ typeof(MapClearRewardManager), c =>
+			{
+				MapClearRewardManager chests = (MapClearRewardManager)c;
+				string[] names = { "chest1", "chest2", "chest3" };
+				chests._rewardBoxList = names.Select(n => (MapClearRewardBox)Part(c, n, typeof(MapClearRewardBox))).ToList();
+				chests._displayStarNums = names.Select(n => (UILabel)Part(c, n + "Stars", typeof(UILabel))).ToList();
+				chests._displayBackStarNums = names.Select(n => (UILabel)Part(c, n + "BackStars", typeof(UILabel))).ToList();
+				chests._rewardIcon = Parts(c, names.Select(n => n + "Reward")).ToList();
+			} },
+		// The guild arena's and the guild boss's result screens hold the result screen's hero rows.
+		{ typeof(UIPopGuildSurvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		{ typeof(UIPopGuildBossResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
