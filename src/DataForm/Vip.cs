@@ -74,7 +74,7 @@ namespace DataForm
 		/// </summary>
 		private void AddRewardItem(int itemIndex, int count)
 		{
-			if (this.IsUse(itemIndex))
+			if (!this.IsUse(itemIndex))
 			{
 				return;
 			}

@@ -208,6 +208,15 @@ public class EconomyTests : ServerTestBase
 		Assert.True(QueryData._Vip.IsExistReward());
 	}
 
+	[Fact]
+	public void VipTierRewardsAreTheRowsSetRewardsOnly()
+	{
+		var tier = new DataForm.Vip(new Model.Vip_Table { Vip_Level = 1, IsVip_Reword1_Idx = 300002, IsVip_Reword1_Value = 3 });
+
+		Assert.Equal(300002, tier._rewardItemList.Single()._index);
+		Assert.Equal(3, tier._rewardItemList.Single()._count);
+	}
+
 	// Gacha -------------------------------------------------------------------------------------
 
 	[Fact]
