@@ -79,6 +79,57 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The VIP screen: six reward slots (four items, gold, gems), four package slots, a reward and a package button for each
+		// eStatus, and the left and right arrows with their marks.
+		{ typeof(UIPopVip), c =>
+			{
+				UIPopVip vip = (UIPopVip)c;
+				vip._rewardItemList = Enumerable.Range(1, 6).Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToList();
+				vip._packageItemList = Enumerable.Range(1, 4).Select(i => (UIDataModel.UIItemObject)Part(c, "package" + i, typeof(UIDataModel.UIItemObject))).ToList();
+				UIPopVip.eStatus[] states = Enum.GetValues(typeof(UIPopVip.eStatus)).Cast<UIPopVip.eStatus>().ToArray();
+				vip._rewardButton = states.Select(s => new UIPopVip.ButtonObject { _status = s, _button = Part(c, "reward_" + s).gameObject }).ToList();
+				vip._packageButton = states.Select(s => new UIPopVip.ButtonObject { _status = s, _button = Part(c, "package_" + s).gameObject }).ToList();
+				vip._moveContentButton = new[] { eUnitDir.left, eUnitDir.right }.Select(d => new UIPopVip.MoveContent { _where = d, _button = Part(c, d + "Arrow").gameObject, _noti = Part(c, d + "Noti").gameObject }).ToList();
+			} },
+		// The inventory: its grid's item row (kept inactive as a prefab is), the four main tabs, three sub-tabs and the twelve batch sell slots.
+		{ typeof(UIPopInven), c =>
+			{
+				UIPopInven inven = (UIPopInven)c;
+				inven._baseGrid.itemPrefab = Part(c, "itemRow", typeof(UIDataModel.UIItemListObject)).transform;
+				inven._baseGrid.itemPrefab.gameObject.SetActive(false);
+				inven._mainTabControl._tabObjs = Enum.GetNames(typeof(UIPopInven.eInvenMainTabType)).Select(n => (UITabButton)Part(inven._mainTabControl, n, typeof(UITabButton))).ToList();
+				inven._subTabControl._tabObjs = new[] { "sub1", "sub2", "sub3" }.Select(n => (UITabButton)Part(inven._subTabControl, n, typeof(UITabButton))).ToList();
+				inven._batchSellItemPos = Enumerable.Range(1, 12).Select(i => (UIDataModel.UIItemListObject)Part(c, "batchSell" + i, typeof(UIDataModel.UIItemListObject))).ToList();
+			} },
+		// The gacha screen's free-info labels, each in its own panel.
+		{ typeof(UIPopGacha), c =>
+			{
+				((UIPopGacha)c)._normalFreeInfoLabels = (UILabel)Part(Part(c, "normalFreeInfo"), "label", typeof(UILabel));
+				((UIPopGacha)c)._rareFreeInfoLabels = (UILabel)Part(Part(c, "rareFreeInfo"), "label", typeof(UILabel));
+			} },
+		// The mail popup's grid row (kept inactive as a prefab is).
+		{ typeof(UIPopMail), c =>
+			{
+				((UIPopMail)c)._mailGrid.itemPrefab = Part(c, "mailRow", typeof(UIDataModel.UIMailListObject)).transform;
+				((UIPopMail)c)._mailGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A store row's three charge event labels (first charge, double event, bonus), each in its own panel.
+		{ typeof(UIDataModel.StroreItemObject), c => ((UIDataModel.StroreItemObject)c)._eventChargeInfo = new[] { "first", "double", "bonus" }
+			.Select(n => (UILabel)Part(Part(c, n), "label", typeof(UILabel))).ToArray() },
+		// The month subscription's two columns: a benefit grid, the buttons of each eButtonState (the Buy one named Buy_<column>) and the labels.
+		{ typeof(UIDataModel.UI_Pop_MonthSubscription), c =>
+			{
+				UIDataModel.UI_Pop_MonthSubscription month = (UIDataModel.UI_Pop_MonthSubscription)c;
+				int[] columns = { 1, 2 };
+				month._grids = columns.Select(i => (UIGrid)Part(c, "grid" + i, typeof(UIGrid))).ToArray();
+				month._buttons = columns.Select(i => new UIDataModel.UI_Pop_MonthSubscription.MapArray { data = Parts(c, new[] { "Buy_" + i, "Disable_" + i, "Use_" + i }).ToArray() }).ToArray();
+				Func<string, UILabel[]> labels = n => columns.Select(i => (UILabel)Part(c, n + i, typeof(UILabel))).ToArray();
+				month._lblRemainTime = labels("remainTime");
+				month._lblCost = labels("cost");
+				month._lblDisableCost = labels("disableCost");
+				month._lblTitle = labels("title");
+				month._lblMemo = labels("memo");
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
