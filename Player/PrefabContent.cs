@@ -113,6 +113,9 @@ public sealed partial class Player
 				((UIPopMail)c)._mailGrid.itemPrefab = Part(c, "mailRow", typeof(UIDataModel.UIMailListObject)).transform;
 				((UIPopMail)c)._mailGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// A mail row's four reward slots.
+		{ typeof(UIDataModel.UIMailListObject), c => ((UIDataModel.UIMailListObject)c)._rewardItems = Enumerable.Range(1, 4)
+			.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToArray() },
 		// A store row's three charge event labels (first charge, double event, bonus), each in its own panel.
 		{ typeof(UIDataModel.StroreItemObject), c => ((UIDataModel.StroreItemObject)c)._eventChargeInfo = new[] { "first", "double", "bonus" }
 			.Select(n => (UILabel)Part(Part(c, n), "label", typeof(UILabel))).ToArray() },
