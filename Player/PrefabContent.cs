@@ -133,6 +133,33 @@ public sealed partial class Player
 				month._lblTitle = labels("title");
 				month._lblMemo = labels("memo");
 			} },
+		// The daily quest screen: its grid's quest row (kept inactive as a prefab is), its one tab's toggle and the four quest point
+		// rewards (item, point, stamp, effect).
+		{ typeof(UI_Pop_QuestDaily), c =>
+			{
+				UI_Pop_QuestDaily quest = (UI_Pop_QuestDaily)c;
+				quest._toggleTab = new[] { (UIToggle)Part(c, "dailyTab", typeof(UIToggle)) };
+				quest._baseGrid.itemPrefab = Part(c, "questRow", typeof(UIDataModel.UI_Element_Quest)).transform;
+				quest._baseGrid.itemPrefab.gameObject.SetActive(false);
+				int[] points = { 1, 2, 3, 4 };
+				quest._rewardItems = points.Select(i => (UIDataModel.UIItemObject)Part(c, "pointReward" + i, typeof(UIDataModel.UIItemObject))).ToArray();
+				quest._lblPoints = points.Select(i => (UILabel)Part(c, "point" + i, typeof(UILabel))).ToArray();
+				quest._completeStamp = Parts(c, points.Select(i => "stamp" + i)).ToArray();
+				quest._clickAbleEffect = Parts(c, points.Select(i => "effect" + i)).ToArray();
+			} },
+		// A quest row: the three point-level sprites and three reward slots with their sprites and count labels.
+		{ typeof(UIDataModel.UI_Element_Quest), c =>
+			{
+				UIDataModel.UI_Element_Quest row = (UIDataModel.UI_Element_Quest)c;
+				int[] slots = { 1, 2, 3 };
+				Func<string, UISprite[]> sprites = n => slots.Select(i => (UISprite)Part(c, n + i, typeof(UISprite))).ToArray();
+				row._sprQuestPoint = sprites("questPoint");
+				row._rewardItems = slots.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToArray();
+				row._spr_bgPromotion = sprites("bgPromotion");
+				row._spr_promotion = sprites("promotion");
+				row._sprItem = sprites("item");
+				row._lblItem = slots.Select(i => (UILabel)Part(c, "itemCount" + i, typeof(UILabel))).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
