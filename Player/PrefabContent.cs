@@ -160,6 +160,11 @@ public sealed partial class Player
 				row._sprItem = sprites("item");
 				row._lblItem = slots.Select(i => (UILabel)Part(c, "itemCount" + i, typeof(UILabel))).ToArray();
 			} },
+		// The attendance calendar: a slot for each day of a month (Daily_Sequ 1 to 31).
+		{ typeof(DailyRewardInven), c => ((DailyRewardInven)c)._invenSlot = Parts(c, Enumerable.Range(1, 31).Select(i => "slot" + i)).ToArray() },
+		// The cumulative attendance reward: three reward models, for rows that share one day count.
+		{ typeof(AccumulateRewardInven), c => ((AccumulateRewardInven)c)._accumulateRewardModel = Enumerable.Range(1, 3)
+			.Select(i => (AccumulateRewardModel)Part(c, "reward" + i, typeof(AccumulateRewardModel))).ToArray() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
