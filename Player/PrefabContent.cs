@@ -165,6 +165,12 @@ public sealed partial class Player
 		// The cumulative attendance reward: three reward models, for rows that share one day count.
 		{ typeof(AccumulateRewardInven), c => ((AccumulateRewardInven)c)._accumulateRewardModel = Enumerable.Range(1, 3)
 			.Select(i => (AccumulateRewardModel)Part(c, "reward" + i, typeof(AccumulateRewardModel))).ToArray() },
+		// The piece inventory: its grid's item row (kept inactive as a prefab is).
+		{ typeof(UIPopPieceInven), c =>
+			{
+				((UIPopPieceInven)c)._baseGrid.itemPrefab = Part(c, "itemRow", typeof(UIDataModel.UIItemListObject)).transform;
+				((UIPopPieceInven)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
