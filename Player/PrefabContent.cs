@@ -188,6 +188,14 @@ public sealed partial class Player
 		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 		// The floating message box's label template (baseLabel) holds its "Label".
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
+		// An attendance day: the VIP grade label in its own panel, and the VIP 1 and VIP 2 marks with their labels.
+		{ typeof(DailyRewardModel), c =>
+			{
+				DailyRewardModel day = (DailyRewardModel)c;
+				day._vipGrade = (UILabel)Part(Part(c, "vip"), "grade", typeof(UILabel));
+				day._jewelVips = Parts(c, new[] { "vip1", "vip2" }).ToArray();
+				day._jewelVipLabels = new[] { "vip1Label", "vip2Label" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
@@ -196,6 +204,10 @@ public sealed partial class Player
 	{
 		// The title's server cheat popup (TitleManager.BtnServerCheat).
 		{ "DevUI/ServerCheatPop", typeof(DevCheatServerPop) },
+		// The event popup's detail panels of a side tab (UIManager.CreateEventTabDetail asks for their base class): attendance and
+		// connect time.
+		{ "UI/UI_Event/UI_Pop_Event_DailyReward", typeof(UI_Pop_Event_DailyReward) },
+		{ "UI/UI_Event/UI_Pop_Event_Time", typeof(UI_Pop_Event_Time) },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
