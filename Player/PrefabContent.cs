@@ -196,6 +196,9 @@ public sealed partial class Player
 				day._jewelVips = Parts(c, new[] { "vip1", "vip2" }).ToArray();
 				day._jewelVipLabels = new[] { "vip1Label", "vip2Label" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
 			} },
+		// The summon screen's ten cards.
+		{ typeof(UIPopSummon), c => ((UIPopSummon)c)._rewardItemList = Enumerable.Range(1, 10)
+			.Select(i => (UIGachaModelItem)Part(c, "card" + i, typeof(UIGachaModelItem))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
