@@ -199,6 +199,9 @@ public sealed partial class Player
 		// The summon screen's ten cards.
 		{ typeof(UIPopSummon), c => ((UIPopSummon)c)._rewardItemList = Enumerable.Range(1, 10)
 			.Select(i => (UIGachaModelItem)Part(c, "card" + i, typeof(UIGachaModelItem))).ToList() },
+		// The store's category tabs, one a category a store type lists (Shop_Base_Info).
+		{ typeof(UIPopStore), c => ((UIPopStore)c)._categoryTabControl._tabObjs = Enumerable.Range(1, 4)
+			.Select(i => (UITabButton)Part(((UIPopStore)c)._categoryTabControl, "category" + i, typeof(UITabButton))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
