@@ -392,6 +392,112 @@ public sealed partial class Player
 		// The guild arena's and the guild boss's result screens hold the result screen's hero rows.
 		{ typeof(UIPopGuildSurvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 		{ typeof(UIPopGuildBossResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		// The VIP screen: six reward slots (four items, gold, gems), four package slots, a reward and a package button for each
+		// eStatus, and the left and right arrows with their marks.
+		{ typeof(UIPopVip), c =>
+			{
+				UIPopVip vip = (UIPopVip)c;
+				vip._rewardItemList = Enumerable.Range(1, 6).Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToList();
+				vip._packageItemList = Enumerable.Range(1, 4).Select(i => (UIDataModel.UIItemObject)Part(c, "package" + i, typeof(UIDataModel.UIItemObject))).ToList();
+				UIPopVip.eStatus[] states = Enum.GetValues(typeof(UIPopVip.eStatus)).Cast<UIPopVip.eStatus>().ToArray();
+				vip._rewardButton = states.Select(s => new UIPopVip.ButtonObject { _status = s, _button = Part(c, "reward_" + s).gameObject }).ToList();
+				vip._packageButton = states.Select(s => new UIPopVip.ButtonObject { _status = s, _button = Part(c, "package_" + s).gameObject }).ToList();
+				vip._moveContentButton = new[] { eUnitDir.left, eUnitDir.right }.Select(d => new UIPopVip.MoveContent { _where = d, _button = Part(c, d + "Arrow").gameObject, _noti = Part(c, d + "Noti").gameObject }).ToList();
+			} },
+		// The inventory: its grid's item row (kept inactive as a prefab is), the four main tabs, three sub-tabs and the twelve batch sell slots.
+		{ typeof(UIPopInven), c =>
+			{
+				UIPopInven inven = (UIPopInven)c;
+				inven._baseGrid.itemPrefab = Part(c, "itemRow", typeof(UIDataModel.UIItemListObject)).transform;
+				inven._baseGrid.itemPrefab.gameObject.SetActive(false);
+				inven._mainTabControl._tabObjs = Enum.GetNames(typeof(UIPopInven.eInvenMainTabType)).Select(n => (UITabButton)Part(inven._mainTabControl, n, typeof(UITabButton))).ToList();
+				inven._subTabControl._tabObjs = new[] { "sub1", "sub2", "sub3" }.Select(n => (UITabButton)Part(inven._subTabControl, n, typeof(UITabButton))).ToList();
+				inven._batchSellItemPos = Enumerable.Range(1, 12).Select(i => (UIDataModel.UIItemListObject)Part(c, "batchSell" + i, typeof(UIDataModel.UIItemListObject))).ToList();
+			} },
+		// The gacha screen's free-info labels, each in its own panel.
+		{ typeof(UIPopGacha), c =>
+			{
+				((UIPopGacha)c)._normalFreeInfoLabels = (UILabel)Part(Part(c, "normalFreeInfo"), "label", typeof(UILabel));
+				((UIPopGacha)c)._rareFreeInfoLabels = (UILabel)Part(Part(c, "rareFreeInfo"), "label", typeof(UILabel));
+			} },
+		// The mail popup's grid row (kept inactive as a prefab is).
+		{ typeof(UIPopMail), c =>
+			{
+				((UIPopMail)c)._mailGrid.itemPrefab = Part(c, "mailRow", typeof(UIDataModel.UIMailListObject)).transform;
+				((UIPopMail)c)._mailGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A mail row's four reward slots.
+		{ typeof(UIDataModel.UIMailListObject), c => ((UIDataModel.UIMailListObject)c)._rewardItems = Enumerable.Range(1, 4)
+			.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToArray() },
+		// A store row's three charge event labels (first charge, double event, bonus), each in its own panel.
+		{ typeof(UIDataModel.StroreItemObject), c => ((UIDataModel.StroreItemObject)c)._eventChargeInfo = new[] { "first", "double", "bonus" }
+			.Select(n => (UILabel)Part(Part(c, n), "label", typeof(UILabel))).ToArray() },
+		// The month subscription's two columns: a benefit grid, the buttons of each eButtonState (the Buy one named Buy_<column>) and the labels.
+		{ typeof(UIDataModel.UI_Pop_MonthSubscription), c =>
+			{
+				UIDataModel.UI_Pop_MonthSubscription month = (UIDataModel.UI_Pop_MonthSubscription)c;
+				int[] columns = { 1, 2 };
+				month._grids = columns.Select(i => (UIGrid)Part(c, "grid" + i, typeof(UIGrid))).ToArray();
+				month._buttons = columns.Select(i => new UIDataModel.UI_Pop_MonthSubscription.MapArray { data = Parts(c, new[] { "Buy_" + i, "Disable_" + i, "Use_" + i }).ToArray() }).ToArray();
+				Func<string, UILabel[]> labels = n => columns.Select(i => (UILabel)Part(c, n + i, typeof(UILabel))).ToArray();
+				month._lblRemainTime = labels("remainTime");
+				month._lblCost = labels("cost");
+				month._lblDisableCost = labels("disableCost");
+				month._lblTitle = labels("title");
+				month._lblMemo = labels("memo");
+			} },
+		// The daily quest screen: its grid's quest row (kept inactive as a prefab is), its one tab's toggle and the four quest point
+		// rewards (item, point, stamp, effect).
+		{ typeof(UI_Pop_QuestDaily), c =>
+			{
+				UI_Pop_QuestDaily quest = (UI_Pop_QuestDaily)c;
+				quest._toggleTab = new[] { (UIToggle)Part(c, "dailyTab", typeof(UIToggle)) };
+				quest._baseGrid.itemPrefab = Part(c, "questRow", typeof(UIDataModel.UI_Element_Quest)).transform;
+				quest._baseGrid.itemPrefab.gameObject.SetActive(false);
+				int[] points = { 1, 2, 3, 4 };
+				quest._rewardItems = points.Select(i => (UIDataModel.UIItemObject)Part(c, "pointReward" + i, typeof(UIDataModel.UIItemObject))).ToArray();
+				quest._lblPoints = points.Select(i => (UILabel)Part(c, "point" + i, typeof(UILabel))).ToArray();
+				quest._completeStamp = Parts(c, points.Select(i => "stamp" + i)).ToArray();
+				quest._clickAbleEffect = Parts(c, points.Select(i => "effect" + i)).ToArray();
+			} },
+		// A quest row: the three point-level sprites and three reward slots with their sprites and count labels.
+		{ typeof(UIDataModel.UI_Element_Quest), c =>
+			{
+				UIDataModel.UI_Element_Quest row = (UIDataModel.UI_Element_Quest)c;
+				int[] slots = { 1, 2, 3 };
+				Func<string, UISprite[]> sprites = n => slots.Select(i => (UISprite)Part(c, n + i, typeof(UISprite))).ToArray();
+				row._sprQuestPoint = sprites("questPoint");
+				row._rewardItems = slots.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToArray();
+				row._spr_bgPromotion = sprites("bgPromotion");
+				row._spr_promotion = sprites("promotion");
+				row._sprItem = sprites("item");
+				row._lblItem = slots.Select(i => (UILabel)Part(c, "itemCount" + i, typeof(UILabel))).ToArray();
+			} },
+		// The attendance calendar: a slot for each day of a month (Daily_Sequ 1 to 31).
+		{ typeof(DailyRewardInven), c => ((DailyRewardInven)c)._invenSlot = Parts(c, Enumerable.Range(1, 31).Select(i => "slot" + i)).ToArray() },
+		// The cumulative attendance reward: three reward models, for rows that share one day count.
+		{ typeof(AccumulateRewardInven), c => ((AccumulateRewardInven)c)._accumulateRewardModel = Enumerable.Range(1, 3)
+			.Select(i => (AccumulateRewardModel)Part(c, "reward" + i, typeof(AccumulateRewardModel))).ToArray() },
+		// The piece inventory: its grid's item row (kept inactive as a prefab is).
+		{ typeof(UIPopPieceInven), c =>
+			{
+				((UIPopPieceInven)c)._baseGrid.itemPrefab = Part(c, "itemRow", typeof(UIDataModel.UIItemListObject)).transform;
+				((UIPopPieceInven)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// An attendance day: the VIP grade label in its own panel, and the VIP 1 and VIP 2 marks with their labels.
+		{ typeof(DailyRewardModel), c =>
+			{
+				DailyRewardModel day = (DailyRewardModel)c;
+				day._vipGrade = (UILabel)Part(Part(c, "vip"), "grade", typeof(UILabel));
+				day._jewelVips = Parts(c, new[] { "vip1", "vip2" }).ToArray();
+				day._jewelVipLabels = new[] { "vip1Label", "vip2Label" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+			} },
+		// The summon screen's ten cards.
+		{ typeof(UIPopSummon), c => ((UIPopSummon)c)._rewardItemList = Enumerable.Range(1, 10)
+			.Select(i => (UIGachaModelItem)Part(c, "card" + i, typeof(UIGachaModelItem))).ToList() },
+		// The store's category tabs, one a category a store type lists (Shop_Base_Info).
+		{ typeof(UIPopStore), c => ((UIPopStore)c)._categoryTabControl._tabObjs = Enumerable.Range(1, 4)
+			.Select(i => (UITabButton)Part(((UIPopStore)c)._categoryTabControl, "category" + i, typeof(UITabButton))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
@@ -400,6 +506,10 @@ public sealed partial class Player
 	{
 		// The title's server cheat popup (TitleManager.BtnServerCheat).
 		{ "DevUI/ServerCheatPop", typeof(DevCheatServerPop) },
+		// The event popup's detail panels of a side tab (UIManager.CreateEventTabDetail asks for their base class): attendance and
+		// connect time.
+		{ "UI/UI_Event/UI_Pop_Event_DailyReward", typeof(UI_Pop_Event_DailyReward) },
+		{ "UI/UI_Event/UI_Pop_Event_Time", typeof(UI_Pop_Event_Time) },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
