@@ -166,6 +166,17 @@ public sealed partial class Player
 				chests._displayBackStarNums = names.Select(n => (UILabel)Part(c, n + "BackStars", typeof(UILabel))).ToList();
 				chests._rewardIcon = Parts(c, names.Select(n => n + "Reward")).ToList();
 			} },
+		// The death room's kill targets: a label and a check for each of its three star steps.
+		{ typeof(DeathRoomTargetCount), c =>
+			{
+				string[] steps = { "step1", "step2", "step3" };
+				((DeathRoomTargetCount)c)._starGradeKillCount = steps.Select(n => (UILabel)Part(c, n + "Kills", typeof(UILabel))).ToArray();
+				((DeathRoomTargetCount)c)._clearCheck = Parts(c, steps.Select(n => n + "Check")).ToArray();
+			} },
+		// The daily, survival and underground result screens: the result screen's hero rows, as UIPopBattleResult's.
+		{ typeof(UIPopDailyDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		{ typeof(UIPopSuvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		{ typeof(UIPopUnderDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
