@@ -177,6 +177,232 @@ public sealed partial class Player
 		{ typeof(UIPopDailyDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 		{ typeof(UIPopSuvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 		{ typeof(UIPopUnderDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		// The options popup's areas in eUserInfoTabType order, each with its screen and inactive until shown, and a tab (toggle) for each.
+		{ typeof(UI_Pop_GameOption), c =>
+			{
+				string[] tabs = Enum.GetNames(typeof(eUserInfoTabType));
+				((UI_Pop_GameOption)c)._objArea = tabs.Select(n => Part(c, n, typeof(UI_Pop_GameOption).Assembly.GetType("ui_pop_" + n)).gameObject).ToArray();
+				foreach (GameObject area in ((UI_Pop_GameOption)c)._objArea)
+					area.SetActive(false);
+				((UI_Pop_GameOption)c)._objTab = tabs.Select(n => Part(c, n + "Tab", typeof(UIToggle)).gameObject).ToArray();
+			} },
+		// My info: a label for each ePlayerInfo, five stars, and the rank grid's row prefab (kept inactive as a prefab is).
+		{ typeof(ui_pop_myinfo), c =>
+			{
+				((ui_pop_myinfo)c)._lblInfo = Enum.GetNames(typeof(ePlayerInfo)).Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				((ui_pop_myinfo)c)._starList = Parts(c, new[] { "star1", "star2", "star3", "star4", "star5" }).ToArray();
+				((ui_pop_myinfo)c)._rankGrid.itemPrefab = Part(c, "rankRow", typeof(UIDataModel.AnotherUserRankInfoListObject)).transform;
+				((ui_pop_myinfo)c)._rankGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A rank row: the icon of each match mode, in the order of its mode names.
+		{ typeof(UIDataModel.AnotherUserRankInfoListObject), c => ((UIDataModel.AnotherUserRankInfoListObject)c)._matchIcon =
+			Parts(c, new[] { "deathMatchIcon", "expertIcon", "leagueIcon", "tagMatchIcon" }).ToList() },
+		// The server list: its one tab and its grid's row prefab, a channel row (kept inactive as a prefab is).
+		{ typeof(UIPopServerChannel), c =>
+			{
+				((UIPopServerChannel)c)._tabList = new[] { (UIChannelTab)Part(c, "tab", typeof(UIChannelTab)) };
+				((UIPopServerChannel)c)._baseGrid.itemPrefab = Part(c, "channelRow", typeof(UIChannelObject)).transform;
+				((UIPopServerChannel)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The simple hero select popup's grid row prefab, a hero row (kept inactive as a prefab is).
+		{ typeof(UIPopSimpleHeroSelectComponent), c =>
+			{
+				((UIPopSimpleHeroSelectComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UISimpleHeroSelectItem)).transform;
+				((UIPopSimpleHeroSelectComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A simple hero select row: the mark of each of the three team slots.
+		{ typeof(UIDataModel.UISimpleHeroSelectItem), c => ((UIDataModel.UISimpleHeroSelectItem)c)._slotListImg =
+			new[] { "slot1", "slot2", "slot3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
+		// The friend popup: a tab object for each eFriendInfoType but None, in that order, the two marks (friendship points to
+		// collect, requests waiting) and its grid's row prefab, a friend row (kept inactive as a prefab is).
+		{ typeof(UIPopFriend), c =>
+			{
+				((UIPopFriend)c)._tabObjects = Parts(c, new[] { "friendTab", "requestTab", "recommendTab" }).ToList();
+				((UIPopFriend)c)._notiObjs = Parts(c, new[] { "receiveEnergyNoti", "requestNoti" }).ToList();
+				((UIPopFriend)c)._friendGrid.itemPrefab = Part(c, "friendRow", typeof(UIDataModel.FriendInfoListItem)).transform;
+				((UIPopFriend)c)._friendGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A friend row: the three states of the point sent and of the point received, a status mark for each eLastLoginTime
+		// (friend and request layouts) and the online and offline marks.
+		{ typeof(UIDataModel.FriendInfoListItem), c =>
+			{
+				UIDataModel.FriendInfoListItem row = (UIDataModel.FriendInfoListItem)c;
+				row._sendEnergyStatus = Parts(c, new[] { "send0", "send1", "send2" }).ToList();
+				row._receiveEnergyStatus = Parts(c, new[] { "receive0", "receive1", "receive2" }).ToList();
+				string[] logins = Enum.GetNames(typeof(eLastLoginTime)).Where(n => n != "Max").ToArray();
+				row._friendLoginStatusObj = Parts(c, logins.Select(n => "friend" + n)).ToList();
+				row._friendWaitLoginStatusObj = Parts(c, logins.Select(n => "wait" + n)).ToList();
+				row._friendConnectionStatusObj = Parts(c, new[] { "online", "offline" }).ToList();
+			} },
+		// Another player's profile: five stars and the rank grid's row prefab (kept inactive as a prefab is).
+		{ typeof(UIPopSimpleFriendInfo), c =>
+			{
+				((UIPopSimpleFriendInfo)c)._starList = Parts(c, new[] { "star1", "star2", "star3", "star4", "star5" }).ToArray();
+				((UIPopSimpleFriendInfo)c)._rankGrid.itemPrefab = Part(c, "rankRow", typeof(UIDataModel.AnotherUserRankInfoListObject)).transform;
+				((UIPopSimpleFriendInfo)c)._rankGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The guild lobby's floating menu: its four event buttons.
+		{ typeof(GuildFloatingMenu), c => ((GuildFloatingMenu)c)._buttonList = new[] { eGuildLobbyEventType.Banquet, eGuildLobbyEventType.PositionBnous,
+			eGuildLobbyEventType.BnousContest, eGuildLobbyEventType.EventBase }.Select(t => { GuildFloatingMenuButton button = (GuildFloatingMenuButton)Part(c, t.ToString(),
+			typeof(GuildFloatingMenuButton)); button._eventType = t; return button; }).ToList() },
+		// The banquet popup: its open/closed info and its three reward buttons (claimable, not yet, claimed).
+		{ typeof(GuildEventBanquet), c =>
+			{
+				((GuildEventBanquet)c)._openInfoObj = Parts(c, new[] { "open", "closed" }).ToArray();
+				((GuildEventBanquet)c)._rewardButton = Parts(c, new[] { "reward", "notYet", "rewarded" }).ToArray();
+			} },
+		// The position bonus popup: its three reward buttons (claimable, no rank, claimed) and four item slots.
+		{ typeof(GuildEventPosition), c =>
+			{
+				((GuildEventPosition)c)._rewardButton = Parts(c, new[] { "reward", "noRank", "rewarded" }).ToArray();
+				((GuildEventPosition)c)._itemInfo = new[] { "item1", "item2", "item3", "item4" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToArray();
+			} },
+		// The guild bonus popup's three tabs: open bonuses, payment and scramble.
+		{ typeof(GuildBonus), c => ((GuildBonus)c)._subTab = new[] { eGuildBnousTab.GuildBonusOpen, eGuildBnousTab.GuildBonusPayment, eGuildBnousTab.GuildBonusScramble }
+			.Select(t => { GuildBonusTabBase tab = (GuildBonusTabBase)Part(c, t.ToString(), t == eGuildBnousTab.GuildBonusOpen ? typeof(GuildBonusTab)
+				: t == eGuildBnousTab.GuildBonusPayment ? typeof(GuildBonusTabGet) : typeof(GuildBonusTabScramble)); tab._tabType = t;
+				return new GuildBonus.TabModel { _tabType = t, _tabObject = tab }; }).ToList() },
+		// The open bonus tab: a row for the gold, gem and jackpot bonuses.
+		{ typeof(GuildBonusTab), c => ((GuildBonusTab)c)._modelList = new[] { eGuildBnousType.Gold, eGuildBnousType.Jam, eGuildBnousType.Jackpot }
+			.Select(t => { GuildBnousModel model = (GuildBnousModel)Part(c, t.ToString(), typeof(GuildBnousModel)); model._modelType = t; return model; }).ToList() },
+		// The payment tab: a package button for gold, gems and hero pieces.
+		{ typeof(GuildBonusTabGet), c => ((GuildBonusTabGet)c)._modelList = new[] { eGuildBnousGiveType.Gold, eGuildBnousGiveType.Jam, eGuildBnousGiveType.HeroPiece }
+			.Select(t => { GuildBnousGiveModel model = (GuildBnousGiveModel)Part(c, t.ToString(), typeof(GuildBnousGiveModel)); model._type = t; return model; }).ToList() },
+		// The scramble tab's grid row (kept inactive as a prefab is).
+		{ typeof(GuildBonusTabScramble), c =>
+			{
+				((GuildBonusTabScramble)c)._grid.itemPrefab = Part(c, "scrambleRow", typeof(GuildBnousScrambleModel)).transform;
+				((GuildBonusTabScramble)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The management popup's four tabs, each with the permissions that show it (the admin tab: any of its buttons').
+		{ typeof(GuildMgt), c => ((GuildMgt)c)._guildTabList = new[] { eGuildMgtTab.Info, eGuildMgtTab.Member, eGuildMgtTab.Admin, eGuildMgtTab.Diary }.Select(t =>
+			{
+				GuildMgtTabBase tab = (GuildMgtTabBase)Part(c, t.ToString(), t == eGuildMgtTab.Info ? typeof(GuildMgtTabInfo) : t == eGuildMgtTab.Member ? typeof(GuildMgtTabMember)
+					: t == eGuildMgtTab.Admin ? typeof(GuildMgtTabModifity) : typeof(GuildMgtTabDiary));
+				tab._tabType = t;
+				tab._permissionList = t != eGuildMgtTab.Admin ? new List<eGuildPermissionType> { eGuildPermissionType.AllAllow } : new List<eGuildPermissionType> { eGuildPermissionType.Emblem,
+					eGuildPermissionType.Public, eGuildPermissionType.Intro, eGuildPermissionType.Notice, eGuildPermissionType.Handover, eGuildPermissionType.Dissolution };
+				return new GuildMgt.TabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// The management info tab's member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabInfo), c => { ((GuildMgtTabInfo)c)._grid.itemPrefab = Part(c, "memberRow", typeof(GuildMgtInfoMemberModel)).transform; ((GuildMgtTabInfo)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The diary tab's row (kept inactive as a prefab is).
+		{ typeof(GuildMgtTabDiary), c => { ((GuildMgtTabDiary)c)._grid.itemPrefab = Part(c, "diaryRow", typeof(GuildMgtDiaryModel)).transform; ((GuildMgtTabDiary)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The member tab's sub-tabs (members, invites, join requests), each with its row and the permission that enables it.
+		{ typeof(GuildMgtTabMember), c => ((GuildMgtTabMember)c)._subTab = new[] { eGuildMgtSubTab.Member, eGuildMgtSubTab.Invite, eGuildMgtSubTab.JoinComfirm }.Select(t =>
+			{
+				GuildMgtSubTabBase tab = (GuildMgtSubTabBase)Part(c, t.ToString(), t == eGuildMgtSubTab.Member ? typeof(GuildMgtSubTabMemberList)
+					: t == eGuildMgtSubTab.Invite ? typeof(GuildMgtSubTabInviteList) : typeof(GuildMgtSubTabJoinComfirmList));
+				tab._tabType = t;
+				tab._permissionChecker._permissionType = t == eGuildMgtSubTab.Member ? eGuildPermissionType.AllAllow : t == eGuildMgtSubTab.Invite ? eGuildPermissionType.Invite : eGuildPermissionType.approval;
+				tab._listModel = Part(tab, "row", t == eGuildMgtSubTab.Member ? typeof(GuildMgtMemberModel) : t == eGuildMgtSubTab.Invite ? typeof(GuildMgtInvitedModel) : typeof(GuildMgtJoinComfirmModel)).gameObject;
+				tab._listModel.SetActive(false);
+				return new GuildMgtTabMember.SubTabModel { _tabType = t, _tabObject = tab };
+			}).ToList() },
+		// A member row's last login: a marker for each eLastLoginTime, in that order.
+		{ typeof(GuildLoginTimeModel), c => ((GuildLoginTimeModel)c)._timeMarker = Enum.GetValues(typeof(eLastLoginTime)).Cast<eLastLoginTime>().Where(t => t != eLastLoginTime.Max)
+			.Select(t => new GuildLoginTimeModel.TimeMarker { _loginTime = t, _gameObject = Part(c, t.ToString()).gameObject }).ToList() },
+		// The member list's two sort lists, wired to their handlers.
+		{ typeof(GuildMgtSubTabMemberList), c =>
+			{
+				((GuildMgtSubTabMemberList)c)._orderBy.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingBy"));
+				((GuildMgtSubTabMemberList)c)._orderKind.onChange.Add(new EventDelegate((MonoBehaviour)c, "OnReSortingKind"));
+			} },
+		// The invite popup's row of a recommended player (kept inactive as a prefab is).
+		{ typeof(GuildMgtInvitePopup), c => { ((GuildMgtInvitePopup)c)._grid.itemPrefab = Part(c, "userRow", typeof(GuildMgtInviteForGuildModel)).transform; ((GuildMgtInvitePopup)c)._grid.itemPrefab.gameObject.SetActive(false); } },
+		// The handover's member list: its member row (kept inactive as a prefab is).
+		{ typeof(GuildMgtSelectMemberPopup), c => { ((GuildMgtSelectMemberPopup)c)._handOverPrefab = Part(c, "memberRow", typeof(GuildMgtMemberModel)).gameObject; ((GuildMgtSelectMemberPopup)c)._handOverPrefab.SetActive(false); } },
+		// The development screen: per donation (free, gold, small gem, big gem) its point, price, give and reward labels and its done mark.
+		{ typeof(GuildDevelopment), c =>
+			{
+				GuildDevelopment development = (GuildDevelopment)c;
+				string[] gives = { "free", "gold", "smallGem", "bigGem" };
+				development._getPointText = gives.Select(n => (UILabel)Part(c, n + "GetPoint", typeof(UILabel))).ToArray();
+				development._buyPointText = gives.Select(n => (UILabel)Part(c, n + "BuyPoint", typeof(UILabel))).ToArray();
+				development._givePointText = gives.Select(n => (UILabel)Part(c, n + "GivePoint", typeof(UILabel))).ToArray();
+				development._rewardItemVaueText = gives.Select(n => (UILabel)Part(c, n + "Reward", typeof(UILabel))).ToArray();
+				development._giveCompleteObj = Parts(c, gives.Select(n => n + "Complete")).ToArray();
+			} },
+		// The weekly donation gauge: per reward step its slider, count label and chest.
+		{ typeof(GuildDonationClearManager), c =>
+			{
+				GuildDonationClearManager clear = (GuildDonationClearManager)c;
+				string[] steps = { "step1", "step2", "step3", "step4" };
+				clear._slider = steps.Select(n => (UISlider)Part(c, n + "Slider", typeof(UISlider))).ToArray();
+				clear._displayGiveNums = steps.Select(n => (UILabel)Part(c, n + "Count", typeof(UILabel))).ToList();
+				clear._rewardBoxList = steps.Select(n => (MapClearRewardBox)Part(c, n + "Chest", typeof(MapClearRewardBox))).ToList();
+			} },
+		// The temple's two grids, every buff and the buffs owned, with their rows (kept inactive as a prefab is).
+		{ typeof(GuildTemple), c => ((GuildTemple)c)._templeGrid = new[] { typeof(UIDataModel.UITempleListObject), typeof(UIDataModel.UITempleMyInfoListObject) }.Select(t =>
+			{
+				UIBaseGrid grid = (UIBaseGrid)Part(c, t.Name, typeof(UIBaseGrid));
+				grid.itemPrefab = Part(grid, "row", t).transform;
+				grid.itemPrefab.gameObject.SetActive(false);
+				return grid;
+			}).ToArray() },
+		// A temple row: its cost labels, its level info (next level, max) and its upgrade buttons (on, off).
+		{ typeof(UIDataModel.UITempleListObject), c =>
+			{
+				((UIDataModel.UITempleListObject)c)._buffCost = new[] { (UILabel)Part(c, "cost", typeof(UILabel)) };
+				((UIDataModel.UITempleListObject)c)._buffLvInfo = Parts(c, new[] { "nextLevel", "maxLevel" }).ToArray();
+				((UIDataModel.UITempleListObject)c)._buffUpBtn = Parts(c, new[] { "upgrade", "upgradeOff" }).ToArray();
+			} },
+		// The temple level-up popup's minus, plus and max buttons (on, off).
+		{ typeof(UIPopupTempleLevelUp), c =>
+			{
+				((UIPopupTempleLevelUp)c)._buffMinusBtn = Parts(c, new[] { "minus", "minusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffPlusBtn = Parts(c, new[] { "plus", "plusOff" }).ToArray();
+				((UIPopupTempleLevelUp)c)._buffMaxBtn = Parts(c, new[] { "max", "maxOff" }).ToArray();
+			} },
+		// The guild boss lobby: an anchor for each weekday's tab, the three party slots with their weekly-hero marks, the week's three
+		// recommended heroes, and the start buttons (play, replay, disabled) with their entry count labels.
+		{ typeof(UI_Pop_GuildBoss_Lobby), c =>
+			{
+				UI_Pop_GuildBoss_Lobby lobby = (UI_Pop_GuildBoss_Lobby)c;
+				string[] three = { "1", "2", "3" };
+				lobby._tabAnchors = Parts(c, Enumerable.Range(0, 7).Select(i => "tab" + i)).ToArray();
+				lobby._PlayerHeroInfos = three.Select(n => (UIDataModel.UnitIconModelBase)Part(c, "player" + n, typeof(UIDataModel.UnitIconModelBase))).ToList();
+				lobby._heroWeeklyEffect = Parts(c, three.Select(n => "weeklyEffect" + n)).ToList();
+				lobby._weeklyHeroLst = three.Select(n => (UIHeroFaceAnimation)Part(c, "weeklyHero" + n, typeof(UIHeroFaceAnimation))).ToList();
+				lobby._startButtons = Parts(c, Enum.GetNames(typeof(UI_Pop_GuildBoss_Lobby.eStartButtonState))).ToArray();
+				lobby._remainCount = lobby._startButtons.Select(b => (UILabel)Part(c, b.name + "Count", typeof(UILabel))).ToArray();
+			} },
+		// The guild create tab's emblem grids (background, mark, colour), each with its item (kept inactive as a prefab is).
+		{ typeof(GuildCreat), c => ((GuildCreat)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildCreat.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
+		// The emblem change popup's emblem picker: its grids, as the create tab's.
+		{ typeof(GuildEmblemCreateBase), c => ((GuildEmblemCreateBase)c)._gridList = new[] { eEmblemElement.bg, eEmblemElement.mark, eEmblemElement.color }.Select(t =>
+			{
+				GameObject element = Part(c, t + "Item", typeof(GuildCreateSelectModel)).gameObject;
+				element.SetActive(false);
+				return new GuildEmblemCreateBase.GridModel { _gridType = t, _grid = (UIGrid)Part(c, t + "Grid", typeof(UIGrid)), _element = element };
+			}).ToList() },
+		// The guild arena ranking popup: its two tabs (guild, personal), a mark for each member grade, and each grid's row (kept inactive as a prefab is).
+		{ typeof(GuildRankingPopup), c =>
+			{
+				GuildRankingPopup ranking = (GuildRankingPopup)c;
+				ranking._rankingTab._tabObjs = new[] { "guildTab", "personalTab" }.Select(n => (UITabButton)Part(c, n, typeof(UITabButton))).ToList();
+				ranking._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+				ranking._guildGrid.itemPrefab = Part(c, "guildRow", typeof(UIDataModel.GuildSurvivalRankingGuildList)).transform;
+				ranking._userGrid.itemPrefab = Part(c, "userRow", typeof(UIDataModel.GuildSurvivalRankingUserList)).transform;
+				ranking._guildGrid.itemPrefab.gameObject.SetActive(false);
+				ranking._userGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// A ranking row's rank icons (first, second, third, others).
+		{ typeof(UIDataModel.GuildSurvivalRankingGuildList), c => ((UIDataModel.GuildSurvivalRankingGuildList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList() },
+		// A member ranking row's rank icons and its member grade marks.
+		{ typeof(UIDataModel.GuildSurvivalRankingUserList), c =>
+			{
+				((UIDataModel.GuildSurvivalRankingUserList)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3", "rankOther" }).ToList();
+				((UIDataModel.GuildSurvivalRankingUserList)c)._guildGrade = Parts(c, Enum.GetNames(typeof(eGuildMemberGrade)).Where(n => n != "max")).ToList();
+			} },
+		// The guild arena's and the guild boss's result screens hold the result screen's hero rows.
+		{ typeof(UIPopGuildSurvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		{ typeof(UIPopGuildBossResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
