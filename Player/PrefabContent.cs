@@ -79,6 +79,14 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The arena lobby's row prefabs, an arena row for the challenge grid and one for the ranking grid (kept inactive as a prefab is).
+		{ typeof(UIPopPvpArenaLobby), c =>
+			{
+				((UIPopPvpArenaLobby)c)._challengePrefab = Part(c, "challengeRow", typeof(UIArenaGridModel)).gameObject;
+				((UIPopPvpArenaLobby)c)._rankingPrefab = Part(c, "rankingRow", typeof(UIArenaGridModel)).gameObject;
+				((UIPopPvpArenaLobby)c)._challengePrefab.SetActive(false);
+				((UIPopPvpArenaLobby)c)._rankingPrefab.SetActive(false);
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
