@@ -37,6 +37,33 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void ArenaChallengeRowsButtonStartsTheBattleWithItsRival()
+	{
+		// My record (three heroes, no cool time) and two rivals: auth, rank, level, nickname, vip, guild, emblem.
+		var reply = WithMember("AsyncBestPvpInfo", new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "1", "900" },
+			new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "2", "800" }, new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "3", "700" });
+		Server.AddRows(reply, "AsyncBestPvpChallengeList", new[] { "5001", "20", "15", "Rival-A", "1", "", "0", "0", "0" }, new[] { "5002", "22", "14", "Rival-B", "0", "", "0", "0", "0" });
+		Reply("BestPVPChallengeList", reply);
+		Call(done => ServerControl._RealServer.BestPVPChallengeList(done));
+		GameData._PVPInfo = new PacketModel.PvpInfoList { max_play_count = 5 };
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("PvpBestHeroMatchRule");
+		GameData._Instance.LoadTable("BestPVP_Reward");
+
+		// The lobby as its prefab gives it, with an arena row as the challenge grid's row prefab.
+		UIPopPvpArenaLobby lobby = Screen<UIPopPvpArenaLobby>();
+		lobby._challengePrefab = Screen<UIArenaGridModel>().gameObject;
+		Pump(() => lobby._challengeGrid.GetComponentsInChildren<UIArenaGridModel>().Length == 2);
+		UIArenaGridModel row = lobby._challengeGrid.GetComponentsInChildren<UIArenaGridModel>().Single(r => r._nickName.text == "Rival-B");
+		row.BtnChallenge();
+		Pump(() => _server.Log.Any(l => l.StartsWith("POST BestPVPHeroBattleStart ")));
+
+		Assert.Equal(5002, (long)Sent("BestPVPHeroBattleStart")["enemy_auth_idx"]);
+		Assert.Equal(22, (int)Sent("BestPVPHeroBattleStart")["enemy_user_rank"]);
+		Assert.Equal(24, (int)Sent("BestPVPHeroBattleStart")["user_rank"]);
+	}
+
+	[Fact]
 	public void PvpInfoListsTheModesAndTheirPlayCounts()
 	{
 		Reply("PvPInfo", WithMember("PvpInfoList", new[] { "530", "0", "2000000000", "5", "1", "0", "5", "0", "0", "1" }, new[] { "540", "0", "2000000000", "2", "1", "0", "5", "0", "0", "1" }));
