@@ -87,6 +87,10 @@ public sealed partial class Player
 				((UIPopPvpArenaLobby)c)._challengePrefab.SetActive(false);
 				((UIPopPvpArenaLobby)c)._rankingPrefab.SetActive(false);
 			} },
+		// The PVP loading screen's hero card anchors: three a team, blue 0 to 2 and red 3 to 5 (a death match fills them in turn).
+		{ typeof(UIPVPLoadingBaseModel), c => ((UIPVPLoadingBaseModel)c)._attachList = Parts(c, Enumerable.Range(0, 6).Select(i => "anchor" + i)).ToList() },
+		// The PVP ready check's player slots, six (a death match's players).
+		{ typeof(UIPVPMatchReady), c => ((UIPVPMatchReady)c)._userList = Enumerable.Range(1, 6).Select(i => (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot))).ToList() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

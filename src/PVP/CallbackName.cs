@@ -66,8 +66,8 @@ namespace PVP
 		/// New codes go after 56 so existing numbers keep their meaning.
 		/// </summary>
 		OnAwayJoin = 56,
-		OnUserInfoList,
-		OnTimeSync,
-		LeaveUserInfo,
+		OnUserInfoList = OnTeamInfo,
+		OnTimeSync = OnSnTimeSync,
+		LeaveUserInfo = OnRemoveUser,
 	}
 }

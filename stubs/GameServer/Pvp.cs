@@ -12,10 +12,19 @@ namespace GameServer
 	class Pvp : IDisposable
 	{
 		const uint CQ_Login = 0x00210101, SA_Login = 0x00210102, CQ_Join = 0x00310111, SA_Join = 0x00310112;
-		const uint CQ_QuickMatching = 0x00320311, SA_QuickMatching = 0x00320312;
+		const uint CQ_QuickMatching = 0x00320311, SA_QuickMatching = 0x00320312, CQ_RegistTeam = 0x00320326, SA_RegistTeam = 0x00320327;
+		// The room's packets (NRoom 0x00320400 | n): team info, room info, ready, game start, matching start/cancel/ready.
+		const uint SN_TeamInfo = 0x00320400, SN_Info = 0x00320401, CQ_Ready = 0x00320411, SA_Ready = 0x00320412, SN_GameStart = 0x00320421;
+		const uint SN_SelectHeroTime = 0x00320470, CQ_MatchingStart = 0x00320472, SA_MatchingStart = 0x00320473, SN_MatchingStart = 0x00320474;
+		const uint CQ_MatchingCancel = 0x00320484, SA_MatchingCancel = 0x00320485, SN_MatchingReadyStart = 0x00320487, CN_MatchingReady = 0x00320488, SN_MatchingReady = 0x00320489;
+		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue); its play time in seconds.</summary>
+		const ushort Uid = 1, PlayTime = 60;
+		const int Blue = 2;
 
 		readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
 		readonly ConcurrentQueue<string> _log;
+		// The auth index of each login, by the serial key that SA_Login gives and CQ_Join brings to the game server.
+		readonly ConcurrentDictionary<uint, ulong> _auths = new ConcurrentDictionary<uint, ulong>();
 		uint _serial;
 
 		public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
@@ -44,6 +53,9 @@ namespace GameServer
 			using (NetworkStream stream = client.GetStream())
 			{
 				var head = new byte[16];
+				ulong auth = 0;
+				ushort matchType = 0;
+				uint mapIndex = 0;
 				try
 				{
 					while (true)
@@ -55,24 +67,63 @@ namespace GameServer
 						_log.Enqueue(string.Format("pvp 0x{0:X8} {1}", code, code == CQ_Login ? "auth " + BitConverter.ToUInt64(body, 0)
 							: code == CQ_QuickMatching ? "type " + BitConverter.ToUInt16(body, 0) + " map " + BitConverter.ToUInt32(body, 6) : ""));
 						if (code == CQ_Login)
-							await stream.WriteAsync(Login());
+							await stream.WriteAsync(Login(BitConverter.ToUInt64(body, 0)));
 						// The game writes the join's code into the header cut to 16 bits.
 						else if (code == (CQ_Join & 0xFFFF))
-							await stream.WriteAsync(Answer(SA_Join, 22, w => { }));
+						{
+							_auths.TryGetValue(BitConverter.ToUInt32(body, 0), out auth);
+							await stream.WriteAsync(Answer(SA_Join, w => { }));
+						}
 						else if (code == CQ_QuickMatching)
-							await stream.WriteAsync(Answer(SA_QuickMatching, 31, w => { w.Write((byte)0); w.Write(0u); w.Write(1); }));	// byBattlePoint, dwBattlePointPassSec, bMyServer (4 bytes)
+						{
+							matchType = BitConverter.ToUInt16(body, 0);
+							mapIndex = BitConverter.ToUInt32(body, 6);
+							await stream.WriteAsync(Answer(SA_QuickMatching, w => { w.Write((byte)0); w.Write(0u); w.Write(1); }));	// byBattlePoint, dwBattlePointPassSec, bMyServer (4 bytes)
+							await stream.WriteAsync(Found(auth));
+						}
+						else if (code == CQ_RegistTeam)
+						{
+							matchType = BitConverter.ToUInt16(body, 0);
+							mapIndex = BitConverter.ToUInt32(body, 2);
+							await stream.WriteAsync(Answer(SA_RegistTeam, w => w.Write(_serial)));	// dwRandomKey
+						}
+						else if (code == CQ_MatchingStart)
+						{
+							await stream.WriteAsync(Answer(SA_MatchingStart, w => { }));
+							await stream.WriteAsync(Found(auth));
+						}
+						else if (code == CQ_MatchingCancel)
+							await stream.WriteAsync(Answer(SA_MatchingCancel, w => { }));
+						// The player's ready in the ready check: the hero selection's time follows.
+						else if (code == CN_MatchingReady)
+						{
+							await stream.WriteAsync(Notice(SN_MatchingReady, w => w.Write(Uid)));
+							await stream.WriteAsync(Notice(SN_SelectHeroTime, w => w.Write(30u)));
+						}
+						// CQ_Ready: three war points, three hero numbers, byReady (36). Ready: the room's information and the game's start.
+						else if (code == CQ_Ready)
+						{
+							await stream.WriteAsync(Answer(SA_Ready, w => w.Write(0)));	// dwJewel
+							if (body[36] == 1)
+							{
+								await stream.WriteAsync(Info(auth, matchType, mapIndex));
+								await stream.WriteAsync(Notice(SN_GameStart, w => { w.Write((uint)Environment.TickCount); w.Write((int)matchType); }));
+							}
+						}
 					}
 				}
 				catch (Exception) { }
 			}
 		}
 
-		/// <summary>SA_Login: no error, new keys, and this server as the game server.</summary>
-		byte[] Login()
+		/// <summary>SA_Login: no error, new keys (the serial kept with the login's auth), and this server as the game server.</summary>
+		byte[] Login(ulong auth)
 		{
-			return Answer(SA_Login, 115, w =>
+			uint serial = ++_serial;
+			_auths[serial] = auth;
+			return Answer(SA_Login, w =>
 			{
-				w.Write(++_serial);								// dwSerialKey
+				w.Write(serial);								// dwSerialKey
 				w.Write((uint)Environment.TickCount);			// dwRandomKey
 				w.Write((ushort)Port);							// wGamePort
 				w.Write(Fixed("127.0.0.1", 16));				// strGameIP
@@ -82,16 +133,58 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>What a found match brings: the matching's start, the player's team info (SN_TeamInfo: team, uID, win streak,
+		/// VIP level, auth, AI flag, AI nickname, delegate hero, six RP values, tier, nickname) and the ready check's start.</summary>
+		static byte[] Found(ulong auth)
+		{
+			return Concat(Notice(SN_MatchingStart, w => { w.Write((ushort)0); w.Write(0); w.Write(30u); }),
+				Notice(SN_TeamInfo, w => { w.Write(Blue); w.Write(Uid); w.Write(0u); w.Write(0u); w.Write(auth); w.Write((byte)0); w.Write(0u); w.Write(0u); for (int i = 0; i < 6; i++) w.Write(0u); w.Write((byte)0); }),
+				Notice(SN_MatchingReadyStart, w => w.Write(10u)));
+		}
+
+		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, .., auth at 23) and the room's (mode, map, play time, master uID).</summary>
+		static byte[] Info(ulong auth, ushort matchType, uint mapIndex)
+		{
+			return Notice(SN_Info, w =>
+			{
+				var data = new byte[775];
+				BitConverter.GetBytes(Blue).CopyTo(data, 0);
+				BitConverter.GetBytes(Uid).CopyTo(data, 4);
+				BitConverter.GetBytes(auth).CopyTo(data, 23);
+				w.Write(data);
+				w.Write((int)matchType); w.Write(mapIndex); w.Write(PlayTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex
+			});
+		}
+
 		/// <summary>An answer: the header, wOrigin, nError (Success), then the rest of the body.</summary>
-		static byte[] Answer(uint code, ushort size, Action<BinaryWriter> body)
+		static byte[] Answer(uint code, Action<BinaryWriter> body)
+		{
+			return Notice(code, w =>
+			{
+				w.Write((ushort)0);							// wOrigin
+				w.Write(0);									// nError: Success
+				body(w);
+			});
+		}
+
+		/// <summary>A packet: the header (crc, frame, size, key, code), then the body.</summary>
+		static byte[] Notice(uint code, Action<BinaryWriter> body)
 		{
 			var packet = new MemoryStream();
 			var w = new BinaryWriter(packet);
-			w.Write(0u); w.Write((ushort)0); w.Write(size); w.Write(0u); w.Write(code);
-			w.Write((ushort)0);								// wOrigin
-			w.Write(0);										// nError: Success
+			w.Write(0u); w.Write((ushort)0); w.Write((ushort)0); w.Write(0u); w.Write(code);
 			body(w);
-			return packet.ToArray();
+			byte[] bytes = packet.ToArray();
+			BitConverter.GetBytes((ushort)bytes.Length).CopyTo(bytes, 6);
+			return bytes;
+		}
+
+		static byte[] Concat(params byte[][] packets)
+		{
+			var all = new MemoryStream();
+			foreach (byte[] p in packets)
+				all.Write(p);
+			return all.ToArray();
 		}
 
 		static byte[] Fixed(string text, int size)

@@ -150,12 +150,9 @@ public class PvpTests : ServerTestBase
 		UIBattleInfoPvp._mapIndex = 0;
 
 		// ConnectHandler logged in with the player's auth index (no inviting caller: 0); SA_Join (no error) opened the
-		// waiting popup and sent CQ_QuickMatching with the mode and map.
+		// waiting popup and sent CQ_QuickMatching with the mode and map (the found match then closes the waiting popup).
 		Assert.Contains(_server.Log, line => line.EndsWith("auth " + Me));
 		string quick = string.Format("pvp 0x{0:X8} type {1} map 7", Share.Packet.NGame.NBattle.NLobby.CQ_QuickMatching.dwCode, (int)eBattleModeType.Arena_DeathMatch);
 		Assert.Contains(quick, _server.Log);
-		UIPopPvpMatchWaiting waiting = UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_3).GetComponentInChildren<UIPopPvpMatchWaiting>();
-		Assert.NotNull(waiting);
-		UnityEngine.Object.DestroyImmediate(waiting.gameObject);
 	}
 }
