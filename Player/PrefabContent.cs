@@ -91,6 +91,12 @@ public sealed partial class Player
 		{ typeof(UIPVPLoadingBaseModel), c => ((UIPVPLoadingBaseModel)c)._attachList = Parts(c, Enumerable.Range(0, 6).Select(i => "anchor" + i)).ToList() },
 		// The PVP ready check's player slots, six (a death match's players).
 		{ typeof(UIPVPMatchReady), c => ((UIPVPMatchReady)c)._userList = Enumerable.Range(1, 6).Select(i => (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot))).ToList() },
+		// The PVP hero selection's sort tabs: all and recommended in the small grid, all five sorts in the big one.
+		{ typeof(UIPvpMatchHeroSelecter), c => ((UIPvpMatchHeroSelecter)c)._tabModel = new[] { UIPvpMatchHeroSelecter.eHeroSelectGridMode.small, UIPvpMatchHeroSelecter.eHeroSelectGridMode.big }
+			.SelectMany(m => (m == UIPvpMatchHeroSelecter.eHeroSelectGridMode.small ? new[] { eGridSortType.all, eGridSortType.Recommend } : (eGridSortType[])Enum.GetValues(typeof(eGridSortType)))
+			.Select(t => new UIPvpMatchHeroSelecter.TabModel { _gridMode = m, _gridType = t, _tabToogle = (UIToggle)Part(c, m + "_" + t, typeof(UIToggle)) })).ToList() },
+		// The PVP hero info's three skill icons.
+		{ typeof(UIPvpMatch_HeroInfo), c => ((UIPvpMatch_HeroInfo)c)._skillSprite = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

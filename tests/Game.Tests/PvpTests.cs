@@ -135,6 +135,40 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DeathMatchFoundAfterTheQuickMatchLoadsTheMatchScene()
+	{
+		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
+		UIBattleInfoPvp._mapIndex = 7;
+		// The map of the match (its name shows in the hero selection).
+		string file = TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 7, Map_Name_String = "map_death", Pvp_Type_Idx = 530, Pvp_Mod_Idx = 530 } } });
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("Pvp_MapInfo");
+		System.IO.File.Delete(file);
+		// The ready check's player slots, the hero selection's team slots, sort tabs and skill icons, as the Player gives them.
+		foreach (System.Type type in new[] { typeof(UIPVPMatchReady), typeof(UIPopSeleHeroComponent), typeof(UIPvpMatchHeroSelecter), typeof(UIPvpMatch_HeroInfo) })
+			UnityEngine.GameObject.PrefabContent[type] = Player.PrefabContent[type];
+		var networker = new PVPNetworkDeath();
+		networker.Setup(() => { }, true);
+
+		// The quick match's answer brings the found match: the player's team info and the ready check, whose ready
+		// brings the hero selection; its ready (three heroes) brings the room's information and the game's start.
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>() != null);
+		UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>().OnClickReady();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPvpMatchHeroSelectLobbyManager>() != null);
+		SingletonMono<NetWorker>.Instance.CQ_Ready(1, 9001, 9002, 9003, 0, 0, 0);	// the hero selection's ready (SetReady) with three heroes
+		Pump(() => SingletonMono<SceneLoader>.Instance.GetTargetScene() == eBLSceneName.DeathMatchScene);
+		float playTime = UIBattleInfoPvp._PvPGameTime;
+		networker.CloseNet();
+		UnityEngine.FrameLoop.Step();
+		UIBattleInfoPvp._PvPModeIndex = default;
+		UIBattleInfoPvp._mapIndex = 0;
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.Equal(Share.Standard.NGame.NLogic.NGroup.E_Team.Enum.Blue, Match._MyTeamColor);
+		Assert.Equal(60f, playTime);
+	}
+
+	[Fact]
 	public void DeathMatchJoinAsksForAQuickMatchOfTheModeAndMapAndTakesTheAnswer()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
