@@ -97,6 +97,38 @@ public sealed partial class Player
 			.Select(t => new UIPvpMatchHeroSelecter.TabModel { _gridMode = m, _gridType = t, _tabToogle = (UIToggle)Part(c, m + "_" + t, typeof(UIToggle)) })).ToList() },
 		// The PVP hero info's three skill icons.
 		{ typeof(UIPvpMatch_HeroInfo), c => ((UIPvpMatch_HeroInfo)c)._skillSprite = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
+		// The PVP match lobby's ranking grid row (a MatchLobbyObject, kept inactive as a prefab is), with the rank marks of ranks 1 to 3.
+		{ typeof(MatchLobbyMain), c =>
+			{
+				((MatchLobbyMain)c)._rankingGrid.itemPrefab = Part(c, "rankingRow", typeof(MatchLobbyObject)).transform;
+				((MatchLobbyMain)c)._rankingGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		{ typeof(MatchLobbyObject), c => ((MatchLobbyObject)c)._rankMarks = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
+		// The invite lobby's friend and guild grid rows (a PVPInvitePlayerModel each, kept inactive as a prefab is).
+		{ typeof(PVPTabInviteListManager), c =>
+			{
+				PVPTabInviteListManager list = (PVPTabInviteListManager)c;
+				list._friendInviteListGrid.itemPrefab = Part(c, "friendRow", typeof(PVPInvitePlayerModel)).transform;
+				list._guildInviteListGrid.itemPrefab = Part(c, "guildRow", typeof(PVPInvitePlayerModel)).transform;
+				list._friendInviteListGrid.itemPrefab.gameObject.SetActive(false);
+				list._guildInviteListGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// An invite row's mark for each InviteState.
+		{ typeof(PVPInvitePlayerModel), c => ((PVPInvitePlayerModel)c)._inviteList = ((InviteState[])Enum.GetValues(typeof(InviteState)))
+			.Select(s => new PVPInvitePlayerModel.Invite { _inviteState = s, _target = Part(c, s.ToString()).gameObject }).ToList() },
+		// The invite lobby's three member slots (a team), numbered 1 to 3.
+		{ typeof(PVPInviteLobbyModel), c => ((PVPInviteLobbyModel)c)._userInfoes = Enumerable.Range(1, 3)
+			.Select(i => new PVPInviteLobbyModel.UserInfoSlot { _slotNo = i, _info = (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot)) }).ToList() },
+		// The invite lobby's friend and guild tabs, inactive until the player is in the room: toggles whose change calls OnTab
+		// with the tab's type; the friend tab starts on.
+		{ typeof(PVPInviteLobbyManager), c => ((PVPInviteLobbyManager)c)._tabInitList = new[] { eInviteLobbyTabType.Friend, eInviteLobbyTabType.Guild }.Select(t =>
+			{
+				UIToggle tab = (UIToggle)Part(c, t.ToString(), typeof(UIToggle));
+				tab.startsActive = t == eInviteLobbyTabType.Friend;
+				EventDelegate.Add(tab.onChange, () => ((PVPInviteLobbyManager)c).OnTab(UIToggle.current.value, t));
+				tab.gameObject.SetActive(false);
+				return tab.gameObject;
+			}).ToList() },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

@@ -86,6 +86,7 @@ namespace GameServer
 							matchType = BitConverter.ToUInt16(body, 0);
 							mapIndex = BitConverter.ToUInt32(body, 2);
 							await stream.WriteAsync(Answer(SA_RegistTeam, w => w.Write(_serial)));	// dwRandomKey
+							await stream.WriteAsync(TeamInfo(auth));								// the room's one member
 						}
 						else if (code == CQ_MatchingStart)
 						{
@@ -133,13 +134,17 @@ namespace GameServer
 			});
 		}
 
-		/// <summary>What a found match brings: the matching's start, the player's team info (SN_TeamInfo: team, uID, win streak,
-		/// VIP level, auth, AI flag, AI nickname, delegate hero, six RP values, tier, nickname) and the ready check's start.</summary>
+		/// <summary>What a found match brings: the matching's start, the player's team info and the ready check's start.</summary>
 		static byte[] Found(ulong auth)
 		{
-			return Concat(Notice(SN_MatchingStart, w => { w.Write((ushort)0); w.Write(0); w.Write(30u); }),
-				Notice(SN_TeamInfo, w => { w.Write(Blue); w.Write(Uid); w.Write(0u); w.Write(0u); w.Write(auth); w.Write((byte)0); w.Write(0u); w.Write(0u); for (int i = 0; i < 6; i++) w.Write(0u); w.Write((byte)0); }),
-				Notice(SN_MatchingReadyStart, w => w.Write(10u)));
+			return Concat(Notice(SN_MatchingStart, w => { w.Write((ushort)0); w.Write(0); w.Write(30u); }), TeamInfo(auth), Notice(SN_MatchingReadyStart, w => w.Write(10u)));
+		}
+
+		/// <summary>SN_TeamInfo of the player: team, uID, win streak, VIP level, auth, AI flag, AI nickname, delegate hero, six RP
+		/// values, tier (the nickname and guild name left empty).</summary>
+		static byte[] TeamInfo(ulong auth)
+		{
+			return Notice(SN_TeamInfo, w => { w.Write(Blue); w.Write(Uid); w.Write(0u); w.Write(0u); w.Write(auth); w.Write((byte)0); w.Write(0u); w.Write(0u); for (int i = 0; i < 6; i++) w.Write(0u); w.Write((byte)0); });
 		}
 
 		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, .., auth at 23) and the room's (mode, map, play time, master uID).</summary>
