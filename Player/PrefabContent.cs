@@ -91,10 +91,24 @@ public sealed partial class Player
 		{ typeof(UIPVPLoadingBaseModel), c => ((UIPVPLoadingBaseModel)c)._attachList = Parts(c, Enumerable.Range(0, 6).Select(i => "anchor" + i)).ToList() },
 		// The PVP ready check's player slots, six (a death match's players).
 		{ typeof(UIPVPMatchReady), c => ((UIPVPMatchReady)c)._userList = Enumerable.Range(1, 6).Select(i => (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot))).ToList() },
-		// The PVP hero selection's sort tabs: all and recommended in the small grid, all five sorts in the big one.
-		{ typeof(UIPvpMatchHeroSelecter), c => ((UIPvpMatchHeroSelecter)c)._tabModel = new[] { UIPvpMatchHeroSelecter.eHeroSelectGridMode.small, UIPvpMatchHeroSelecter.eHeroSelectGridMode.big }
-			.SelectMany(m => (m == UIPvpMatchHeroSelecter.eHeroSelectGridMode.small ? new[] { eGridSortType.all, eGridSortType.Recommend } : (eGridSortType[])Enum.GetValues(typeof(eGridSortType)))
-			.Select(t => new UIPvpMatchHeroSelecter.TabModel { _gridMode = m, _gridType = t, _tabToogle = (UIToggle)Part(c, m + "_" + t, typeof(UIToggle)) })).ToList() },
+		// The PVP hero selection's sort tabs (all and recommended in the small grid, all five sorts in the big one), each calling
+		// its sort's TabCB handler as it changes, and its grid's row prefab (a hero cell, kept inactive as a prefab is).
+		{ typeof(UIPvpMatchHeroSelecter), c =>
+			{
+				UIPvpMatchHeroSelecter selecter = (UIPvpMatchHeroSelecter)c;
+				selecter._tabModel = new[] { UIPvpMatchHeroSelecter.eHeroSelectGridMode.small, UIPvpMatchHeroSelecter.eHeroSelectGridMode.big }
+					.SelectMany(m => (m == UIPvpMatchHeroSelecter.eHeroSelectGridMode.small ? new[] { eGridSortType.all, eGridSortType.Recommend } : (eGridSortType[])Enum.GetValues(typeof(eGridSortType)))
+					.Select(t =>
+					{
+						UIToggle tab = (UIToggle)Part(c, m + "_" + t, typeof(UIToggle));
+						Action<bool> handler = t == eGridSortType.all ? selecter.TabCBAllHeroShow : t == eGridSortType.Tanker ? selecter.TabCBShowTanker
+							: t == eGridSortType.DameageDealer ? selecter.TabCBShowDealer : t == eGridSortType.Support ? (Action<bool>)selecter.TabCBShowSupport : selecter.TabCBShowRecommend;
+						EventDelegate.Add(tab.onChange, () => handler(UIToggle.current.value));
+						return new UIPvpMatchHeroSelecter.TabModel { _gridMode = m, _gridType = t, _tabToogle = tab };
+					})).ToList();
+				selecter._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIPvpMatchHeroSelectModel)).transform;
+				selecter._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 		// The PVP hero info's three skill icons.
 		{ typeof(UIPvpMatch_HeroInfo), c => ((UIPvpMatch_HeroInfo)c)._skillSprite = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
 		// The PVP match lobby's ranking grid row (a MatchLobbyObject, kept inactive as a prefab is), with the rank marks of ranks 1 to 3.
@@ -129,6 +143,12 @@ public sealed partial class Player
 				tab.gameObject.SetActive(false);
 				return tab.gameObject;
 			}).ToList() },
+		// The DeathMatchScene scene's HUD: the death match's battle info and the battle control.
+		{ typeof(PVP.DeathMatchScene), c =>
+			{
+				Part(c, "UIBattleInfoPvpDeath", typeof(UIBattleInfoPvpDeath));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

@@ -1,6 +1,7 @@
 // A stand-in of the game's PVP login and game server on TCP: packets with a 16-byte header (crc, frame, size, key, code), little-endian.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -18,6 +19,7 @@ namespace GameServer
 		const uint SN_SelectHeroTime = 0x00320470, CQ_MatchingStart = 0x00320472, SA_MatchingStart = 0x00320473, SN_MatchingStart = 0x00320474;
 		const uint CQ_MatchingCancel = 0x00320484, SA_MatchingCancel = 0x00320485, SN_MatchingReadyStart = 0x00320487, CN_MatchingReady = 0x00320488, SN_MatchingReady = 0x00320489;
 		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue); its play time in seconds.</summary>
+		const uint CQ_LoadingComplete = 0x00320461, SA_LoadingComplete = 0x00320462, SN_LoadingComplete = 0x00320463;
 		const ushort Uid = 1, PlayTime = 60;
 		const int Blue = 2;
 
@@ -25,6 +27,8 @@ namespace GameServer
 		readonly ConcurrentQueue<string> _log;
 		// The auth index of each login, by the serial key that SA_Login gives and CQ_Join brings to the game server.
 		readonly ConcurrentDictionary<uint, ulong> _auths = new ConcurrentDictionary<uint, ulong>();
+		/// <summary>The account's heroes by hero_no: hero_seq, hero_star, hero_level, hero_grade (from the replies' MemberHeroInfo).</summary>
+		public readonly ConcurrentDictionary<ulong, int[]> Heroes = new ConcurrentDictionary<ulong, int[]>();
 		uint _serial;
 
 		public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
@@ -107,9 +111,15 @@ namespace GameServer
 							await stream.WriteAsync(Answer(SA_Ready, w => w.Write(0)));	// dwJewel
 							if (body[36] == 1)
 							{
-								await stream.WriteAsync(Info(auth, matchType, mapIndex));
+								await stream.WriteAsync(Info(auth, Heroes.GetValueOrDefault(BitConverter.ToUInt64(body, 12), new int[4]), matchType, mapIndex));
 								await stream.WriteAsync(Notice(SN_GameStart, w => { w.Write((uint)Environment.TickCount); w.Write((int)matchType); }));
 							}
+						}
+						// The room's one player has loaded: the battle starts.
+						else if (code == CQ_LoadingComplete)
+						{
+							await stream.WriteAsync(Answer(SA_LoadingComplete, w => { }));
+							await stream.WriteAsync(Notice(SN_LoadingComplete, w => { }));
 						}
 					}
 				}
@@ -147,14 +157,19 @@ namespace GameServer
 			return Notice(SN_TeamInfo, w => { w.Write(Blue); w.Write(Uid); w.Write(0u); w.Write(0u); w.Write(auth); w.Write((byte)0); w.Write(0u); w.Write(0u); for (int i = 0; i < 6; i++) w.Write(0u); w.Write((byte)0); });
 		}
 
-		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, .., auth at 23) and the room's (mode, map, play time, master uID).</summary>
-		static byte[] Info(ulong auth, ushort matchType, uint mapIndex)
+		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, hero type, level, star grade, promotion, .., auth
+		/// at 23) with the ready's first hero, and the room's (mode, map, play time, master uID).</summary>
+		static byte[] Info(ulong auth, int[] hero, ushort matchType, uint mapIndex)
 		{
 			return Notice(SN_Info, w =>
 			{
 				var data = new byte[775];
 				BitConverter.GetBytes(Blue).CopyTo(data, 0);
 				BitConverter.GetBytes(Uid).CopyTo(data, 4);
+				BitConverter.GetBytes(hero[0]).CopyTo(data, 6);
+				BitConverter.GetBytes(hero[2]).CopyTo(data, 10);
+				BitConverter.GetBytes((ushort)hero[1]).CopyTo(data, 14);
+				data[16] = (byte)hero[3];
 				BitConverter.GetBytes(auth).CopyTo(data, 23);
 				w.Write(data);
 				w.Write((int)matchType); w.Write(mapIndex); w.Write(PlayTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex

@@ -120,7 +120,9 @@ namespace GameServer
 					var request = new Request(path.Substring(path.LastIndexOf('/') + 1), context.Request);
 					Log.Enqueue("POST " + request.Function + " " + request.Params);
 					Func<Request, JsonObject> function;
-					reply = (Functions.TryGetValue(request.Function, out function) ? function(request) : Error("-1")).ToJsonString();
+					JsonObject answer = Functions.TryGetValue(request.Function, out function) ? function(request) : Error("-1");
+					KeepHeroes(answer);
+					reply = answer.ToJsonString();
 				}
 				byte[] bytes = Encoding.UTF8.GetBytes(reply);
 				context.Response.ContentType = "application/json";
@@ -132,6 +134,18 @@ namespace GameServer
 				Log.Enqueue("error " + e.Message);
 				context.Response.Abort();
 			}
+		}
+
+		/// <summary>The account's heroes as the replies gave them (MemberHeroInfo rows: hero_no, hero_seq, hero_star, hero_level,
+		/// hero_exp, hero_grade, ..), by hero_no: the PVP peer reads a ready's heroes from them.</summary>
+		void KeepHeroes(JsonObject answer)
+		{
+			if (answer["Result"] is JsonObject result && result["MemberHeroInfo"] is JsonArray rows)
+				foreach (JsonNode row in rows)
+				{
+					string[] v = ((string)row).Trim('[', ']').Split(',').Select(x => x.Trim().Trim('\'')).ToArray();
+					_pvp.Heroes[ulong.Parse(v[0])] = new[] { int.Parse(v[1]), int.Parse(v[2]), int.Parse(v[3]), int.Parse(v[5]) };
+				}
 		}
 
 		public void Dispose()
