@@ -166,6 +166,12 @@ public sealed partial class Player
 		{ typeof(MatchWeeklyReward), c => ((MatchWeeklyReward)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 		// The floating message box's label template (baseLabel) holds its "Label".
 		{ typeof(UILabelMsgBox), c => Part(c, "Label", typeof(UILabel)).transform.SetParent(((UILabelMsgBox)c).baseLabel.transform, false) },
+		// The PVE HUD's panels of the two allied heroes (an arena team's second and third hero).
+		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
+		// The PVP result screen's arena part: the offset shown for Arena_Expert holds its UI model, with the illustrations of
+		// the team's three heroes.
+		{ typeof(UIPopPvPResult), c => ((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>() },
+		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
