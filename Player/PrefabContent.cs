@@ -172,6 +172,8 @@ public sealed partial class Player
 		// the team's three heroes.
 		{ typeof(UIPopPvPResult), c => ((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>() },
 		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
+		// The death match lobby's reward part of the player's weekly rank: an item reward.
+		{ typeof(MatchLobbyDeath), c => ((MatchLobbyDeath)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
