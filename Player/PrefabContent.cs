@@ -174,6 +174,14 @@ public sealed partial class Player
 		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
 		// The death match lobby's reward part of the player's weekly rank: an item reward.
 		{ typeof(MatchLobbyDeath), c => ((MatchLobbyDeath)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
+		// The last league season's ranking popup: its grid's row (a UIPVPSeasonRankModel, kept inactive as a prefab is), with
+		// the rank icons of ranks 1, 2 and the others.
+		{ typeof(UIPVPBeforeSeasonRankPop), c =>
+			{
+				((UIPVPBeforeSeasonRankPop)c)._grid.itemPrefab = Part(c, "rankRow", typeof(UIPVPSeasonRankModel)).transform;
+				((UIPVPBeforeSeasonRankPop)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		{ typeof(UIPVPSeasonRankModel), c => ((UIPVPSeasonRankModel)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
