@@ -143,11 +143,12 @@ public sealed partial class Player
 				tab.gameObject.SetActive(false);
 				return tab.gameObject;
 			}).ToList() },
-		// The DeathMatchScene scene's HUD: the death match's battle info and the battle control.
+		// The DeathMatchScene scene's HUD (the death match's battle info and the battle control) and its map's first spawn point.
 		{ typeof(PVP.DeathMatchScene), c =>
 			{
 				Part(c, "UIBattleInfoPvpDeath", typeof(UIBattleInfoPvpDeath));
 				Part(c, "UIBattleControl", typeof(UIBattleControl));
+				Part(c, "spawnpoint1", typeof(PVP.SpawnPoint)).tag = ConstValues.Tags._spawnpoint;
 			} },
 		// The item dialogues (Dialogue_Item, Dialogue_StoreItem): their yes, no and confirm buttons.
 		{ typeof(UIPopupControlItem), c => ((UIPopupControlItem)c)._btnObjectList = Parts(c, new[] { "Btn_Yes", "Btn_No", "Btn_Confirm" }).ToList() },

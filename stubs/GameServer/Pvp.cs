@@ -13,6 +13,7 @@ namespace GameServer
 	class Pvp : IDisposable
 	{
 		const uint CQ_Login = 0x00210101, SA_Login = 0x00210102, CQ_Join = 0x00310111, SA_Join = 0x00310112;
+		const uint SN_MyInfo = 0x00310202;	// NLocation.NData.SN_Info: the player's uID in the game server
 		const uint CQ_QuickMatching = 0x00320311, SA_QuickMatching = 0x00320312, CQ_RegistTeam = 0x00320326, SA_RegistTeam = 0x00320327;
 		// The room's packets (NRoom 0x00320400 | n): team info, room info, ready, game start, matching start/cancel/ready.
 		const uint SN_TeamInfo = 0x00320400, SN_Info = 0x00320401, CQ_Ready = 0x00320411, SA_Ready = 0x00320412, SN_GameStart = 0x00320421;
@@ -77,6 +78,7 @@ namespace GameServer
 						{
 							_auths.TryGetValue(BitConverter.ToUInt32(body, 0), out auth);
 							await stream.WriteAsync(Answer(SA_Join, w => { }));
+							await stream.WriteAsync(Notice(SN_MyInfo, w => { w.Write(Uid); w.Write(0u); }));	// wUID, dwDirectRandomKey
 						}
 						else if (code == CQ_QuickMatching)
 						{
@@ -157,7 +159,7 @@ namespace GameServer
 			return Notice(SN_TeamInfo, w => { w.Write(Blue); w.Write(Uid); w.Write(0u); w.Write(0u); w.Write(auth); w.Write((byte)0); w.Write(0u); w.Write(0u); for (int i = 0; i < 6; i++) w.Write(0u); w.Write((byte)0); });
 		}
 
-		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, hero type, level, star grade, promotion, .., auth
+		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, hero type, level, star grade, promotion, spawn index, .., auth
 		/// at 23) with the ready's first hero, and the room's (mode, map, play time, master uID).</summary>
 		static byte[] Info(ulong auth, int[] hero, ushort matchType, uint mapIndex)
 		{
@@ -170,6 +172,7 @@ namespace GameServer
 				BitConverter.GetBytes(hero[2]).CopyTo(data, 10);
 				BitConverter.GetBytes((ushort)hero[1]).CopyTo(data, 14);
 				data[16] = (byte)hero[3];
+				data[19] = 1;										// bySpawnIndex: the first spawn point
 				BitConverter.GetBytes(auth).CopyTo(data, 23);
 				w.Write(data);
 				w.Write((int)matchType); w.Write(mapIndex); w.Write(PlayTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex
