@@ -509,6 +509,91 @@ public sealed partial class Player
 		{ typeof(UIPopDailyDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 		{ typeof(UIPopSuvivalResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
 		{ typeof(UIPopUnderDungeonResult), c => PrefabContent[typeof(UIPopBattleResult)](c) },
+		// The arena lobby's row prefabs, an arena row for the challenge grid and one for the ranking grid (kept inactive as a prefab is).
+		{ typeof(UIPopPvpArenaLobby), c =>
+			{
+				((UIPopPvpArenaLobby)c)._challengePrefab = Part(c, "challengeRow", typeof(UIArenaGridModel)).gameObject;
+				((UIPopPvpArenaLobby)c)._rankingPrefab = Part(c, "rankingRow", typeof(UIArenaGridModel)).gameObject;
+				((UIPopPvpArenaLobby)c)._challengePrefab.SetActive(false);
+				((UIPopPvpArenaLobby)c)._rankingPrefab.SetActive(false);
+			} },
+		// The PVP loading screen's hero card anchors: three a team, blue 0 to 2 and red 3 to 5 (a death match fills them in turn).
+		{ typeof(UIPVPLoadingBaseModel), c => ((UIPVPLoadingBaseModel)c)._attachList = Parts(c, Enumerable.Range(0, 6).Select(i => "anchor" + i)).ToList() },
+		// The PVP ready check's player slots, six (a death match's players).
+		{ typeof(UIPVPMatchReady), c => ((UIPVPMatchReady)c)._userList = Enumerable.Range(1, 6).Select(i => (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot))).ToList() },
+		// The PVP hero selection's sort tabs (all and recommended in the small grid, all five sorts in the big one), each calling
+		// its sort's TabCB handler as it changes, and its grid's row prefab (a hero cell, kept inactive as a prefab is).
+		{ typeof(UIPvpMatchHeroSelecter), c =>
+			{
+				UIPvpMatchHeroSelecter selecter = (UIPvpMatchHeroSelecter)c;
+				selecter._tabModel = new[] { UIPvpMatchHeroSelecter.eHeroSelectGridMode.small, UIPvpMatchHeroSelecter.eHeroSelectGridMode.big }
+					.SelectMany(m => (m == UIPvpMatchHeroSelecter.eHeroSelectGridMode.small ? new[] { eGridSortType.all, eGridSortType.Recommend } : (eGridSortType[])Enum.GetValues(typeof(eGridSortType)))
+					.Select(t =>
+					{
+						UIToggle tab = (UIToggle)Part(c, m + "_" + t, typeof(UIToggle));
+						Action<bool> handler = t == eGridSortType.all ? selecter.TabCBAllHeroShow : t == eGridSortType.Tanker ? selecter.TabCBShowTanker
+							: t == eGridSortType.DameageDealer ? selecter.TabCBShowDealer : t == eGridSortType.Support ? (Action<bool>)selecter.TabCBShowSupport : selecter.TabCBShowRecommend;
+						EventDelegate.Add(tab.onChange, () => handler(UIToggle.current.value));
+						return new UIPvpMatchHeroSelecter.TabModel { _gridMode = m, _gridType = t, _tabToogle = tab };
+					})).ToList();
+				selecter._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIPvpMatchHeroSelectModel)).transform;
+				selecter._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The PVP hero info's three skill icons.
+		{ typeof(UIPvpMatch_HeroInfo), c => ((UIPvpMatch_HeroInfo)c)._skillSprite = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
+		// The PVP match lobby's ranking grid row (a MatchLobbyObject, kept inactive as a prefab is), with the rank marks of ranks 1 to 3.
+		{ typeof(MatchLobbyMain), c =>
+			{
+				((MatchLobbyMain)c)._rankingGrid.itemPrefab = Part(c, "rankingRow", typeof(MatchLobbyObject)).transform;
+				((MatchLobbyMain)c)._rankingGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		{ typeof(MatchLobbyObject), c => ((MatchLobbyObject)c)._rankMarks = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
+		// The invite lobby's friend and guild grid rows (a PVPInvitePlayerModel each, kept inactive as a prefab is).
+		{ typeof(PVPTabInviteListManager), c =>
+			{
+				PVPTabInviteListManager list = (PVPTabInviteListManager)c;
+				list._friendInviteListGrid.itemPrefab = Part(c, "friendRow", typeof(PVPInvitePlayerModel)).transform;
+				list._guildInviteListGrid.itemPrefab = Part(c, "guildRow", typeof(PVPInvitePlayerModel)).transform;
+				list._friendInviteListGrid.itemPrefab.gameObject.SetActive(false);
+				list._guildInviteListGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// An invite row's mark for each InviteState.
+		{ typeof(PVPInvitePlayerModel), c => ((PVPInvitePlayerModel)c)._inviteList = ((InviteState[])Enum.GetValues(typeof(InviteState)))
+			.Select(s => new PVPInvitePlayerModel.Invite { _inviteState = s, _target = Part(c, s.ToString()).gameObject }).ToList() },
+		// The invite lobby's three member slots (a team), numbered 1 to 3.
+		{ typeof(PVPInviteLobbyModel), c => ((PVPInviteLobbyModel)c)._userInfoes = Enumerable.Range(1, 3)
+			.Select(i => new PVPInviteLobbyModel.UserInfoSlot { _slotNo = i, _info = (PVPUserInfoSlot)Part(c, "slot" + i, typeof(PVPUserInfoSlot)) }).ToList() },
+		// The invite lobby's friend and guild tabs, inactive until the player is in the room: toggles whose change calls OnTab
+		// with the tab's type; the friend tab starts on.
+		{ typeof(PVPInviteLobbyManager), c => ((PVPInviteLobbyManager)c)._tabInitList = new[] { eInviteLobbyTabType.Friend, eInviteLobbyTabType.Guild }.Select(t =>
+			{
+				UIToggle tab = (UIToggle)Part(c, t.ToString(), typeof(UIToggle));
+				tab.startsActive = t == eInviteLobbyTabType.Friend;
+				EventDelegate.Add(tab.onChange, () => ((PVPInviteLobbyManager)c).OnTab(UIToggle.current.value, t));
+				tab.gameObject.SetActive(false);
+				return tab.gameObject;
+			}).ToList() },
+		// The DeathMatchScene scene's HUD (the death match's battle info and the battle control) and its map's first spawn point.
+		{ typeof(PVP.DeathMatchScene), c =>
+			{
+				Part(c, "UIBattleInfoPvpDeath", typeof(UIBattleInfoPvpDeath));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
+				Part(c, "spawnpoint1", typeof(PVP.SpawnPoint)).tag = ConstValues.Tags._spawnpoint;
+			} },
+		// The PVP result screen's arena part: the offset shown for Arena_Expert holds its UI model, with the illustrations of
+		// the team's three heroes.
+		{ typeof(UIPopPvPResult), c => ((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>() },
+		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
+		// The death match lobby's reward part of the player's weekly rank: an item reward.
+		{ typeof(MatchLobbyDeath), c => ((MatchLobbyDeath)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
+		// The last league season's ranking popup: its grid's row (a UIPVPSeasonRankModel, kept inactive as a prefab is), with
+		// the rank icons of ranks 1, 2 and the others.
+		{ typeof(UIPVPBeforeSeasonRankPop), c =>
+			{
+				((UIPVPBeforeSeasonRankPop)c)._grid.itemPrefab = Part(c, "rankRow", typeof(UIPVPSeasonRankModel)).transform;
+				((UIPVPBeforeSeasonRankPop)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		{ typeof(UIPVPSeasonRankModel), c => ((UIPVPSeasonRankModel)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

@@ -37,6 +37,33 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void ArenaChallengeRowsButtonStartsTheBattleWithItsRival()
+	{
+		// My record (three heroes, no cool time) and two rivals: auth, rank, level, nickname, vip, guild, emblem.
+		var reply = WithMember("AsyncBestPvpInfo", new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "1", "900" },
+			new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "2", "800" }, new[] { Me.ToString(), "30", "40", "24", "12", "3", "0", "0", "1000", "3", "700" });
+		Server.AddRows(reply, "AsyncBestPvpChallengeList", new[] { "5001", "20", "15", "Rival-A", "1", "", "0", "0", "0" }, new[] { "5002", "22", "14", "Rival-B", "0", "", "0", "0", "0" });
+		Reply("BestPVPChallengeList", reply);
+		Call(done => ServerControl._RealServer.BestPVPChallengeList(done));
+		GameData._PVPInfo = new PacketModel.PvpInfoList { max_play_count = 5 };
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("PvpBestHeroMatchRule");
+		GameData._Instance.LoadTable("BestPVP_Reward");
+
+		// The lobby as its prefab gives it, with an arena row as the challenge grid's row prefab.
+		UIPopPvpArenaLobby lobby = Screen<UIPopPvpArenaLobby>();
+		lobby._challengePrefab = Screen<UIArenaGridModel>().gameObject;
+		Pump(() => lobby._challengeGrid.GetComponentsInChildren<UIArenaGridModel>().Length == 2);
+		UIArenaGridModel row = lobby._challengeGrid.GetComponentsInChildren<UIArenaGridModel>().Single(r => r._nickName.text == "Rival-B");
+		row.BtnChallenge();
+		Pump(() => _server.Log.Any(l => l.StartsWith("POST BestPVPHeroBattleStart ")));
+
+		Assert.Equal(5002, (long)Sent("BestPVPHeroBattleStart")["enemy_auth_idx"]);
+		Assert.Equal(22, (int)Sent("BestPVPHeroBattleStart")["enemy_user_rank"]);
+		Assert.Equal(24, (int)Sent("BestPVPHeroBattleStart")["user_rank"]);
+	}
+
+	[Fact]
 	public void PvpInfoListsTheModesAndTheirPlayCounts()
 	{
 		Reply("PvPInfo", WithMember("PvpInfoList", new[] { "530", "0", "2000000000", "5", "1", "0", "5", "0", "0", "1" }, new[] { "540", "0", "2000000000", "2", "1", "0", "5", "0", "0", "1" }));
@@ -108,6 +135,40 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DeathMatchFoundAfterTheQuickMatchLoadsTheMatchScene()
+	{
+		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
+		UIBattleInfoPvp._mapIndex = 7;
+		// The map of the match (its name shows in the hero selection).
+		string file = TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 7, Map_Name_String = "map_death", Pvp_Type_Idx = 530, Pvp_Mod_Idx = 530 } } });
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("Pvp_MapInfo");
+		System.IO.File.Delete(file);
+		// The ready check's player slots, the hero selection's team slots, sort tabs and skill icons, as the Player gives them.
+		foreach (System.Type type in new[] { typeof(UIPVPMatchReady), typeof(UIPopSeleHeroComponent), typeof(UIPvpMatchHeroSelecter), typeof(UIPvpMatch_HeroInfo) })
+			UnityEngine.GameObject.PrefabContent[type] = Player.PrefabContent[type];
+		var networker = new PVPNetworkDeath();
+		networker.Setup(() => { }, true);
+
+		// The quick match's answer brings the found match: the player's team info and the ready check, whose ready
+		// brings the hero selection; its ready (three heroes) brings the room's information and the game's start.
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>() != null);
+		UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>().OnClickReady();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPvpMatchHeroSelectLobbyManager>() != null);
+		SingletonMono<NetWorker>.Instance.CQ_Ready(1, 9001, 9002, 9003, 0, 0, 0);	// the hero selection's ready (SetReady) with three heroes
+		Pump(() => SingletonMono<SceneLoader>.Instance.GetTargetScene() == eBLSceneName.DeathMatchScene);
+		float playTime = UIBattleInfoPvp._PvPGameTime;
+		networker.CloseNet();
+		UnityEngine.FrameLoop.Step();
+		UIBattleInfoPvp._PvPModeIndex = default;
+		UIBattleInfoPvp._mapIndex = 0;
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.Equal(Share.Standard.NGame.NLogic.NGroup.E_Team.Enum.Blue, Match._MyTeamColor);
+		Assert.Equal(60f, playTime);
+	}
+
+	[Fact]
 	public void DeathMatchJoinAsksForAQuickMatchOfTheModeAndMapAndTakesTheAnswer()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
@@ -123,12 +184,9 @@ public class PvpTests : ServerTestBase
 		UIBattleInfoPvp._mapIndex = 0;
 
 		// ConnectHandler logged in with the player's auth index (no inviting caller: 0); SA_Join (no error) opened the
-		// waiting popup and sent CQ_QuickMatching with the mode and map.
+		// waiting popup and sent CQ_QuickMatching with the mode and map (the found match then closes the waiting popup).
 		Assert.Contains(_server.Log, line => line.EndsWith("auth " + Me));
 		string quick = string.Format("pvp 0x{0:X8} type {1} map 7", Share.Packet.NGame.NBattle.NLobby.CQ_QuickMatching.dwCode, (int)eBattleModeType.Arena_DeathMatch);
 		Assert.Contains(quick, _server.Log);
-		UIPopPvpMatchWaiting waiting = UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_3).GetComponentInChildren<UIPopPvpMatchWaiting>();
-		Assert.NotNull(waiting);
-		UnityEngine.Object.DestroyImmediate(waiting.gameObject);
 	}
 }
