@@ -432,6 +432,7 @@ public class UIPopHeroSkillInfo : UIContentPage
 
 		UIPopSkillPointBuy popSkillPointBuyUI = go.GetComponent<UIPopSkillPointBuy>();
 		popSkillPointBuyUI.Create();
+		popSkillPointBuyUI.Setup(RefreshUI);
 	}
 
 	// Set

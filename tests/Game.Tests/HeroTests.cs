@@ -222,6 +222,53 @@ public class HeroTests : ServerTestBase
 	}
 
 	[Fact]
+	public void SkillScreensPointBuyShowsTheNextBuysCostAndRedrawsTheScreenAfterTheReply()
+	{
+		GameData._Instance.ClearAllTable();
+		TableTests.WriteTable("Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base> { new Model.Hero_P_Skill_Base { Hero_PSkill_Idx = 5001, Hero_Idx = HeroSeq, Skill_Slot_Num = 1 } } });
+		TableTests.WriteTable("Hero_SkillUp_Cost", new Model.Hero_SkillUp_CostList { DataList = new List<Model.Hero_SkillUp_Cost> { new Model.Hero_SkillUp_Cost { Current_Skill_Level = 1, P_Skill_LevelUp_Gold_1 = 3000 } } });
+		TableTests.WriteTable("Vip_Table", new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table { Vip_Level = 0, Daily_SkillPoint_Buy_Number = 5 } } });
+		// The hero's stat rows, which the page's war point reads.
+		TableTests.WriteTable("Hero_Base_Stats", new Model.Hero_Base_StatsList { DataList = new List<Model.Hero_Base_Stats> { new Model.Hero_Base_Stats { Hero_Idx = HeroSeq, Hero_Tier = 1 } } });
+		TableTests.WriteTable("Hero_StarGrade_Base", new Model.Hero_StarGrade_BaseList { DataList = new List<Model.Hero_StarGrade_Base> { new Model.Hero_StarGrade_Base { Idx = 1, Tier_Idx = 1, Star = 3 } } });
+		TableTests.WriteTable("Hero_Grade_Promotion", new Model.Hero_Grade_PromotionList { DataList = new List<Model.Hero_Grade_Promotion> { new Model.Hero_Grade_Promotion { Hero_Grade_Idx = 1, Hero_Garde_Text = "1" } } });
+		TableTests.WriteTable("Hero_Stats_Formula", new Model.Hero_Stats_FormulaList { DataList = new List<Model.Hero_Stats_Formula> { new Model.Hero_Stats_Formula { Hero_Idx = HeroSeq, Stats_Idx = (int)eProperty.MaxHp, Stat_Idx = (int)eMainStat.Con, Multi = 10, Percent = 1 } } });
+		TableTests.WriteTable("Pvp_TeamMatch_Abilityup", new Model.Pvp_TeamMatch_AbilityupList { DataList = new List<Model.Pvp_TeamMatch_Abilityup> {
+			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Attack },
+			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Defence } } });
+		// A quest row of the tab the money spent is counted on (Daily, where a clear type the table lacks goes).
+		TableTests.WriteTable("Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } });
+		// The second buy of the day (one done) costs 1,200 gems for 10 points.
+		TableTests.WriteTable("Cumulative_SellItem_Price", new Model.Cumulative_SellItem_PriceList { DataList = new List<Model.Cumulative_SellItem_Price>
+			{ new Model.Cumulative_SellItem_Price { Cumulative_SellItem_Idx = (int)eVIPContent.skilPoint, Buy_Count = 1, Buy_Item_Value = 1200, Sell_Item_Value = 10 } } });
+		// The tables the screen reads; with no table file a table stays empty (the loader has nothing to read).
+		foreach (string table in GameData.GetTableName())
+			try { GameData._Instance.LoadTable(table); } catch (NullReferenceException) { }
+		QueryData._HeroInfo.UpdateVipContentInfo(GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member(5000, 2000)), "VipInfo", new[] { "0", "0", "0", "1" }).ToJsonString());
+		// The hero info screen's skill page on its passive tab, with the skill slot and the two tab badges its prefab holds.
+		UIPopHeroSkillInfo page = Screen<UIPopHeroSkillInfo>();
+		page._notiList = new List<UnityEngine.GameObject> { new UnityEngine.GameObject("activeNoti"), new UnityEngine.GameObject("passiveNoti") };
+		UIDataModel.UISkillListObject slot = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/skillSlot"))).GetComponent<UIDataModel.UISkillListObject>();
+		page._passiveList = new List<UIDataModel.UISkillListObject> { slot };
+		page.Init(eHeroInfoContentPage.HeroSkill);
+		page.Setup(_hero, eItem_Parts_Idx.non);
+		page.SetUI();
+		page.TabCbPassiveSkill(true);
+		Assert.True(slot._btnToogle._isON);
+
+		page.Btn_ClickSkillPointBuy(null);
+		UIPopSkillPointBuy pop = UnityEngine.Object.FindObjectOfType<UIPopSkillPointBuy>();
+		Assert.Equal("1,200", pop._skillPointCost.text);
+		// The reply's member info: 800 gems left, and less gold than the skill's next level costs.
+		_server.Functions["MemberSkillPointBuy"] = request => GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member(2000, 800)), "VipInfo", new[] { "0", "0", "0", "2" });
+		pop.Click_Ok();
+		Pump(() => QueryData._HeroInfo.GetVipContentSpendCount(eVIPContent.skilPoint) == 2);
+
+		Assert.Equal(3, (long)Sent("MemberSkillPointBuy")["charge_type"]);
+		Assert.False(slot._btnToogle._isON);
+	}
+
+	[Fact]
 	public void EquipUpgradeRaisesTheHerosGearInItsPart()
 	{
 		LoadItemTables();
