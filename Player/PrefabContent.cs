@@ -79,6 +79,36 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
+		// The hero list's grid row prefab (a hero row, kept inactive as a prefab is).
+		{ typeof(UIPopHeroList), c =>
+			{
+				((UIPopHeroList)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UI_Element_HeroList)).transform;
+				((UIPopHeroList)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The hero list's row: the tier, role and element icons of its owned and unowned faces.
+		{ typeof(UIDataModel.UI_Element_HeroList), c =>
+			{
+				((UIDataModel.UI_Element_HeroList)c)._ableinfos = new[] { "tier", "role", "element" }.Select(n => (UISprite)Part(c, "able_" + n, typeof(UISprite))).ToArray();
+				((UIDataModel.UI_Element_HeroList)c)._disableInfos = new[] { "tier", "role", "element" }.Select(n => (UISprite)Part(c, "disable_" + n, typeof(UISprite))).ToArray();
+			} },
+		// The hero info screen's tab buttons, one a HeroInfoTabType after None in its order, each a button that clicks its tab.
+		{ typeof(UI.UIHeroInfoController), c => ((UI.UIHeroInfoController)c)._tapControl._tabObjs = Enum.GetNames(typeof(UI.UIHeroInfoController.HeroInfoTabType)).Skip(1)
+			.Select(n => { UITabButton tab = (UITabButton)Part(((UI.UIHeroInfoController)c)._tapControl, n, typeof(UITabButton)); tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(tab, "Click_Tab")); return tab; }).ToList() },
+		// The hero detail page's three active skill icons.
+		{ typeof(HeroInfo_ContentPage), c => ((HeroInfo_ContentPage)c)._activeSkillList = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISkillIconModel)Part(c, n, typeof(UISkillIconModel))).ToList() },
+		// The status graph's mesh renderer with its material.
+		{ typeof(StatusGraph), c => c.GetComponent<MeshRenderer>().sharedMaterials = new[] { new Material(Shader.Find("Sprites/Default")) } },
+		// The summon result's three active skill rows: icon, name, description, cooldown and skill point labels.
+		{ typeof(UIPopHeroSummon), c =>
+			{
+				UIPopHeroSummon pop = (UIPopHeroSummon)c;
+				string[] rows = { "skill1", "skill2", "skill3" };
+				pop._skillSprite = rows.Select(n => (UISprite)Part(c, n + "Icon", typeof(UISprite))).ToArray();
+				pop._skillName = rows.Select(n => (UILabel)Part(c, n + "Name", typeof(UILabel))).ToArray();
+				pop._skillInfo = rows.Select(n => (UILabel)Part(c, n + "Info", typeof(UILabel))).ToArray();
+				pop._skillCoolTime = rows.Select(n => (UILabel)Part(c, n + "CoolTime", typeof(UILabel))).ToArray();
+				pop._skillPoint = rows.Select(n => (UILabel)Part(c, n + "Point", typeof(UILabel))).ToArray();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

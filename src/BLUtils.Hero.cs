@@ -226,7 +226,7 @@ public static partial class BLUtils
 
 	public static bool IsExistHero(int heroSeq)
 	{
-		return null != QueryData._HeroInfo.FindHeroData(heroSeq);
+		return null != QueryData._HeroInfo.FindHeroInfoUnitName(heroSeq);
 	}
 
 	/// 완성 영웅/영웅 조각 아이템의 영웅
