@@ -109,6 +109,14 @@ public sealed partial class Player
 				pop._skillCoolTime = rows.Select(n => (UILabel)Part(c, n + "CoolTime", typeof(UILabel))).ToArray();
 				pop._skillPoint = rows.Select(n => (UILabel)Part(c, n + "Point", typeof(UILabel))).ToArray();
 			} },
+		// The skill page: the active and passive tabs' badges and their skill slots, three a tab.
+		{ typeof(UIPopHeroSkillInfo), c =>
+			{
+				UIPopHeroSkillInfo page = (UIPopHeroSkillInfo)c;
+				page._notiList = Parts(c, new[] { "activeNoti", "passiveNoti" }).ToList();
+				page._activeList = new[] { "active1", "active2", "active3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
+				page._passiveList = new[] { "passive1", "passive2", "passive3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
+			} },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes
