@@ -632,6 +632,8 @@ public sealed partial class Player
 				page._activeList = new[] { "active1", "active2", "active3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
 				page._passiveList = new[] { "passive1", "passive2", "passive3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
 			} },
+		// The promotion popup's three material slots.
+		{ typeof(UIPopHeroEvloution), c => ((UIPopHeroEvloution)c)._promotionUpNeedItemList = new[] { "material1", "material2", "material3" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
