@@ -634,6 +634,26 @@ public sealed partial class Player
 			} },
 		// The promotion popup's three material slots.
 		{ typeof(UIPopHeroEvloution), c => ((UIPopHeroEvloution)c)._promotionUpNeedItemList = new[] { "material1", "material2", "material3" }.Select(n => (UIDataModel.UIItemObject)Part(c, n, typeof(UIDataModel.UIItemObject))).ToList() },
+		// The star grade page's star contents, one a star of eUnitStarGrade from star_1 to star_6.
+		{ typeof(UIPopHeroGradeManager), c => ((UIPopHeroGradeManager)c)._starModelList = Enumerable.Range(1, 6)
+			.Select(n => { UIGradeStarContent star = (UIGradeStarContent)Part(c, "star" + n, typeof(UIGradeStarContent)); star._starModel = (eUnitStarGrade)n; return star; }).ToList() },
+		// A star content: its slot anchors (the steps of a star, the last the hero's slot) and its step and hero slot prefabs (kept
+		// inactive as a prefab is), a slot with its star row and hero face.
+		{ typeof(UIGradeStarContent), c =>
+			{
+				UIGradeStarContent star = (UIGradeStarContent)c;
+				star._positions = Parts(c, new[] { "pos1", "pos2", "pos3", "pos4", "pos5", "posHero" }).ToList();
+				UIHeroStarModel[] models = new[] { "baseStarModel", "heroStarModel" }.Select(n => (UIHeroStarModel)Part(c, n, typeof(UIHeroStarModel))).ToArray();
+				foreach (UIHeroStarModel model in models)
+				{
+					model._starList = Parts(model, Enumerable.Range(1, 6).Select(n => "star" + n)).ToList();
+					model._heroFaceIcon = (UIHeroFaceAnimation)Part(model, "heroFace", typeof(UIHeroFaceAnimation));
+					model.gameObject.SetActive(false);
+				}
+				models[1]._heroModel = true;
+				star._prefabsBaseStarModel = models[0].gameObject;
+				star._prefabsHeroStarModel = models[1].gameObject;
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
