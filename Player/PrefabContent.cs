@@ -654,6 +654,15 @@ public sealed partial class Player
 				star._prefabsBaseStarModel = models[0].gameObject;
 				star._prefabsHeroStarModel = models[1].gameObject;
 			} },
+		// The hero info screen's seven gear slots, one a part of eItem_Parts_Idx from head to weapon.
+		{ typeof(ItemGroupControl), c => ((ItemGroupControl)c)._gearItemObject = Enumerable.Range(1, 7)
+			.Select(n => { UIDataModel.UIItemObject slot = (UIDataModel.UIItemObject)Part(c, ((eItem_Parts_Idx)n).ToString(), typeof(UIDataModel.UIItemObject)); slot.partidx = (eItem_Parts_Idx)n; return slot; }).ToList() },
+		// The smelt page's two stat rows, before and after (the step row's first and second stat).
+		{ typeof(EquipSmeltRefinement), c =>
+			{
+				((EquipSmeltRefinement)c)._beforePreoperty = new[] { "before1", "before2" }.Select(n => (UIStatProperty)Part(c, n, typeof(UIStatProperty))).ToList();
+				((EquipSmeltRefinement)c)._afterPreoperty = new[] { "after1", "after2" }.Select(n => (UIStatProperty)Part(c, n, typeof(UIStatProperty))).ToList();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
