@@ -663,6 +663,17 @@ public sealed partial class Player
 				((EquipSmeltRefinement)c)._beforePreoperty = new[] { "before1", "before2" }.Select(n => (UIStatProperty)Part(c, n, typeof(UIStatProperty))).ToList();
 				((EquipSmeltRefinement)c)._afterPreoperty = new[] { "after1", "after2" }.Select(n => (UIStatProperty)Part(c, n, typeof(UIStatProperty))).ToList();
 			} },
+		// The jewel page's grid row prefab (a jewel row, kept inactive as a prefab is) and its six jewel slots of a gear part.
+		{ typeof(Jewel_ContentPage), c =>
+			{
+				((Jewel_ContentPage)c)._grid.itemPrefab = Part(c, "jewelRow", typeof(UIDataModel.JewelListItemObject)).transform;
+				((Jewel_ContentPage)c)._grid.itemPrefab.gameObject.SetActive(false);
+				((Jewel_ContentPage)c)._defaultSlotList = Enumerable.Range(1, 6).Select(n => (Jewel_Slot_Info)Part(c, "slot" + n, typeof(Jewel_Slot_Info))).ToList();
+			} },
+		// A jewel slot's backgrounds, one a colour of eJewelType after None.
+		{ typeof(Jewel_Slot_Info), c => ((Jewel_Slot_Info)c)._jewelBg = Parts(c, Enum.GetNames(typeof(eJewelType)).Skip(1)).ToList() },
+		// A gear slot's jewel marks, one a jewel slot of its part (six, as the jewel page's slots).
+		{ typeof(UIItemJewelInfo), c => ((UIItemJewelInfo)c)._jewelSlotList = Parts(c, Enumerable.Range(1, 6).Select(n => "jewel" + n)).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
