@@ -632,6 +632,34 @@ public sealed partial class Player
 				page._activeList = new[] { "active1", "active2", "active3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
 				page._passiveList = new[] { "passive1", "passive2", "passive3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
 			} },
+		// The weapon skin piece shop: its grid's row, one a skin.
+		{ typeof(UI_Pop_WeaponPieceShop), c =>
+			{
+				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab = Part(c, "pieceRow", typeof(UIDataModel.UI_Element_WeaponPieceShop)).transform;
+				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The collection recall popup: the gem and gold paths' percent labels.
+		{ typeof(UIPopHeroCollection), c => ((UIPopHeroCollection)c)._collectionInfo = new[] { "gemInfo", "goldInfo" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray() },
+		// The slate page: its page tabs and its slots (slot indexes as the slot table's).
+		{ typeof(SlateArrangeMent), c =>
+			{
+				((SlateArrangeMent)c)._slateTabs = new[] { "tab1", "tab2" }.Select(n => (SlateTabModel)Part(c, n, typeof(SlateTabModel))).ToList();
+				((SlateArrangeMent)c)._slates = new[] { 1, 2 }.Select(i => (SlateModel)Part(c, "slate" + i, typeof(SlateModel))).ToList();
+				for (int i = 0; i < 2; i++)
+					((SlateArrangeMent)c)._slates[i]._slateSlotIndex = i + 1;
+			} },
+		// The rune shop: its grid's row, one a rune.
+		{ typeof(UIPopSlateShop), c =>
+			{
+				((UIPopSlateShop)c)._grid.itemPrefab = Part(c, "runeRow", typeof(UIDataModel.UIStoreRuneListObject)).transform;
+				((UIPopSlateShop)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The hero book's detail: its buff grid's row, one a buff.
+		{ typeof(UI_Pop_HeroBookDetail), c =>
+			{
+				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab = Part(c, "buffRow", typeof(UIDataModel.UI_Element_HeroBook_Buff)).transform;
+				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab.gameObject.SetActive(false);
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
