@@ -638,8 +638,16 @@ public sealed partial class Player
 				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab = Part(c, "pieceRow", typeof(UIDataModel.UI_Element_WeaponPieceShop)).transform;
 				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
 			} },
-		// The collection recall popup: the gem and gold paths' percent labels.
-		{ typeof(UIPopHeroCollection), c => ((UIPopHeroCollection)c)._collectionInfo = new[] { "gemInfo", "goldInfo" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray() },
+		// The collection recall popup: the gem and gold paths' percent labels, their buttons (before and after a recall) and prices.
+		{ typeof(UIPopHeroCollection), c =>
+			{
+				UIPopHeroCollection pop = (UIPopHeroCollection)c;
+				pop._collectionInfo = new[] { "gemInfo", "goldInfo" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				pop._collectionGemButton = Parts(c, new[] { "gemOff", "gemOn" }).ToArray();
+				pop._collectionGoldButton = Parts(c, new[] { "goldOff", "goldOn" }).ToArray();
+				pop._collectionPrice = new[] { "gemPrice", "goldPrice" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				pop._collectionAfter = Parts(c, new[] { "before", "after" }).ToArray();
+			} },
 		// The slate page: its page tabs and its slots (slot indexes as the slot table's).
 		{ typeof(SlateArrangeMent), c =>
 			{
@@ -659,6 +667,12 @@ public sealed partial class Player
 			{
 				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab = Part(c, "buffRow", typeof(UIDataModel.UI_Element_HeroBook_Buff)).transform;
 				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The hero book's buff row: its labels (eLabel order) and a mark for each eHeroBookBuffState.
+		{ typeof(UIDataModel.UI_Element_HeroBook_Buff), c =>
+			{
+				((UIDataModel.UI_Element_HeroBook_Buff)c)._label = new[] { "title", "info", "stepNum" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				((UIDataModel.UI_Element_HeroBook_Buff)c)._object = Parts(c, new[] { "locks", "act", "complete" }).ToArray();
 			} },
 	};
 
