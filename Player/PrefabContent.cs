@@ -674,6 +674,18 @@ public sealed partial class Player
 				((UIDataModel.UI_Element_HeroBook_Buff)c)._label = new[] { "title", "info", "stepNum" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
 				((UIDataModel.UI_Element_HeroBook_Buff)c)._object = Parts(c, new[] { "locks", "act", "complete" }).ToArray();
 			} },
+		// The slate page's and the fusion's crest inventory: its crest row.
+		{ typeof(CrestInven), c =>
+			{
+				((CrestInven)c)._crestInvenPrefabs = Part(c, "crestRow", typeof(CrestModel)).gameObject;
+				((CrestInven)c)._crestInvenPrefabs.SetActive(false);
+			} },
+		// The slate screen: its arrangement page and its fusion share the screen's one crest inventory.
+		{ typeof(UIPopSlate), c =>
+			{
+				((UIPopSlate)c)._arrangMent._crestInven = ((UIPopSlate)c)._inven;
+				((UIPopSlate)c)._combine._inven = ((UIPopSlate)c)._inven;
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
