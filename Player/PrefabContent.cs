@@ -686,6 +686,14 @@ public sealed partial class Player
 				((UIPopSlate)c)._arrangMent._crestInven = ((UIPopSlate)c)._inven;
 				((UIPopSlate)c)._combine._inven = ((UIPopSlate)c)._inven;
 			} },
+		// The fusion: its two input slots and its result slot.
+		{ typeof(SlateCombine), c => ((SlateCombine)c)._slates = Enum.GetValues(typeof(CombineSlateModel.eCombineSlateType)).Cast<CombineSlateModel.eCombineSlateType>()
+			.Where(t => t != CombineSlateModel.eCombineSlateType.max).Select(t =>
+			{
+				CombineSlateModel slot = (CombineSlateModel)Part(c, t.ToString(), typeof(CombineSlateModel));
+				slot._combineSlateType = t;
+				return slot;
+			}).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

@@ -64,6 +64,9 @@ public class UIPopSlate : UIBaseModel
 
     public void onClickCrestCombine()
     {
+        _arrangMent.SetActive(false, true);
+        _combine.SetAcitve(true);
+        _combine.InitCombine();
     }
 
     /// <summary>
