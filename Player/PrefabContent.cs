@@ -674,6 +674,68 @@ public sealed partial class Player
 		{ typeof(Jewel_Slot_Info), c => ((Jewel_Slot_Info)c)._jewelBg = Parts(c, Enum.GetNames(typeof(eJewelType)).Skip(1)).ToList() },
 		// A gear slot's jewel marks, one a jewel slot of its part (six, as the jewel page's slots).
 		{ typeof(UIItemJewelInfo), c => ((UIItemJewelInfo)c)._jewelSlotList = Parts(c, Enumerable.Range(1, 6).Select(n => "jewel" + n)).ToList() },
+		// The weapon skin piece shop: its grid's row, one a skin.
+		{ typeof(UI_Pop_WeaponPieceShop), c =>
+			{
+				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab = Part(c, "pieceRow", typeof(UIDataModel.UI_Element_WeaponPieceShop)).transform;
+				((UI_Pop_WeaponPieceShop)c)._baseGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The collection recall popup: the gem and gold paths' percent labels, their buttons (before and after a recall) and prices.
+		{ typeof(UIPopHeroCollection), c =>
+			{
+				UIPopHeroCollection pop = (UIPopHeroCollection)c;
+				pop._collectionInfo = new[] { "gemInfo", "goldInfo" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				pop._collectionGemButton = Parts(c, new[] { "gemOff", "gemOn" }).ToArray();
+				pop._collectionGoldButton = Parts(c, new[] { "goldOff", "goldOn" }).ToArray();
+				pop._collectionPrice = new[] { "gemPrice", "goldPrice" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				pop._collectionAfter = Parts(c, new[] { "before", "after" }).ToArray();
+			} },
+		// The slate page: its page tabs and its slots (slot indexes as the slot table's).
+		{ typeof(SlateArrangeMent), c =>
+			{
+				((SlateArrangeMent)c)._slateTabs = new[] { "tab1", "tab2" }.Select(n => (SlateTabModel)Part(c, n, typeof(SlateTabModel))).ToList();
+				((SlateArrangeMent)c)._slates = new[] { 1, 2 }.Select(i => (SlateModel)Part(c, "slate" + i, typeof(SlateModel))).ToList();
+				for (int i = 0; i < 2; i++)
+					((SlateArrangeMent)c)._slates[i]._slateSlotIndex = i + 1;
+			} },
+		// The rune shop: its grid's row, one a rune.
+		{ typeof(UIPopSlateShop), c =>
+			{
+				((UIPopSlateShop)c)._grid.itemPrefab = Part(c, "runeRow", typeof(UIDataModel.UIStoreRuneListObject)).transform;
+				((UIPopSlateShop)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The hero book's detail: its buff grid's row, one a buff.
+		{ typeof(UI_Pop_HeroBookDetail), c =>
+			{
+				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab = Part(c, "buffRow", typeof(UIDataModel.UI_Element_HeroBook_Buff)).transform;
+				((UI_Pop_HeroBookDetail)c)._buffGrid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The hero book's buff row: its labels (eLabel order) and a mark for each eHeroBookBuffState.
+		{ typeof(UIDataModel.UI_Element_HeroBook_Buff), c =>
+			{
+				((UIDataModel.UI_Element_HeroBook_Buff)c)._label = new[] { "title", "info", "stepNum" }.Select(n => (UILabel)Part(c, n, typeof(UILabel))).ToArray();
+				((UIDataModel.UI_Element_HeroBook_Buff)c)._object = Parts(c, new[] { "locks", "act", "complete" }).ToArray();
+			} },
+		// The slate page's and the fusion's crest inventory: its crest row.
+		{ typeof(CrestInven), c =>
+			{
+				((CrestInven)c)._crestInvenPrefabs = Part(c, "crestRow", typeof(CrestModel)).gameObject;
+				((CrestInven)c)._crestInvenPrefabs.SetActive(false);
+			} },
+		// The slate screen: its arrangement page and its fusion share the screen's one crest inventory.
+		{ typeof(UIPopSlate), c =>
+			{
+				((UIPopSlate)c)._arrangMent._crestInven = ((UIPopSlate)c)._inven;
+				((UIPopSlate)c)._combine._inven = ((UIPopSlate)c)._inven;
+			} },
+		// The fusion: its two input slots and its result slot.
+		{ typeof(SlateCombine), c => ((SlateCombine)c)._slates = Enum.GetValues(typeof(CombineSlateModel.eCombineSlateType)).Cast<CombineSlateModel.eCombineSlateType>()
+			.Where(t => t != CombineSlateModel.eCombineSlateType.max).Select(t =>
+			{
+				CombineSlateModel slot = (CombineSlateModel)Part(c, t.ToString(), typeof(CombineSlateModel));
+				slot._combineSlateType = t;
+				return slot;
+			}).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
