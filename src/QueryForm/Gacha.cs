@@ -14,7 +14,7 @@ namespace QueryForm
 		public eGachaType _SummonType { get; set; }
 		public eGachaPriceType _PriceType { get; set; }
 		public GameObject _PopGacha { get; set; }
-		public int _MaxEventIndex { get; set; }
+		public int _MaxEventIndex { get { return GetBannerLastIndex(); } }
 		public int _ChoiceEventIndex { get; set; }
 
 		public int _SummonCount { get; set; }
