@@ -37,7 +37,13 @@ namespace GameServer
 					if ((string)items[0] == "channel_list")
 						items = new JsonArray("channel_list", "{\"list\":[0]}");
 					else if (items.Count > 1 && items[1] is JsonObject data)
+					{
 						data["s"] = 1;
+						// is_online's answer gives each asked name ("u", comma-joined) its state in "l", in the same order:
+						// 1 (on line) for each, as the stand-in keeps no presence of its own.
+						if ((string)items[0] == "is_online" && data["u"] is JsonValue u)
+							data["l"] = string.Join(",", Array.ConvertAll(((string)u).Split(','), n => "1"));
+					}
 					await Send(ws, "42" + items.ToJsonString());
 				}
 			}
