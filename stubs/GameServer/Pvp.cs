@@ -19,9 +19,12 @@ namespace GameServer
 		const uint SN_TeamInfo = 0x00320400, SN_Info = 0x00320401, CQ_Ready = 0x00320411, SA_Ready = 0x00320412, SN_GameStart = 0x00320421;
 		const uint SN_SelectHeroTime = 0x00320470, CQ_MatchingStart = 0x00320472, SA_MatchingStart = 0x00320473, SN_MatchingStart = 0x00320474;
 		const uint CQ_MatchingCancel = 0x00320484, SA_MatchingCancel = 0x00320485, SN_MatchingReadyStart = 0x00320487, CN_MatchingReady = 0x00320488, SN_MatchingReady = 0x00320489;
-		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue); its play time in seconds.</summary>
 		const uint CQ_LoadingComplete = 0x00320461, SA_LoadingComplete = 0x00320462, SN_LoadingComplete = 0x00320463;
-		const ushort Uid = 1, PlayTime = 60;
+		// The start banner's end (NRoom | 102) and the death match's result (NWar 0x00320800 | 33).
+		const uint CN_StartAniEnd = 0x00320466, SN_ResultDeathMatch = 0x00320821;
+		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue); its play time in
+		/// milliseconds, as the game reads wPlayTime (BLUtils.GetLongTime): one minute.</summary>
+		const ushort Uid = 1, PlayTime = 60000;
 		const int Blue = 2;
 
 		readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
@@ -60,6 +63,7 @@ namespace GameServer
 				var head = new byte[16];
 				ulong auth = 0;
 				ushort matchType = 0;
+				uint warPoint = 0;
 				uint mapIndex = 0;
 				try
 				{
@@ -83,6 +87,7 @@ namespace GameServer
 						else if (code == CQ_QuickMatching)
 						{
 							matchType = BitConverter.ToUInt16(body, 0);
+							warPoint = BitConverter.ToUInt32(body, 2);
 							mapIndex = BitConverter.ToUInt32(body, 6);
 							await stream.WriteAsync(Answer(SA_QuickMatching, w => { w.Write((byte)0); w.Write(0u); w.Write(1); }));	// byBattlePoint, dwBattlePointPassSec, bMyServer (4 bytes)
 							await stream.WriteAsync(Found(auth));
@@ -122,6 +127,12 @@ namespace GameServer
 						{
 							await stream.WriteAsync(Answer(SA_LoadingComplete, w => { }));
 							await stream.WriteAsync(Notice(SN_LoadingComplete, w => { }));
+						}
+						// The start banner has ended and the game's play timer runs: when the play time given has passed, the result.
+						else if (code == CN_StartAniEnd)
+						{
+							byte[] result = Result(warPoint);
+							_ = Task.Delay(PlayTime).ContinueWith(t => stream.WriteAsync(result));
 						}
 					}
 				}
@@ -176,6 +187,24 @@ namespace GameServer
 				BitConverter.GetBytes(auth).CopyTo(data, 23);
 				w.Write(data);
 				w.Write((int)matchType); w.Write(mapIndex); w.Write(PlayTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex
+			});
+		}
+
+		/// <summary>SN_ResultDeathMatch: one user, the player (uID 1, the MVP), no kill or death, its war point before and after
+		/// as the quick match gave it; every other count 0, guild names empty.</summary>
+		static byte[] Result(uint warPoint)
+		{
+			return Notice(SN_ResultDeathMatch, w =>
+			{
+				w.Write((byte)1); w.Write(Uid);								// byUserCount, wMVPUser
+				for (int a = 0; a < 6; a++)									// arrUserIndex, arrKill, arrDeath, arrContinuousKill, ..Block, arrRevenge
+					for (int i = 0; i < 6; i++) w.Write(a == 0 && i == 0 ? Uid : (ushort)0);
+				for (int a = 0; a < 3; a++)									// arrBeforeBP, arrAfterBP, arrPoint
+					for (int i = 0; i < 6; i++) w.Write(a < 2 && i == 0 ? warPoint : 0u);
+				w.Write(new byte[6]);										// arrLeaveUser
+				w.Write(new byte[6 * 2]);									// arrLevel
+				w.Write(new byte[6 * 4 * 6]);								// arrMatchPoint, arrServerIdx, arrHit, arrDemage, arrHeal, arrWarPoint
+				w.Write(new byte[6 * 29]);									// arrGuildName
 			});
 		}
 

@@ -165,7 +165,7 @@ public class PvpTests : ServerTestBase
 		UnityEngine.GameObject.PrefabContent.Clear();
 
 		Assert.Equal(Share.Standard.NGame.NLogic.NGroup.E_Team.Enum.Blue, Match._MyTeamColor);
-		Assert.Equal(60f, playTime);
+		Assert.Equal(60000f, playTime);
 	}
 
 	[Fact]

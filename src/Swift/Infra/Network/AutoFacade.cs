@@ -85,6 +85,7 @@ namespace Swift.Infra.Network
 		ISynchronizeInvoke _component;
 		ChannelTime _time = new ChannelTime();
 		bool _closed;
+		int _closeNotice;
 
 		public void Connect(string ip, int port)
 		{
@@ -205,20 +206,31 @@ namespace Swift.Infra.Network
 
 		public void OnClose()
 		{
+			if (Close())
+				Push(new Message(QC_Disconnect.dwCode, null));
+		}
+
+		bool Close()
+		{
 			lock (this)
 			{
 				if (_closed)
-					return;
+					return false;
 				_closed = true;
 			}
 			_time.Close();
 			_socket.Close();
-			Push(new Message(QC_Disconnect.dwCode, null));
+			return true;
 		}
 
+		/// <summary>
+		/// A close the game asks for is told (QC_Disconnect) at its next read after the messages already
+		/// received have been read, as a socket's end arrives from the network, not inside the call that closed it.
+		/// </summary>
 		public void TryClose()
 		{
-			OnClose();
+			if (Close())
+				_closeNotice = 1;
 		}
 
 		/// <summary>
@@ -241,7 +253,13 @@ namespace Swift.Infra.Network
 		public Message Read()
 		{
 			Message message;
-			return _received.TryDequeue(out message) ? message : null;
+			if (_received.TryDequeue(out message))
+				return message;
+			// The drain that closed the channel ends (null); the next one reads the close's notice.
+			if (_closeNotice == 0 || _closeNotice++ == 1)
+				return null;
+			_closeNotice = 0;
+			return new Message(QC_Disconnect.dwCode, null);
 		}
 
 		public void SetReceiver(OnMessage callback, ISynchronizeInvoke component)
