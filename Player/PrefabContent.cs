@@ -53,8 +53,15 @@ public sealed partial class Player
 				cameras[0].GetComponent<Camera>().tag = "MainCamera";
 				Field(typeof(CameraDirecter), "_listLayerCamera").SetValue(c, cameras);
 			} },
-		// The unit prefab (ingame_common/Unit): the graphic socket that the unit's sprite goes under.
-		{ typeof(UnitPlayer), c => Part(c, "graphic") },
+		// The unit prefab (ingame_common/Unit): the graphic socket that the unit's sprite goes under, and the PVP minimap
+		// icon's offset with its icon and team colour.
+		{ typeof(UnitPlayer), c =>
+			{
+				Part(c, "graphic");
+				Component offset = Part(c, "offset_pvp_icon");
+				Part(offset, "pvp_icon");
+				Part(offset, "pvp_team_color");
+			} },
 		// The PVEBattle scene's HUD: the battle info and the battle control.
 		{ typeof(BattleScene), c =>
 			{
@@ -631,6 +638,16 @@ public sealed partial class Player
 				page._notiList = Parts(c, new[] { "activeNoti", "passiveNoti" }).ToList();
 				page._activeList = new[] { "active1", "active2", "active3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
 				page._passiveList = new[] { "passive1", "passive2", "passive3" }.Select(n => (UIDataModel.UISkillListObject)Part(c, n, typeof(UIDataModel.UISkillListObject))).ToList();
+			} },
+		// The death match HUD's player status slots, one for each of a room's six players.
+		{ typeof(UIBattleInfoPvpDeath), c => ((UIBattleInfoPvpDeath)c)._unitInfos = Enumerable.Range(1, 6)
+			.Select(i => (UIDataModel.UIUnitPvpMoba)Part(c, "unitInfo" + i, typeof(UIDataModel.UIUnitPvpMoba))).ToList() },
+		// A PVP player status slot's team colour mark and HP gauge, one for each E_Team value (None to __Max__).
+		{ typeof(UIDataModel.UIUnitPvpMoba), c =>
+			{
+				var slot = (UIDataModel.UIUnitPvpMoba)c;
+				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
+				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
 	};
 
