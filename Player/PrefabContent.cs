@@ -644,6 +644,9 @@ public sealed partial class Player
 		// connect time.
 		{ "UI/UI_Event/UI_Pop_Event_DailyReward", typeof(UI_Pop_Event_DailyReward) },
 		{ "UI/UI_Event/UI_Pop_Event_Time", typeof(UI_Pop_Event_Time) },
+		// The underground and guild boss maps (bundle/asset): the map info that their modes find in the loaded map.
+		{ "map_underdungeon/map_underdungeon", typeof(UnderDungeonMap_Info) },
+		{ "map_guildboss/map_guildboss", typeof(GuildBossMap_Info) },
 	};
 
 	// A part of a prefab that isn't shipped is itself a blank placeholder, a child of the owner: its component (if any) comes

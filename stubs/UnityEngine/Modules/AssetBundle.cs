@@ -26,6 +26,8 @@ namespace UnityEngine
 			{
 				_placeholders[name] = prefab = new GameObject(name) { _isAsset = true, _dontDestroy = true, _placeholder = true };
 				Debug.Log("AssetBundle " + this.name + ": asset \"" + name + "\" not shipped; a blank placeholder stands in");
+				// As Resources.Load's placeholder, it comes with the component its path ("<bundle>/<asset>") holds (see Resources.PrefabComponents).
+				if (Resources.PrefabComponents.TryGetValue(this.name + "/" + name, out Type held)) prefab.GetComponent(held);
 			}
 			return prefab;
 		}
