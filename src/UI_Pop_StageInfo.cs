@@ -44,9 +44,9 @@ public abstract class UI_Pop_StageInfoComp : MonoBehaviour
     protected void SetSavedHeroLocalData()
     {
         // Missing entries are padded with none up to three slots; a saved list that is already
-        // long enough is left as it is.
+        // long enough is left as it is. An empty slot is saved as player_min (UIPopSelectHero.SaveHeroSlot).
         int maxSlot = 3;
-        _root._playerSlots = BLUtils.LoadUnitList(GetSaveKey());
+        _root._playerSlots = BLUtils.LoadUnitList(GetSaveKey()).ConvertAll(name => name == eUnitName.player_min ? eUnitName.none : name);
 
         for (int count = _root._playerSlots.Count, i = 0; i < maxSlot - count; i++)
         {
