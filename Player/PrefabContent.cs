@@ -753,6 +753,18 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
+		// The Tower of March's floor cards, one a floor (Daily_Dungeon_Tower_Normal to _Hell, 211 to 214).
+		{ typeof(UIPopTowerOfMarchStage), c => ((UIPopTowerOfMarchStage)c)._stageObj = Enumerable.Range(1, 4)
+			.Select(i => (UIDataModel.UITowerOfMarchSelectObject)Part(c, "floor" + i, typeof(UIDataModel.UITowerOfMarchSelectObject))).ToArray() },
+		// A floor card's three hero places: icon, empty decoration, cover and face offset.
+		{ typeof(UIDataModel.UITowerOfMarchSelectObject), c =>
+			{
+				var card = (UIDataModel.UITowerOfMarchSelectObject)c;
+				card.hero = Enumerable.Range(1, 3).Select(i => (UIDataModel.UnitIconModelBase)Part(c, "hero" + i, typeof(UIDataModel.UnitIconModelBase))).ToArray();
+				card.deco = Parts(c, Enumerable.Range(1, 3).Select(i => "deco" + i)).ToArray();
+				card.cover = Parts(c, Enumerable.Range(1, 3).Select(i => "cover" + i)).ToArray();
+				card.faceOffset = Parts(c, Enumerable.Range(1, 3).Select(i => "faceOffset" + i)).ToArray();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
