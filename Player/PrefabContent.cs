@@ -753,6 +753,9 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
+		// The league season reward popup's item slots, one a reward row of its rank or tier (four, a chosen count).
+		{ typeof(UIPvpSeasonRewardPopup), c => ((UIPvpSeasonRewardPopup)c)._rewardItemList = Enumerable.Range(1, 4)
+			.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
