@@ -361,6 +361,7 @@ public class MatchLobbyBase : RankingBase {
             // Runs inside the callback, so the starter visibility follows the freshly received
             // rank list.
             SetupLeagueInfo(_pvpMode, _pvpUserInfo);
+            SetRankListMode(_pvpMode);
             List<string> names = new List<string>();
             for (int i = 0; i < QueryData._Pvp._rankList.Count; i++) {
                 QueryData._Pvp._rankList[i]._dontshowOnOfflineMark = true;
