@@ -765,6 +765,9 @@ public sealed partial class Player
 				card.cover = Parts(c, Enumerable.Range(1, 3).Select(i => "cover" + i)).ToArray();
 				card.faceOffset = Parts(c, Enumerable.Range(1, 3).Select(i => "faceOffset" + i)).ToArray();
 			} },
+		// The league season reward popup's item slots, one a reward row of its rank or tier (four, a chosen count).
+		{ typeof(UIPvpSeasonRewardPopup), c => ((UIPvpSeasonRewardPopup)c)._rewardItemList = Enumerable.Range(1, 4)
+			.Select(i => (UIDataModel.UIItemObject)Part(c, "reward" + i, typeof(UIDataModel.UIItemObject))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
