@@ -753,6 +753,19 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
+		// The library: its stream sprites (eSprStream order), a notice mark for each tab (main, sub) and the sub tab's
+		// detail toggles (eScenarioSubDetailTab, named Sub_<n> as TabNameToNumber reads them), and its grid's scenario row.
+		{ typeof(UI_Pop_Library), c =>
+			{
+				((UI_Pop_Library)c)._sprStreams = Enum.GetNames(typeof(UI_Pop_Library.eSprStream)).Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
+				((UI_Pop_Library)c)._objnotic = Parts(c, new[] { "noticeMain", "noticeSub" }).ToArray();
+				((UI_Pop_Library)c)._toggleDetailSubTab = Enum.GetValues(typeof(eScenarioSubDetailTab)).Cast<int>().Select(i => (UIToggle)Part(c, "Sub_" + i, typeof(UIToggle))).ToArray();
+				((UI_Pop_Library)c)._itemPrefab_Library = Part(c, "libraryRow", typeof(UIDataModel.UI_Element_Library)).transform;
+				((UI_Pop_Library)c)._itemPrefab_Library.gameObject.SetActive(false);
+			} },
+		// The library's scenario row: its two number sprites (the second shows on sub scenarios only).
+		{ typeof(UIDataModel.UI_Element_Library), c => ((UIDataModel.UI_Element_Library)c)._sprNumber = new[] { "number1", "number2" }
+			.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
