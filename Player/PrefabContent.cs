@@ -753,19 +753,38 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
-		// The library: its stream sprites (eSprStream order), a notice mark for each tab (main, sub) and the sub tab's
-		// detail toggles (eScenarioSubDetailTab, named Sub_<n> as TabNameToNumber reads them), and its grid's scenario row.
+		// The library: its stream sprites (eSprStream order), a notice mark for each tab (main, sub), the tabs' toggles (main,
+		// sub, herobook), the detail toggles of the main tab (areas 1 to 10) and of the sub tab (eScenarioSubDetailTab), named
+		// <tab>_<n> as TabNameToNumber reads them, and its grids' rows (a scenario, a hero of the hero book).
 		{ typeof(UI_Pop_Library), c =>
 			{
 				((UI_Pop_Library)c)._sprStreams = Enum.GetNames(typeof(UI_Pop_Library.eSprStream)).Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray();
 				((UI_Pop_Library)c)._objnotic = Parts(c, new[] { "noticeMain", "noticeSub" }).ToArray();
+				((UI_Pop_Library)c)._toggleTab = new[] { eScenarioType.main, eScenarioType.sub, eScenarioType.herobook }.Select(t => (UIToggle)Part(c, "tab" + t, typeof(UIToggle))).ToArray();
+				((UI_Pop_Library)c)._toggleDetailMainTab = Enumerable.Range(1, 10).Select(i => (UIToggle)Part(c, "Main_" + i, typeof(UIToggle))).ToArray();
 				((UI_Pop_Library)c)._toggleDetailSubTab = Enum.GetValues(typeof(eScenarioSubDetailTab)).Cast<int>().Select(i => (UIToggle)Part(c, "Sub_" + i, typeof(UIToggle))).ToArray();
 				((UI_Pop_Library)c)._itemPrefab_Library = Part(c, "libraryRow", typeof(UIDataModel.UI_Element_Library)).transform;
 				((UI_Pop_Library)c)._itemPrefab_Library.gameObject.SetActive(false);
+				((UI_Pop_Library)c)._itemPrefab_HeroBook = Part(c, "heroRow", typeof(UIDataModel.UI_Element_HeroBookHeroSmall)).transform;
+				((UI_Pop_Library)c)._itemPrefab_HeroBook.gameObject.SetActive(false);
 			} },
 		// The library's scenario row: its two number sprites (the second shows on sub scenarios only).
 		{ typeof(UIDataModel.UI_Element_Library), c => ((UIDataModel.UI_Element_Library)c)._sprNumber = new[] { "number1", "number2" }
 			.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
+		// The scenario dialogue: a name label, a line label, a text box and a next mark for each speaker position (left,
+		// center, right), an actor for each, and the chapter title's objects and labels (eChapterType order).
+		{ typeof(ScenarioDialogue), c =>
+			{
+				var dialogue = (ScenarioDialogue)c;
+				string[] at = { "Left", "Center", "Right" };
+				dialogue._labelName = at.Select(n => (UILabel)Part(c, "name" + n, typeof(UILabel))).ToArray();
+				dialogue._labelCommunication = at.Select(n => (UILabel)Part(c, "line" + n, typeof(UILabel))).ToArray();
+				dialogue._textBox = Parts(c, at.Select(n => "textBox" + n)).ToArray();
+				dialogue._nextGoMark = Parts(c, at.Select(n => "next" + n)).ToArray();
+				dialogue._actors = at.Select(n => (UIScenarioActor)Part(c, "actor" + n, typeof(UIScenarioActor))).ToList();
+				dialogue._objChapter = Parts(c, Enum.GetNames(typeof(Scenario.eChapterType))).ToArray();
+				dialogue._lblChapter = Enum.GetNames(typeof(Scenario.eChapterType)).Select(n => (UILabel)Part(c, n + "Label", typeof(UILabel))).ToArray();
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
