@@ -752,7 +752,9 @@ public sealed partial class Player
 				var slot = (UIDataModel.UIUnitPvpMoba)c;
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
-			} },
+			} },		// The survival lobby's minimap: a slot for each of the 18 stages (UI_Pop_SurvivalLobby._maxStep), in stage order.
+		{ typeof(UI_Pop_SurvivalLobby), c => ((UI_Pop_SurvivalLobby)c)._stageInfos = Enumerable.Range(1, 18)
+			.Select(i => (UISuvival_StageInfo)Part(c, "stage" + i, typeof(UISuvival_StageInfo))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
