@@ -52,7 +52,7 @@ public class UISurvivalLobbyBase : MonoBehaviour
     {
         _enemyList = enemyList;
         _onBack = onBack;
-        // 적 영웅 데이터: 전투(SurvivalMode.SetupMonsterSpawner)가 읽는다.
+        // 적 영웅 데이터와 스탯: 전투(SurvivalMode.SetupMonsterSpawner, MonsterSpawnerSurvival)가 읽는다.
         QueryData._SurvivalInfo.ClearEnemyInfo();
         if (enemyList != null)
         {
@@ -61,9 +61,9 @@ public class UISurvivalLobbyBase : MonoBehaviour
                 PacketModel.SurvivalEnemyList survivalEnemy = enemy as PacketModel.SurvivalEnemyList;
                 PacketModel.GuildArenaEnemyHero arenaEnemy = enemy as PacketModel.GuildArenaEnemyHero;
                 if (survivalEnemy != null)
-                    QueryData._SurvivalInfo.CreateEnemyHeroInfoData(survivalEnemy.enemy_hero_idx, survivalEnemy);
+                    QueryData._SurvivalInfo.CreateEnemyStatus((eUnitName)survivalEnemy.enemy_hero_idx, QueryData._SurvivalInfo.CreateEnemyHeroInfoData(survivalEnemy.enemy_hero_idx, survivalEnemy));
                 else if (arenaEnemy != null)
-                    QueryData._SurvivalInfo.CreateEnemyHeroInfoData(arenaEnemy.hero_seq, arenaEnemy.hero_level, arenaEnemy.hero_star, arenaEnemy.hero_grade);
+                    QueryData._SurvivalInfo.CreateEnemyStatus((eUnitName)arenaEnemy.hero_seq, QueryData._SurvivalInfo.CreateEnemyHeroInfoData(arenaEnemy.hero_seq, arenaEnemy.hero_level, arenaEnemy.hero_star, arenaEnemy.hero_grade));
             }
         }
         if (_enemyGrid != null && enemyList != null)
