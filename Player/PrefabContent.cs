@@ -800,7 +800,7 @@ public sealed partial class Player
 				dialogue._objChapter = Parts(c, Enum.GetNames(typeof(Scenario.eChapterType))).ToArray();
 				dialogue._lblChapter = Enum.GetNames(typeof(Scenario.eChapterType)).Select(n => (UILabel)Part(c, n + "Label", typeof(UILabel))).ToArray();
 			} },
-			} },		// The survival lobby's minimap: a slot for each of the 18 stages (UI_Pop_SurvivalLobby._maxStep), in stage order.
+		// The survival lobby's minimap: a slot for each of the 18 stages (UI_Pop_SurvivalLobby._maxStep), in stage order.
 		{ typeof(UI_Pop_SurvivalLobby), c => ((UI_Pop_SurvivalLobby)c)._stageInfos = Enumerable.Range(1, 18)
 			.Select(i => (UISuvival_StageInfo)Part(c, "stage" + i, typeof(UISuvival_StageInfo))).ToList() },
 	};
