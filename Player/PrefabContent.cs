@@ -753,8 +753,7 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
-		// The tutorial overlay: a background for each Tutorial_Event type (Non to PopTip2, by value), each with its step
-		// Tutorial_<type> where the game has one.
+		// The tutorial overlay: a background for each Tutorial_Event type (Non to PopTip2), each with its step Tutorial_<type>.
 		{ typeof(UI_Pop_Tutorials), c => ((UI_Pop_Tutorials)c)._background = Enumerable.Range(0, (int)DataForm.Tutorial_Event.eTutorial_EventType.PopTip2 + 1)
 			.Select(i => ((DataForm.Tutorial_Event.eTutorial_EventType)i).ToString())
 			.Select(n => Part(c, n, typeof(UI_Pop_Tutorials).Assembly.GetType("Tutorial_" + n)).gameObject).ToArray() },
