@@ -803,6 +803,10 @@ public sealed partial class Player
 		// The survival lobby's minimap: a slot for each of the 18 stages (UI_Pop_SurvivalLobby._maxStep), in stage order.
 		{ typeof(UI_Pop_SurvivalLobby), c => ((UI_Pop_SurvivalLobby)c)._stageInfos = Enumerable.Range(1, 18)
 			.Select(i => (UISuvival_StageInfo)Part(c, "stage" + i, typeof(UISuvival_StageInfo))).ToList() },
+		// The tutorial overlay: a background for each Tutorial_Event type (Non to PopTip2), each with its step Tutorial_<type>.
+		{ typeof(UI_Pop_Tutorials), c => ((UI_Pop_Tutorials)c)._background = Enumerable.Range(0, (int)DataForm.Tutorial_Event.eTutorial_EventType.PopTip2 + 1)
+			.Select(i => ((DataForm.Tutorial_Event.eTutorial_EventType)i).ToString())
+			.Select(n => Part(c, n, typeof(UI_Pop_Tutorials).Assembly.GetType("Tutorial_" + n)).gameObject).ToArray() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
