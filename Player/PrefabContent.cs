@@ -753,6 +753,13 @@ public sealed partial class Player
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
 			} },
+		// The underground map's door and its light: a position tween for each eDoorAnimation (up, down), in that order, on each.
+		{ typeof(UnderDugeonDoor), c =>
+			{
+				foreach (GameObject go in new[] { c.gameObject, ((UnderDugeonDoor)c)._light })
+					foreach (eDoorAnimation ani in Enum.GetValues(typeof(eDoorAnimation)))
+						go.AddComponent<TweenPosition>().enabled = false;
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
