@@ -807,6 +807,13 @@ public sealed partial class Player
 		{ typeof(UI_Pop_Tutorials), c => ((UI_Pop_Tutorials)c)._background = Enumerable.Range(0, (int)DataForm.Tutorial_Event.eTutorial_EventType.PopTip2 + 1)
 			.Select(i => ((DataForm.Tutorial_Event.eTutorial_EventType)i).ToString())
 			.Select(n => Part(c, n, typeof(UI_Pop_Tutorials).Assembly.GetType("Tutorial_" + n)).gameObject).ToArray() },
+		// The underground map's door and its light: a position tween for each eDoorAnimation (up, down), in that order, on each.
+		{ typeof(UnderDugeonDoor), c =>
+			{
+				foreach (GameObject go in new[] { c.gameObject, ((UnderDugeonDoor)c)._light })
+					foreach (eDoorAnimation ani in Enum.GetValues(typeof(eDoorAnimation)))
+						go.AddComponent<TweenPosition>().enabled = false;
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
