@@ -587,9 +587,13 @@ public sealed partial class Player
 				Part(c, "UIBattleControl", typeof(UIBattleControl));
 				Part(c, "spawnpoint1", typeof(PVP.SpawnPoint)).tag = ConstValues.Tags._spawnpoint;
 			} },
-		// The PVP result screen's arena part: the offset shown for Arena_Expert holds its UI model, with the illustrations of
-		// the team's three heroes.
-		{ typeof(UIPopPvPResult), c => ((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>() },
+		// The PVP result screen's arena and death match parts: the offsets shown for Arena_Expert and Arena_DeathMatch hold their
+		// UI models, the arena's with the illustrations of the team's three heroes.
+		{ typeof(UIPopPvPResult), c =>
+			{
+				((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>();
+				((UIPopPvPResult)c)._offsetDeath.GetComponent<PVPResultUIModelDeath>();
+			} },
 		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
 		// The death match lobby's reward part of the player's weekly rank: an item reward.
 		{ typeof(MatchLobbyDeath), c => ((MatchLobbyDeath)c)._rewardItem = (UIRewardBase)Part(c, "rewardItem", typeof(UIRewardItem)) },
@@ -752,6 +756,21 @@ public sealed partial class Player
 				var slot = (UIDataModel.UIUnitPvpMoba)c;
 				slot._teamColor = Enumerable.Range(0, 8).Select(i => Part(c, "teamColor" + i).gameObject).ToArray();
 				slot._teamHpGage = Enumerable.Range(0, 8).Select(i => Part(c, "teamHpGage" + i).gameObject).ToArray();
+			} },
+		// The death match result's UI model: the player's hero illustration and the player rows' offsets, one for each of a
+		// room's six players.
+		{ typeof(PVPResultUIModelDeath), c =>
+			{
+				((PVPResultUIModelDeath)c)._sprPlayerIllustList = new List<UISprite> { (UISprite)Part(c, "illust", typeof(UISprite)) };
+				((PVPResultUIModelDeath)c)._userInfoOffsetList = Enumerable.Range(1, 6)
+					.Select(i => new PVPResultUIModelBase.UserInfoOffset { _offset = Part(c, "userInfo" + i).gameObject }).ToList();
+			} },
+		// A death match result row: a rank mark for each of six places, the nickname and the level labels.
+		{ typeof(PVPResultGridModelDeath), c =>
+			{
+				((PVPResultGridModelDeath)c)._rankings = Enumerable.Range(1, 6).Select(i => Part(c, "rank" + i).gameObject).ToList();
+				((PVPResultGridModelDeath)c)._nickName = new List<UILabel> { (UILabel)Part(c, "nickName", typeof(UILabel)) };
+				((PVPResultGridModelDeath)c)._levelLabel = new List<UILabel> { (UILabel)Part(c, "level", typeof(UILabel)) };
 			} },
 	};
 

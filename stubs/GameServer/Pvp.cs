@@ -22,10 +22,11 @@ namespace GameServer
 		const uint CQ_LoadingComplete = 0x00320461, SA_LoadingComplete = 0x00320462, SN_LoadingComplete = 0x00320463;
 		// The start banner's end (NRoom | 102) and the death match's result (NWar 0x00320800 | 33).
 		const uint CN_StartAniEnd = 0x00320466, SN_ResultDeathMatch = 0x00320821;
-		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue); its play time in
-		/// milliseconds, as the game reads wPlayTime (BLUtils.GetLongTime): one minute.</summary>
-		const ushort Uid = 1, PlayTime = 60000;
+		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue).</summary>
+		const ushort Uid = 1;
 		const int Blue = 2;
+		/// <summary>A room's play time in milliseconds, as the game reads wPlayTime (BLUtils.GetLongTime): one minute unless set.</summary>
+		public ushort PlayTime = 60000;
 
 		readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
 		readonly ConcurrentQueue<string> _log;
@@ -118,7 +119,7 @@ namespace GameServer
 							await stream.WriteAsync(Answer(SA_Ready, w => w.Write(0)));	// dwJewel
 							if (body[36] == 1)
 							{
-								await stream.WriteAsync(Info(auth, Heroes.GetValueOrDefault(BitConverter.ToUInt64(body, 12), new int[4]), matchType, mapIndex));
+								await stream.WriteAsync(Info(auth, Heroes.GetValueOrDefault(BitConverter.ToUInt64(body, 12), new int[4]), matchType, mapIndex, PlayTime));
 								await stream.WriteAsync(Notice(SN_GameStart, w => { w.Write((uint)Environment.TickCount); w.Write((int)matchType); }));
 							}
 						}
@@ -172,7 +173,7 @@ namespace GameServer
 
 		/// <summary>SN_Info: the player's data (NUser.Data, 775 bytes: team, uID, hero type, level, star grade, promotion, spawn index, .., auth
 		/// at 23) with the ready's first hero, and the room's (mode, map, play time, master uID).</summary>
-		static byte[] Info(ulong auth, int[] hero, ushort matchType, uint mapIndex)
+		static byte[] Info(ulong auth, int[] hero, ushort matchType, uint mapIndex, ushort playTime)
 		{
 			return Notice(SN_Info, w =>
 			{
@@ -186,7 +187,7 @@ namespace GameServer
 				data[19] = 1;										// bySpawnIndex: the first spawn point
 				BitConverter.GetBytes(auth).CopyTo(data, 23);
 				w.Write(data);
-				w.Write((int)matchType); w.Write(mapIndex); w.Write(PlayTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex
+				w.Write((int)matchType); w.Write(mapIndex); w.Write(playTime); w.Write(Uid); w.Write(1u);	// eGameMode, dwMapSetIndex, wPlayTime, wMasterUID, dwRoomIndex
 			});
 		}
 

@@ -22,6 +22,8 @@ namespace GameServer
 		/// <summary>Port of the PVP TCP login/game server.</summary>
 		public int PvpPort { get { return _pvp.Port; } }
 		public string Address { get { return "http://127.0.0.1:" + Port; } }
+		/// <summary>The PVP rooms' play time in milliseconds (one minute unless set): the result comes when it has passed.</summary>
+		public ushort PvpPlayTime { get { return _pvp.PlayTime; } set { _pvp.PlayTime = value; } }
 
 		/// <summary>What the host-info file lists: the game's own version, platform and market type.</summary>
 		public string HostInfoVersion = "0.0.1", HostInfoPlatform = "Android", HostInfoMarketType = "MARKET_AOS";

@@ -169,6 +169,62 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DeathMatchEndBringsTheResultScreenOfThePeersResult()
+	{
+		// A room of a tenth of a second's play (the stand-in's setting): its result comes that long after the start banner.
+		_server.PvpPlayTime = 100;
+		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
+		UIBattleInfoPvp._mapIndex = 7;
+		// The map of the match, the balance values (the match client keeps its reconnect interval there) and the quests the
+		// result checks: one daily quest of another clear type, and no tutorial.
+		string[] files =
+		{
+			TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 7, Map_Name_String = "map_death", Pvp_Type_Idx = 530, Pvp_Mod_Idx = 530 } } }),
+			TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Reconnecting_Interval, Value = 3 } } }),
+			TableTests.WriteTable("Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } }),
+			TableTests.WriteTable("Quest_Clear_Type", new Model.Quest_Clear_TypeList { DataList = new List<Model.Quest_Clear_Type>() }),
+			TableTests.WriteTable("Tutorial_Base", new Model.Tutorial_BaseList { DataList = new List<Model.Tutorial_Base>() }),
+		};
+		GameData._Instance.ClearAllTable();
+		foreach (string table in new[] { "Pvp_MapInfo", "Balance", "Quest_Base", "Quest_Clear_Type", "Tutorial_Base" })
+			GameData._Instance.LoadTable(table);
+		foreach (string file in files)
+			System.IO.File.Delete(file);
+		// The prefabs' content as the Player gives it.
+		foreach (KeyValuePair<System.Type, System.Action<UnityEngine.Component>> content in Player.PrefabContent)
+			UnityEngine.GameObject.PrefabContent[content.Key] = content.Value;
+		var networker = new PVPNetworkDeath();
+		networker.Setup(() => { }, true);
+		ResultData result = null;
+		SingletonMono<NetWorker>.Instance._CallbackControl.Add(CallbackName.OnResult, o => result = (ResultData)o);
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>() != null);
+		UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>().OnClickReady();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPvpMatchHeroSelectLobbyManager>() != null);
+		SingletonMono<NetWorker>.Instance.CQ_Ready(1, 9001, 9002, 9003, 0, 0, 0);
+		Pump(() => SingletonMono<SceneLoader>.Instance.GetTargetScene() == eBLSceneName.DeathMatchScene);
+
+		// The start banner's end (UIBattleInfoPvp's animStartEvt); the peer's result packet then ends the match, and the
+		// finish banner's end hands the result to the result scene's root (UIBattleInfoPvp.LoadBattleResultScene).
+		SingletonMono<NetWorker>.Instance.CN_StartAnimationFinsh();
+		Pump(() => result != null);
+		UIPopPvPResult.Setup(result);
+		UIPopPvPResult screen = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("PVPResult"))).GetComponent<UIPopPvPResult>();
+		Pump(() => screen.GetComponentsInChildren<PVPResultGridModelDeath>().Length > 0);
+		PVPResultUIModelDeath death = screen._offsetDeath.GetComponent<PVPResultUIModelDeath>();
+		PVPResultGridModelDeath row = screen.GetComponentsInChildren<PVPResultGridModelDeath>().Single();
+		networker.CloseNet();
+		UnityEngine.FrameLoop.Step();
+		UIBattleInfoPvp._PvPModeIndex = default;
+		UIBattleInfoPvp._mapIndex = 0;
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		// The peer's one user (the player, uID 1) placed first of the room, with no kill or death.
+		Assert.Equal(eBattleModeType.Arena_DeathMatch, result.pvpMode);
+		Assert.Equal("1", death._playRanking.text);
+		Assert.Equal(new[] { "1", "0", "0" }, new[] { row._rankingNumber.text, row._kill.text, row._death.text });
+	}
+
+	[Fact]
 	public void DeathMatchJoinAsksForAQuickMatchOfTheModeAndMapAndTakesTheAnswer()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
