@@ -772,6 +772,15 @@ public sealed partial class Player
 				((PVPResultGridModelDeath)c)._nickName = new List<UILabel> { (UILabel)Part(c, "nickName", typeof(UILabel)) };
 				((PVPResultGridModelDeath)c)._levelLabel = new List<UILabel> { (UILabel)Part(c, "level", typeof(UILabel)) };
 			} },
+		// The MobaScene scene's HUD (the team match's battle info and the battle control) and its map's first spawn point.
+		{ typeof(PVP.MobaScene), c =>
+			{
+				Part(c, "UIBattleInfoPvpMoba", typeof(UIBattleInfoPvpMoba));
+				Part(c, "UIBattleControl", typeof(UIBattleControl));
+				Part(c, "spawnpoint1", typeof(PVP.SpawnPoint)).tag = ConstValues.Tags._spawnpoint;
+			} },
+		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
+		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

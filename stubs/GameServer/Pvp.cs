@@ -14,11 +14,13 @@ namespace GameServer
 	{
 		const uint CQ_Login = 0x00210101, SA_Login = 0x00210102, CQ_Join = 0x00310111, SA_Join = 0x00310112;
 		const uint SN_MyInfo = 0x00310202;	// NLocation.NData.SN_Info: the player's uID in the game server
+		const uint SN_MapInfo = 0x00310203;	// NLocation.NData.SN_MapInfo: the room's mode and map
 		const uint CQ_QuickMatching = 0x00320311, SA_QuickMatching = 0x00320312, CQ_RegistTeam = 0x00320326, SA_RegistTeam = 0x00320327;
 		// The room's packets (NRoom 0x00320400 | n): team info, room info, ready, game start, matching start/cancel/ready.
 		const uint SN_TeamInfo = 0x00320400, SN_Info = 0x00320401, CQ_Ready = 0x00320411, SA_Ready = 0x00320412, SN_GameStart = 0x00320421;
 		const uint SN_SelectHeroTime = 0x00320470, CQ_MatchingStart = 0x00320472, SA_MatchingStart = 0x00320473, SN_MatchingStart = 0x00320474;
 		const uint CQ_MatchingCancel = 0x00320484, SA_MatchingCancel = 0x00320485, SN_MatchingReadyStart = 0x00320487, CN_MatchingReady = 0x00320488, SN_MatchingReady = 0x00320489;
+		const uint SN_ExperienceHeroList = 0x00320491;	// the room's trial heroes (NRoom | 145)
 		const uint CQ_LoadingComplete = 0x00320461, SA_LoadingComplete = 0x00320462, SN_LoadingComplete = 0x00320463;
 		// The start banner's end (NRoom | 102) and the death match's result (NWar 0x00320800 | 33).
 		const uint CN_StartAniEnd = 0x00320466, SN_ResultDeathMatch = 0x00320821;
@@ -99,6 +101,7 @@ namespace GameServer
 							mapIndex = BitConverter.ToUInt32(body, 2);
 							await stream.WriteAsync(Answer(SA_RegistTeam, w => w.Write(_serial)));	// dwRandomKey
 							await stream.WriteAsync(TeamInfo(auth));								// the room's one member
+							await stream.WriteAsync(Notice(SN_MapInfo, w => { w.Write(matchType); w.Write(mapIndex); }));	// the room's mode and map, as registered
 						}
 						else if (code == CQ_MatchingStart)
 						{
@@ -107,10 +110,12 @@ namespace GameServer
 						}
 						else if (code == CQ_MatchingCancel)
 							await stream.WriteAsync(Answer(SA_MatchingCancel, w => { }));
-						// The player's ready in the ready check: the hero selection's time follows.
+						// The player's ready in the ready check: the room's trial heroes (none, no free hero use) and the hero
+						// selection's time follow.
 						else if (code == CN_MatchingReady)
 						{
 							await stream.WriteAsync(Notice(SN_MatchingReady, w => w.Write(Uid)));
+							await stream.WriteAsync(Notice(SN_ExperienceHeroList, w => w.Write(new byte[4 + 6 * (4 + 4 + 2 + 8) + 10])));
 							await stream.WriteAsync(Notice(SN_SelectHeroTime, w => w.Write(30u)));
 						}
 						// CQ_Ready: three war points, three hero numbers, byReady (36). Ready: the room's information and the game's start.
