@@ -135,6 +135,34 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DeathMatchLobbysRankingTabShowsEachPlayersBp()
+	{
+		// The lobby opens on one player's ranking; the ranking tab then fetches two: bp 1500 and 1200, rp 700 and 0.
+		string[] ace = { "1", "71", "ace", "30", "1", "0", "0", "0", "", "0", "1500", "700", "10", "0", "5", "1", "0", "1" }, mine = { "1", Me.ToString(), "1200", "4", "2", "6", "20", "2", "60", "100", "0", "1" };
+		Reply("RankingInfo", Server.AddRows(Server.Rows("TopRanking", ace), "DeathMatchPvpUserInfo", mine));
+		Call(done => ServerControl._AuthServer.PVPRankingInfo(done, eNetworkPvpType.BP));
+		QueryData._Pvp._pvpInfoList.Add(new PacketModel.PvpInfoList { Pvp_Type_Idx = 530, pvp_active = 1 });
+		Singleton<GameServerChannelManager>._Instance._channeles = new List<GameServerChannel> { Singleton<GameServerChannelManager>._Instance._SelectChannel };
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("PVPWRankingReward");
+		// The lobby's ranking grid and its rows, as the Player gives them.
+		foreach (System.Type type in new[] { typeof(MatchLobbyMain), typeof(MatchLobbyObject) })
+			UnityEngine.GameObject.PrefabContent[type] = Player.PrefabContent[type];
+		MatchLobbyMain main = Screen<MatchLobbyMain>();
+		// As MatchLobbyMain.Setup opens a death match lobby.
+		main._death.LinkObjectRankingGrid(main._rankingGrid);
+		main._death.Setup(eBattleModeType.Arena_DeathMatch, 5, 3, QueryData._Pvp._pvpUserInfo, 530);
+		Reply("RankingInfo", Server.AddRows(Server.Rows("TopRanking", ace, new[] { "1", Me.ToString(), "tester", "10", "1", "0", "0", "0", "", "0", "1200", "0", "10", "0", "5", "1", "0", "2" }), "DeathMatchPvpUserInfo", mine));
+
+		main._death.TabRanking();
+		MatchLobbyObject[] Rows() => main._rankingGrid.GetComponentsInChildren<MatchLobbyObject>();
+		Pump(() => Rows().Length == 2);
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.Equal(new[] { "1,500", "1,200" }, Rows().Select(r => r._point.text));
+	}
+
+	[Fact]
 	public void DeathMatchFoundAfterTheQuickMatchLoadsTheMatchScene()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
