@@ -251,6 +251,27 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
+	public void SurvivalLobby_TheRivalSettingGivesTheBattlesSpawnerEachRivalsStatus()
+	{
+		var reply = WithMember("SurvivalInfo", new[] { "9000", "6", "1", "0" });
+		Reply("SurvivalInfo", Server.AddRows(reply, "SurvivalEnemyList", new[] { "7", "31", "3", "20", "1", "1000", "650", "10", "1400", "0" }, new[] { "7", "32", "3", "20", "1", "1000", "900", "10", "1400", "0" }));
+		Call(done => ServerControl._RealServer.SurvivalInfo(done));
+		// The rivals' gear (grade 1) and default weapon skins, which the lobby's rival data reads.
+		LoadTable("Item_Gear_Base_Table", "ItemAccGearBase", new Model.Item_Gear_Base_TableList { DataList = new[] { 31, 32 }.Select(hero => new Model.Item_Gear_Base_Table { Item_Idx = hero, Hero_Idx = hero, Item_Grade_Idx = 1, Item_Icon_Name = "" }).ToList() });
+		LoadTable("Weapon_Skin_Table", "Weapon_Skin_Table", new Model.Weapon_Skin_TableList { DataList = new[] { 31, 32 }.Select(hero => new Model.Weapon_Skin_Table { Weapon_Skin_Idx = hero, Hero_Idx = hero, Weapon_Skin_Type = (int)DataTable.Weapon_Skin_Table.SkinType.Default, Weapon_AssetBundle = "", Weapon_Resource = "" }).ToList() });
+		// As UI_Pop_SurvivalLobby.Setup sets its rivals.
+		Screen<UI_Pop_SurvivalLobby>()._surVivalLobbyBase.EnemySetting(null, new System.Collections.ArrayList(QueryData._SurvivalInfo.GetEnemyList()), null);
+
+		// As SurvivalMode.SetupMonsterSpawner hands the rivals to the battle's spawner (its unit creator reads their stats rows and star 3).
+		LoadTable("Hero_Base_Stats", "Stats", new Model.Hero_Base_StatsList { DataList = new[] { 31, 32 }.Select(hero => new Model.Hero_Base_Stats { Hero_Idx = hero }).ToList() });
+		LoadTable("Hero_StarGrade_Base", "StarGrade", new Model.Hero_StarGrade_BaseList { DataList = new List<Model.Hero_StarGrade_Base> { new Model.Hero_StarGrade_Base { Idx = 3 } } });
+		MonsterSpawnerSurvival spawner = new UnityEngine.GameObject().AddComponent<MonsterSpawnerSurvival>();
+		spawner.CreateHeroMobs(QueryData._SurvivalInfo.GetEnemyHeroInfos().Select(e => QueryData._SurvivalInfo.GetEnemyHeroInfoData((eUnitName)e._index)).ToList());
+
+		Assert.Equal(new[] { 31, 32 }, spawner._UnitCreator._UnitInfos.Select(u => (int)u.unitStatus._unitName));
+	}
+
+	[Fact]
 	public void UnderDungeonClear_SendsTheHeroesAndReloadsTheDungeon()
 	{
 		var reply = WithMember("UnderDungeonInfo", new[] { "4" });
