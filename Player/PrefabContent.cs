@@ -10,8 +10,9 @@ public sealed partial class Player
 	/// what a run showed the path stops without.</summary>
 	public static readonly Dictionary<Type, Action<Component>> PrefabContent = new Dictionary<Type, Action<Component>>
 	{
-		// UI_Manager's popup layers (UIPopup.PopList, in ePopLayer order): the busy indicator and every popup sit on one.
-		{ typeof(UIPopup), c => ((UIPopup)c).PopList.AddRange(Parts(c, Enum.GetNames(typeof(UIPopup.ePopLayer)).Where(n => n != "max"))) },
+		// UI_Manager's popup layers (UIPopup.PopList, in ePopLayer order; Layer_0 is Layer_1's other name): the busy indicator
+		// and every popup sit on one.
+		{ typeof(UIPopup), c => ((UIPopup)c).PopList.AddRange(Parts(c, Enum.GetNames(typeof(UIPopup.ePopLayer)).Where(n => n != "max" && n != "Layer_0"))) },
 		// The title's channel row: a badge for each eServerBusy status and the two "new" badges; it stands outside any grid.
 		{ typeof(UIChannelObject), c =>
 			{
