@@ -241,7 +241,8 @@ public sealed partial class Player
 		{ typeof(GuildMgtInvitePopup), c => { ((GuildMgtInvitePopup)c)._grid.itemPrefab = Part(c, "userRow", typeof(GuildMgtInviteForGuildModel)).transform; ((GuildMgtInvitePopup)c)._grid.itemPrefab.gameObject.SetActive(false); } },
 		// The handover's member list: its member row (kept inactive as a prefab is).
 		{ typeof(GuildMgtSelectMemberPopup), c => { ((GuildMgtSelectMemberPopup)c)._handOverPrefab = Part(c, "memberRow", typeof(GuildMgtMemberModel)).gameObject; ((GuildMgtSelectMemberPopup)c)._handOverPrefab.SetActive(false); } },
-		// The development screen: per donation (free, gold, small gem, big gem) its point, price, give and reward labels and its done mark.
+		// The development screen: per donation (free, gold, small gem, big gem) its point, price, give and reward labels and its done mark;
+		// five weekly and five total ranking rows.
 		{ typeof(GuildDevelopment), c =>
 			{
 				GuildDevelopment development = (GuildDevelopment)c;
@@ -251,6 +252,8 @@ public sealed partial class Player
 				development._givePointText = gives.Select(n => (UILabel)Part(c, n + "GivePoint", typeof(UILabel))).ToArray();
 				development._rewardItemVaueText = gives.Select(n => (UILabel)Part(c, n + "Reward", typeof(UILabel))).ToArray();
 				development._giveCompleteObj = Parts(c, gives.Select(n => n + "Complete")).ToArray();
+				development._rankingWeeklyModelList = Enumerable.Range(1, 5).Select(i => (GuildDevelopRankingModel)Part(c, "weekly" + i, typeof(GuildDevelopRankingModel))).ToList();
+				development._rankingTotalModelList = Enumerable.Range(1, 5).Select(i => (GuildDevelopRankingModel)Part(c, "total" + i, typeof(GuildDevelopRankingModel))).ToList();
 			} },
 		// The weekly donation gauge: per reward step its slider, count label and chest.
 		{ typeof(GuildDonationClearManager), c =>
@@ -843,6 +846,9 @@ public sealed partial class Player
 			} },
 		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
 		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
+		// The guild's grade popup: a tab for each grade it offers, each with its grade.
+		{ typeof(GuildMgtChangePermissionPopup), c => ((GuildMgtChangePermissionPopup)c)._gradeList = new[] { eGuildMemberGrade.subMaster, eGuildMemberGrade.honor, eGuildMemberGrade.elite,
+			eGuildMemberGrade.normal }.Select(g => { GuildMgtChangePermissionTabModel tab = (GuildMgtChangePermissionTabModel)Part(c, g.ToString(), typeof(GuildMgtChangePermissionTabModel)); tab._grade = g; return tab; }).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

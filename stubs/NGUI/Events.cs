@@ -340,9 +340,9 @@ public class UIPopupList : MonoBehaviour
 		}
 	}
 
+	// As NGUI's with keepValue off (no caller sets it): the value shown chosen again runs onChange again.
 	public void Set(string value, bool notify = true)
 	{
-		if (mSelectedItem == value) return;
 		mSelectedItem = value;
 		if (value == null || !notify) return;
 		UIPopupList prev = current;
