@@ -248,7 +248,10 @@ public static partial class BLUtils
 		GameObject pop = CreateGameObjectWithParent(UIManager._Instance._UIParent, ConstValues.ResName._resHeroDungeonBuy);
 		UIPopHeroDungeonBuy buy = pop.GetComponent<UIPopHeroDungeonBuy>();
 		if (null != buy)
+		{
+			buy.Create();
 			buy.Setup(onBuy, stageIdx, unitName);
+		}
 	}
 
 	/// 길드 보스의 마지막 난이도인지

@@ -186,13 +186,30 @@ public class EconomyTests : ServerTestBase
 	}
 
 	[Fact]
-	public void HeroDungeonBuySendsTheStageAndHeroAndKeepsTheVipCount()
+	public void HeroDungeonBuyPopupSendsTheStageAndHeroKeepsTheVipCountAndClosesItselfOnly()
 	{
+		var vip = new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table() } };
+		var dungeon = new Model.Hero_Dungeon_BaseList { DataList = new List<Model.Hero_Dungeon_Base> { new Model.Hero_Dungeon_Base { Stage_Idx = 3, Hero_Idx = 10001 } } };
+		WithTable("Vip_Table", vip, () => WithTable("Hero_Dungeon_Base", dungeon, () =>
+		{
+			foreach (string table in new[] { "Vip", "Hero_Dungeon_Base", "CumulativeSellItemPrice" })
+				GameData._Instance.LoadTable(table);
+		}));
 		Reply("HeroDungeonBuy", Server.AddRows(MemberReply(100, 5), "HeroDungeonVipCount", new[] { "10001", "1" }));
-		Call(done => ServerControl._RealServer.HeroDungeonBuy(3, 10001, done));
+		Reply("StageList", MemberReply(100, 5));
+		// The stage info is open; its start (no plays left) opens the buy popup over it.
+		UIPopStageInfo stageInfo = Screen<UIPopStageInfo>();
+		stageInfo.Create();
+		bool bought = false;
+		BLUtils.CheckBuyHeroDungeonEnter(3, (eUnitName)10001, () => bought = true);
+		UnityEngine.Object.FindObjectOfType<UIPopHeroDungeonBuy>().Click_Ok();
+		Pump(() => bought);
+		UnityEngine.FrameLoop.Step();
 
 		Assert.Equal(3, (int)Sent("HeroDungeonBuy")["stage_idx"]);
 		Assert.Equal(1, QueryData._HeroInfo.GetHeroDungeonSpendCount((eUnitName)10001));
+		Assert.Null(UnityEngine.Object.FindObjectOfType<UIPopHeroDungeonBuy>());
+		Assert.True(stageInfo != null && stageInfo.gameObject.activeSelf);
 	}
 
 	// VIP ---------------------------------------------------------------------------------------
