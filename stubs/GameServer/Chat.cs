@@ -1,4 +1,5 @@
-// A stand-in of the game's chat server: socket.io (engine.io v3 text packets) over WebSocket, replying to each event.
+// A stand-in of the game's chat server: socket.io (engine.io v3 text packets) over WebSocket, replying to each event
+// and passing on other players' events given as input.
 using System;
 using System.Collections.Concurrent;
 using System.Net.WebSockets;
@@ -11,7 +12,7 @@ namespace GameServer
 {
 	static class Chat
 	{
-		public static async Task Serve(WebSocketContext context, ConcurrentQueue<string> log)
+		public static async Task Serve(WebSocketContext context, ConcurrentQueue<string> log, ConcurrentDictionary<string, JsonArray> others)
 		{
 			WebSocket ws = context.WebSocket;
 			await Send(ws, "0{\"sid\":\"" + Guid.NewGuid().ToString("N") + "\",\"upgrades\":[],\"pingInterval\":25000,\"pingTimeout\":60000}");
@@ -33,6 +34,7 @@ namespace GameServer
 				{
 					// The event comes back to the sender with its data and "s":1 (done), as the chat server answers.
 					var items = JsonNode.Parse(text.Substring(2)).AsArray();
+					string name = (string)items[0];
 					// channel_list is answered with its text: one channel, empty ({"list":[user count of each channel]}).
 					if ((string)items[0] == "channel_list")
 						items = new JsonArray("channel_list", "{\"list\":[0]}");
@@ -45,6 +47,10 @@ namespace GameServer
 							data["l"] = string.Join(",", Array.ConvertAll(((string)u).Split(','), n => "1"));
 					}
 					await Send(ws, "42" + items.ToJsonString());
+					// Other players' events given to follow this one come after its answer, once, as the server passes them on.
+					if (others.TryRemove(name, out JsonArray events))
+						foreach (JsonNode e in events)
+							await Send(ws, "42" + e.ToJsonString());
 				}
 			}
 		}

@@ -31,6 +31,10 @@ namespace GameServer
 		/// <summary>Replies by function name (last path segment): the decrypted params in, the reply JSON out.</summary>
 		public readonly Dictionary<string, Func<Request, JsonObject>> Functions = new Dictionary<string, Func<Request, JsonObject>>();
 
+		/// <summary>Other players' chat events by the name of the player's event they follow (channel_in, send, send_ear, item_get...):
+		/// each a socket.io event ([name, data]) as the chat server sends it, sent once, after the answer to that event.</summary>
+		public readonly ConcurrentDictionary<string, JsonArray> ChatEvents = new ConcurrentDictionary<string, JsonArray>();
+
 		/// <summary>Every request and message received, in order, for the Player's report and the tests.</summary>
 		public readonly ConcurrentQueue<string> Log = new ConcurrentQueue<string>();
 
@@ -100,7 +104,7 @@ namespace GameServer
 			{
 				if (context.Request.IsWebSocketRequest)
 				{
-					await Chat.Serve(await context.AcceptWebSocketAsync(null), Log);
+					await Chat.Serve(await context.AcceptWebSocketAsync(null), Log, ChatEvents);
 					return;
 				}
 				string path = context.Request.Url.AbsolutePath;
