@@ -843,6 +843,21 @@ public sealed partial class Player
 			} },
 		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
 		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
+		// The settings tab's toggles, one an eToggleGameOption.
+		{ typeof(ui_pop_gamesetting), c => ((ui_pop_gamesetting)c)._toggleInfos = Enum.GetValues(typeof(ui_pop_gamesetting.eToggleGameOption)).Cast<ui_pop_gamesetting.eToggleGameOption>()
+			.Where(t => t != ui_pop_gamesetting.eToggleGameOption.Max).Select(t => new ui_pop_gamesetting.ToggleGameOptionInfo { _type = t, _toggle = (UIToggle)Part(c, t.ToString(), typeof(UIToggle)) }).ToArray() },
+		// The event gacha's event tabs (ten), each with a toggle of the popup's group whose change calls ToggleEvent.
+		{ typeof(UIPopGachaEvent), c => ((UIPopGachaEvent)c)._btnEventList = Enumerable.Range(1, 10).Select(i =>
+			{
+				UIToggle toggle = (UIToggle)Part(Part(c, "event" + i), "toggle", typeof(UIToggle));
+				toggle.group = c.GetHashCode();
+				toggle.onChange.Add(new EventDelegate((MonoBehaviour)c, "ToggleEvent"));
+				return toggle.transform.parent.gameObject;
+			}).ToArray() },
+		// The hero level-up page's potion slots, four.
+		{ typeof(UIPopHeroLevelUp), c => ((UIPopHeroLevelUp)c)._ItemAnchors = Parts(c, new[] { "potion1", "potion2", "potion3", "potion4" }).ToList() },
+		// The sweep result's exp potion slots, four.
+		{ typeof(UIPopSweep), c => ((UIPopSweep)c)._expPotionList = Parts(c, new[] { "expPotion1", "expPotion2", "expPotion3", "expPotion4" }).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

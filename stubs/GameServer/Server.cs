@@ -94,6 +94,9 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>A blank image: one transparent pixel, PNG.</summary>
+		static readonly byte[] BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR42mNgAAIAAAUAAen63NgAAAAASUVORK5CYII=");
+
 		async Task Handle(HttpListenerContext context)
 		{
 			try
@@ -117,6 +120,12 @@ namespace GameServer
 					Log.Enqueue("GET " + path);
 					reply = "{\"data\":[]}";
 				}
+				else if (path.EndsWith(".png") || path.EndsWith(".jpg"))
+				{
+					// An image of the image host (notice banners, event art): the art isn't here, so a blank image.
+					Log.Enqueue("GET " + path);
+					reply = null;
+				}
 				else
 				{
 					var request = new Request(path.Substring(path.LastIndexOf('/') + 1), context.Request);
@@ -126,8 +135,8 @@ namespace GameServer
 					KeepHeroes(answer);
 					reply = answer.ToJsonString();
 				}
-				byte[] bytes = Encoding.UTF8.GetBytes(reply);
-				context.Response.ContentType = "application/json";
+				byte[] bytes = reply != null ? Encoding.UTF8.GetBytes(reply) : BlankImage;
+				context.Response.ContentType = reply != null ? "application/json" : "image/png";
 				await context.Response.OutputStream.WriteAsync(bytes);
 				context.Response.Close();
 			}
