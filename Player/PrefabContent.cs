@@ -588,12 +588,13 @@ public sealed partial class Player
 				Part(c, "UIBattleControl", typeof(UIBattleControl));
 				Part(c, "spawnpoint1", typeof(PVP.SpawnPoint)).tag = ConstValues.Tags._spawnpoint;
 			} },
-		// The PVP result screen's arena and death match parts: the offsets shown for Arena_Expert and Arena_DeathMatch hold their
-		// UI models, the arena's with the illustrations of the team's three heroes.
+		// The PVP result screen's arena, death match and team parts: the offsets shown for Arena_Expert, Arena_DeathMatch and the
+		// team matches hold their UI models, the arena's with the illustrations of the team's three heroes.
 		{ typeof(UIPopPvPResult), c =>
 			{
 				((UIPopPvPResult)c)._offsetArenaPlay.GetComponent<PVPResultUIModelArenaPlay>();
 				((UIPopPvPResult)c)._offsetDeath.GetComponent<PVPResultUIModelDeath>();
+				((UIPopPvPResult)c)._offsetTeam.GetComponent<PVPResultUIModelTeam>();
 			} },
 		{ typeof(PVPResultUIModelArenaPlay), c => ((PVPResultUIModelArenaPlay)c)._illustHero = new[] { "hero1", "hero2", "hero3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToList() },
 		// The death match lobby's reward part of the player's weekly rank: an item reward.
@@ -843,6 +844,31 @@ public sealed partial class Player
 			} },
 		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
 		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
+		// The league season's ranking popup: its grid's row (a UIPVPSeasonRankModel, kept inactive as a prefab is).
+		{ typeof(UIPVPSeasonRankPop), c =>
+			{
+				((UIPVPSeasonRankPop)c)._grid.itemPrefab = Part(c, "rankRow", typeof(UIPVPSeasonRankModel)).transform;
+				((UIPVPSeasonRankPop)c)._grid.itemPrefab.gameObject.SetActive(false);
+			} },
+		// The team match result's UI model: the player's hero illustration, the player rows' offsets (blue's three, then red's
+		// three) and each team's win mark.
+		{ typeof(PVPResultUIModelTeam), c =>
+			{
+				((PVPResultUIModelTeam)c)._sprPlayerIllustList = new List<UISprite> { (UISprite)Part(c, "illust", typeof(UISprite)) };
+				((PVPResultUIModelTeam)c)._userInfoOffsetList = Enumerable.Range(1, 6)
+					.Select(i => new PVPResultUIModelBase.UserInfoOffset { _offset = Part(c, "userInfo" + i).gameObject }).ToList();
+				((PVPResultUIModelTeam)c)._winTeamList = new[] { Share.Standard.NGame.NLogic.NGroup.E_Team.Enum.Blue, Share.Standard.NGame.NLogic.NGroup.E_Team.Enum.Red }
+					.Select(t => new PVPResultUIModelTeam.WinTeam { _teamColor = t, _offset = Part(c, "win" + t).gameObject }).ToList();
+			} },
+		// A team match result row: the nickname and the level labels.
+		{ typeof(PVPResultModeTeam), c =>
+			{
+				((PVPResultModeTeam)c)._nickName = new List<UILabel> { (UILabel)Part(c, "nickName", typeof(UILabel)) };
+				((PVPResultModeTeam)c)._level = new List<UILabel> { (UILabel)Part(c, "level", typeof(UILabel)) };
+			} },
+		// The MobaScene HUD's player status slots: blue's three, then red's three.
+		{ typeof(UIBattleInfoPvpMoba), c => ((UIBattleInfoPvpMoba)c)._unitInfos = Enumerable.Range(1, 6)
+			.Select(i => (UIDataModel.UIUnitPvpMoba)Part(c, "unitInfo" + i, typeof(UIDataModel.UIUnitPvpMoba))).ToList() },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed

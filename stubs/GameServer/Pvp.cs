@@ -22,8 +22,8 @@ namespace GameServer
 		const uint CQ_MatchingCancel = 0x00320484, SA_MatchingCancel = 0x00320485, SN_MatchingReadyStart = 0x00320487, CN_MatchingReady = 0x00320488, SN_MatchingReady = 0x00320489;
 		const uint SN_ExperienceHeroList = 0x00320491;	// the room's trial heroes (NRoom | 145)
 		const uint CQ_LoadingComplete = 0x00320461, SA_LoadingComplete = 0x00320462, SN_LoadingComplete = 0x00320463;
-		// The start banner's end (NRoom | 102) and the death match's result (NWar 0x00320800 | 33).
-		const uint CN_StartAniEnd = 0x00320466, SN_ResultDeathMatch = 0x00320821;
+		// The start banner's end (NRoom | 102), the death match's and the team match's results (NWar 0x00320800 | 33, | 35).
+		const uint CN_StartAniEnd = 0x00320466, SN_ResultDeathMatch = 0x00320821, SN_ResultTeamMatch = 0x00320823;
 		/// <summary>The one player of a room this stand-in makes: uID 1 on the blue team (E_Team.Blue).</summary>
 		const ushort Uid = 1;
 		const int Blue = 2;
@@ -68,6 +68,7 @@ namespace GameServer
 				ushort matchType = 0;
 				uint warPoint = 0;
 				uint mapIndex = 0;
+				bool team = false;
 				try
 				{
 					while (true)
@@ -99,6 +100,7 @@ namespace GameServer
 						{
 							matchType = BitConverter.ToUInt16(body, 0);
 							mapIndex = BitConverter.ToUInt32(body, 2);
+							team = true;
 							await stream.WriteAsync(Answer(SA_RegistTeam, w => w.Write(_serial)));	// dwRandomKey
 							await stream.WriteAsync(TeamInfo(auth));								// the room's one member
 							await stream.WriteAsync(Notice(SN_MapInfo, w => { w.Write(matchType); w.Write(mapIndex); }));	// the room's mode and map, as registered
@@ -134,10 +136,11 @@ namespace GameServer
 							await stream.WriteAsync(Answer(SA_LoadingComplete, w => { }));
 							await stream.WriteAsync(Notice(SN_LoadingComplete, w => { }));
 						}
-						// The start banner has ended and the game's play timer runs: when the play time given has passed, the result.
+						// The start banner has ended and the game's play timer runs: when the play time given has passed, the result
+						// (a registered team's room: the team match's).
 						else if (code == CN_StartAniEnd)
 						{
-							byte[] result = Result(warPoint);
+							byte[] result = team ? TeamResult(warPoint) : Result(warPoint);
 							_ = Task.Delay(PlayTime).ContinueWith(t => stream.WriteAsync(result));
 						}
 					}
@@ -209,6 +212,22 @@ namespace GameServer
 					for (int i = 0; i < 6; i++) w.Write(a < 2 && i == 0 ? warPoint : 0u);
 				w.Write(new byte[6]);										// arrLeaveUser
 				w.Write(new byte[6 * 2]);									// arrLevel
+				w.Write(new byte[6 * 4 * 6]);								// arrMatchPoint, arrServerIdx, arrHit, arrDemage, arrHeal, arrWarPoint
+				w.Write(new byte[6 * 29]);									// arrGuildName
+			});
+		}
+
+		/// <summary>SN_ResultTeamMatch: one user, the player (uID 1, the MVP), its team (blue) the winner, no kill or death, its points
+		/// before and after as the death match's result takes them; every other count, level and tier 0, guild names empty.</summary>
+		static byte[] TeamResult(uint warPoint)
+		{
+			return Notice(SN_ResultTeamMatch, w =>
+			{
+				w.Write((byte)1); w.Write(Uid); w.Write(Blue);				// byUserCount, wMVPUser, eWinTeam
+				w.Write(Uid); w.Write(new byte[5 * 2 + 3 * 6 * 2]);			// arrUserIndex, arrLevel, arrKill, arrDeath
+				for (int a = 0; a < 2; a++)									// arrBeforeRP, arrAfterRP
+					for (int i = 0; i < 6; i++) w.Write(i == 0 ? warPoint : 0u);
+				w.Write(new byte[6 * 2 + 6 * 4 + 6]);						// arrBeforeTier, arrAfterTier, arrPoint, arrLeaveUser
 				w.Write(new byte[6 * 4 * 6]);								// arrMatchPoint, arrServerIdx, arrHit, arrDemage, arrHeal, arrWarPoint
 				w.Write(new byte[6 * 29]);									// arrGuildName
 			});

@@ -253,6 +253,64 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void TeamMatchEndBringsTheTeamResultScreenOfThePeersResult()
+	{
+		// A registered team's room (the invite lobby's free match) of a tenth of a second's play.
+		_server.PvpPlayTime = 100;
+		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Warrior_Hall_FreeMatch_AttDef;
+		UIBattleInfoPvp._mapIndex = 6501;
+		string[] files =
+		{
+			TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 6501, Map_Name_String = "map_team", Pvp_Type_Idx = 650, Pvp_Mod_Idx = 651 } } }),
+			TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Reconnecting_Interval, Value = 3 } } }),
+			TableTests.WriteTable("Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } }),
+			TableTests.WriteTable("Quest_Clear_Type", new Model.Quest_Clear_TypeList { DataList = new List<Model.Quest_Clear_Type>() }),
+			TableTests.WriteTable("Tutorial_Base", new Model.Tutorial_BaseList { DataList = new List<Model.Tutorial_Base>() }),
+			TableTests.WriteTable("Pvp_TeamMatch_Rule", new Model.Pvp_TeamMatch_RuleList { DataList = new List<Model.Pvp_TeamMatch_Rule>() }),
+		};
+		GameData._Instance.ClearAllTable();
+		foreach (string table in new[] { "Pvp_MapInfo", "Balance", "Quest_Base", "Quest_Clear_Type", "Tutorial_Base", "PvpTeamMatchRule" })
+			GameData._Instance.LoadTable(table);
+		foreach (string file in files)
+			System.IO.File.Delete(file);
+		foreach (KeyValuePair<System.Type, System.Action<UnityEngine.Component>> content in Player.PrefabContent)
+			UnityEngine.GameObject.PrefabContent[content.Key] = content.Value;
+		var networker = new PVPNetworkFreeMatch();
+		networker.Setup(() => { }, true);
+		ResultData result = null;
+		SingletonMono<NetWorker>.Instance._CallbackControl.Add(CallbackName.OnResult, o => result = (ResultData)o);
+		Pump(() => _server.Log.Contains(string.Format("pvp 0x{0:X8} ", Share.Packet.NGame.NBattle.NLobby.CQ_RegistTeam.dwCode)));
+		// The invite lobby's match start: its waiting popup and the room master's matching start.
+		Screen<UIPopPvpMatchWaiting>().Setup(networker, () => { }, false, 0);
+		networker.CQ_MatchingStart();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>() != null);
+		UnityEngine.Object.FindObjectOfType<UIPVPMatchReady>().OnClickReady();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIPvpMatchHeroSelectLobbyManager>() != null);
+		SingletonMono<NetWorker>.Instance.CQ_Ready(1, 9001, 9002, 9003, 0, 0, 0);
+		Pump(() => SingletonMono<SceneLoader>.Instance.GetTargetScene() == eBLSceneName.MobaScene);
+
+		// The start banner's end; the peer's team match result (SN_ResultTeamMatch) ends the match and goes to the result scene.
+		SingletonMono<NetWorker>.Instance.CN_StartAnimationFinsh();
+		Pump(() => result != null);
+		UIPopPvPResult.Setup(result);
+		UIPopPvPResult screen = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("PVPResult"))).GetComponent<UIPopPvPResult>();
+		Pump(() => screen.GetComponentsInChildren<PVPResultModeTeam>().Length > 0);
+		PVPResultUIModelTeam team = screen._offsetTeam.GetComponent<PVPResultUIModelTeam>();
+		PVPResultModeTeam row = screen.GetComponentsInChildren<PVPResultModeTeam>().Single();
+		SingletonMono<NetWorker>.Release();	// as the match scene's end does (PVPScene.OnDestroy); the result closed the connection
+		UnityEngine.FrameLoop.Step();
+		UIBattleInfoPvp._PvPModeIndex = default;
+		UIBattleInfoPvp._mapIndex = 0;
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		// The peer's one user (the player, uID 1, the MVP) in the first blue row, and blue the winning team.
+		Assert.Equal(eBattleModeType.Warrior_Hall_FreeMatch_AttDef, result.pvpMode);
+		Assert.Same(team._userInfoOffsetList[0]._offset, row.transform.parent.gameObject);
+		Assert.True(row._isMine.activeSelf && row._MVP.activeSelf);
+		Assert.Equal(new[] { true, false }, team._winTeamList.Select(w => w._offset.activeSelf));
+	}
+
+	[Fact]
 	public void DeathMatchJoinAsksForAQuickMatchOfTheModeAndMapAndTakesTheAnswer()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
