@@ -89,14 +89,16 @@ public sealed partial class Player
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UIHeroListObject)).transform;
 				((UIPopSeleHeroComponent)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
 			} },
-		// The options popup's areas in eUserInfoTabType order, each with its screen and inactive until shown, and a tab (toggle) for each.
+		// The options popup's areas in eUserInfoTabType order, each with its screen and inactive until shown, and a tab (toggle) for each,
+		// wired to its handler; the my info tab starts on.
 		{ typeof(UI_Pop_GameOption), c =>
 			{
 				string[] tabs = Enum.GetNames(typeof(eUserInfoTabType));
+				Action<bool>[] handlers = { ((UI_Pop_GameOption)c).TabMyInfoShow, ((UI_Pop_GameOption)c).TabGameSettingShow, ((UI_Pop_GameOption)c).TabGameInfoShow };
 				((UI_Pop_GameOption)c)._objArea = tabs.Select(n => Part(c, n, typeof(UI_Pop_GameOption).Assembly.GetType("ui_pop_" + n)).gameObject).ToArray();
 				foreach (GameObject area in ((UI_Pop_GameOption)c)._objArea)
 					area.SetActive(false);
-				((UI_Pop_GameOption)c)._objTab = tabs.Select(n => Part(c, n + "Tab", typeof(UIToggle)).gameObject).ToArray();
+				((UI_Pop_GameOption)c)._objTab = tabs.Select((n, i) => Tab(c, (UIToggle)Part(c, n + "Tab", typeof(UIToggle)), handlers[i], i == 0).gameObject).ToArray();
 			} },
 		// My info: a label for each ePlayerInfo, five stars, and the rank grid's row prefab (kept inactive as a prefab is).
 		{ typeof(ui_pop_myinfo), c =>
@@ -362,11 +364,16 @@ public sealed partial class Player
 			} },
 		// The PVE HUD's battle info: the anchors of the two allies' hero panels (team slots 2 and 3).
 		{ typeof(UIBattleInfoPve), c => ((UIBattleInfoPve)c)._allyParents = Parts(c, new[] { "ally1", "ally2" }).ToList() },
-		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is).
+		// The hero dungeon lobby: its hero grid's row prefab (a big hero card, kept inactive as a prefab is) and its role tabs, each
+		// wired to its handler; the all tab starts on.
 		{ typeof(UI_Pop_HeroDungeon_Lobby), c =>
 			{
 				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab = Part(c, "heroCard", typeof(UIDataModel.UI_Element_HeroBookHeroBig)).transform;
 				((UI_Pop_HeroDungeon_Lobby)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+				Tab(c, (UIToggle)Part(c, "allTab", typeof(UIToggle)), ((UI_Pop_HeroDungeon_Lobby)c).TabAllHeroShow, true);
+				Tab(c, (UIToggle)Part(c, "tankTab", typeof(UIToggle)), ((UI_Pop_HeroDungeon_Lobby)c).TabShowTank);
+				Tab(c, (UIToggle)Part(c, "dealerTab", typeof(UIToggle)), ((UI_Pop_HeroDungeon_Lobby)c).TabShowDealer);
+				Tab(c, (UIToggle)Part(c, "supportTab", typeof(UIToggle)), ((UI_Pop_HeroDungeon_Lobby)c).TabShowSupport);
 			} },
 		// The big hero card: its tier, role and element marks, for the hero owned and not.
 		{ typeof(UIDataModel.UI_Element_HeroBookHeroBig), c =>
@@ -454,12 +461,12 @@ public sealed partial class Player
 				month._lblTitle = labels("title");
 				month._lblMemo = labels("memo");
 			} },
-		// The daily quest screen: its grid's quest row (kept inactive as a prefab is), its one tab's toggle and the four quest point
-		// rewards (item, point, stamp, effect).
+		// The daily quest screen: its grid's quest row (kept inactive as a prefab is), its one tab's toggle (on, wired to its handler)
+		// and the four quest point rewards (item, point, stamp, effect).
 		{ typeof(UI_Pop_QuestDaily), c =>
 			{
 				UI_Pop_QuestDaily quest = (UI_Pop_QuestDaily)c;
-				quest._toggleTab = new[] { (UIToggle)Part(c, "dailyTab", typeof(UIToggle)) };
+				quest._toggleTab = new[] { Tab(c, (UIToggle)Part(c, "dailyTab", typeof(UIToggle)), quest.TabDayQuestShow, true) };
 				quest._baseGrid.itemPrefab = Part(c, "questRow", typeof(UIDataModel.UI_Element_Quest)).transform;
 				quest._baseGrid.itemPrefab.gameObject.SetActive(false);
 				int[] points = { 1, 2, 3, 4 };
@@ -549,11 +556,14 @@ public sealed partial class Player
 			} },
 		// The PVP hero info's three skill icons.
 		{ typeof(UIPvpMatch_HeroInfo), c => ((UIPvpMatch_HeroInfo)c)._skillSprite = new[] { "skill1", "skill2", "skill3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
-		// The PVP match lobby's ranking grid row (a MatchLobbyObject, kept inactive as a prefab is), with the rank marks of ranks 1 to 3.
+		// The PVP match lobby's ranking grid row (a MatchLobbyObject, kept inactive as a prefab is), with the rank marks of ranks 1 to 3,
+		// and its tab buttons, one an eTabType in its order, each a button that clicks its tab.
 		{ typeof(MatchLobbyMain), c =>
 			{
 				((MatchLobbyMain)c)._rankingGrid.itemPrefab = Part(c, "rankingRow", typeof(MatchLobbyObject)).transform;
 				((MatchLobbyMain)c)._rankingGrid.itemPrefab.gameObject.SetActive(false);
+				((MatchLobbyMain)c)._tapControl._tabObjs = Enum.GetNames(typeof(MatchLobbyMain.eTabType))
+					.Select(n => { UITabButton tab = (UITabButton)Part(((MatchLobbyMain)c)._tapControl, n, typeof(UITabButton)); tab.GetComponent<UIButton>().onClick.Add(new EventDelegate(tab, "Click_Tab")); return tab; }).ToList();
 			} },
 		{ typeof(MatchLobbyObject), c => ((MatchLobbyObject)c)._rankMarks = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
 		// The invite lobby's friend and guild grid rows (a PVPInvitePlayerModel each, kept inactive as a prefab is).
@@ -606,11 +616,16 @@ public sealed partial class Player
 				((UIPVPBeforeSeasonRankPop)c)._grid.itemPrefab.gameObject.SetActive(false);
 			} },
 		{ typeof(UIPVPSeasonRankModel), c => ((UIPVPSeasonRankModel)c)._rankIcon = Parts(c, new[] { "rank1", "rank2", "rank3" }).ToList() },
-		// The hero list's grid row prefab (a hero row, kept inactive as a prefab is).
+		// The hero list's grid row prefab (a hero row, kept inactive as a prefab is) and its tabs (all, tanker, dealer, support), each
+		// wired to its handler.
 		{ typeof(UIPopHeroList), c =>
 			{
 				((UIPopHeroList)c)._heroGrid.itemPrefab = Part(c, "heroRow", typeof(UIDataModel.UI_Element_HeroList)).transform;
 				((UIPopHeroList)c)._heroGrid.itemPrefab.gameObject.SetActive(false);
+				Tab(c, ((UIPopHeroList)c)._allHeroShowToggle, ((UIPopHeroList)c).TabAllHeroShow);
+				Tab(c, (UIToggle)Part(c, "tankerTab", typeof(UIToggle)), ((UIPopHeroList)c).TabShowTanker);
+				Tab(c, (UIToggle)Part(c, "dealerTab", typeof(UIToggle)), ((UIPopHeroList)c).TabShowDealer);
+				Tab(c, (UIToggle)Part(c, "supportTab", typeof(UIToggle)), ((UIPopHeroList)c).TabCbShoWSupport);
 			} },
 		// The hero list's row: the tier, role and element icons of its owned and unowned faces.
 		{ typeof(UIDataModel.UI_Element_HeroList), c =>
@@ -843,6 +858,9 @@ public sealed partial class Player
 			} },
 		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
 		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
+		// The chat window's tabs (the chat popup's, in eChatTabType order), each toggle wired to its tab's handler.
+		{ typeof(ChatNormal), c => ((ChatNormal)c)._model._tabModel.ForEach(t => Tab(c, t._tabToogle, new Action<bool>[] { ((ChatNormal)c).TabSystemChat,
+			((ChatNormal)c).TabNormalChat, ((ChatNormal)c).TabWhisperChat, ((ChatNormal)c).TabGuildChat, ((ChatNormal)c).TabPVPChat }[(int)t._tabType])) },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
@@ -873,5 +891,15 @@ public sealed partial class Player
 	static IEnumerable<GameObject> Parts(Component owner, IEnumerable<string> names)
 	{
 		return names.Select(n => Part(owner, n).gameObject).ToList();
+	}
+
+	// A screen's tab: a toggle of the screen's group (one on at a time), on at the start or not, whose change calls the tab's
+	// handler with its state.
+	static UIToggle Tab(Component screen, UIToggle tab, Action<bool> handler, bool on = false)
+	{
+		tab.group = screen.GetHashCode();
+		tab.startsActive = on;
+		EventDelegate.Add(tab.onChange, () => handler(UIToggle.current.value));
+		return tab;
 	}
 }
