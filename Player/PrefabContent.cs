@@ -127,11 +127,14 @@ public sealed partial class Player
 		// A simple hero select row: the mark of each of the three team slots.
 		{ typeof(UIDataModel.UISimpleHeroSelectItem), c => ((UIDataModel.UISimpleHeroSelectItem)c)._slotListImg =
 			new[] { "slot1", "slot2", "slot3" }.Select(n => (UISprite)Part(c, n, typeof(UISprite))).ToArray() },
-		// The friend popup: a tab object for each eFriendInfoType but None, in that order, the two marks (friendship points to
-		// collect, requests waiting) and its grid's row prefab, a friend row (kept inactive as a prefab is).
+		// The friend popup: a tab object for each eFriendInfoType but None, in that order, and its tab button (toggle) wired to
+		// its handler (the friend tab's starts on), the two marks (friendship points to collect, requests waiting) and its grid's
+		// row prefab, a friend row (kept inactive as a prefab is).
 		{ typeof(UIPopFriend), c =>
 			{
 				((UIPopFriend)c)._tabObjects = Parts(c, new[] { "friendTab", "requestTab", "recommendTab" }).ToList();
+				Action<bool>[] handlers = { ((UIPopFriend)c).TabClick_GameFriend, ((UIPopFriend)c).TabClick_FriendAccept, ((UIPopFriend)c).TabClick_FriendRecommand };
+				((UIPopFriend)c)._tabBtnObjects = new[] { "friendTabBtn", "requestTabBtn", "recommendTabBtn" }.Select((n, i) => Tab(c, (UIToggle)Part(c, n, typeof(UIToggle)), handlers[i], i == 0).gameObject).ToList();
 				((UIPopFriend)c)._notiObjs = Parts(c, new[] { "receiveEnergyNoti", "requestNoti" }).ToList();
 				((UIPopFriend)c)._friendGrid.itemPrefab = Part(c, "friendRow", typeof(UIDataModel.FriendInfoListItem)).transform;
 				((UIPopFriend)c)._friendGrid.itemPrefab.gameObject.SetActive(false);
@@ -862,12 +865,24 @@ public sealed partial class Player
 			} },
 		// A float score's rounding: one decimal, as its format ({0:N1}) shows it (the code's 100 is past what rounding takes).
 		{ typeof(UITweenFloatScore), c => ((UITweenFloatScore)c)._floatPosition = 1 },
-		// The guild's grade popup: a tab for each grade it offers, each with its grade.
+		// The guild's grade popup: a tab for each grade it offers, each with its grade and a toggle on its shown part (_offset, so
+		// a tab hidden as not offered isn't picked), wired to OnToogle with the tab's grade; none starts on.
 		{ typeof(GuildMgtChangePermissionPopup), c => ((GuildMgtChangePermissionPopup)c)._gradeList = new[] { eGuildMemberGrade.subMaster, eGuildMemberGrade.honor, eGuildMemberGrade.elite,
-			eGuildMemberGrade.normal }.Select(g => { GuildMgtChangePermissionTabModel tab = (GuildMgtChangePermissionTabModel)Part(c, g.ToString(), typeof(GuildMgtChangePermissionTabModel)); tab._grade = g; return tab; }).ToList() },
-		// The settings tab's toggles, one an eToggleGameOption.
-		{ typeof(ui_pop_gamesetting), c => ((ui_pop_gamesetting)c)._toggleInfos = Enum.GetValues(typeof(ui_pop_gamesetting.eToggleGameOption)).Cast<ui_pop_gamesetting.eToggleGameOption>()
-			.Where(t => t != ui_pop_gamesetting.eToggleGameOption.Max).Select(t => new ui_pop_gamesetting.ToggleGameOptionInfo { _type = t, _toggle = (UIToggle)Part(c, t.ToString(), typeof(UIToggle)) }).ToArray() },
+			eGuildMemberGrade.normal }.Select(g => { GuildMgtChangePermissionTabModel tab = (GuildMgtChangePermissionTabModel)Part(c, g.ToString(), typeof(GuildMgtChangePermissionTabModel)); tab._grade = g;
+				Tab(c, tab._offset.GetComponent<UIToggle>(), on => ((GuildMgtChangePermissionPopup)c).OnToogle(tab._grade, on)); return tab; }).ToList() },
+		// The settings tab's toggles, one an eToggleGameOption, each wired to the OnToggle handler of its option (the damage info's
+		// have none; SaveOption keeps them); the three quality toggles are one group, one on at a time.
+		{ typeof(ui_pop_gamesetting), c =>
+			{
+				ui_pop_gamesetting s = (ui_pop_gamesetting)c;
+				Action<bool>[] handlers = { s.OnToggleBGsound, s.OnToggleEffSound, s.OnToggleVibrate, s.OnToggleAvoidSleepTimeout, s.OnToggleSaveBattery, s.OnToggleControllerButton,
+					s.OnToggleControllerJoyStick, null, null, s.OnToggleGameSystemAlarm, s.OnTogglePushAlarm, s.OnToggleNoticeAlarm, s.OnToggleInvateFriend, s.OnToggleInvateFreeWar,
+					s.OnToggleInvateGuild, s.OnToggleGameQualityHigh, s.OnToggleGameQualityNormal, s.OnToggleGameQualityLow };
+				s._toggleInfos = Enum.GetValues(typeof(ui_pop_gamesetting.eToggleGameOption)).Cast<ui_pop_gamesetting.eToggleGameOption>()
+					.Where(t => t != ui_pop_gamesetting.eToggleGameOption.Max).Select(t => new ui_pop_gamesetting.ToggleGameOptionInfo { _type = t, _toggle = (UIToggle)Part(c, t.ToString(), typeof(UIToggle)) }).ToArray();
+				foreach (ui_pop_gamesetting.ToggleGameOptionInfo info in s._toggleInfos.Where(i => handlers[(int)i._type] != null))
+					Tab(c, info._toggle, handlers[(int)info._type]).group = info._type >= ui_pop_gamesetting.eToggleGameOption.GameQuality_High ? c.GetHashCode() : 0;
+			} },
 		// The event gacha's event tabs (ten), each with a toggle of the popup's group whose change calls ToggleEvent.
 		{ typeof(UIPopGachaEvent), c => ((UIPopGachaEvent)c)._btnEventList = Enumerable.Range(1, 10).Select(i =>
 			{
@@ -880,9 +895,12 @@ public sealed partial class Player
 		{ typeof(UIPopHeroLevelUp), c => ((UIPopHeroLevelUp)c)._ItemAnchors = Parts(c, new[] { "potion1", "potion2", "potion3", "potion4" }).ToList() },
 		// The sweep result's exp potion slots, four.
 		{ typeof(UIPopSweep), c => ((UIPopSweep)c)._expPotionList = Parts(c, new[] { "expPotion1", "expPotion2", "expPotion3", "expPotion4" }).ToList() },
-		// The league season's ranking popup: its grid's row (a UIPVPSeasonRankModel, kept inactive as a prefab is).
+		// The league season's ranking popup: its grid's row (a UIPVPSeasonRankModel, kept inactive as a prefab is) and its season and
+		// friend tabs, each wired to its handler; the season tab starts on.
 		{ typeof(UIPVPSeasonRankPop), c =>
 			{
+				Tab(c, (UIToggle)Part(c, "rankTab", typeof(UIToggle)), ((UIPVPSeasonRankPop)c).OnTabRank, true);
+				Tab(c, (UIToggle)Part(c, "friendTab", typeof(UIToggle)), ((UIPVPSeasonRankPop)c).OnTabFriend);
 				((UIPVPSeasonRankPop)c)._grid.itemPrefab = Part(c, "rankRow", typeof(UIPVPSeasonRankModel)).transform;
 				((UIPVPSeasonRankPop)c)._grid.itemPrefab.gameObject.SetActive(false);
 			} },
@@ -908,6 +926,14 @@ public sealed partial class Player
 		// The chat window's tabs (the chat popup's, in eChatTabType order), each toggle wired to its tab's handler.
 		{ typeof(ChatNormal), c => ((ChatNormal)c)._model._tabModel.ForEach(t => Tab(c, t._tabToogle, new Action<bool>[] { ((ChatNormal)c).TabSystemChat,
 			((ChatNormal)c).TabNormalChat, ((ChatNormal)c).TabWhisperChat, ((ChatNormal)c).TabGuildChat, ((ChatNormal)c).TabPVPChat }[(int)t._tabType])) },
+		// The simple hero select popup's role tabs, each wired to its handler; the all tab starts on.
+		{ typeof(UIPopSimpleHeroSelectManager), c =>
+			{
+				Tab(c, (UIToggle)Part(c, "allTab", typeof(UIToggle)), ((UIPopSimpleHeroSelectManager)c).Tab_All, true);
+				Tab(c, (UIToggle)Part(c, "tankerTab", typeof(UIToggle)), ((UIPopSimpleHeroSelectManager)c).Tab_Tanker);
+				Tab(c, (UIToggle)Part(c, "dealerTab", typeof(UIToggle)), ((UIPopSimpleHeroSelectManager)c).Tab_Dealer);
+				Tab(c, (UIToggle)Part(c, "supportTab", typeof(UIToggle)), ((UIPopSimpleHeroSelectManager)c).Tab_Support);
+			} },
 	};
 
 	/// <summary>By prefab path: the component its prefab holds where no line of the game asks for it. Only where a run showed
