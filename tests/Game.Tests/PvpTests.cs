@@ -196,18 +196,17 @@ public class PvpTests : ServerTestBase
 		Assert.Equal(60000f, playTime);
 	}
 
-	[Fact]
-	public void DeathMatchEndBringsTheResultScreenOfThePeersResult()
+	/// <summary>A match of a tenth of a second's play (the stand-in's setting) in the mode and map given; the map's table, the balance
+	/// values (the match client keeps its reconnect interval there) and the quests the result checks (one daily quest of another
+	/// clear type, no tutorial); the prefabs' content as the Player gives it.</summary>
+	void SetupMatch(eBattleModeType mode, Model.Pvp_MapInfo map)
 	{
-		// A room of a tenth of a second's play (the stand-in's setting): its result comes that long after the start banner.
 		_server.PvpPlayTime = 100;
-		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
-		UIBattleInfoPvp._mapIndex = 7;
-		// The map of the match, the balance values (the match client keeps its reconnect interval there) and the quests the
-		// result checks: one daily quest of another clear type, and no tutorial.
+		UIBattleInfoPvp._PvPModeIndex = mode;
+		UIBattleInfoPvp._mapIndex = map.Map_Index;
 		string[] files =
 		{
-			TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 7, Map_Name_String = "map_death", Pvp_Type_Idx = 530, Pvp_Mod_Idx = 530 } } }),
+			TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { map } }),
 			TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Reconnecting_Interval, Value = 3 } } }),
 			TableTests.WriteTable("Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } }),
 			TableTests.WriteTable("Quest_Clear_Type", new Model.Quest_Clear_TypeList { DataList = new List<Model.Quest_Clear_Type>() }),
@@ -218,9 +217,15 @@ public class PvpTests : ServerTestBase
 			GameData._Instance.LoadTable(table);
 		foreach (string file in files)
 			System.IO.File.Delete(file);
-		// The prefabs' content as the Player gives it.
 		foreach (KeyValuePair<System.Type, System.Action<UnityEngine.Component>> content in Player.PrefabContent)
 			UnityEngine.GameObject.PrefabContent[content.Key] = content.Value;
+	}
+
+	[Fact]
+	public void DeathMatchEndBringsTheResultScreenOfThePeersResult()
+	{
+		// A room of a tenth of a second's play (the stand-in's setting): its result comes that long after the start banner.
+		SetupMatch(eBattleModeType.Arena_DeathMatch, new Model.Pvp_MapInfo { Map_Index = 7, Map_Name_String = "map_death", Pvp_Type_Idx = 530, Pvp_Mod_Idx = 530 });
 		var networker = new PVPNetworkDeath();
 		networker.Setup(() => { }, true);
 		ResultData result = null;
@@ -256,25 +261,9 @@ public class PvpTests : ServerTestBase
 	public void TeamMatchEndBringsTheTeamResultScreenOfThePeersResult()
 	{
 		// A registered team's room (the invite lobby's free match) of a tenth of a second's play.
-		_server.PvpPlayTime = 100;
-		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Warrior_Hall_FreeMatch_AttDef;
-		UIBattleInfoPvp._mapIndex = 6501;
-		string[] files =
-		{
-			TableTests.WriteTable("Pvp_MapInfo", new Model.Pvp_MapInfoList { DataList = new List<Model.Pvp_MapInfo> { new Model.Pvp_MapInfo { Map_Index = 6501, Map_Name_String = "map_team", Pvp_Type_Idx = 650, Pvp_Mod_Idx = 651 } } }),
-			TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Reconnecting_Interval, Value = 3 } } }),
-			TableTests.WriteTable("Quest_Base", new Model.Quest_BaseList { DataList = new List<Model.Quest_Base> { new Model.Quest_Base { Quest_Idx = 1, Quest_Tab_Idx = (int)eQuestTabType.Daily } } }),
-			TableTests.WriteTable("Quest_Clear_Type", new Model.Quest_Clear_TypeList { DataList = new List<Model.Quest_Clear_Type>() }),
-			TableTests.WriteTable("Tutorial_Base", new Model.Tutorial_BaseList { DataList = new List<Model.Tutorial_Base>() }),
-			TableTests.WriteTable("Pvp_TeamMatch_Rule", new Model.Pvp_TeamMatch_RuleList { DataList = new List<Model.Pvp_TeamMatch_Rule>() }),
-		};
-		GameData._Instance.ClearAllTable();
-		foreach (string table in new[] { "Pvp_MapInfo", "Balance", "Quest_Base", "Quest_Clear_Type", "Tutorial_Base", "PvpTeamMatchRule" })
-			GameData._Instance.LoadTable(table);
-		foreach (string file in files)
-			System.IO.File.Delete(file);
-		foreach (KeyValuePair<System.Type, System.Action<UnityEngine.Component>> content in Player.PrefabContent)
-			UnityEngine.GameObject.PrefabContent[content.Key] = content.Value;
+		SetupMatch(eBattleModeType.Warrior_Hall_FreeMatch_AttDef, new Model.Pvp_MapInfo { Map_Index = 6501, Map_Name_String = "map_team", Pvp_Type_Idx = 650, Pvp_Mod_Idx = 651 });
+		System.IO.File.Delete(TableTests.WriteTable("Pvp_TeamMatch_Rule", new Model.Pvp_TeamMatch_RuleList { DataList = new List<Model.Pvp_TeamMatch_Rule>() }));
+		GameData._Instance.LoadTable("PvpTeamMatchRule");
 		var networker = new PVPNetworkFreeMatch();
 		networker.Setup(() => { }, true);
 		ResultData result = null;
