@@ -1170,8 +1170,8 @@ public class Actor : CoUpdater
 
     /// <summary>
     /// Only PvE stages check the join flags. Other stage types always pass, and a missing battle
-    /// mode always fails. This checks this actor's flag, not the target's, because IsEnemy may pass
-    /// an attacker other than this.
+    /// mode always fails. This checks this actor's flag as well as the attacker's and the target's,
+    /// because IsEnemy may pass an attacker other than this.
     /// </summary>
     protected bool CheckJoinBattleFlag(Actor attacker, Actor target)
     {
@@ -1183,7 +1183,8 @@ public class Actor : CoUpdater
         if (battleMode.IsStageType_Pve())
         {
             // 체킹이 성능상 이슈가 되지 않도록 체크
-            if (false == attacker._JoinBattleFlag || false == this._JoinBattleFlag)
+            if (false == attacker._JoinBattleFlag || false == this._JoinBattleFlag
+                || (null != target && false == target._JoinBattleFlag))
             {
                 return false;
             }
