@@ -83,12 +83,14 @@ public class AniEventManager : SingletonScene<AniEventManager> {
 		PoolManager.AddAssetInfo(bundleName, resName, infoList, 1);
 		
 		// A unit's entry is created with its first animation. Later animations for that unit are
-		// pooled but not recorded here.
+		// added to that entry.
 		if (_aniEvents.ContainsKey(unitName) == false) {
 			Dictionary<eUnitAnimation, string> dic = new Dictionary<eUnitAnimation, string>();
 			dic.Add(animation, resName);
 
 			_aniEvents.Add(unitName, dic);
+		} else {
+			_aniEvents[unitName][animation] = resName;
 		}
 		
 		ResourceManager.PushQ(infoList, _poolManager.AddToPool);
@@ -133,9 +135,10 @@ public class AniEventManager : SingletonScene<AniEventManager> {
 			RemoveUnitDependResource(pair.Value, unitName);
 		}
 		
-		// Empties the entries but keeps the unit key, so later LoadAction calls for this unit are
-		// not recorded.
+		// Empties the entries and removes the unit key, so later LoadAction calls for this unit are
+		// recorded afresh.
 		dic.Clear();
+		_aniEvents.Remove(unitName);
 	}
 
 	void UnLoadSkill(eUnitName unitName)
