@@ -293,9 +293,8 @@ public class AnimationControl : MonoBehaviour {
 		var entry = anim.state.SetAnimation(0, animationName, isLoop);
 		anim.loop = isLoop;
 		anim.timeScale = timeScale;
-		// The delegate is added to the state and never removed, so it also fires when later
-		// animations end.
-		anim.state.End += End;
+		// The delegate is added to this track entry only, so it fires when this animation ends.
+		entry.End += End;
 
 		// Applies the new pose right away so it shows this frame.
 		anim.Update();
@@ -319,6 +318,9 @@ public class AnimationControl : MonoBehaviour {
 	}
 
 	private SPINE_TRACK_ENTRY AddAnimation(SkeletonAnimation anim, string animationName, bool isLoop, float timeScale = 1f, SPINE_ANIMATION_STATE.StartEndDelegate End = null ) {
+		if ( !_running ) {
+			timeScale = 0.0f;
+		}
 		var ani = anim.state.Data.SkeletonData.FindAnimation(animationName);
 		if (null == ani) return null;
 
@@ -326,7 +328,7 @@ public class AnimationControl : MonoBehaviour {
 		var entry = anim.state.AddAnimation(0, animationName, isLoop, 0f);
 		anim.loop= isLoop;
 		anim.timeScale = timeScale;
-		anim.state.End += End;
+		entry.End += End;
 		return entry;
 	}
 

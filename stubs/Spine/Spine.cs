@@ -82,10 +82,16 @@ namespace Spine
 		public bool Loop;
 		public float Time, Delay, TimeScale = 1;
 		internal TrackEntry next;
+		public event AnimationState.StartEndDelegate End;
 
 		public TrackEntry (Animation animation, bool loop) { Animation = animation; Loop = loop; }
 
 		public float EndTime { get { return Animation.Duration; } }
+
+		internal void OnEnd (AnimationState state, int trackIndex)
+		{
+			if (End != null) End(state, trackIndex);
+		}
 	}
 
 	/// <summary>
@@ -154,6 +160,7 @@ namespace Spine
 					}
 				} else if (!current.Loop && current.Time >= endTime) {
 					tracks[i] = null;
+					current.OnEnd(this, i);
 					if (End != null) End(this, i);
 				}
 			}
@@ -164,6 +171,7 @@ namespace Spine
 			while (tracks.Count <= trackIndex) tracks.Add(null);
 			TrackEntry old = tracks[trackIndex];
 			tracks[trackIndex] = entry;
+			if (old != null) old.OnEnd(this, trackIndex);
 			if (old != null && End != null) End(this, trackIndex);
 		}
 	}
