@@ -109,7 +109,7 @@ public abstract class AnimationEffect
 	{
 		if (0f == duration) return;
 
-		_tickElapsed += dt;
+		_tickElapsed = (0f == _tick) ? _elapsed - _delay : _tickElapsed + dt;
 		if (_tickElapsed < duration) return;
 
 		SwapValue();
