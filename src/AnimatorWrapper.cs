@@ -165,7 +165,7 @@ public class AnimatorWrapper
                     continue;
                 }
 
-                clipMaxPlayTime = info.clip.length;
+                clipMaxPlayTime = Mathf.Max(clipMaxPlayTime, info.clip.length);
             }
         }
 
