@@ -173,8 +173,7 @@ public class AssetBundleManager : IAssetBundleManager
         {
             string tmpString = bundle.Key;
             if (!tmpString.Contains(keyword)) { continue; }
-            AssetBundle assetBundle = AssetBundle.LoadFromFile(_bundleNameTable[tmpString]);
-            _bundleTable.Add(tmpString, assetBundle);
+            AssetBundle assetBundle = GetBundle(tmpString);
             assets.Add(assetBundle);
         }
 
