@@ -106,7 +106,7 @@ public class AssetBundlePathcher : AssetBundlePathcherBase
         {
             yield return request.SendWebRequest();
 
-            if (request.isNetworkError)
+            if (request.isNetworkError || request.isHttpError)
             {
                 patchStateCallback(ePatchState.Error);
             }
@@ -114,7 +114,7 @@ public class AssetBundlePathcher : AssetBundlePathcherBase
             {
                 Singleton<SDKManager>._Instance.SetGameEvent(GAMELOG_NODE.BP_PATCH_FILE_DOWN);
                 CreatePathcFileDic(request.downloadHandler.text);
-                if (null != patchStateCallback)
+                if (null != patchStateCallback && _patchState != ePatchState.Error)
                 {
                     patchStateCallback(ePatchState.Processing);
                 }
@@ -133,6 +133,7 @@ public class AssetBundlePathcher : AssetBundlePathcherBase
         JSONNode PatchDataJosn = JSONNode.Parse(PatchData);
         if (null == PatchDataJosn)
         {
+            _patchState = ePatchState.Error;
             BLUtils.CreateDialoguePopErrorConfirm(DataString.GetUIString ("Dialogue_Error_NetWork_Confirm"), onRetry => {
                 Singleton<NetWorkErrorManager>._Instance.RestartGame();
             });
@@ -277,7 +278,9 @@ public class AssetBundlePathcher : AssetBundlePathcherBase
             }
             else 
             {
-                StartCoroutine(StartPatchProcess());
+                BLUtils.CreateDialoguePopConfirm(DataString.GetUIString("ui_network_check_string"), (isYes) => {
+                    StartCoroutine(StartPatchProcess());
+                });
             }
         }
         else
