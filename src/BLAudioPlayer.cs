@@ -146,12 +146,16 @@ public class BLAudioPlayer : SingletonMono<BLAudioPlayer> {
 	}
 
 	/// <summary>
-	/// BGM has no case here and falls through to the effect source.
+	/// BGM uses its own looping source; unlisted types fall through to the effect source.
 	/// </summary>
 	public AudioSource GetAudioSource(eSoundType soundType) {
 		AudioSource source = null;
 
 		switch (soundType) {
+		case eSoundType.bgm:
+			source = _audioSourceBgm;
+			break;
+
 			case eSoundType.voice_scenario:
 			source = _audioSourceScenario;
 			break;
