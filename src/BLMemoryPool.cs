@@ -88,7 +88,7 @@ public class BLMemoryPool : IDisposable, IEnumerable
 
 	/// <summary>
 	/// When every item is in use, extend grows the pool by the initial size and returns the last
-	/// new clone, still inactive; without extend the returned item is already in use.
+	/// new clone, activated; without extend the returned item is already in use.
 	/// </summary>
 	public GameObject GetItem(bool extend = true)
 	{
@@ -103,6 +103,7 @@ public class BLMemoryPool : IDisposable, IEnumerable
 			if (extend)
 			{
 				result = ResizePool();
+				SetActive(result);
 			}
 		}
 		return result;
