@@ -87,9 +87,9 @@ public class BLWebConnector : SingletonMono<BLWebConnector>
                 break;
         }
 
-        // Runs for every state, including Finished, so with auto popup on even a good reply opens
+        // Runs for every state except Finished, so with auto popup on only a failed reply opens
         // the error popup.
-        if (isAutoErrorPop == true)
+        if (isAutoErrorPop == true && req.State != HTTPRequestStates.Finished)
         {
             ShowErrorPop(req.State);
         }
