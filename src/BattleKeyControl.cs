@@ -75,8 +75,7 @@ public class BattleKeyControlBase
         //바라보고 있는 방향이 아닌 다른 방향으로 이동때//
         if (dir != _currentMoveDir)
         {
-            _currentMoveDir = dir;
-            CheckBlockControllor(() => { MoveWithStart(dir); });
+            CheckBlockControllor(() => { _currentMoveDir = dir; MoveWithStart(dir); });
             return;
         }
         // 기존 방향으로 이동키가 입력되면 호출되는 함수//
