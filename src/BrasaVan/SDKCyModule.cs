@@ -791,9 +791,10 @@ public class SDKCyModule : SDKBase
 			string goods_id = (string)json._JSonData[i]["goods_id"];
 			int goods_number = (int)json._JSonData[i]["goods_number"];
 			string goods_name = (string)json._JSonData[i]["goods_name"];
-			// goods_price is read as a double, so a whole-number price in the JSON has the wrong
-			// type for this cast.
-			double goods_price = (double)json._JSonData[i]["goods_price"];
+			// goods_price is read as a double; a whole-number price in the JSON is converted from
+			// its integer type.
+			LitJson.JsonData priceJson = json._JSonData[i]["goods_price"];
+			double goods_price = priceJson.IsDouble ? (double)priceJson : (priceJson.IsInt ? (int)priceJson : (double)(long)priceJson);
 			string goods_register_id = (string)json._JSonData[i]["goods_register_id"];
 
 			WellaTra.Goods currentGoods = new WellaTra.Goods(goods_name, goods_number, goods_id, goods_register_id, goods_price);
