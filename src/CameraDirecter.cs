@@ -241,9 +241,10 @@ public class CameraDirecter : SingletonScene<CameraDirecter>
 
 	private void UpdateCamLerps(float dt)
 	{
+		float lerp = GetLerp(dt);
 		this._listLayerCamera.Foreach(
 				(cam)=>{
-							cam.SetLerpX(GetLerp(dt));
+							cam.SetLerpX(lerp);
 							cam.DoLateUpdate(dt); 
 						});
 	}
@@ -337,9 +338,16 @@ public class CameraDirecter : SingletonScene<CameraDirecter>
 			case eCameraEffType.zoomOut:
 			case eCameraEffType.zoomAuto:
 				// The cast assumes zooms are CamEffZoom, so a CamEffZoomAuto would throw here.
-				// Enter is called on the new effect even when the running one is kept.
-				_cameraEffMoving = GetLargeZoomEff((CamEffZoom)_cameraEffMoving, (CamEffZoom)eff);
-				eff.Enter(); break;
+				// The new effect is entered only when it replaces the running one, which then exits.
+				var kept = GetLargeZoomEff((CamEffZoom)_cameraEffMoving, (CamEffZoom)eff);
+				if (kept == eff)
+				{
+					if (_cameraEffMoving != null)
+						_cameraEffMoving.Exit();
+					_cameraEffMoving = eff;
+					eff.Enter();
+				}
+				break;
 		}
 	}
 
