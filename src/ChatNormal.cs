@@ -1983,7 +1983,7 @@ public class ChatNormal : UIButtonController
 	{
 		var color = _model._chatColor.Find(o => (int)o._messageType == data.team);
 		var msgData = string.Empty;
-		var splitDatas = data.msg.Split(new char[] { ':' });
+		var splitDatas = data.msg.Split(new char[] { ':' }, 2);
 		// A message without ':' shows an empty body.
 		if (splitDatas.Length >= 2) { 
 			msgData = splitDatas[1];
@@ -2004,7 +2004,7 @@ public class ChatNormal : UIButtonController
 
 		string msgData	= string.Empty;
 		string vipLvl	= "0";
-		var splitDatas	= data.msg.Split(new char[] { ':' });
+		var splitDatas	= data.msg.Split(new char[] { ':' }, 2);
 		if (splitDatas.Length >= 2) {
 			// This expects the label part to contain a space. The second word is taken as the VIP
 			// level, so "VIP 3 " yields "3".
