@@ -39,15 +39,18 @@ public class CrestInven : UIButtonController
     public CrestModel _SelectedCrest { get; set; }
     
     /// <summary>
-    /// keepPage rebuilds the current tab. Otherwise the tab is reset to none first, because
-    /// CreateGrid returns early when asked for the tab already shown.
+    /// keepPage rebuilds the current tab, otherwise the fate tab. Either way the tab is reset to
+    /// none first, because CreateGrid returns early when asked for the tab already shown.
     /// </summary>
     public void SetupInven(bool keepPage = false)
     {
         if (keepPage)
         {
+            eCrestTabType tabType = _currentTabType;
+            _currentTabType = eCrestTabType.none;
+
             SetTabInfo();
-            CreateGrid(_currentTabType);
+            CreateGrid(tabType);
         }
         else
         {
