@@ -201,8 +201,14 @@ public class DBDataPatcher : MonoBehaviour
             }
             else if (downloadResult == ePatchState.Error)
             {
-                // A failed request is retried straight away with no limit and no delay.
-                StartGameDataDownLoad();
+                // A failed request is retried once the player confirms the notice.
+                BLUtils.CreateDialoguePopConfirm(UIPopup.ePopLayer.Layer_1,
+                                                 DataString.GetUIString("ui_network_check_string"),
+                                                 DataString.GetUIString("common_pop_button_ok_button"),
+                                                 (bool ok) =>
+                                                 {
+                                                     StartGameDataDownLoad();
+                                                 });
             }
         }));
     }
