@@ -92,6 +92,7 @@ public class DailyRewardModel : MonoBehaviour
 		SetItemSprites(_itemHeader);
 		SetRewardCount(table.Reward_Item_Cnt);
 		SetDayCount(table.Daily_Sequ, lastDayCount);
+		_monthTable = table;
 		SetItemPiece(_itemHeader);
 	}
 
@@ -114,8 +115,8 @@ public class DailyRewardModel : MonoBehaviour
 	{
 		_lastdayIndex = lastDayCount;
 		_todayIndex = count;
-		// Reads the row whose key is Daily_Sequ. This matches this day's row only when that
-		// month's rows start at key 1.
+		// Reads the row whose key is Daily_Sequ. SetCommonStyle then replaces it with the row
+		// passed in.
 		_monthTable = GameData.GetTable<DataTable.MonthConnect>().GetData(_todayIndex);
 		BLUtils.SetLabelText(_rewardDay, DataString.GetUIString("Daily_connect_reward_string_ui3", "<>value<>", BLUtils.SetCommaString(_todayIndex)));
 	}

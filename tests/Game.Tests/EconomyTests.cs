@@ -309,6 +309,34 @@ public class EconomyTests : ServerTestBase
 		Assert.Equal(1, QueryData._HeroInfo.GetItemData(Potion).item_count);
 	}
 
+	[Fact]
+	public void AttendanceClaimPopupShowsTheDaysRowOfThisMonth()
+	{
+		// Two months of seven days, month 2's rows after month 1's: its day 6 (row 13) gives 60 potions, month 1's 6.
+		var rows = Enumerable.Range(0, 14).Select(i => new Model.MonthConnect_Table { Month_Connect_Idx = i + 1, Month_Sequ = i / 7 + 1,
+			Daily_Sequ = i % 7 + 1, Reward_Item_Idx = Potion, Reward_Item_Cnt = (i % 7 + 1) * (i < 7 ? 1 : 10), Vip_String = "" }).ToList();
+		// The reward popup plays its sound and looks up the item's effect grade (no rows in either table).
+		WithTable("MonthConnect_Table", new Model.MonthConnect_TableList { DataList = rows }, () =>
+			WithTable("Sound_Table", new Model.Sound_TableList { DataList = new List<Model.Sound_Table>() }, () =>
+			WithTable("Gacha_Item_Result_Effect", new Model.Gacha_Item_Result_EffectList { DataList = new List<Model.Gacha_Item_Result_Effect>() }, () =>
+			{
+				foreach (string table in new[] { "MonthConnect", "Sound", "Gacha_Item_Result_Effect" })
+					GameData._Instance.LoadTable(table);
+			})));
+		// Month 2, days 1-5 taken, today's free.
+		QueryData._Attendance._AttendanceInfo = new PacketModel.AttendanceInfo { total_days = 7, last_reward_day = 5, month_idx = 2, daily_idx = 5, isreward = 1 };
+		Reply("AttendanceReward", Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "60" }), "AttendanceInfo", new[] { "8", "5", "2", "6", "0" }));
+		// The calendar's day slots, a day's VIP marks and the reward popup's panels, as the Player gives them.
+		foreach (System.Type type in new[] { typeof(DailyRewardInven), typeof(DailyRewardModel), typeof(UIPopRewardGet) })
+			UnityEngine.GameObject.PrefabContent[type] = Player.PrefabContent[type];
+		Screen<DailyRewardInven>().SetupInven();
+		UnityEngine.GameObject.Find("reward_6").GetComponent<DailyRewardModel>().BtnRewardModel();
+		Pump(() => UnityEngine.Object.FindObjectOfType<UIDataModel.UIItemObject>() != null);
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.Equal("60", UnityEngine.Object.FindObjectOfType<UIDataModel.UIItemObject>().labelHaveCount.text);
+	}
+
 	// Quests ------------------------------------------------------------------------------------
 
 	[Fact]
