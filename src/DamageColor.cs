@@ -107,8 +107,12 @@ public class DamageColor : MonoBehaviour
             // In team-colour mode every renderer gets the same team colour instead of its own
             // backup.
             Color32 displayValue = !_IsRestoreByTeamColor ? _RestoreColors[i] : _TeamColor;
-            // Writes to the material, not the block; the block set by SetupColor stays applied.
+            // Writes the restore value to the material, which outlasts later blocks, and to the block,
+            // replacing the flash colour set by SetupColor.
             _Renderers[i].material.SetColor(_RestoreColorPropertyName, displayValue);
+            _mpb.Clear();
+            _mpb.SetColor(_RestoreColorPropertyName, displayValue);
+            _Renderers[i].SetPropertyBlock(_mpb);
         }
         _RestoreColorPropertyName = string.Empty;
     }
