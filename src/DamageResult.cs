@@ -51,6 +51,7 @@ public class DamageResult
 		} else {
 			_Critical = original._Critical;
 			_DamageTotal = original._DamageTotal;
+			_OriginalDamage = original._OriginalDamage;
 			_DamagePhysical = original._DamagePhysical;
 			_DamageMagic = original._DamageMagic;
 			_AbsorbDamage = original._AbsorbDamage;
