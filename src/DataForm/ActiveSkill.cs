@@ -379,9 +379,8 @@ namespace DataForm
 		}
 
 		/// <summary>
-		/// Field-by-field copy. _UISkill_Slot_Num, _SkillSpecialType, _Collision_State and
-		/// _preMyBuffDic are not copied, so the clone keeps their defaults and an empty buff-origin
-		/// dictionary.
+		/// Field-by-field copy. _UISkill_Slot_Num, _SkillSpecialType and _Collision_State are not
+		/// copied, so the clone keeps their defaults.
 		/// </summary>
 		public object Clone()
 		{
@@ -424,6 +423,7 @@ namespace DataForm
 
 			copy._buffInfoList = new List<BuffInfo>();
 			_buffInfoList.ForEach(obj => copy._buffInfoList.Add(obj.Clone()));
+			copy._preMyBuffDic = new Dictionary<int, bool>(_preMyBuffDic);
 
 			// These lists are shared by reference, so adding to or removing from them on either
 			// object shows on both.
