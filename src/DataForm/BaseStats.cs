@@ -173,6 +173,8 @@ namespace DataForm
 			baseStats.Hero_Select_Sound_3 = Hero_Select_Sound_3;
 			baseStats.Hero_Dash_Sound = Hero_Dash_Sound;
 			baseStats.Hero_Open = Hero_Open;
+			baseStats.Default_Hero = Default_Hero;
+			baseStats.TowardLeftUnit = TowardLeftUnit;
 			baseStats.Hero_EmptyMana_Sound = Hero_EmptyMana_Sound;
 			baseStats.Auto_Recovery_Tick = Auto_Recovery_Tick;
 			baseStats.Jump_Percent_1 = Jump_Percent_1;
