@@ -98,9 +98,9 @@ public class DataString : SingletonMono<DataString>
     {
         string content = _BaseString.GetString(eStringTableName.String_Leader_Skill,  stringIdx);
 
-        // This loop has no pair guard, so an odd number of values reads past the end of the array
-        // and throws.
-        for (int i = 0; i < values.Length; i += 2)
+        // i + 1 < Length drops a trailing unpaired value, so an odd number of values replaces only
+        // the complete pairs.
+        for (int i = 0; i + 1 < values.Length; i += 2)
         {
             content = content.Replace(values[i], values[i + 1]);
         }
