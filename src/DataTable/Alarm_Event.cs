@@ -76,8 +76,8 @@ namespace DataTable
             }
             else
             {
-                // This random path uses the last index of the alarm string table, while
-                // GetNextSayIdx wraps on its count.
+                // This random path uses the last index of the alarm string table, and
+                // GetNextSayIdx wraps on that same last index.
                 max = DataString._BaseString.GetLastIdx(eStringTableName.String_Alarm);
                 rand = BLUtils._Random.Next(minIdx_Say, max);
             }
@@ -163,7 +163,7 @@ namespace DataTable
             if (hasAlarm)
                 return _data.Count;
             else
-                return DataString._BaseString.GetCount(eStringTableName.String_Alarm);
+                return DataString._BaseString.GetLastIdx(eStringTableName.String_Alarm);
         }
     }
 }
