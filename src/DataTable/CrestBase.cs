@@ -23,10 +23,10 @@ namespace DataTable
         /// </summary>
         public void Reset()
         {
-            // Only _data is cleared here; _passiveSkilsDic keeps its entries, so
-            // SetupPassiveSkills skips crests it has already seen and their old passive lists stay
-            // in place.
+            // Both _data and _passiveSkilsDic are cleared here, so SetupPassiveSkills rebuilds
+            // every crest's passive list from the current table.
             _data.Clear();
+            _passiveSkilsDic.Clear();
             Set();
         }
         /// <summary>
