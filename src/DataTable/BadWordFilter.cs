@@ -28,9 +28,9 @@ namespace DataTable
 
         public void Reset()
         {
-            // Only _data is cleared, so _dataCompare keeps old entries after a reset; duplicates
-            // are skipped by the ContainsKey check.
+            // Both _data and _dataCompare are cleared, so a reset loads the current words.
             _data.Clear();
+            _dataCompare.Clear();
             Set();
         }
 

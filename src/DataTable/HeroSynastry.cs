@@ -14,8 +14,8 @@ namespace DataTable
 
         public void Reset()
         {
-            // Reset does not clear, so reloading keeps existing entries and skips rows already
-            // present.
+            // Reset clears existing entries, so reloading picks up the current table values.
+            _dataDic.Clear();
             Set();
         }
 
