@@ -133,6 +133,8 @@ namespace DataTable
         public bool IsAbleTargetTypes(eUnitName leaderUnitName, int leaderStar, eUnitName targetName)
         {
             var data = GetData(leaderUnitName, leaderStar);
+            if (data == null)
+                return false;
 
             // Any one of the four target conditions is enough. Evaluation stops at the first
             // match.
