@@ -44,7 +44,7 @@ namespace DataTable
 
 			foreach (var ranking in _data)
 			{
-				if (ranking.WRRwd_PvP_Idx == (int)mode)
+				if (ranking.WRRwd_PvP_Idx == (int)TranPvpIdxType(mode))
 				{
 					list.Add(ranking);
 				}

@@ -163,6 +163,20 @@ public class PvpTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DeathMatchLobbysRewardChartListsTheDeathMatchRows()
+	{
+		// The reward table's groups: 1 tag match, 2 death match (and every other mode).
+		var rows = new[] { 1, 2, 2 }.Select((group, i) => new Model.Pvp_WRanking_Reward { WRRwd_Idx = i + 1, WRRwd_PvP_Idx = group, Rank_Cnd_Type_Idx = 1, Rank_Cnd_Value_Min = 1, Rank_Cnd_Value_Max = 10 }).ToList();
+		string file = TableTests.WriteTable("Pvp_WRanking_Reward", new Model.Pvp_WRanking_RewardList { DataList = rows });
+		GameData._Instance.ClearAllTable();
+		GameData._Instance.LoadTable("PVPWRankingReward");
+		System.IO.File.Delete(file);
+
+		// The lobby's reward button opens the chart with these rows (none: a "no reward" notice instead).
+		Assert.Equal(new[] { 2, 3 }, GameData.GetTable<DataTable.PVPWRankingReward>().GetRewardListInfo(eBattleModeType.Arena_DeathMatch).Select(r => r.WRRwd_Idx));
+	}
+
+	[Fact]
 	public void DeathMatchFoundAfterTheQuickMatchLoadsTheMatchScene()
 	{
 		UIBattleInfoPvp._PvPModeIndex = eBattleModeType.Arena_DeathMatch;
