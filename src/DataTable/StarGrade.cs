@@ -18,13 +18,14 @@ namespace DataTable
 		public void Reset()
 		{
 			_data.Clear();
+			_dataDicOfTier.Clear();
 			Set();
 		}
 
 		public void Set()
 		{
-			// Set is a no-op once rows exist, so Reset must clear _data first; _dataDicOfTier is
-			// not cleared, so a Reset would append the same rows to each tier list again.
+			// Set is a no-op once rows exist, so Reset must clear _data first; Reset also clears
+			// _dataDicOfTier so the tier lists are rebuilt from the fresh rows.
 			if (_data.Count > 0) return;
 
 			var loader = new ZeroFormatterLoader<Hero, Model.Hero_StarGrade_BaseList>();
