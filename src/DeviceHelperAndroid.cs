@@ -95,9 +95,9 @@ public class DeviceHelperAndroid : DeviceHelperBase
         UnityEngine.AndroidJavaObject memoryInfo = new UnityEngine.AndroidJavaObject("android.app.ActivityManager$MemoryInfo");
         activityManager.Call("getMemoryInfo", memoryInfo);
 
-        // availMem is in bytes despite the method name; the 1024 starting value is always
+        // availMem is in bytes and is converted to MB here; the 1024 starting value is always
         // overwritten.
-        availMemory = memoryInfo.Get<long>("availMem");
+        availMemory = memoryInfo.Get<long>("availMem") / 1024 / 1024;
 
         return availMemory;
     }
@@ -112,7 +112,7 @@ public class DeviceHelperAndroid : DeviceHelperBase
         activityManager.Call("getMemoryInfo", memoryInfo);
 
         // totalMem is also in bytes, and the 1024 default is always replaced.
-        totalMemory = memoryInfo.Get<long>("totalMem");
+        totalMemory = memoryInfo.Get<long>("totalMem") / 1024 / 1024;
 
         return totalMemory;
     }
