@@ -34,7 +34,9 @@ public class DownLoadTextureSave : MonoBehaviour
 
 		if (www.isNetworkError)
 		{
-			yield return null;
+			www.Dispose ();
+			Destroy (_loading);
+			yield break;
 		}
 
 		//textureSaveToDevice
@@ -120,12 +122,20 @@ public class DownLoadTextureSave : MonoBehaviour
 
 		if (_tex != null)
 			Destroy( _tex );
+
+		if (_loading != null)
+			Destroy( _loading );
+
+		_loading = null;
 	}
 
 	public void AutoDownLoadAndAttachTex( string url, string versionCode, GameObject attachObject, Action onFinshed = null, bool makePixelPerfect = false )
 	{
 		if (! BLUtils.IsURL( url ))
 			return;
+
+		if (_loading)
+			Stop ();
 
 		_url				= url;
 		_versionCode		= versionCode;
@@ -173,7 +183,7 @@ public class DownLoadTextureSave : MonoBehaviour
 		string fileName			= GetSaveFileName( url, version );
 		string loadedVersion	= BLUtils.LoadUserDataIndependence (fileName);
 
-		if (loadedVersion == null) {
+		if (loadedVersion == null || ! File.Exists( GetDataPath() + fileName )) {
 			return true;
 		}
 
