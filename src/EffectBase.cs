@@ -128,7 +128,7 @@ public class EffectBase : MonoObject
 
     protected virtual void SetupResourceDirection()
     {
-        SetDirection();
+        SetDirectionAngle();
     }
 
     void SetupScaleFlip()
