@@ -161,7 +161,7 @@ public class EquipSmeltRefinement : UIContentPage
         _maxEnableLevelUpCount = 0;
         _status = eCheckStatus.maxLv;
 
-        if (data == null)
+        if (data == null || IsCurrentStepMaxLv())
             return;
 
         if (data._table.Cost_Gold > QueryData._HeroInfo._MemberInfo.gold)

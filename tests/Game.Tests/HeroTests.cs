@@ -297,6 +297,48 @@ public class HeroTests : ServerTestBase
 	}
 
 	[Fact]
+	public void EquipSmeltAtTheMaxStepShowsTheMaxNoticeAndAsksForNoStep()
+	{
+		GameData._Instance.ClearAllTable();
+		// The hero's stat rows, which the page's war point reads.
+		TableTests.WriteTable("Hero_Base_Stats", new Model.Hero_Base_StatsList { DataList = new List<Model.Hero_Base_Stats> { new Model.Hero_Base_Stats { Hero_Idx = HeroSeq, Hero_Tier = 1 } } });
+		TableTests.WriteTable("Hero_StarGrade_Base", new Model.Hero_StarGrade_BaseList { DataList = new List<Model.Hero_StarGrade_Base> { new Model.Hero_StarGrade_Base { Idx = 1, Tier_Idx = 1, Star = 3 } } });
+		TableTests.WriteTable("Hero_Stats_Formula", new Model.Hero_Stats_FormulaList { DataList = new List<Model.Hero_Stats_Formula> { new Model.Hero_Stats_Formula { Hero_Idx = HeroSeq, Stats_Idx = (int)eProperty.MaxHp, Stat_Idx = (int)eMainStat.Con, Multi = 10, Percent = 1 } } });
+		TableTests.WriteTable("Pvp_TeamMatch_Abilityup", new Model.Pvp_TeamMatch_AbilityupList { DataList = new List<Model.Pvp_TeamMatch_Abilityup> {
+			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Attack },
+			new Model.Pvp_TeamMatch_Abilityup { Ability_Level = 0, Ability_TypeIdx = (int)DataForm.PvpTeamMatchAbilityup.AbilityType.Defence } } });
+		TableTests.WriteTable("Hero_Grade_Promotion", new Model.Hero_Grade_PromotionList { DataList = new List<Model.Hero_Grade_Promotion> { new Model.Hero_Grade_Promotion { Hero_Grade_Idx = 1, Hero_Garde_Text = "1", Hero_Grade_Color = "FFFFFF" } } });
+		TableTests.WriteTable("Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = "Max_Awaken_Step", Value = 3 } } });
+		// The weapon's steps 0 to 3; step 0 costs only gold, which the player has.
+		TableTests.WriteTable("Equip_Awaken_Table", new Model.Equip_Awaken_TableList { DataList = Enumerable.Range(0, 4)
+			.Select(step => new Model.Equip_Awaken_Table { Awaken_Index = step + 1, Item_Parts_Idx = 1, Awaken_Step = step, Cost_Gold = step == 3 ? 0 : 300 }).ToList() });
+		TableTests.WriteTable("Item_Gear_Base_Table", new Model.Item_Gear_Base_TableList { DataList = new List<Model.Item_Gear_Base_Table>
+			{ new Model.Item_Gear_Base_Table { Item_Idx = 200101, Hero_Idx = HeroSeq, Item_Type_Idx = 200, Item_Parts_Idx = 1, Item_Grade_Idx = 1, Item_Icon_Name = "g1" } } });
+		TableTests.WriteTable("Item_Gear_LevelUp_Stats", new Model.Item_Gear_LevelUp_StatsList { DataList = new List<Model.Item_Gear_LevelUp_Stats> { new Model.Item_Gear_LevelUp_Stats { Item_Idx = 200101, P_Def = 1 } } });
+		foreach (string table in GameData.GetTableName())
+			try { GameData._Instance.LoadTable(table); } catch (NullReferenceException) { }
+		// The weapon at step 3, with the item header the login's HeroEquipment reply gives it.
+		PacketModel.SubHeroEquipment weapon = Gear(5, 3);
+		weapon._itemHeader = DataForm.ItemHeader.GetItemHeader(200101);
+		_hero._heroEquipList.Add(weapon);
+		EquipSmeltRefinement page = Screen<EquipSmeltRefinement>();
+		// The two stat rows before and after, which its prefab holds.
+		Func<UIStatProperty> row = () => new UnityEngine.GameObject("stat").AddComponent<UIStatProperty>();
+		page._beforePreoperty = new List<UIStatProperty> { row(), row() };
+		page._afterPreoperty = new List<UIStatProperty> { row(), row() };
+		page.Init(eHeroInfoContentPage.SmeltRefinement);
+		page.Setup(_hero, (eItem_Parts_Idx)1);
+		page.SetUI();
+
+		// EquipSmeltRefinement at the max step (3): the upgrade button asks for no step 4.
+		page.Click_Refinement();
+		Pump(() => _server.Log.Any(line => line.StartsWith("POST HeroEquipSmelt ")) || UnityEngine.Object.FindObjectOfType<UIPopupControl>() != null);
+
+		Assert.DoesNotContain(_server.Log, line => line.StartsWith("POST HeroEquipSmelt "));
+		Assert.Equal(DataString.GetUIString("aweken_max_level_message"), UnityEngine.Object.FindObjectOfType<UIPopupControl>()._Label_Context.text);
+	}
+
+	[Fact]
 	public void RecallResetsTheHeroAndQueuesTheRefunds()
 	{
 		LoadItemTables();
