@@ -24,12 +24,13 @@ public class ErrorLogs : MonoBehaviour {
         {            
             if( _ErrorLogs == null)
             {
-                // The lookup is cached; if no UITextList exists, the Add below receives a null
+                // The lookup is cached; if no UITextList exists, the text is not added to any
                 // list.
                 _ErrorLogs = FindObjectOfType<UITextList>();
             }
 
-            _ErrorLogs.Add(strError);
+            if (_ErrorLogs != null)
+                _ErrorLogs.Add(strError);
         }
     }
 }
