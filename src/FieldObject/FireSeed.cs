@@ -25,6 +25,11 @@ namespace FieldObject
         public override void Setup(Actor owner, DataForm.FieldObject data, AttackOperation attackOP)
         {
             base.Setup(owner, data, attackOP);
+            Unit prevUnit = _lastAttached as Unit;
+            if (null != prevUnit)
+            {
+                prevUnit._onDeadCallback -= OnDeadForce;
+            }
             _lastAttached = null;
         }
 
@@ -56,6 +61,10 @@ namespace FieldObject
         private void OnDeadForce(Unit unit)
         {
             // Skips the Activate animation so it dies at once with its host.
+            if (null != unit)
+            {
+                unit._onDeadCallback -= OnDeadForce;
+            }
             _CanDeadFlag = true;
             Dead();
         }
