@@ -88,8 +88,8 @@ namespace FieldObject
         /// draw target line effect
         public void SetLineEffect(uint uID, Unit target)
         {
-            // A new charging effect is played on every call, even for a uID already tracked. Only
-            // the first effect per uID is stored for RemoveLineEffect.
+            // A new charging effect is played on every call, even for a uID already tracked. An
+            // earlier effect for the same uID is hidden, and the latest is stored for RemoveLineEffect.
             var effect = EffectManager.PlayEffect(this, "tower_aura_effect_charging", _Transform);
             if(null == effect) return;
 
@@ -98,8 +98,9 @@ namespace FieldObject
             lineEft.SetHomeAndTarget(_start, _target);
 
 
-            if(_effects.ContainsKey(uID) == true) return;
-            _effects.Add(uID, lineEft);
+            LineRendererEffect prevEft = null;
+            if(_effects.TryGetValue(uID, out prevEft) == true && prevEft != lineEft) prevEft.gameObject.SetActive(false);
+            _effects[uID] = lineEft;
         }
         
         public void RemoveLineEffect(uint uID)
