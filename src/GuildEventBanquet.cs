@@ -31,6 +31,7 @@ public class GuildEventBanquet : GuildPopBase
     private bool _isOpen;
     private bool _isReward;
     private WaitForSeconds _waitForSeconds;
+    private Coroutine _resetTimeCoroutine;
     private GuildBanquetCheck _banquetInfo;
     private GuildInfoList _guildInfo;
     private Guild_banquet _rewardData;
@@ -80,7 +81,11 @@ public class GuildEventBanquet : GuildPopBase
         SetRewardButton();
         SetRewardItem();
         SetCompleteInfo();
-        StartCoroutine(SetResetTime());
+        if (_resetTimeCoroutine != null)
+        {
+            StopCoroutine(_resetTimeCoroutine);
+        }
+        _resetTimeCoroutine = StartCoroutine(SetResetTime());
     }
 
     void SetData()
@@ -149,8 +154,8 @@ public class GuildEventBanquet : GuildPopBase
         itemIndexes.Add(GetReward().Reward_Item_Idx);
         itemAmounts.Add(GetReward().Reward_Item_Count);
         uiPopReward._RewardModel.SetItem(itemIndexes.ToArray(), itemAmounts.ToArray());
-        // SetInfo starts another SetResetTime coroutine each time it runs, so it is also started
-        // again after a claim.
+        // SetInfo restarts the SetResetTime coroutine each time it runs, so it is also restarted
+        // after a claim.
         SetInfo();
         UIManager._Instance.UpdateTopMenu();
     }
@@ -165,7 +170,7 @@ public class GuildEventBanquet : GuildPopBase
         BLUtils.SetLabelText(_resetTimeLabelText, DataString.GetUIString("guild_banquet_6", "<>value1<>", BLUtils.SecHourMinToString(time )));
         yield return _waitForSeconds;
         _resetTime -= _delayTime;
-        StartCoroutine(SetResetTime());
+        _resetTimeCoroutine = StartCoroutine(SetResetTime());
     }
 
     Guild_banquet GetReward()
