@@ -137,7 +137,7 @@ public class GuildMgtBenefitPopup : GuildPopBase
         var currentLvNeed = this._baseData.Find((o) => o.Guild_Level == lv).Need_Guild_Contribution;
         // Progress is measured inside the current level. With level need 1000, next need 3000 and
         // total 1800, the gauge shows 800 / 2000 = 0.4.
-        var cur = this._contributionData.guild_total_contribution - currentLvNeed;
+        var cur = (this._contributionData != null ? this._contributionData.guild_total_contribution : 0) - currentLvNeed;
         var goal = this._baseData.Find((o) => o.Guild_Level == lv + 1).Need_Guild_Contribution - currentLvNeed; 
 
         // The server may report totals past the next level or below the current level, so cur is
