@@ -141,9 +141,11 @@ public class HeroSideControllor : MonoBehaviour {
             var heroInfo = _sideHeros.Find((finder) => {
                 return finder._heroData._heroInfo.hero_no == obj._heroInfo.hero_no;
             });
-            // Assumes every hero in the query list already has a side entry; a new hero gives null
-            // here.
-            heroInfo.UpdateHero(obj);
+            // A hero without a side entry gives null here and is skipped.
+            if (heroInfo != null)
+            {
+                heroInfo.UpdateHero(obj);
+            }
         });
     }
 
