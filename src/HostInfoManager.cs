@@ -83,7 +83,8 @@ public class HostInfoManager : SingletonMono<HostInfoManager>
                 BLUtils.CreateDialoguePopConfirm(UIPopup.ePopLayer.Layer_2, DataString.GetUIString("Dialogue_NewVersion_Update"), DataString.GetUIString("Dialogue_Title_Update"),
                                                 isYes =>
                                                 {
-                                                    Application.OpenURL(marketUrl.address);
+                                                    if (marketUrl != null)
+                                                        Application.OpenURL(marketUrl.address);
                                                     BLUtils.ExitProgrgram();
                                                 });
             }
@@ -113,7 +114,7 @@ public class HostInfoManager : SingletonMono<HostInfoManager>
         string marketType = Singleton<PlatformManager>._Instance.GetMarketType().ToString();
 
         HostInfo hostInfo = null;
-        for (int i = 0; i < _hostInfo.Length; i++)
+        for (int i = 0; _hostInfo != null && i < _hostInfo.Length; i++)
         {
             if (_hostInfo[i].platform.Equals(platform) == true 
                   && _hostInfo[i].markettype.Equals(marketType) == true
