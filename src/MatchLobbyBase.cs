@@ -250,17 +250,18 @@ public class MatchLobbyBase : RankingBase {
 
     public void SetupOpenCheck() {
         _pvpInfo = QueryData._Pvp.FindPvpInfo(_pvpTypeIndex);
-		// Both branches apply the same rule: start is allowed when the attempts are unlimited (max
-		// 0) or attempts remain.
+		// While the mode is open, start is allowed when the attempts are unlimited (max 0) or
+		// attempts remain; a closed mode shows the not-open view and disables start.
 		if (_pvpInfo.pvp_active == 1) {
 			bool check = _maxChallengeCount == 0 || _curreentChallengeCount > 0;
 			_startBtn.SetActive(check);
 			_stattDisableBtn.SetActive(!check);
+			BLUtils.SetGameObjectActive(_notOpenContent, false);
         }
         else {
-			bool check = _maxChallengeCount == 0 || _curreentChallengeCount > 0;
-			_startBtn.SetActive(check);
-			_stattDisableBtn.SetActive(!check);
+			_startBtn.SetActive(false);
+			_stattDisableBtn.SetActive(true);
+			BLUtils.SetGameObjectActive(_notOpenContent, true);
         }
     }
 
