@@ -65,11 +65,12 @@ public class MonsterSpawnerDeathRoom : MonsterSpawnerBase
       // Looked up by the dead unit's entity id. The new unit is expected to reuse that id, since
       // OnLevelUpMonster then updates the same entry.
       RegenInfo info = FindRegenInfo(unit._EntityID);
+      int recordedLevel = info._level;
       Unit spawnUnit = CreateUnit(info._info, pos, info._wave, eAINonBattle.battleMode, eTeamType.away);
       spawnUnit.OnRegen(0, false, false);
       // Each respawn is one level above the recorded level, so a level 10 kill returns at 11, then
       // 12.
-      OnLevelUpMonster(spawnUnit, info._level + 1);
+      OnLevelUpMonster(spawnUnit, recordedLevel + 1);
       _waveMonsterCount++;
     }
   }
