@@ -80,6 +80,7 @@ public class NumberDisCounter : MonoBehaviour
     IEnumerator _coDisCountAni()
     {
         _isRun = true;
+        _labelNumber.gameObject.SetActive(true);
         WaitForSeconds data = new WaitForSeconds(1);
         // A negative start never reaches zero by decrementing, so the loop does not end.
         while(_disCountValue != 0)
@@ -91,7 +92,7 @@ public class NumberDisCounter : MonoBehaviour
         }
         if (_disCountValue == 0)
         {
-            // The number label is hidden at the end and nothing shown here turns it back on.
+            // The number label is hidden at the end and turned back on when a countdown starts.
             _labelNumber.gameObject.SetActive(false);
             if (_onFinsh != null)
             {
@@ -118,14 +119,14 @@ public class NumberDisCounter : MonoBehaviour
     /// </summary>
     public void ForceDiscountValueUpdate(TimeSpan span)
     {
-        _disCountValue = span.Seconds - 1;
+        _disCountValue = Math.Max(0, (int)span.TotalSeconds - 1);
 
         // Cancels any pending delayed start so repeated calls do not start two coroutines.
         CancelInvoke("DealyStartAnimation");
 
         float time = ((float)span.Milliseconds / 1000f);
 
-        SetNumber(span.Seconds - 1);
+        SetNumber(_disCountValue);
         Hide();
 
         // Marked running during the delay so StartDisCounter will not start another countdown
