@@ -598,6 +598,8 @@ namespace PVP
         {
             SN_Position data = (SN_Position)msg.Data;
             NetworkObject g = _match.Find(data.wUID);
+            if (null == g)
+                return;
             g.OnPosition(data.stPosion.dwX, data.stPosion.dwY, data.dwStartTick, data.stPosion.byDirection, (eUnitStateType)data.eType);
         }
 
@@ -1012,7 +1014,8 @@ namespace PVP
             // it up again while that runs.
             _Match.RemoveNetObject(data.wObjectUID);
 
-            fObject.OnDead();
+            if (null != fObject)
+                fObject.OnDead();
         }
 
         void On_SN_DeadProjectile(Message msg)
@@ -1443,7 +1446,7 @@ namespace PVP
 
         void ON_SA_TutorialMatching(Message msg)
         {
-            Share.Packet.NGame.NBattle.NLobby.SA_QuickMatching data = (Share.Packet.NGame.NBattle.NLobby.SA_QuickMatching)msg.Data;
+            Share.Packet.NGame.NBattle.NLobby.SA_TutorialMatch data = (Share.Packet.NGame.NBattle.NLobby.SA_TutorialMatch)msg.Data;
             LogError(data.nError);
             _CallbackControl.OnCallback(CallbackName.OnTutorialMatching, null);
         }
