@@ -142,7 +142,7 @@ namespace PVP
             var unit = _Unit;
             if (eUnitStateType.none != stateType && unit.IsAlive ()) {
                 var currentStateType = unit.GetCurrnetStateType ();
-                bool check = currentStateType != stateType;
+                bool check = currentStateType != stateType || eUnitStateType.attack_normal == stateType;
                 if (check) {
                     switch (stateType) {
                     case eUnitStateType.standing:

@@ -153,9 +153,9 @@ namespace PVP
                         var bMovnigPositionSet = funcUpdatePotion(lhs._position, rhs._position, t, newstState._state);
 
                         // 도착 통보를 전달하기 수행 후 한번 더 전달 하지 않음
-                        if (bMovnigPositionSet && Unit.IsSkillAttackState(newstState._state))
+                        if (bMovnigPositionSet && Unit.IsAttackState(newstState._state))
                         {
-                            // Clearing the state on the buffered object stops the same skill
+                            // Clearing the state on the buffered object stops the same
                             // attack from being reported again on the next frame.
                             var egvevaluateState = applyrhs ? rhs : lhs;
                             egvevaluateState._state = eUnitStateType.none;
