@@ -32,8 +32,8 @@ namespace PVP
 
         protected void InitScene(MapResourceInfo mapInfo, eStage_Type eStageType)
         {
-            // Any exception here is swallowed, so a failed step leaves the scene half built with
-            // no error logged.
+            // Any exception here is logged and not rethrown, so a failed step leaves the scene
+            // half built.
             try{
                 SingletonScene<CameraDirecter>.Instance.DisableRightPivot();            
                 // Registered before players are created, so the server's loading-complete reply is
@@ -59,7 +59,7 @@ namespace PVP
                 SingletonScene<FieldObjectManager>.Instance.SetNetworkSpawnObject();
                 SingletonScene<ProjectileManager>.Instance.SetNetworkObject();
                 LoadCommonProb();
-            }catch(Exception){}
+            }catch(Exception e){ Debug.LogException(e); }
         }
 
         protected virtual void LoadCommonProb()
