@@ -44,12 +44,17 @@ public class PVPNetworkDeath : PVPNetworkMatchBase
 
     void OnJoin()
     {
-        // The room number is parsed but not used; the entering popup is closed before the waiting
-        // popup, so the two never show together.
+        // A non-zero join result closes the network; the entering popup is closed before the
+        // waiting popup, so the two never show together.
         SingletonMono<NetWorker>.Instance._CallbackControl.Set(CallbackName.OnJoin, (o) =>
         {
             int room = Convert.ToInt32(o);
             ClearQuickMatchingPopup();
+            if (room != 0)
+            {
+                OnMoveMatchMainLobby();
+                return;
+            }
             UIPopup.Instance.DestoryPopChilds();
             CreateMatchingWaitingPopup();
             CQ_QuickMatching();

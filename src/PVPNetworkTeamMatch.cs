@@ -96,6 +96,15 @@ public class PVPNetworkTeamMatch : PVPNetworkMatchBase
 
             int cmdResult = Convert.ToInt32(o);
 
+            if (cmdResult != 0)
+            {
+                BLUtils.CreateDialoguePopConfirm(DataString.GetUIString("Pvp_contents_Friendly_JoinError"), (result) =>
+                {
+                    CloseNet();
+                });
+                return;
+            }
+
             // After joining the room, the team request depends on the master flag passed to Setup.
             CQ_Team(_IsRoomMaster);
         });
