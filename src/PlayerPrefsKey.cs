@@ -45,7 +45,7 @@ public class PlayerPrefsKey
         {
             _lastPlayEliteStageIndex = value;
 
-            SetIndependInt(ConstValues.FileSave._file_save_PveLastEliteStageIndex, _lastPlayEliteStageIndex, true);
+            BLUtils.SaveUserDataIndependence(_lastPlayEliteStageIndex.ToString(), ConstValues.FileSave._file_save_PveLastEliteStageIndex);
         }
     }
 
@@ -130,7 +130,7 @@ public class PlayerPrefsKey
     public static void InitPlayerPrefsKey()
     {
         _LastStoryMapEnterAreaIdx = 0;                               // 마지막으로 스토리 맵에 들어간 지역 인덱스(Idx)
-        // Setting this property writes to PlayerPrefs and saves straight away.
+        // Setting this property writes to saved user data straight away.
         _LastPlayEliteStageIndex = 0;                                 // 마지막으로 진행했던 스테이지 인덱스 - 정예
         _LastPlayStageIndex = 0;
         _LastPlayDifficult = ePveDifficult.None;
