@@ -42,8 +42,14 @@ public class PlayerStateMachina_Skill02 : UnitStateSkill
 
     void DestroyOldCannon() // 무조건 맨처음거 제거
     {
-        // Index 0 is removed even if it is a different unit type from the cannon that was counted.
-        Unit oldCannon = _Owner._mySummonUnits[0];
-        oldCannon._SummonComponent.KillOneself();
+        // The first summon of the same unit type as the counted cannon is removed.
+        eUnitName cannon = (eUnitName)GameData.GetTable<DataTable.SummonInfo>().GetData(GetActiveSkillData()._SummonIdx).Summon_Monster_Idx;
+        foreach (Unit oldCannon in _Owner._mySummonUnits)
+        {
+            if (oldCannon._UnitName != cannon)
+                continue;
+            oldCannon._SummonComponent.KillOneself();
+            return;
+        }
     }
 }
