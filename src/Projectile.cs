@@ -422,13 +422,18 @@ public class Projectile : CoUpdater
         {
             _cameraLerpSpeedBackup = SingletonScene<CameraDirecter>.Instance._LerpSpeed;
             SingletonScene<CameraDirecter>.Instance.SetCameraTarget(
-                go, _startVelocity.x, eSpecialCamType.Non);
+                go, Mathf.Abs(_startVelocity.x), eSpecialCamType.Non);
         }
     }
 
     public void RestoreCameraTarget()
     {
         if (!IsCameraFollow())
+        {
+            return;
+        }
+
+        if (_owner == null || !_owner.AmIControllablePlayer())
         {
             return;
         }
@@ -650,7 +655,7 @@ public class Projectile : CoUpdater
         else if (_data.Trajectory_Type_Idx == eTrajectoryType.arc)
         {
             var actualVelY = _startVelocity.y;
-            duration = actualVelY * Mathf.Sin(_angle * Mathf.Deg2Rad) / Physics2D.gravity.y * 2f * _rigidbody.gravityScale;
+            duration = actualVelY / (Physics2D.gravity.y * _rigidbody.gravityScale) * 2f;
         }
 
         // Absolute value, because the arc formula comes out negative when gravity points down.
