@@ -92,6 +92,10 @@ public class Projectilor : CoUpdater
 		{
 			_cshotResIndex = 0;
 		}
+		if (projectile == null)
+		{
+			return null;
+		}
 
 		// The first shot is fired immediately, and the remaining Max_Cnt-1 are queued as a
 		// continue shot.
@@ -168,6 +172,12 @@ public class Projectilor : CoUpdater
 		if (cshot._resourceIndex > pData.Projectile_Resource_Count)
 		{
 			cshot._resourceIndex = 0;
+		}
+		if (projectile == null)
+		{
+			cshot._cShotCount -= 1;
+			cshot._cShotDelay = cshot.GetData().Projectile_Delay;
+			return;
 		}
 
 		// Shares the set of collided units across every shot in the volley.
