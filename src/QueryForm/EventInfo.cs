@@ -672,9 +672,11 @@ namespace QueryForm
             // order 숫자가 ( MissionList에서 등록된 총 마지막 데이터 // 오늘). 전체 보상의 정보
             PacketModel.EventSimpleMissionInfo totalSimpleMissionInfo = totalSimpleMissionInfos[totalSimpleMissionInfos.Count - 1];
             // GetTodaySimpleDailyMissionList can return null when the event has mission info but
-            // no daily list, and .cur_day would then throw. The lambda calls it once for every row
-            // it checks.
-            PacketModel.EventSimpleMissionInfo lastSimpleMissionInfo = totalSimpleMissionInfos.Find(o => o.mission_order == GetTodaySimpleDailyMissionList(type).cur_day);
+            // no daily list. In that case the total-reward entry is returned.
+            PacketModel.EventSimpleDailyMissionList todaySimpleDailyMissionList = GetTodaySimpleDailyMissionList(type);
+            if (todaySimpleDailyMissionList == null)
+                return totalSimpleMissionInfo;
+            PacketModel.EventSimpleMissionInfo lastSimpleMissionInfo = totalSimpleMissionInfos.Find(o => o.mission_order == todaySimpleDailyMissionList.cur_day);
             return lastSimpleMissionInfo != null ? lastSimpleMissionInfo : totalSimpleMissionInfo;
             
            
