@@ -174,9 +174,10 @@ namespace QueryForm
                     {
                         // 처음 넣어줄때
                         checkType.Add(actionType, data.Skill_Idx);
-                        // If two buffs use the same skill index but introduce different action
-                        // types, this Add throws on the duplicate key.
-                        applyAbility.Add(data.Skill_Idx, applyAbilityValue);
+                        // A skill index already entered under another action type keeps its
+                        // entry; the value is the skill's, not the effect's, so it is not added twice.
+                        if (!applyAbility.ContainsKey(data.Skill_Idx))
+                            applyAbility.Add(data.Skill_Idx, applyAbilityValue);
                     }
                     else
                     {

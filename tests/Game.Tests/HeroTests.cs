@@ -372,6 +372,21 @@ public class HeroTests : ServerTestBase
 	}
 
 	[Fact]
+	public void HeroBookBuffWhoseSkillHasTwoEffectsCountsItsValueOnce()
+	{
+		GameData._Instance.ClearAllTable();
+		LoadTable("Balance", "Balance_Table", new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.HeroBook_Open_Level, Value = 10 } } });
+		// Buff 1's skill raises attack and defence, each by 1 and 1 a level past the first: 5 at the buff's level 5.
+		LoadTable("PassiveSkill", "Hero_P_Skill_Base", new Model.Hero_P_Skill_BaseList { DataList = new List<Model.Hero_P_Skill_Base> { new Model.Hero_P_Skill_Base { Hero_PSkill_Idx = 1,
+			P_Skill_Type_Idx_1 = (int)eActionType.p_atk, P_Skill_Val_1 = 1, P_Skill_LevelUp_Base_1 = 1, P_Skill_Type_Idx_2 = (int)eActionType.p_def, P_Skill_Val_2 = 1, P_Skill_LevelUp_Base_2 = 1 } } });
+		LoadTable("HeroBookBuff", "HeroBookBuff", new Model.HeroBookBuffList { DataList = new List<Model.HeroBookBuff> { new Model.HeroBookBuff { HeroBook_Idx = 1, StarGrade_Cnt = 1, Skill_Idx = 1, Skill_Val = 5 } } });
+		QueryData._HeroBookBuffInfo._HeroBookBuffList = new List<int> { 1 };
+
+		// UI_Pop_HeroBook_Lobby's buff labels: one for the skill, with the buff's value.
+		Assert.Equal(5, QueryData._HeroBookBuffInfo.GetSortedBuffs().Single(buff => buff.Key == 1).Value);
+	}
+
+	[Fact]
 	public void WeaponPieceShopBuyMapsTheShardsBought()
 	{
 		LoadItemTables();
