@@ -708,13 +708,16 @@ namespace QueryForm
                     _heroWeaponSkinList.Add(skin.skin_idx, skin);
                 }
             }
-            // The hero's skin list is refreshed only when more than one skin arrives, and heroNo
+            // The hero's skin list is refreshed whenever any skin arrives, and heroNo
             // comes from the last skin enumerated, so every skin in a batch is assumed to belong
-            // to one hero. SetUseWeaponSkin runs before _weaponSkinList is reassigned.
-            if (list.Count > 1) {
+            // to one hero. SetUseWeaponSkin runs after _weaponSkinList is reassigned.
+            if (list.Count >= 1) {
                 HeroInfoData heroInfoData = GetHeroInfoData(heroNo);
-                heroInfoData.SetUseWeaponSkin();
+                if (heroInfoData == null) {
+                    return;
+                }
                 heroInfoData._weaponSkinList = GetWeaponSkinList(heroNo);
+                heroInfoData.SetUseWeaponSkin();
             }
         }
 

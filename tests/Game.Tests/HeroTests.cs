@@ -164,6 +164,16 @@ public class HeroTests : ServerTestBase
 	}
 
 	[Fact]
+	public void WeaponSkinSummonAddsTheOneSkinToTheHerosList()
+	{
+		// Skin_ContentPage.OnClickSummon: the reply holds the one skin summoned.
+		var reply = GameServer.Server.AddRows(GameServer.Server.Rows("MemberInfo", Member(5000, 100)), "HeroWeaponSkinList", new[] { HeroNo.ToString(), "803", "1", "0" });
+		Call("HeroWeaponSkinSummon", () => reply, done => ServerControl._RealServer.HeroWeaponSkinSummon(HeroNo, 803, done));
+
+		Assert.Equal(803, _hero._weaponSkinList.Single().skin_idx);
+	}
+
+	[Fact]
 	public void SlateSaveSendsTheSlotCrestPairsAndMapsThePagesCrests()
 	{
 		QueryData._CrestInfo._runePages.Add(new PacketModel.RunePage { rune_page_idx = 1, title = "page" });
