@@ -45,9 +45,9 @@ namespace QueryForm
             {
                 json["data"][i]["url"] = _dailyDontShowList[i]._url;
                 json["data"][i]["version"] = _dailyDontShowList[i]._version + "";
-                // Every entry is stamped with the current time, not its own _dateTime, so saving
-                // refreshes all stored entries to now.
-                json["data"][i]["dateTime"] = DateTime.Now + "";
+                // Every entry is stamped with its own _dateTime, so saving keeps the time each
+                // entry was hidden.
+                json["data"][i]["dateTime"] = _dailyDontShowList[i]._dateTime + "";
             }
             BLUtils.SaveUserDataIndependence(json.ToString(), _noticeDailyDontShowFileKey);
         }
