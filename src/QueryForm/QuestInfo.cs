@@ -309,9 +309,9 @@ namespace QueryForm
 
             if (questBase.reward == 1)
             {
-                // When Next_Quest_Idx is nonzero but missing from this tab, next is null and this
-                // line throws.
-                if (questBase.Next_Quest_Idx == 0 || !next.IsUseQuest())
+                // When Next_Quest_Idx is nonzero but missing from this tab, next is null and the
+                // quest stays shown.
+                if (questBase.Next_Quest_Idx == 0 || !_result || !next.IsUseQuest())
                 {
                     return true;
                 }
