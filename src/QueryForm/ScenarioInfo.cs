@@ -75,6 +75,15 @@ namespace QueryForm
             // Quest table state is reset along with the scenarios.
             DataTable.Quest_Base tableQuest = GameData.GetTable<DataTable.Quest_Base>();
             tableQuest.Reset();
+            // Library rows go back to the non state so sort order and alerts follow the wipe.
+            Dictionary<int, DataForm.Scenario_Library_Main_List> mainDic = GameData.GetTable<DataTable.Scenario_Library_Main_List>().GetDic();
+            if (mainDic != null)
+                foreach (var pair in mainDic)
+                    pair.Value.state = eScenarioState.non;
+            Dictionary<int, DataForm.Scenario_Library_Sub_List> subDic = GameData.GetTable<DataTable.Scenario_Library_Sub_List>().GetDic();
+            if (subDic != null)
+                foreach (var pair in subDic)
+                    pair.Value.state = eScenarioState.non;
             // Loops over enum values 0 through 5. UpdateScenario_Value only acts on main and sub,
             // so every other value is a no-op.
             for (int i = 0; i < 6; ++i)
