@@ -370,13 +370,12 @@ namespace QueryForm
 		}
 
 		/// <summary>
-		/// With sorting requested, this re-reads the jewel list from the Parser's current packet
-		/// instead of the stored copy, so the result depends on which packet was parsed last.
+		/// With sorting requested, this filters the stored jewel list by the player's team level.
 		/// </summary>
 		public List<MemberPackageShopList> GetJewelShopList(bool needSortTeamLevel)
 		{
 			if(needSortTeamLevel)
-			return SortTeamLevel(Parser.GetJewelShopList());
+			return SortTeamLevel(_jewelShopList);
 
 			return _jewelShopList;
 		}
