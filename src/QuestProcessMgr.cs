@@ -375,7 +375,7 @@ public static class QuestProcessMgr
         #region 저장 및 실행
         public void AddCheckComplete(CheckUpdate checkUpdate)
         {
-            if (IsExist(checkUpdate))
+            if (_queCheckUpdate.Exists(obj => obj._clearVal == checkUpdate._clearVal && obj._clearType == checkUpdate._clearType && obj._questID == checkUpdate._questID))
                 return;
 
             _queCheckUpdate.Add(checkUpdate);

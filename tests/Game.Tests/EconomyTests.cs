@@ -431,6 +431,18 @@ public class EconomyTests : ServerTestBase
 	}
 
 	[Fact]
+	public void SpendingGoldSendsTheProgressOfEachGoldQuest()
+	{
+		DailyQuests(eQuestClearType.Total_Gold_Use, eQuestClearType.Total_Gold_Use);
+		Reply("QuestUpdate", Server.Rows("QuestList", new[] { "1", "30", "0" }, new[] { "2", "30", "0" }));
+		Reply("ShopMakeBuy", MemberReply(70, 5));
+		Call(done => ServerControl._RealServer.ShopMakeBuy((int)eStoreCategory.General, 3, Potion, done));
+		Pump(() => QueryData._QuestInfo.Questlist[2].cur_value == 30);
+
+		Assert.Equal("1-30,2-30", (string)Sent("QuestUpdate")["quest_data_list"]);
+	}
+
+	[Fact]
 	public void SpendingGemAndGoldTogetherCountsOnlyTheGems()
 	{
 		DailyQuests(eQuestClearType.Total_Gold_Use, eQuestClearType.Total_Gem_Use);
