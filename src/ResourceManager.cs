@@ -386,6 +386,7 @@ public class ResourceManager : SingletonMono<ResourceManager>
 		if (string.IsNullOrEmpty(assetName) || assetName.Equals("non")) { return; }
 
 		var bgObj = CreateGameObject(bundleName.ToLower(), assetName, true);
+		if (!bgObj) { return; }
 		bgObj.SetTransform(parent, Vector3.zero, Quaternion.identity, Vector3.one);
 	}
 
