@@ -862,11 +862,11 @@ public class ScenarioDialogue : MonoBehaviour
     }
 
     /// <summary>
-    /// StopCoroutine with a new enumerator does not match the running coroutine.
+    /// Stops the running typewriter coroutine.
     /// </summary>
     public void StopSay()
     {
-        StopCoroutine(PlayTypewriterEffect(null));
+        StopAllCoroutines();
     }
     /// <summary>
     /// When the next arrow is showing, the page is done and the line ends; otherwise the remaining
