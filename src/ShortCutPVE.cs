@@ -171,7 +171,10 @@ public class ShortCutPVE : IShortCut
 
 	bool IsClear(int stageIdx)
 	{
-		return QueryData._HeroDungeonInfo.CheckClearStage(stageIdx);
+		if (IsHeroDungeon(stageIdx))
+			return QueryData._HeroDungeonInfo.CheckClearStage(stageIdx);
+
+		return QueryData._StageInfo.IsAbleEnterStage(stageIdx);
 	}
 
 	bool IsHeroDungeon(int stageIdx)
