@@ -156,7 +156,7 @@ namespace SkillSystem
         // 스택 버프 적용 여부, 현재 중첩갯수가 0인경우 처음 갱신에 대한 유무 
         public bool CanStack()
         {
-            return GetMaxStackCount() > 0 && _StackCount < GetMaxStackCount();
+            return GetMaxStackCount() == -1 || (GetMaxStackCount() > 0 && _StackCount < GetMaxStackCount());
         }
 
         // 버프 중첩됐을때 갱신으로 Play 유무 검사.
@@ -370,7 +370,11 @@ namespace SkillSystem
                     _TotalValue += newBuff._TotalValue;
                     // Each stack adds a further stat entry under a new key, and ClearProperty
                     // removes all of them.
-                    AddProperty(newBuff._Data._ActionType);
+                    GetPropertyList(newBuff._Data._ActionType).ForEach((obj) =>
+                    {
+                        if (obj != eProperty.none)
+                            AddProperty(_Owner, newBuff._Effective, obj);
+                    });
                     _StackCount += 1;
                 }
             }

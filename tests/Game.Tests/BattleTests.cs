@@ -205,6 +205,22 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
+	public void Buff_AnUnlimitedStackBuffAddsItsOwnValueEachTimeItLandsAgain()
+	{
+		// A +20 attack buff with no stack limit (-1): landing twice gives 80 + 20 + 20.
+		TableTests.WriteTable("Buff_Base", new Model.Buff_BaseList { DataList = new List<Model.Buff_Base> {
+			new Model.Buff_Base { Buff_Idx = PAtkUpBuff, Buff_Type = "buff", Buff_Target_Idx = (int)eTarget.me, Action_Type_Idx = (int)eActionType.p_atk, Buff_Val = 20, Buff_Val_Calculating_Type_Idx = (int)eMathType.plus, Buff_DurationTime = 1, Buff_Stack = -1 } } });
+		LoadTables(Monster(Orc, pAtk: 80));
+		Unit orc = Spawn(eUnitType.mob, Orc, 1);
+
+		orc.AddBuffMySelf(PAtkUpBuff);
+		orc.AddBuffMySelf(PAtkUpBuff);
+		FrameLoop.Run(15);
+
+		Assert.Equal(120, orc._stat.GetTotalStatValue(eProperty.P_Atk));
+	}
+
+	[Fact]
 	public void Stats_AHerosStatsComeFromItsLevelStarGradeAndPromotion()
 	{
 		LoadTables();
