@@ -586,7 +586,7 @@ namespace SkillSystem
 						continue;
 				}
 
-				Buff runnning = AddBuff(buff, attacker, reserve);
+				Buff runnning = AddBuff(buff, attacker, reserve, startSubBuff);
 
 				if(runnning != null)
 					runningBuffList.Add(runnning);
