@@ -82,8 +82,9 @@ namespace SkillSystem
         		return;
         		
         	var passive = skill as PassiveSkill;
-        	// Removes from the list only; the keyed _Skills entry is left as is.
+        	// Removes from both the list and the keyed _Skills collection.
         	_passiveSkillList.Remove(passive);
+        	_Skills.Remove(id);
         }
 
         public PassiveSkill GetPasssiveSkill(eSkillSlot skillslot)
