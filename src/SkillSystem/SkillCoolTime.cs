@@ -118,9 +118,9 @@ namespace SkillSystem
 
         public void AddTotalCooltime(float time)
         {
-            // Read includes the applied extra time, so after a Start with extra 2 and base 10,
-            // adding 1 stores base 13.
-            _TotalTime += time;
+            // Adds to the base only, so after a Start with extra 2 and base 10, adding 1 stores
+            // base 11.
+            _TotalTime = _totalTime + time;
         }
     }
 
