@@ -544,7 +544,7 @@ namespace SkillSystem
             }
 
             ActiveSkill activeSkill = GetActiveSkill(atkType, skillSlot);
-            bool canUse = activeSkill.CanUse();
+            bool canUse = activeSkill != null && activeSkill.CanUse();
             if (!canUse)
             {
                 return false;
