@@ -81,10 +81,10 @@ namespace SkillSystem
         {
             foreach (var tempSkill in _Skills)
             {
-                // Once a normal attack lifts level 0 to 1, the variable stays 1, so every skill
-                // visited after it also gets level 1. The result depends on dictionary order.
-                level = level == 0 && tempSkill.Value.GetAtkType() == eAtkType.normal ? 1 : level;
-                tempSkill.Value.SetupLevel(level);
+                // A normal attack is lifted from level 0 to 1; every other skill keeps the
+                // given level, whatever the dictionary order.
+                int skillLevel = level == 0 && tempSkill.Value.GetAtkType() == eAtkType.normal ? 1 : level;
+                tempSkill.Value.SetupLevel(skillLevel);
             }
         }
 
