@@ -162,7 +162,10 @@ public class Skin_ContentPage : UIContentPage
             }
         }
 
-        SetBtns(_selectSkinInfo._packetInfo);
+        if (_selectSkinInfo != null)
+        {
+            SetBtns(_selectSkinInfo._packetInfo);
+        }
     }
 
     private void SelectSkin(UIDataModel.WeaponSkinInfo info)
