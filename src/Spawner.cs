@@ -139,6 +139,8 @@ public class Spawner : MonoBehaviour
 
         placer._wave = wave;
         var unit = CreateUnit(placer._spawnInfo, position, wave, aiStartMode, eTeamType.away);
+        if (unit == null)
+            return null;
         unit.PlaySpawnEffect();
         // The position is changed after setup, so the random X replaces the placer position for
         // random-locate waves.
