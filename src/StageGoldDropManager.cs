@@ -69,7 +69,7 @@ public class StageGoldDropManager : MonoBehaviour {
 			fiveCount = (gold - (goldCount * oneValue)) / fiveValue;
 		}
 
-		int oneCount = gold % tenValue;
+		int oneCount = (gold - (goldCount * oneValue) - (fiveCount * fiveValue)) / tenValue;
 		for(int i = 0;i < goldCount;i++){
 			CreateGold10(player, monster);
 		}
