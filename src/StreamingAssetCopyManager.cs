@@ -191,8 +191,15 @@ public class StreamingAssetCopyManager : AssetBundlePathcherBase
         // compressed package on some platforms, where plain file IO cannot reach them.
         UnityWebRequest wwwUnity = UnityWebRequest.Get(streamingDir);
         yield return wwwUnity.SendWebRequest();
-        // The download result is not checked; whatever data arrived is handed to the unzip and the
-        // callback still fires.
+        // A failed read is not unzipped and the callback does not fire; OK retries this entry.
+        if (!string.IsNullOrEmpty(wwwUnity.error))
+        {
+            BLUtils.CreateDialoguePopConfirm(UIPopup.ePopLayer.Layer_1, wwwUnity.error, DataString.GetUIString("common_pop_button_ok_button"), ok => 
+            {
+                StartCoroutine(CopyLocalStreamingAsset(info, onFinsh));
+            });
+            yield break;
+        }
         SharpZibFast.DeCompressionFastZip(wwwUnity.downloadHandler.data, baseAssetDir);
         if (onFinsh != null)
             onFinsh(info);
