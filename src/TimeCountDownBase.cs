@@ -138,10 +138,10 @@ public class TimeCountDownBase : MonoBehaviour {
     }
 
     IEnumerator IEnum_ResumeTime() {
-        yield return new WaitWhile(() => {
+        yield return new WaitUntil(() => {
             return gameObject.activeSelf;
         });
-        yield return new WaitWhile(() => {
+        yield return new WaitUntil(() => {
             return gameObject.activeInHierarchy;
         });
 
