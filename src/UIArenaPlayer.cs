@@ -39,6 +39,7 @@ public class UIArenaPlayer : MonoBehaviour
 	public void Setup(UIUnitCreator_UnPvp unitCreator, List<AsyncBestPvpPlayerInfo> info, List<AsyncBestPvpMatchList> rounds)
 	{
 		_stateCounter = 0;
+		_scoreValue = 0;
 		_rounds = rounds;
 		_unitCreator = unitCreator;
 		_score.text = string.Format("0");
