@@ -216,9 +216,11 @@ public class UIBaseGrid : MonoBehaviour
 	public void ReSetItem(int itemUniqueIndex, object newItem)
 	{
 		int poolIndex = GetItemFromPoolUniqueIndex(itemUniqueIndex);
+		if (poolIndex < 0)
+			return;
 		UIDataModel.UIGridBaseItem item = GetItemFromPool(poolIndex);
-		this._datas[poolIndex] = newItem;
-		ReSetListItemWithIndex(item, poolIndex);
+		this._datas[item._Sequence] = newItem;
+		ReSetListItemWithIndex(item, item._Sequence);
 	}
 
 	/// <summary>
