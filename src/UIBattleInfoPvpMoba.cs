@@ -227,7 +227,7 @@ public class UIBattleInfoPvpMoba : UIBattleInfoPvp
 		GameObject hpBar = _hud.CreateMinimapGague(unit, resName);
 		hpBar.GetComponent<MiniMapHpBar>().Setup(team);
 
-		Vector3 position = BLUtils.GetCamToCamMovePosition(gameCamera, target.position, uiCamera);
+		Vector3 position = BLUtils.GetCamToCamMovePosition(gameCamera, target.position, uiCalculateCamera);
 
 		// The depth is set to 0 so the bar sits flat on the UI plane after conversion from the
 		// minimap camera.
