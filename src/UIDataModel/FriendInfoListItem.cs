@@ -161,13 +161,15 @@ namespace UIDataModel
         }
 
         /// <summary>
-        /// An empty or null guild name leaves the label as it was, which may still show a value
-        /// from an earlier row.
+        /// An empty or null guild name clears the label.
         /// </summary>
         private void SetGuildName(UILabel label, string guildName)
         {
             if (string.IsNullOrEmpty(guildName))
+            {
+                BLUtils.SetLabelText(label, string.Empty);
                 return;
+            }
             // Wraps the name in brackets, e.g. "Lions" becomes "[Lions]".
             BLUtils.SetLabelText(label, string.Format("[{0}]", guildName));
         }
