@@ -27,6 +27,7 @@ namespace UIDataModel
             for (int i = 0; i < item.Length; i++)
             {
                 if (i >= list.Count) { item[i].gameObject.SetActive(false); continue; }
+                item[i].gameObject.SetActive(true);
                 item[i].SetupGearMaterial(list[i].materialData._item_Idx, list[i].materialData._HaveCount, list[i].Material_Cnt);
             }
 
