@@ -395,7 +395,7 @@ public class MatchWeeklyReward : UIButtonController
                 SetupRankPersent(rankPersent);
                 SetModeName(modeName);
             }, type.ToString());
-        }, type.ToString(), _nowRankingGrade);
+        }, type.ToString(), nowRankingGrade);
 
         // This runs right away, before the reward callbacks complete. SetItem fills the item
         // later.

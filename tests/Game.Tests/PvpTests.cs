@@ -334,4 +334,17 @@ public class PvpTests : ServerTestBase
 		string quick = string.Format("pvp 0x{0:X8} type {1} map 7", Share.Packet.NGame.NBattle.NLobby.CQ_QuickMatching.dwCode, (int)eBattleModeType.Arena_DeathMatch);
 		Assert.Contains(quick, _server.Log);
 	}
+
+	[Fact]
+	public void DeathMatchWeeklyRewardAsksForTheRewardOfThePlayersLastGrade()
+	{
+		// MatchLobbyBase.SetupWeeklyReward: the popup (its reward item as the Player gives it) of a death match week that
+		// ended in grade 4.
+		UnityEngine.GameObject.PrefabContent[typeof(MatchWeeklyReward)] = Player.PrefabContent[typeof(MatchWeeklyReward)];
+		Screen<MatchWeeklyReward>().Setup(eBattleModeType.Arena_DeathMatch, 0, 3, 10f, 4, "death");
+		UnityEngine.GameObject.PrefabContent.Clear();
+		Pump(() => _server.Log.Any(l => l.StartsWith("POST RankingReward ")));
+
+		Assert.Equal(4, (int)Sent("RankingReward")["grade_level"]);
+	}
 }
