@@ -130,11 +130,8 @@ namespace UIDataModel
 				}
 
 				sellCount = sellCountMax - sellCount;
-				// Here sold-out is only ever turned on, never off, unlike the else branch.
-				if(sellCount == 0)
-				{
-					BLUtils.SetGameObjectActive(_soldOut, true);
-				}
+				// Sold-out shows when nothing, or less than nothing, remains.
+				BLUtils.SetGameObjectActive(_soldOut, sellCount <= 0);
 			}
 			else
 			{
