@@ -322,8 +322,8 @@ namespace UIDataModel
 
         private void SetBaseOff()
         {
-            // Reads _ItemHeader, so every caller must assign it first; SetPvPLegueReward calls
-            // this without setting it and relies on whatever header is already stored.
+            // Reads _ItemHeader, so every caller must assign it first; SetPvPLegueReward assigns
+            // it from the etc-material table before calling this.
             SetIsPiece(_ItemHeader.IsPieceInvenHeroSoul());
             SetIsWeaponPiece(_ItemHeader.IsWeaponSkinPiece());
 
@@ -721,6 +721,7 @@ namespace UIDataModel
             }
             // Only the etc-material table is queried here, so any reward index must exist in it.
             DataForm.ItemEtcMaterial ItemData = GameData.GetTable<DataTable.ItemEtcMaterial>().GetData(itemIdx);
+            _ItemHeader = ItemData;
 
             SetBaseOff();
             SetItemSprites( ItemData);
