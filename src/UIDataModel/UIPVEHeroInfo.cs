@@ -49,9 +49,8 @@ namespace UIDataModel
             //set HeroIcon
             SetHeroIcon(tableData.Hero_FaceIcon_Res);
             //RefreshHPMP 
-            SetupSlider(ref _hpSlider, _unit._HPCurrent, _unit._stat.GetTotalStatValue(eProperty.MaxHp));
             // _hpSlider is still the inspector value here. SetLeader or SetAiPlayer swaps it
-            // afterwards, so these HP values may go to a different slider than the one shown.
+            // afterwards, so HP is set once the shown slider is chosen.
             SetupSlider(ref _mpSlider, _unit._MPCurrent, _unit._stat.GetTotalStatValue(eProperty.MaxMp));
 
             SetLeaderHpLabel();
@@ -66,6 +65,8 @@ namespace UIDataModel
             {
                 SetAiPlayer();
             }
+
+            SetupSlider(ref _hpSlider, _unit._HPCurrent, _unit._stat.GetTotalStatValue(eProperty.MaxHp));
         }
 
         public eUnitSlotPos GetSlotPos()
