@@ -164,8 +164,9 @@ namespace UIDataModel
             SetElement((eBattleModeType) m_tableInfo.Battle_Mode_Type_Idx);
             SetThumbnail(tableInfo.Title_Image);
 
-            // Ticks once per second from now; a repeated SetInfo on the same card starts another
-            // repeat, and each one takes a second off per tick.
+            // Ticks once per second from now; a repeated SetInfo on the same card replaces the
+            // earlier repeat, so only one runs.
+            CancelInvoke("UpdateCoolTime");
             InvokeRepeating("UpdateCoolTime", 0f, 1f);
 
             SetBonusEvent((eBattleModeType)m_tableInfo.Battle_Mode_Type_Idx);
