@@ -133,6 +133,8 @@ namespace UIDataModel
             else
             {
                 _activeSkillData = GameData.GetTable<DataTable.ActiveSkill>().GetData(eHeroCode, nSkillIdx);
+                _skillInfo.SetActive(true);
+                _lock.SetActive(false);
                 iconName = _activeSkillData._Icon_Resource;
                 _strSkillName = _activeSkillData._SkillTitle;
             }
