@@ -90,7 +90,8 @@ public static class GuildHelper
 			}
 
 			if (QueryData._HeroInfo._MemberInfo.guild_coin >= currentGuildBuff.GBuff_Upgrade_Item_Value &&
-					QueryData._Guild._guildInfo.level > currentGuildBuff.GBuff_Level)
+					QueryData._Guild._guildInfo.level > currentGuildBuff.GBuff_Level &&
+					guildBuff.GuildBuffLast((int)buffs.GetValue(i)).GBuff_Level > currentGuildBuff.GBuff_Level)
 			{
 				canUpgrade = true;
 				break;

@@ -50,6 +50,7 @@ namespace UIDataModel
 		public void BuffUpgradeButton()
 		{
 			SingletonMono<BLAudioPlayer>.Instance.PlaySound(eSoundID.Menu_Select, 1f);
+			if (_isMaxLevel) return;
 
 			// Same order of checks as the popup: the guild level cap first, then coins.
 			if (_guildLevel <= _buffLevel || _haveCoin < _needCoin)
@@ -139,7 +140,7 @@ namespace UIDataModel
 
 		void SetBuffUpgradeButton()
 		{
-			bool canBuffUpgrade = _haveCoin >= _needCoin && _guildLevel > _buffLevel;
+			bool canBuffUpgrade = !_isMaxLevel && _haveCoin >= _needCoin && _guildLevel > _buffLevel;
 
 			BLUtils.SetGameObjectActive(_buffUpBtn[0], canBuffUpgrade);
 			BLUtils.SetGameObjectActive(_buffUpBtn[1], !canBuffUpgrade);
@@ -166,6 +167,7 @@ namespace UIDataModel
 			// The row refreshes from the local _buffCurrent once the popup closes.
 			popComponent.Create(() =>
 			{
+				SetData(_buffCurrent);
 				SetChangeData(_buffCurrent);
 			});
 		}
