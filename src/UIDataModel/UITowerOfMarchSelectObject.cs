@@ -37,6 +37,7 @@ namespace UIDataModel
         private const int _heroCountMax = 3;
         private int _dailyDungeonMaxCount;
         private List<eUnitName> _loadedUserDataList = new List<eUnitName>();
+        private string _difficultyLabelText;
 
         public void SetInfo(Model.Daily_Base tableData, AdvanceTowerList packetInfo, System.Action<GameObject> btnClick)
         {
@@ -90,9 +91,10 @@ namespace UIDataModel
         {
             difficulty_ValueLabel.text = name;
             // Keeps the text up to the first ']' and appends the label's own text. Setup is called
-            // again on each refresh, so the label is rebuilt from its current text every time.
+            // again on each refresh, so the label's original text is kept and reused every time.
             string[] diff = name.Split(']');
-            difficulty_label.text = string.Format("{0}]{1}", diff[0], difficulty_label.text);
+            if (_difficultyLabelText == null) _difficultyLabelText = difficulty_label.text;
+            difficulty_label.text = string.Format("{0}]{1}", diff[0], _difficultyLabelText);
         }
         private void SetClearCount(int currentCnt)
         {
