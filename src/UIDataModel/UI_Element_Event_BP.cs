@@ -51,9 +51,9 @@ namespace UIDataModel
                 this._lblTeam_level.text = DataString.GetUIString("ui_level_info_string", "{0}", data._rank.team_level.ToString());
                 this._lblRank.text = data._rank.rank.ToString();
 
-                // Index 0 is the generic rank badge and 1..3 are the top-three badges. Slot 0 is
-                // not hidden here, so a reused row can keep it active.
-                for (int i = 1; i < _goRank.Length; ++i)
+                // Index 0 is the generic rank badge and 1..3 are the top-three badges. All slots
+                // are hidden first, so a reused row shows only one badge.
+                for (int i = 0; i < _goRank.Length; ++i)
                     _goRank[i].SetActive(false);
 
                 // Ranks 1..3 light their own badge and every other rank lights slot 0. A rank of 0
