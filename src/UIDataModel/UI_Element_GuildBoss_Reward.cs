@@ -76,8 +76,9 @@ namespace UIDataModel
 
         public void SetItem()
         {
-            // _list is never cleared here, so a second SetData on the same element appends after
-            // the first three entries and the slots keep showing the old items.
+            // _list is cleared here, so a second SetData on the same element shows only the
+            // new record's items.
+            _list.Clear();
             AddItemList(_data.Reward_Item_Idx_1, _data.Reward_Item_Count_1);
             AddItemList(_data.Reward_Item_Idx_2, _data.Reward_Item_Count_2);
             AddItemList(_data.Reward_Item_Idx_3, _data.Reward_Item_Count_3);
