@@ -55,8 +55,8 @@ namespace UIDataModel
         }
 
         public void SetItem() {
-            // _list is not cleared, so rebinding this element keeps the earlier entries at the
-            // front.
+            // _list is cleared, so rebinding this element rebuilds the entries from the new data.
+            _list.Clear();
             AddItemList(_data.Reward_Item_Idx_1, _data.Reward_Item_Count_1);
             AddItemList(_data.Reward_Item_Idx_2, _data.Reward_Item_Count_2);
             AddItemList(_data.Reward_Item_Idx_3, _data.Reward_Item_Count_3);
