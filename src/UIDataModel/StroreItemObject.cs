@@ -522,9 +522,12 @@ namespace UIDataModel
 
 		void SetDiscount(int value)
 		{
-			// A zero rate leaves the label as it was.
+			// A zero rate clears the label.
 			if(value == 0)
+			{
+				BLUtils.SetLabelText(_discountLabel, string.Empty);
 				return;
+			}
 
 			BLUtils.SetLabelText(_discountLabel, BLUtils.SetSalePercentString(value));
 		}

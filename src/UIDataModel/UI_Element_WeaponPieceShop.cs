@@ -127,8 +127,7 @@ namespace UIDataModel
         }
 
         /// <summary>
-        /// A price of 0 hides the price label. The label is not reactivated later for a nonzero
-        /// price.
+        /// A price of 0 hides the price label. A nonzero price shows the label again.
         /// </summary>
         private void SetItemValue(int value)
         {
@@ -137,16 +136,20 @@ namespace UIDataModel
                 BLUtils.SetGameObjectActive(_itemValue.gameObject, false);
                 return;
             }
+            BLUtils.SetGameObjectActive(_itemValue.gameObject, true);
             BLUtils.SetLabelText(_itemValue, BLUtils.SetCommaString(value));
         }
 
         /// <summary>
-        /// A zero rate leaves the discount label untouched, keeping whatever text it had before.
+        /// A zero rate clears the discount label text.
         /// </summary>
         private void SetDiscount(int value)
         {
             if (value == 0)
+            {
+                BLUtils.SetLabelText(_discountLabel, string.Empty);
                 return;
+            }
 
             BLUtils.SetLabelText(_discountLabel, BLUtils.SetSalePercentString(value));
         }
