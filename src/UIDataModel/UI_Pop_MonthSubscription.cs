@@ -66,6 +66,7 @@ namespace UIDataModel
                 SingletonMono<SDKIAPModule>._Instance.CheckProductList(arr, (string onResult) =>
                 {
                     Network.ServerControl._RealServer.ShowUIConnecting(false);
+                    SetStyle();
                 });
             });
         }
