@@ -434,7 +434,7 @@ namespace UIDataModel
         {
             if (_notCollectObj != null)
             {
-                _notCollectObj.SetActive(false);
+                _notCollectObj.SetActive(bActive);
             }
         }
         private void SetFaceIcon(string resName)
