@@ -442,12 +442,13 @@ public class UIHUD : MonoBehaviour
 	{
 		SimpleLabel simpleLabel = null;
 		// Reuses the first inactive label; a new one is created only when all are active. A reused
-		// label keeps its old follow target.
+		// label is pointed at the requested follow target.
 		foreach (SimpleLabel simpleInstance in _simpleLabels) 
 		{
 			if (!simpleInstance.IsActive()) 
 			{
 				simpleLabel = simpleInstance;
+				SetFollowTarget(simpleLabel.gameObject, followTarget);
 				break;
 			}
 		}
