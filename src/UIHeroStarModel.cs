@@ -44,7 +44,7 @@ public class UIHeroStarModel : MonoBehaviour
         BLUtils.SetLabelText(_stoneCost, BLUtils.SetCommaString(positionStar.SoulStone_Cost));
 
         // The "opened" mark shows for every step the hero has reached or passed.
-        BLUtils.SetGameObjectActive(_opened, positionStar.Step <= heroStar.Step);
+        BLUtils.SetGameObjectActive(_opened, positionStar.Star < heroStar.Star || (positionStar.Star == heroStar.Star && positionStar.Step <= heroStar.Step));
 
         bool _isFirstSelected = IsFirstSelectedTarget(heroStar, positionStar);
         BLUtils.SetGameObjectActive(_openNotice, _isFirstSelected);
