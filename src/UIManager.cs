@@ -1959,6 +1959,7 @@ public class UIManager : MonoBehaviour
 			Network.ServerControl._RealServer.BestPVPChallengeList (delegate(string result2) {
 				GameObject go = BLUtils.CreateGameObjectWithParent(_UIParent, ConstValues.ResName._resPopPvpArenaLobby);
 				UIPopPvpArenaLobby pop = go.GetComponent<UIPopPvpArenaLobby>();
+				pop.Create();
 				_popups.Add(pop);
 			});
 		});
