@@ -58,6 +58,7 @@ public class UIManinLobbyBanner : MonoBehaviour
 			_pageDotList.Clear();
 		}
 
+		_mainOffset.SetActive(true);
 		_bannerList = bannerList;
 		_seq = 0;
 
