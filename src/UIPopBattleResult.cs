@@ -469,7 +469,7 @@ public class UIPopBattleResult : UIBaseModel
             // was skipped.
             SubMemberHeroInfo leaderInfo = _playerList.Find(obj => obj.hero_no == GameData._leaderHeroIdx);
          
-            if(null != sprLargeFace)
+            if(null != sprLargeFace && null != leaderInfo)
             {
                 BLUtils.SetHeroIllustSprite(sprLargeFace,(eUnitName)leaderInfo.hero_seq);
             }

@@ -349,4 +349,26 @@ public class PveTests : ServerTestBase
 		Assert.Equal(5000, (int)Sent("UserGoldAdd")["gold"]);
 		Assert.Equal(9, (int)Sent("ItemUpdate")["count"]);
 	}
+
+	[Fact]
+	public void StageWin_TheResultOfAStageThatLeavesTheLeaderOutEndsTheStoryStage()
+	{
+		// Stage 101 leaves hero 7 out, and hero 7 (hero_no 70) led the party: the result screen skips it in its rows.
+		GameData.GetTable<DataTable.StageInfo>().GetData(101).Not_Entry_Hero_Idx = 7;
+		LoadTable("Sound_Table", "Sound", new Model.Sound_TableList { DataList = new List<Model.Sound_Table>() });
+		var leader = new QueryForm.HeroInfoData { _heroInfo = new SubMemberHeroInfo { hero_no = 70, hero_seq = 7 } };
+		QueryData._HeroInfo._HeroInfoDataList.Add(leader);
+		GameData._heroInfoList = new List<QueryForm.HeroInfoData> { leader };
+		GameData._leaderHeroIdx = 70;
+		GameData._currentStageIdx = 101;
+		GameData._battleResultData._battleResult = eBattleResult.Win;
+		GameData._IsStoryStageEnd = false;
+
+		UnityEngine.GameObject.PrefabContent[typeof(UIPopBattleResult)] = Player.PrefabContent[typeof(UIPopBattleResult)];
+		Screen<UIPopBattleResult>();
+		UnityEngine.FrameLoop.Step();
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.True(GameData._IsStoryStageEnd);
+	}
 }
