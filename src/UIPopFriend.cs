@@ -59,11 +59,11 @@ public class UIPopFriend : UIBaseModel
 	private List<FriendInfo>		_friendList = new List<FriendInfo>();
 
 	/// <summary>
-	/// These two start at 0, so until a list raises its change event, the other list's pick is
-	/// paired with key 0 (Up or None), whatever its label shows.
+	/// These two start at the keys of the labels first shown by SetSortStr (TeamLv and Dn), so
+	/// until a list raises its change event, the other list's pick is paired with that key.
 	/// </summary>
-	private int	_kindIdx;
-	private int	_styleIdx;
+	private int	_kindIdx = (int)eSortStr.TeamLv;
+	private int	_styleIdx = (int)eSortStr.Dn;
 
 	public override void Create()
 	{
