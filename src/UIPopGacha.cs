@@ -346,9 +346,9 @@ public class UIPopGacha : UIBaseModel
 	/// </summary>
 	private IEnumerator SetGachaFreeInfo()
 	{
-		// isWait is computed before this tick decrements the timers. The tick that shows 0
+		// isWait is computed before this tick decrements the timers. The tick that shows 1
 		// therefore still waits once more, and the tick after that refreshes the buttons.
-		bool isWait = (_normalFreeRefreshTime >= 0 || _rareFreeRefreshTime >= 0) && (_haveFreeNormal > 0 || _haveFreeRare > 0);
+		bool isWait = (_normalFreeRefreshTime > 0 && _haveFreeNormal > 0) || (_rareFreeRefreshTime > 0 && _haveFreeRare > 0);
 
 		// 무료 소환 횟수 또는 시간 갱신
 		if(IsGachaFree(eGachaType.Normal))

@@ -246,6 +246,31 @@ public class EconomyTests : ServerTestBase
 	}
 
 	[Fact]
+	public void GachaScreenTurnsTheNormalSingleButtonFreeWhenItsFreeCountdownEnds()
+	{
+		// The rows normal x1, x10, rare x1, x10: a free normal x1 comes 2 s after the last one.
+		var rows = new Model.Gacha_Base_TableList { DataList = new List<Model.Gacha_Base_Table> {
+			new Model.Gacha_Base_Table { Gacha_Idx = 1, Gacha_Count = 1, Daily_Free_Gacha_Cnt = 1, Refresh_Free_Gacha_Time = 2 },
+			new Model.Gacha_Base_Table { Gacha_Idx = 2, Gacha_Count = 10 }, new Model.Gacha_Base_Table { Gacha_Idx = 3, Gacha_Count = 1 },
+			new Model.Gacha_Base_Table { Gacha_Idx = 4, Gacha_Count = 10 } } };
+		WithTable("Gacha_Base_Table", rows, () => GameData._Instance.LoadTable("GachaBaseInfo"));
+		// One free normal summon left, the last one taken now.
+		string now = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+		Reply("GachaList", Server.AddRows(MemberReply(100, 5), "GachaInfo", new[] { "1", "0", "0", "0", "1", now }, new[] { "2", "0", "0", "0", "0", "0" }));
+		Call(done => ServerControl._RealServer.GachaList(done));
+
+		// The screen with its free-info labels' own panels, as the Player gives them.
+		UnityEngine.GameObject.PrefabContent[typeof(UIPopGacha)] = global::Player.PrefabContent[typeof(UIPopGacha)];
+		UIPopGacha pop = Screen<UIPopGacha>();
+		UnityEngine.GameObject.PrefabContent.Clear();
+		Assert.False(pop._btnNormalFreeSingle.activeSelf);
+		UnityEngine.FrameLoop.Run(150);	// the countdown's ticks, a second each
+
+		Assert.True(pop._btnNormalFreeSingle.activeSelf);
+		Assert.False(pop._btnNormalSingle.activeSelf);
+	}
+
+	[Fact]
 	public void GachaRewardSendsTheSlotAndKeepsEachDrop()
 	{
 		JsonObject reply = Server.AddRows(MemberReply(100, 5, new[] { Potion.ToString(), "2" }), "GachaDropItem",
