@@ -73,10 +73,12 @@ public class UIPopHelpTap : ui_tab_button
         _InfoPosY = 0.0f;
         Transform anchorTrans = _popHelp._infoAnchor.transform;
 
-        // Starts at 1 so the anchor's first child is kept; only earlier info blocks are destroyed.
-        for (int cnt = 1; cnt < anchorTrans.childCount; ++cnt)
+        // Stops at 1 so the anchor's first child is kept; only earlier info blocks are detached and destroyed.
+        for (int cnt = anchorTrans.childCount - 1; cnt >= 1; --cnt)
         {
-            Destroy(anchorTrans.GetChild(cnt).gameObject);
+            Transform child = anchorTrans.GetChild(cnt);
+            child.SetParent(null);
+            Destroy(child.gameObject);
         }
     }
 
