@@ -63,10 +63,6 @@ public class UIPopHeroList : UIBaseModel
 
     private void CreateHeroListAllHeroShowStyle()
     {
-        // Turns the "all" toggle on first; its tab callback calls CreateGrid(all), which fills the
-        // grid once the data is in place.
-        _allHeroShowToggle.Set(true);
-
         if (SingletonMono<TutorialManager>.Instance.IsPlaying())
         {
             SetData_Tutorial(_currentType);
@@ -76,8 +72,11 @@ public class UIPopHeroList : UIBaseModel
             SetData(_currentType);
         }
 
-        // InitGrid adds OnClickHero with +=, so each Setup call on the same instance adds one more
-        // handler and a click then runs once per call.
+        // Turns the "all" toggle on once the data is in place; its tab callback calls
+        // CreateGrid(all), which fills the grid.
+        _allHeroShowToggle.Set(true);
+
+        // InitGrid registers OnClickHero once, however many times Setup runs on the same instance.
         InitGrid();
     }
 
@@ -142,9 +141,8 @@ public class UIPopHeroList : UIBaseModel
             }
             else
             {
-                // This lookup takes the loop index i, while the rest of the loop body uses
-                // unitName.
-                DataForm.BaseStats statsData = GameData.GetTable<Stats>().GetData(i);
+                // This lookup takes unitName, like the rest of the loop body.
+                DataForm.BaseStats statsData = GameData.GetTable<Stats>().GetData(unitName);
                 if (statsData != null)
                 {
                     if (IsOpenedHero(statsData))
@@ -271,6 +269,7 @@ public class UIPopHeroList : UIBaseModel
 
     public void InitGrid()
     {
+        _heroGrid._onClickActionGameObject -= OnClickHero;
         _heroGrid._onClickActionGameObject += OnClickHero;
     }
 
