@@ -201,9 +201,8 @@ public class UIPopHeroSkillInfo : UIContentPage
 	}
 
 	/// <summary>
-	/// Each slot object in the current tab is filled by position from the filtered list, so the
-	/// filtered list must hold at least as many skills as _activeList or _passiveList has entries,
-	/// or the index runs past its end.
+	/// Each slot object in the current tab is filled by position from the filtered list; slot
+	/// objects past the end of the filtered list are not filled.
 	/// </summary>
 	public void CreateGrid(HeroSkillType eType)
 	{
@@ -233,7 +232,7 @@ public class UIPopHeroSkillInfo : UIContentPage
 
 		if (eType == HeroSkillType.Active)
 		{
-			for (int i = 0; i < _activeList.Count; i++)
+			for (int i = 0; i < _activeList.Count && i < dataList.Count; i++)
 			{
 				_activeList[i].SetData((PacketModel.HeroSkill)dataList[i]);
 			}
@@ -244,7 +243,7 @@ public class UIPopHeroSkillInfo : UIContentPage
 		}
 		else
 		{
-			for (int i = 0; i < _passiveList.Count; i++)
+			for (int i = 0; i < _passiveList.Count && i < dataList.Count; i++)
 			{
 				_passiveList[i].SetData((PacketModel.HeroSkill)dataList[i]);
 			}

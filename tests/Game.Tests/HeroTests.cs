@@ -279,6 +279,20 @@ public class HeroTests : ServerTestBase
 	}
 
 	[Fact]
+	public void SkillPagesActiveTabBuildsWithFewerListedActiveSkillsThanItsSlots()
+	{
+		// The skill page's active tab with the three skill slots its prefab holds, for a hero none of whose active
+		// skills has an ActiveSkill row (so none is listed).
+		UIPopHeroSkillInfo page = Screen<UIPopHeroSkillInfo>();
+		page._activeList = Enumerable.Range(0, 3).Select(i => ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/skillSlot"))).GetComponent<UIDataModel.UISkillListObject>()).ToList();
+
+		page.CreateGrid(UIPopHeroSkillInfo.HeroSkillType.Active);
+
+		Assert.True(page._activeContent.activeSelf);
+		Assert.All(page._activeList, slot => Assert.Null(slot.GetSkillData()));
+	}
+
+	[Fact]
 	public void EquipUpgradeRaisesTheHerosGearInItsPart()
 	{
 		LoadItemTables();
