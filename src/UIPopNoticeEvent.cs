@@ -73,7 +73,7 @@ public class UIPopNoticeEvent : UIButtonController
 
     private bool IsURL(string url)
     {
-        return !string.IsNullOrEmpty(url) || url.Contains("http://");
+        return !string.IsNullOrEmpty(url) && (url.Contains("http://") || url.Contains("https://"));
     }
 
     private bool IsEnd()
