@@ -89,6 +89,9 @@ public class UIPopPvpArenaLobby : UIBaseModel
     {
         SetContentTitle(eBattleModeType.Arena_Expert);
         SetUpLeaderSkill();
+
+        if (_ruleTable != null)
+            StartCoroutine("IEnum_StartCoolTime");
     }
 
     public override void Show()
