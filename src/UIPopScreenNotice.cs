@@ -34,8 +34,8 @@ public class ScreenNoticeData
         _startTime = DateTime.UtcNow;
         if (chat._dateTimeInString != "0")
         {
-            chat._dateTimeInString = string.Format("{0}{1}", chat._dateTimeInString, " UTC");
-            DateTime.TryParse(chat._dateTimeInString, provider, DateTimeStyles.AllowInnerWhite, out _startTime);
+            chat._dateTimeInString = string.Format("{0}{1}", chat._dateTimeInString, " GMT");
+            DateTime.TryParse(chat._dateTimeInString, provider, DateTimeStyles.AllowInnerWhite | DateTimeStyles.AdjustToUniversal, out _startTime);
         }
     }
 
@@ -114,8 +114,14 @@ public class UIPopScreenNotice : UIBaseModel
             }
             else
             {
-                _curNotice = newNotice;
-                InitLabel();
+                _chatList.Insert(0, newNotice);
+                if (_bShowingNotice)
+                {
+                    _curNotice = newNotice;
+                    InitLabel();
+                    if (DeleteNotice(newNotice))
+                        _chatList.Remove(newNotice);
+                }
             }
         }
         else
