@@ -55,8 +55,8 @@ public class UIPopSlateOpen : UIButtonController
     }
 
     /// <summary>
-    /// When there are unsaved changes, the gem check runs inside the warning callback. If that
-    /// callback is deferred, this returns false before the check completes.
+    /// When there are unsaved changes, the gem check runs inside the warning callback, which
+    /// sends the open request itself; this then returns false.
     /// </summary>
     bool IsCanBuy()
     {
@@ -66,8 +66,16 @@ public class UIPopSlateOpen : UIButtonController
         {
             _arrangMent.CreateSaveSlateWarning(_arrangMent._currentSlateTab, () => {
                 isHavePrice = UIContentChecker.EnoughtGemLessGemCreatePop(price, DataString.GetUIString("Jam_Lack_Popup"), new Action(OnExit));
+                if (isHavePrice)
+                {
+                    Network.ServerControl._RealServer.RuneSlotOpen(_currentSlatePage, _currentSlot, result =>
+                    {
+                        CallOnUpdate();
+                        DestorySelf();
+                    });
+                }
             });
-            return isHavePrice;
+            return false;
         }
         else
         {
