@@ -275,7 +275,7 @@ public class UIPopSoulPackageSelectPopup : UIBaseModel_SkillInfo
             // gacha type set to a single hero-box pull.
             if (_onCallBack != null) _onCallBack ();
 
-            BtnPopUpBack();
+            OnClickClose();
 
             QueryData._Gacha._SummonType = eGachaType.HeroBox;
             QueryData._Gacha._GachaStyle = eGachaStyle.Single;
