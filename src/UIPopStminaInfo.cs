@@ -112,7 +112,7 @@ public class UIPopStminaInfo : MonoBehaviour
 
     string GetAllRecoveryRemainTime()
     {
-        var timeStr = string.Format("{0:D2}:{1:D2}", _timeAll._TimeSpan.Minutes, _timeAll._TimeSpan.Seconds);
+        var timeStr = string.Format("{0:D2}:{1:D2}", (int)_timeAll._TimeSpan.TotalMinutes, _timeAll._TimeSpan.Seconds);
         return DataString.GetUIString("stmina_all_recovery_remain_time", "<>TIME<>", timeStr);
     }
 
