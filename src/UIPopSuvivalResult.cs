@@ -11,6 +11,8 @@ public class UIPopSuvivalResult : UIPopBattleResult
 	public UIButtonToogle	_backBtn;
 	public UILabel			_pointEventInfo;
 
+	private int				_claimedDamage;
+
 	protected override void CreatGrid() {}
 
 	protected override void SetupInfoData()
@@ -56,6 +58,7 @@ public class UIPopSuvivalResult : UIPopBattleResult
 			// first and the popup opens only in its callback.
 			if(QueryData._SurvivalInfo.IsCheckGetNewDameageReward(curTotalDamage) == false)
 			{
+				_claimedDamage = curTotalDamage;
 				Network.ServerControl._RealServer.SurvivalDamageReward(curTotalDamage, result => {
 					CreateNewDameageRewardPopup();
 				});
@@ -105,7 +108,7 @@ public class UIPopSuvivalResult : UIPopBattleResult
 
 	private void CreateNewDameageRewardPopup()
 	{
-		int curDamage	= GameData._battleResultData._totalDameage + QueryData._SurvivalInfo.GetCurrentTotalDameage();
+		int curDamage	= _claimedDamage;
 
 		string infotext1	= DataString.GetUIString("Survival_New_Record_Info1", "<>value<>", BLUtils.SetCommaString(curDamage));
 		string infotext2	= DataString.GetUIString("Survival_New_Record_Info2", "<>value<>", BLUtils.SetCommaString(QueryData._SurvivalInfo.GetCurrentTotalDameage()));
@@ -150,6 +153,7 @@ public class UIPopSuvivalResult : UIPopBattleResult
 		{
 			if(QueryData._SurvivalInfo.IsCheckGetNewDameageReward(curDamage) == false)
 			{
+				_claimedDamage = curDamage;
 				Network.ServerControl._RealServer.SurvivalDamageReward(GameData._battleResultData._totalDameage, result => {
 					CreateNewDameageRewardPopup();
 				});
