@@ -148,7 +148,7 @@ public class UIPopSweep : UIBaseModel
 		if(expPotions == null)
 			return;
 			
-		int potionCOunt = 0;
+		int potionCOunt = _expPotions.Count;
 
 		expPotions.ForEach(o =>
 		{
