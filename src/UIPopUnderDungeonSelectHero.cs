@@ -142,9 +142,9 @@ public class UIPopUnderDungeonSelectHero : UIPopSelectHero
         bool result = false;
 
         // Compares by position, so the same heroes in a different order count as a change.
-        for(int i = 0; i < _loadedUserDataList.Count; i++)
+        for(int i = 0; i < _slotList.Count; i++)
         {
-            if(_loadedUserDataList[i] != _slotList[i]._currentSlotUnitName)
+            if(i < _loadedUserDataList.Count ? _loadedUserDataList[i] != _slotList[i]._currentSlotUnitName : _slotList[i]._unitData != null)
             {
                 result = true;
                 break;
