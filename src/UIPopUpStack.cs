@@ -152,11 +152,12 @@ public class UIPopUpStack
             {
                 cur._selfExit();
                 cur._targetModel.Destroy();
+                _curPopup = null;
                 cur = null;
             }
         }
 
-        // With no previous popup, _curPopup is left pointing at the popup just destroyed, and
+        // With no previous popup, _curPopup is left empty, and
         // canNotBack is the only notice.
         if(null == prev)
         {
