@@ -198,6 +198,7 @@ public class UIPopupControl : UIButtonController
 
     public void DestoryObject()
     {
+        SingletonMono<AndroidBackKeyManager>.Instance.DeleteBackKey(BtnNo);
         StartCoroutine(DestroyAfterFrame(gameObject));
     }
 
