@@ -79,7 +79,7 @@ public class UIPvpCommunityPanel : MonoBehaviour
 			var curUnit = FindUnit((int)data.uID );
 			// The sender's own emote always plays locally, whatever its view target, and never
 			// reaches the indicator callback.
-			if (curUnit._isMine)
+			if (curUnit != null && curUnit._isMine)
 			{
 				EmotionManager.Play(curUnit, idx.Ballon_Resource, idx.Sound_Idx);
 			}
