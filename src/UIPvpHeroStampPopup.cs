@@ -22,7 +22,7 @@ public class UIPvpHeroStampPopup : MonoBehaviour
 
         if (_canBackKeyManager)
         {
-            SingletonMono<AndroidBackKeyManager>.Instance.AddBackKey(Exit);
+            SingletonMono<AndroidBackKeyManager>.Instance.AddBackKey(OnClickExit);
         }        
 
         _heroSeqList = heroSeq;
@@ -126,7 +126,7 @@ public class UIPvpHeroStampPopup : MonoBehaviour
     {
         if (_canBackKeyManager)
         {
-            SingletonMono<AndroidBackKeyManager>.Instance.DeleteBackKey(Exit);
+            SingletonMono<AndroidBackKeyManager>.Instance.DeleteBackKey(OnClickExit);
         }
         Destroy(gameObject);
     }
