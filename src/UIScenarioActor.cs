@@ -118,8 +118,11 @@ public class UIScenarioActor : MonoBehaviour
 
 	private void SetActorName(BaseStats unitInfo)
 	{
-		// _labelName must be set; a null label throws here.
-		_labelName.text = unitInfo._UnitName;
+		// A null label leaves the name unset.
+		if ((bool)_labelName)
+		{
+			_labelName.text = unitInfo._UnitName;
+		}
 	}
 
 	private void FlipSprite(eUnitDir lookAt)
@@ -156,23 +159,25 @@ public class UIScenarioActor : MonoBehaviour
 		sprfade.alpha = Alpha;
 		while (true)
 		{
-			// delay is the fade time left and shrinks each frame. Each step is deltaTime divided
-			// by the time still left, so alpha gets close to its end value as delay nears zero.
-			if (delay >= 0f)
+			// delay is the fade time left and shrinks each frame. Each step covers deltaTime divided
+			// by the time still left of the remaining distance, so alpha reaches its end value as delay nears zero.
+			if (delay > 0f)
 			{
+				float step = Mathf.Min(Time.deltaTime / delay, 1f);
 				delay -= Time.deltaTime;
 				if (fadeOut)
 				{
-					Alpha -= Time.deltaTime / delay;
+					Alpha -= Alpha * step;
 				}
 				else
 				{
-					Alpha += Time.deltaTime / delay;
+					Alpha += (1f - Alpha) * step;
 				}
 				sprfade.color = new Color(1f, 1f, 1f, Alpha);
 			}
 			else
 			{
+				sprfade.color = new Color(1f, 1f, 1f, fadeOut ? 0f : 1f);
 				actFinish();
 				yield break;
 			}
