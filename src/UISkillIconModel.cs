@@ -55,6 +55,10 @@ public class UISkillIconModel : MonoBehaviour
 		bool isChanged = BLUtils.SetLeaderSkillIcon(unitName, _skillSprite, useFirstStar);
 		if (isChanged)
 		{
+			if (_skillSprite)
+			{
+				BLUtils.SetGameObjectActive(_skillSprite.gameObject, true);
+			}
 			if (_skillName)
 			{
 				BLUtils.SetGameObjectActive(_skillName.gameObject, true);
