@@ -68,9 +68,9 @@ public class UIStaticsticsBase
         var redIndex = 3;
         var blueIndex = 0;
 
-        // Loops over the slot count and indexes scoreData by it, so the two lists are expected to
-        // match in length.
-        for (var i = 0; i < uiElementModelList.Count; ++i)
+        // Loops over the shorter of the slot list and scoreData; slots without a score entry stay
+        // empty.
+        for (var i = 0; i < uiElementModelList.Count && i < _resultData.scoreData.Count; ++i)
         {
             var index = 0;
 
