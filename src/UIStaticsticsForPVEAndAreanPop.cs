@@ -89,7 +89,7 @@ public class UIStaticsticsForPVEAndAreanPop : MonoBehaviour
             {
                 // Find returns null if no unit matches the hero; the shown code passes that on to
                 // the row as is.
-                var data = i < BlueData.Count ? BlueData.Find(obj => (int)obj.GetUnitName() == GameData._heroInfoList[i]._heroInfo.hero_seq) : new Staticstics();
+                var data = BlueData.Find(obj => (int)obj.GetUnitName() == GameData._heroInfoList[i]._heroInfo.hero_seq);
                 _heroInfo[i].SetActive(true);
                 // Each row gets the full Blue totals, so the loop runs only after all sums are
                 // done.
