@@ -24,7 +24,7 @@ public class UIUnitCreator : MonoBehaviour
 
 	private float _oneCharacterGap = 1.0f; //한 캐릭터 사이의 간격
 	/// <summary>
-	/// Grows in CalMaxApprochToTarget by move speed / 5, so a speed of 5 adds 1.
+	/// Set in CalMaxApprochToTarget to 0.5 plus move speed / 5, so a speed of 5 adds 1.
 	/// </summary>
 	private float _maxApprochToTarget = 0.5f; //타겟과 어느정도까지 접근할 것인가
 	private float _maxCheckToTarget = 0.1f; //컨트롤러에서 타겟을 정했을때 타겟의 이동시 갱신 할 기준
@@ -82,8 +82,8 @@ public class UIUnitCreator : MonoBehaviour
 			unit._EntityID = cnt;
 			cnt++;
 
-			// The unit at list index 0 gets the input responder and becomes the current player.
-			if (i == 0)
+			// The first spawned unit gets the input responder and becomes the current player.
+			if (unit._EntityID == 0)
 			{
 				//메인 플레이어 유닛 구분용 주인공만 배치하는 튜토리얼같은 곳이 있을것 같아 캐릭터 배치를 확장가능한 시스템으로 변경.
 				SingletonMono<InputManager>.Instance.SetupResponder(unit.GetInputHandler());
@@ -106,8 +106,9 @@ public class UIUnitCreator : MonoBehaviour
 		SingletonMono<InputManager>.Instance.ReleaseDirection();
 		SingletonMono<InputManager>.Instance.ReleaseMove();
 
-		// Called once per spawn, so the approach distance keeps growing when units are recreated.
-		CalMaxApprochToTarget(_currentPlayerUnit);
+		// Called once per spawn; the approach distance is recalculated from its base each time.
+		if (_listPlayers.Count > 0)
+			CalMaxApprochToTarget(_currentPlayerUnit);
 	}
 
 	private Vector3 GetSpawnPoint(int arrIdx, Vector3 useOldPoint)
@@ -126,7 +127,7 @@ public class UIUnitCreator : MonoBehaviour
 	protected void CalMaxApprochToTarget(Unit unit)
 	{
 		// Faster units stop farther from the target so they do not overshoot it.
-		_maxApprochToTarget += GetUnitMoveSpeed(unit) / 5f;
+		_maxApprochToTarget = 0.5f + GetUnitMoveSpeed(unit) / 5f;
 	}
 
 	private void PlayWeaponAni(Dictionary<EnumWeaponType, GameObject> weapons)
