@@ -33,7 +33,8 @@ public class UI_LoadingBattle : UI_Loading
 
 		BLUtils.SetHeroIllustSprite(_sprBattle[(int)eBattleSprite.heroIllust], unitName);
 		BLUtils.SetupHeroRoleIcon(_sprBattle[(int)eBattleSprite.heroType], stat.Role_Idx);
-		BLUtils.SetHeroSkillIconFromAssetBundle(_sprBattle[(int)eBattleSprite.skillIcon], activeSkill._Icon_Resource);
+		if (activeSkill != null)
+			BLUtils.SetHeroSkillIconFromAssetBundle(_sprBattle[(int)eBattleSprite.skillIcon], activeSkill._Icon_Resource);
 
 		_lblBattle[(int)eBattleLabel.heroName].text = DataString._BaseString.GetString(eStringTableName.String_Hero_Name, (int)unitName);		
 		string heroInfoStr = DataString._BaseString.GetString(eStringTableName.String_Hero_info, (int)unitName);
@@ -44,6 +45,7 @@ public class UI_LoadingBattle : UI_Loading
 			heroInfoStr = heroInfoStrArr[1];
 		_lblBattle[(int)eBattleLabel.heroInfo].text = heroInfoStr;
 
+		if (activeSkill == null) return;
 		_lblBattle[(int)eBattleLabel.skillName].text = DataString._BaseString.GetString(eStringTableName.String_Hero_SkillTitle, activeSkill._ASkill_Idx);
 		string skillDesc = BLUtils.GetSkillDesc(heroInfo, activeSkill);
 		_lblBattle[(int)eBattleLabel.skillInfo].text = skillDesc;
