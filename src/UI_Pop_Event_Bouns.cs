@@ -98,10 +98,10 @@ public class UI_Pop_Event_Bouns : UI_Pop_Event_Base
         PacketModel.EventBaseInfo data = SingletonMono<EventController>.Instance.GetData(_eventIdx);
         DateTime eventStartTime = BLUtils.UnixTimeStampToLocalDateTimeForDB(data.event_progress_start_time);
         DateTime eventEndTime   = BLUtils.UnixTimeStampToLocalDateTimeForDB(data.event_progress_end_time);
-        // "hh" is a 12-hour clock, so 14:30 shows as 02 with no AM/PM.
-        string fromTime = eventStartTime.ToString("hh");
+        // "HH" is a 24-hour clock, so 14:30 shows as 14.
+        string fromTime = eventStartTime.ToString("HH");
         string fromMinute = eventStartTime.ToString("mm");
-        string toTime = eventEndTime.ToString("hh");
+        string toTime = eventEndTime.ToString("HH");
         string toMinute = eventEndTime.ToString("mm");
         _labelTime.text = DataString.GetUIString("Double_Events_Dec_Time", "<>Value1<>", fromTime,
                                                     "<>Value2<>", fromMinute,
