@@ -254,7 +254,7 @@ public class UI_Pop_Event_Charge_Daily : UI_Pop_Event_Base
 
         BLUtils.SetLabelText(_titleMainTextLabel, GetEventData(_eventIndex).title_text);
         BLUtils.SetLabelText(_explainMainTextLabel, GetEventData(_eventIndex).explain_text);
-        BLUtils.SetLabelText(_explainDayTextLabel, QuestProcessMgr.StringParser.GetQuestMeno((eQuestClearType)GetDayInfo().clear_type_idx, GetDayInfo().clear_value, GetDayInfo().clear_value_max));
+        BLUtils.SetLabelText(_explainDayTextLabel, GetDayInfo() != null ? QuestProcessMgr.StringParser.GetQuestMeno((eQuestClearType)GetDayInfo().clear_type_idx, GetDayInfo().clear_value, GetDayInfo().clear_value_max) : string.Empty);
         BLUtils.SetLabelText(_explainTotalTextLabel, QuestProcessMgr.StringParser.GetQuestMeno((eQuestClearType)GetTotalInfo().clear_type_idx, GetTotalInfo().clear_value, GetTotalInfo().clear_value_max));
 
         BLUtils.SetLabelText(_periodTextLabel, string.Format("{0} ~ {1}", BLUtils.DatYearMonDayToString(_start_date), BLUtils.DatYearMonDayHourMinToString(_end_date)));
@@ -334,11 +334,11 @@ public class UI_Pop_Event_Charge_Daily : UI_Pop_Event_Base
 
     private void SetDayButton()
     {
-        bool _isReWard = SingletonMono<EventController>.Instance.IsRewarded((EventSystem.eventPopType)_eventIndex, GetDayInfo().mission_order);
+        bool _isReWard = GetDayInfo() != null && SingletonMono<EventController>.Instance.IsRewarded((EventSystem.eventPopType)_eventIndex, GetDayInfo().mission_order);
         // Missing mission data means nothing is claimable yet, so only the not-reached button is
         // shown.
-        bool _isGetReward = GetMissionData() != null ? GetMissionData().cur_value >= GetDayInfo().clear_value_max : false;
-        bool _isNotGetReward = GetMissionData() != null ? GetMissionData().cur_value < GetDayInfo().clear_value_max : true;
+        bool _isGetReward = GetMissionData() != null && GetDayInfo() != null ? GetMissionData().cur_value >= GetDayInfo().clear_value_max : false;
+        bool _isNotGetReward = GetMissionData() != null && GetDayInfo() != null ? GetMissionData().cur_value < GetDayInfo().clear_value_max : true;
 
         BLUtils.SetGameObjectActive(_getDayButton[0], _isReWard);
         BLUtils.SetGameObjectActive(_getDayButton[1], _isGetReward && !_isReWard);
@@ -455,6 +455,9 @@ public class UI_Pop_Event_Charge_Daily : UI_Pop_Event_Base
     /// </summary>
     private List<PacketModel.EventSimpleMissionRewardInfo> GetDayReward()
     {
+        if (GetDayInfo() == null)
+            return new List<PacketModel.EventSimpleMissionRewardInfo>();
+
         int rewardIdx = GetDayInfo().reward_idx;
         List<PacketModel.EventSimpleMissionRewardInfo> list = QueryData._EventInfo._EventSimpleMissionRewardInfo;
         List<PacketModel.EventSimpleMissionRewardInfo> result = new List<PacketModel.EventSimpleMissionRewardInfo>();
