@@ -100,7 +100,7 @@ public class UIPopWRankingReward : MonoBehaviour
 		else if( _curType == eBattleModeType.Event_Page )
 		{
 			List<PacketModel.EventSpendRankRewardInfo>	spendRankInfo	= QueryData._EventInfo._EventSpendRankRewardInfo;
-			PacketModel.EventSpendMyRankData			spendMyRakData	= QueryData._EventInfo._EventSpendMyRankData;
+			PacketModel.EventSpendMyRankData			spendMyRakData	= QueryData._EventInfo._EventSpendMyRankData ?? new PacketModel.EventSpendMyRankData();
 			// For events the rank index is compared with the row's list position, not with a table
 			// id.
 			int rankIdx = QueryData._EventInfo.FindEventSpendRankIdx(_myRank, _myRankPer);

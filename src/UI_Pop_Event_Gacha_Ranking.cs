@@ -107,7 +107,7 @@ public class UI_Pop_Event_Gacha_Ranking : UI_Pop_Event_Base
 	{
 		// The rank data is snapshotted here; every other read goes through
 		// GetEventSpendMyRankData, so it only changes when SetInfo runs again.
-		_myRankData = QueryData._EventInfo._EventSpendMyRankData;
+		_myRankData = QueryData._EventInfo._EventSpendMyRankData ?? new EventSpendMyRankData();
 		SetLabelInfo();
 		SetContributionReward();
 		SetRewardItem();
