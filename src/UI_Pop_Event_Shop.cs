@@ -150,7 +150,7 @@ public class UI_Pop_Event_Shop : UI_Pop_Event_Base
 
         // Open times are 1-based in data and 0-based here. For example, day 3 of 5 gives
         // currentOpenDay 2, openTimes 4 and a slider of 0.5.
-        int currentOpenDay = GetEventShopData().cur_open_times - 1;
+        int currentOpenDay = (GetEventShopData() != null ? GetEventShopData().cur_open_times : 0) - 1;
         int openTimes = GetEventShopInfo().open_times - 1;
         int selectNumber = _selectOpenTime - 1;
         bool dayPast = GetEventShopInfo().day_past_open == 1;
