@@ -365,8 +365,13 @@ public class UI_Pop_GuildBoss_Lobby : GuildContentBase
                 BLUtils.SetGameObjectActive(_heroWeeklyEffect[i], QueryData._Guild.IsWeeklyHero((int)heroName));
 
                 // A slot holding a hero the player no longer owns yields a null entry here, which
-                // is still added to the returned list.
+                // hides its icon and is left out of the returned list.
                 HeroInfoData _heroInfo = QueryData._HeroInfo._HeroInfoDataList.Find(obj => obj._heroInfo.hero_seq == (int)_playList[i]);
+                if (_heroInfo == null)
+                {
+                    icon.gameObject.SetActive(false);
+                    continue;
+                }
                 UnitStatus unitStatus = new UnitStatus(_heroInfo, heroName);
 
                 icon.Setup(_playList[i], unitStatus._promotion, unitStatus._starIndex, unitStatus._level.ToString(), false, true);
@@ -642,6 +647,8 @@ public class UI_Pop_GuildBoss_Lobby : GuildContentBase
         }
 
         PacketModel.GuildBossList guildBoss = QueryData._Guild.GetGuildBossByDayIdx((int)GetSelectedElement()._week);
+        if (guildBoss == null)
+            return;
         Model.Guild_Boss_Table bossTable = QueryData._Guild.GetGuildBossTable((int)GetSelectedElement()._week);
         int gemCount = GetGemCount();
         // Play starts for free with gem count 0; otherwise the gem prompt appears if the player

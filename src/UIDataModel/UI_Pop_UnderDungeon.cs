@@ -797,6 +797,11 @@ namespace UIDataModel
 
                 // Heroes are matched by hero_seq against the slot's unit value.
                 QueryForm.HeroInfoData heroInfo = QueryData._HeroInfo._HeroInfoDataList.Find(obj => obj._heroInfo.hero_seq == (int)_playList[i]);
+                if (heroInfo == null)
+                {
+                    playerIcon.gameObject.SetActive(false);
+                    continue;
+                }
                 UnitStatus status = new UnitStatus(heroInfo, currentSelectHero);
                 playerIcon.Setup(_playList[i], status._promotion, status._starIndex, status._level.ToString(), false);
                 playerIcon.SetHeroFaceAni(_playList[i], true);
