@@ -493,10 +493,9 @@ public class UI_Pop_QuestBase : UIBaseModel
         int i;
         for (i = 0; i < _rewardItems.Length; i++)
         {
-            // With no milestone data the reward icons are left as they are; the loops below still
-            // index pointItemList.
+            // With no milestone data the reward icons, points and markers are left as they are.
             if (pointItemList == null)
-                break;
+                return;
 
             // pointItemList needs at least as many entries as _rewardItems, _lblPoints and
             // _completeStamp, because each loop indexes it by slot.
