@@ -168,8 +168,9 @@ public class UI_Pop_SurvivalLobby : UIBaseModel
     {
         int stageOffset = GameData.GetTable<DataTable.Survival_Stage_Info>().GetStageOffset();
         Model.Survival_Stage_Info stageInfo = GameData.GetTable<DataTable.Survival_Stage_Info>().FindStageInfo(stageOffset + _currentStageStep);
-        // The loaded map is parented under the map control. The caller must make sure any earlier
-        // map is handled, since SetMap runs again after each sweep and reset.
+        // The loaded map is parented under the map control. Any earlier map is destroyed first,
+        // since SetMap runs again after each sweep and reset.
+        if (_mapInfo != null) Destroy(_mapInfo.gameObject);
         GameObject info = SingletonMono<ResourceManager>.Instance.LoadMap(stageInfo.Map_Bundle_Name, stageInfo.Survival_Stage_Map_Resource, stageInfo.Bg_Bundle_Name, stageInfo.BG_Resource, _mapControl.gameObject.transform);
         _mapInfo = info.GetComponent<SurvivalMap_Info>();
         _mapControl.MapSettingInit(_mapInfo, _leader);
