@@ -18,9 +18,11 @@ public class UniClipboard
         {
             if (_board == null)
             {
-                // AndroidBoard is always used, even in the editor, where its Java class is
-                // unavailable.
-                _board = new AndroidBoard();
+                // AndroidBoard is used only on an Android device; elsewhere EditorBoard is used.
+                if (Application.platform == RuntimePlatform.Android)
+                    _board = new AndroidBoard();
+                else
+                    _board = new EditorBoard();
                 
             }
             return _board;

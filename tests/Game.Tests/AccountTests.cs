@@ -234,6 +234,17 @@ public class AccountTests : ServerTestBase
 	}
 
 	[Fact]
+	public void GameInfoCopy_PutsTheAccountNumberOnTheClipboard()
+	{
+		LoggedIn();
+		ui_pop_gameinfo info = GameInfo();
+
+		info.BtnCopyClipboard();
+
+		Assert.Equal("4242", GUIUtility.systemCopyBuffer);
+	}
+
+	[Fact]
 	public void Coupon_SendsTheCodeAndHoldsTheRewardItems()
 	{
 		LoggedIn();
