@@ -2770,9 +2770,9 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
             BuffAbsorption absorption = buff as BuffAbsorption;
             if (absorption == null) continue;
             absorption.AddAbsorbed(absorb);
-            // Every absorption buff gets the full amount, and the return value adds it once per
-            // buff; e.g. two buffs absorbing 30 return 60.
-            ret += absorb;
+            // Every absorption buff gets the full amount, and the return value counts it once;
+            // e.g. two buffs absorbing 30 return 30.
+            ret = absorb;
         }
 
         return ret;
@@ -3704,7 +3704,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
 
     public List<Unit> SearchTarget(eTarget targetType, eTargetCondition condition, bool checkViewport = false)
     {
-        eTeamType teamType = (targetType == eTarget.enemy) ? this.GetReverseTeamType() : eTeamType.home;
+        eTeamType teamType = (targetType == eTarget.enemy) ? this.GetReverseTeamType() : _UnitTeamType;
 
         List<Unit> targets = _UnitManager.GetUnits(teamType, checkViewport); //필터(Filter)
         return SearchTarget(targets, condition);

@@ -159,6 +159,23 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
+	public void Damage_TwoShieldsAbsorbTheirSharesOfTheHitOnce()
+	{
+		// Two shields on the ogre, each taking 25 % of a physical hit: of 60, 15 + 15 are absorbed and 30 lands.
+		TableTests.WriteTable("Buff_Base", new Model.Buff_BaseList { DataList = new List<Model.Buff_Base> {
+			new Model.Buff_Base { Buff_Idx = 11, Buff_Type = "buff", Buff_Target_Idx = (int)eTarget.me, Action_Type_Idx = (int)eActionType.p_absorption, Buff_Val = 25, Buff_Val_Calculating_Type_Idx = (int)eMathType.per, Buff_DurationTime = 1 },
+			new Model.Buff_Base { Buff_Idx = 12, Buff_Type = "buff", Buff_Target_Idx = (int)eTarget.me, Action_Type_Idx = (int)eActionType.p_absorption, Buff_Val = 25, Buff_Val_Calculating_Type_Idx = (int)eMathType.per, Buff_DurationTime = 1 } } });
+		LoadTables(Monster(Orc, pAtk: 80, pen: 10), Monster(Ogre, pDef: 50));
+		Unit ogre = Spawn(eUnitType.mob, Ogre, 1);
+		ogre.AddBuffMySelf(11);
+		ogre.AddBuffMySelf(12);
+
+		Hit(Spawn(eUnitType.mob, Orc, 10), ogre);
+
+		Assert.Equal(1000 - 30, ogre._HPCurrent);
+	}
+
+	[Fact]
 	public void Skill_TheHitLandsTheSkillsDebuffOnTheTarget()
 	{
 		LoadTables(Monster(Orc, pAtk: 80), Monster(Ogre, pDef: 50));
