@@ -1048,17 +1048,15 @@ public class UnitAINC : MonoBehaviour, IUnitAINC
 
         if (0 < sum)
         {
-            // When the enabled weights total less than 100, the gap is written into the
-            // ActionType.none slot as a dummy weight. It is added after sum is computed, so sum
-            // itself stays below 100.
+            // When the enabled weights total less than 100, the gap is added to sum as a dummy
+            // weight (ActionType.none is -1 and has no slot), so the total becomes 100.
             if (100 > sum)//스킬 쿨타임 중 또는 OFF, null일 경우는 dummy값에서 따로 계산
             {//100이면 더미준다고해도 항상 선택됨...
                 int dummy = 100 - sum;
-                _actionProbSub[(int)ActionType.none] = dummy;
+                sum += dummy;
             }
             // Random.Next's upper bound is exclusive, so probResult lies in 0..sum-1. With weights
-            // 30/20 and a dummy of 50, sum is still 50, so the dummy slot is never reached; only
-            // the first sum points of the table are sampled.
+            // 30/20 and a dummy of 50, sum is 100, so a roll past 50 picks no action.
             int probResult = _Owner._Random.Next(0, sum);
             DebugSaveProb(sum, probResult, _actionProbSub);
             int nowProb = 0;
@@ -1073,13 +1071,12 @@ public class UnitAINC : MonoBehaviour, IUnitAINC
                 if (probResult <= nowProb)
                 {
                     ActionType typeValue = (ActionType)i;
-                    // Landing in the none slot does not stop the loop. The scan moves on and can
-                    // still pick a later nonzero slot.
+                    // Landing in the none slot stops the loop and leaves the result as none.
                     if (ActionType.none != typeValue)
                     {
                         result = (ActionType)i;
-                        break;
                     }
+                    break;
                 }
             }
         }
@@ -1584,10 +1581,10 @@ public class UnitAINC : MonoBehaviour, IUnitAINC
         {
             return false;
         }
-        // A target that stands on a platform 3.6 or more units above the owner counts as reachable
+        // A target that stands on a platform at most 3.6 units above the owner counts as reachable
         // by jumping.
         float jumpHalf = 3.6f;
-        return jumpHalf <= target._Position.y - _Owner._Position.y;
+        return jumpHalf >= target._Position.y - _Owner._Position.y;
     }
 
     public void InitMobaData()
