@@ -101,9 +101,8 @@ public class UnitPhysics
 
         _ColCheckPoints = new Transform[(int)EnumCheckPoint.max];
 
-        // X is the full width, so the side points sit one full width out from the centre, not
-        // half.
-        float x = collider2d.size.x;
+        // X is half the width, so the side points sit on the collider's left and right edges.
+        float x = collider2d.size.x * 0.5f;
         float y = collider2d.size.y * 0.5f;
         float posX = 0f;
         float posY = collider2d.offset.y - y;
