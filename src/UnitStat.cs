@@ -1015,6 +1015,10 @@ public class UnitStat
 
 		for (int i = 0; i < gearList.Count; ++i)
 		{
+			// 무기 장착이 되어있지 않는 경우 무시
+			if (gearList[i].item_parts_index == 0)
+				continue;
+
 			DataForm.EquipAwaken data = equipAwakenTable.FindData((int)baseStats.Role_Idx, (int)baseStats.SubType_Idx, gearList[i].item_parts_index, gearList[i].smelt_step, (int)baseStats.Element);
 			calcPower += data._table.Power_Value;
 		}
