@@ -751,6 +751,7 @@ public class UnitState : IInputReceiver
         if (endAniCallBack == null)
         {
             ClearEndAniProc();
+            return;
         }
         _endAniCallback = endAniCallBack;
     }
