@@ -25,6 +25,7 @@ public class UnitStateKnockBackShake : UnitStateAction
         base.Exit();
         Vector3 position = _Owner._Position;
         position.Set(_BackupPosX, _Owner._Position.y, _Owner._Position.z);
+        _Owner._Position = position;
     }
 
     public override void Update(float dt)
