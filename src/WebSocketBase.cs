@@ -87,7 +87,11 @@ public class WebSocketBase : ISocketBase
         if(IsConnected() == false)
             return;
         
-        _webSocket.Send(szType + args.ToString());
+        string szPayload = string.Empty;
+        foreach (object arg in args)
+            szPayload += (arg is string) ? (string)arg : Newtonsoft.Json.JsonConvert.SerializeObject(arg);
+
+        _webSocket.Send(szType + szPayload);
     }
 
     private void OnOpen(BestHTTP.WebSocket.WebSocket ws)
