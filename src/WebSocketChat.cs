@@ -321,21 +321,21 @@ public class WebSocketChat
 		send.Add("i", myAuthIdx);
 		send.Add("g", guildIndex);
 
-    	SendData(eWebSocketEvent.pvp_invite_refuse, send);
+    	SendData(eWebSocketEvent.guild_invite, send);
     }
 
     public void Send_GuildLeave()
     {
     	var send = new Dictionary<string, object>();
     	
-    	SendData(eWebSocketEvent.get_info, send);
+    	SendData(eWebSocketEvent.guild_leave, send);
     }
 
     public void Send_GuildJoin()
     {
     	var send = new Dictionary<string, object>();
     	
-    	SendData(eWebSocketEvent.get_info, send);
+    	SendData(eWebSocketEvent.guild_join, send);
     }
 
     public void Send_GuildExpel(string nickName, string expelNickName, string myAuthIdx, string guildIndex)
@@ -346,7 +346,7 @@ public class WebSocketChat
 		send.Add("g", guildIndex);
 		send.Add("e", expelNickName);
 
-    	SendData(eWebSocketEvent.pvp_invite_refuse, send);
+    	SendData(eWebSocketEvent.guild_deport, send);
     }
 
     public void Send_RequestCommonMessage()
