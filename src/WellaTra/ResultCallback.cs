@@ -27,6 +27,10 @@ namespace WellaTra
 					else
 					{
 						_instance = cb.GetComponent<ResultCallback>();
+						if(null == _instance)
+						{
+							_instance = cb.AddComponent<ResultCallback>();
+						}
 					}
 				}
 			}
