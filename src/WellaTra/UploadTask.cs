@@ -16,6 +16,7 @@ namespace WellaTra
         private static Timer timer;
         private static CyUserInfo user;
         private static System.Collections.Generic.List<string> gameEvent;
+        private static readonly object runLock = new object();
 
         public static void TaskInit(CyUserInfo userInfo,System.Collections.Generic.List<string> gameEventList)
         {
@@ -26,12 +27,19 @@ namespace WellaTra
         {
             timer = new Timer();
             // The interval is in milliseconds. System.Timers raises Elapsed on a pool thread, not
-            // on Unity's main thread, and a slow upload can overlap with the next tick.
+            // on Unity's main thread; a tick that fires while an upload is still running is skipped.
             timer.Interval = 10000;
             timer.Enabled = true;
-            timer.Elapsed += new System.Timers.ElapsedEventHandler(Run);
+            timer.Elapsed += new System.Timers.ElapsedEventHandler(RunExclusive);
 
             CYLog.Log("upload task start");
+        }
+
+        private static void RunExclusive(object sender, ElapsedEventArgs e)
+        {
+            if (!System.Threading.Monitor.TryEnter(runLock)) return;
+            try { Run(sender, e); }
+            finally { System.Threading.Monitor.Exit(runLock); }
         }
 
         private static void Run(object sender, ElapsedEventArgs e)
@@ -50,12 +58,16 @@ namespace WellaTra
                 CmbiLogger.WriteLog(CmbiLogger.OnlineLog(serverId, user.GameUid), "online.log");
             }
             CYLog.DebugLog("GameEvent Count:" + gameEvent.Count.ToString());
+            int sent = 0;
             if(gameEvent.Count!=0)
             {
                 // gameevent_new.log is overwritten with the entire list on each tick. The list is
-                // cleared only after a successful upload, so until then each tick rewrites all
-                // events so far.
-                CmbiLogger.WriteLog(gameEvent.ToArray(), "gameevent_new.log");
+                // trimmed of the written events only after a successful upload, so until then each
+                // tick rewrites all events so far.
+                string[] events;
+                lock (gameEvent) events = gameEvent.ToArray();
+                sent = events.Length;
+                CmbiLogger.WriteLog(events, "gameevent_new.log");
             }
             if (CmbiLogger.GetFilesCount() != 0)
             {
@@ -87,7 +99,7 @@ namespace WellaTra
                 {
                     CYLog.DebugLog(zipFileName + "文件上传成功");
                     CmbiLogger.MoveZipFile(zipFileName);
-                    gameEvent.Clear();
+                    lock (gameEvent) gameEvent.RemoveRange(0, sent);
                 }
             }
         }
