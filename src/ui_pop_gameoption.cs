@@ -165,7 +165,7 @@ public class UI_Pop_GameOption : UIBaseModel
         {
             _objTab[i].GetComponentInChildren<UIToggle>().startsActive = false;
         }
-        TabGameInfoShow(true);
+        UpdateArea(eType);
         _objTab[(int)eType].GetComponentInChildren<UIToggle>().startsActive = true;
 
         if (getNextPopup == false)
