@@ -120,8 +120,11 @@ public class w2dp_PathCalculator
 				return null;
 
 
-			// The goal is looked for in the open list only in a round that added a neighbour.
-			if (wayFound == true)
+			//선택된 웨이포인트가 아니라면 다음 웨이 포인트 목록에서 찾음
+			SetNearestWaypointFromOpens();
+
+			// The goal ends the search only once it is the cheapest open waypoint.
+			if (_CurrentWaypoint == _EndWaypoint)
 			{
 				for (int i = 0; i < _opens.Count; i++)
 				{
@@ -129,7 +132,6 @@ public class w2dp_PathCalculator
 					if (_opens[i] == _EndWaypoint)
 					{
 						//시작지점 부터 목표지점 까지 Path 구성
-						_EndWaypoint.ProcessWaypoint(_CurrentWaypoint, _EndWaypoint);
 						_CurrentWaypoint = _EndWaypoint;
 						// The walk back stops at the first waypoint with no FromWaypoint, and that
 						// waypoint is left out of the path.
@@ -144,8 +146,6 @@ public class w2dp_PathCalculator
 				}
 			}
 
-			//선택된 웨이포인트가 아니라면 다음 웨이 포인트 목록에서 찾음
-			SetNearestWaypointFromOpens();
 		}
 	}
 
