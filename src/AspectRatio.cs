@@ -8,7 +8,7 @@ public static class AspectRatio
     public static Vector2 GetAspectRatio(int x, int y)
     {
         // Despite the name this is width over height, e.g. 1920x1080 gives 1.777...
-        var gcd = ((float)x / (float)y);
+        var gcd = (x / (float)y);
         int multiplier = 0;
 
         // Finds the smallest multiplier that makes the ratio whole to two decimals: 1.777 times 9
@@ -45,7 +45,7 @@ public static class AspectRatio
     /// <summary>Get the aspect ratio of a specified resolution.</summary>
     public static Vector2 GetAspectRatio(int x, int y, bool debug)
     {
-        var gcd = ((float) x / (float) y);
+        var gcd = (x / (float) y);
         int multiplier = 0;
 
         while (true)

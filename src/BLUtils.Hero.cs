@@ -274,7 +274,7 @@ public static partial class BLUtils
 		DataTypes.UnitStatus status = new DataTypes.UnitStatus();
 		UnitStat stat = new UnitStat();
 		status.Init(heroInfoData);
-		stat.SetupStatHero(status, (SkillSystem.SkillManager)null, heroInfoData);
+		stat.SetupStatHero(status, null, heroInfoData);
 		return stat.CalcWarPoint();
 	}
 

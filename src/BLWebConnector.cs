@@ -64,20 +64,20 @@ public class BLWebConnector : SingletonMono<BLWebConnector>
             case HTTPRequestStates.Error:
                 // Takes the default message, which is still empty at this point, so the popup is
                 // the only visible sign.
-                callback(new QueryResult((byte[])null, defaultErrorMsg, DefaultNetError.E_Net_Error));
+                callback(new QueryResult(null, defaultErrorMsg, DefaultNetError.E_Net_Error));
 
                 break;
 
             // The request aborted, initiated by the user.
             case HTTPRequestStates.Aborted:
                 defaultErrorMsg = DataString.GetUIString("ui_string_link_request_stop");
-                callback(new QueryResult((byte[])null, defaultErrorMsg, DefaultNetError.E_Net_Aborted));
+                callback(new QueryResult(null, defaultErrorMsg, DefaultNetError.E_Net_Aborted));
                 break;
 
             // Connecting to the server is timed out.
             case HTTPRequestStates.ConnectionTimedOut:
                 defaultErrorMsg = DataString.GetUIString("ui_conneting_time_over");
-                callback(new QueryResult((byte[])null, defaultErrorMsg, DefaultNetError.E_Net_ConnectionTimedOut));
+                callback(new QueryResult(null, defaultErrorMsg, DefaultNetError.E_Net_ConnectionTimedOut));
                 break;
 
             // The request didn't finished in the given time.

@@ -298,11 +298,11 @@ public class BattleMode
         //결과 데이터 전?
         if (result == eBattleResult.Win)
         {
-            ServerControl._RealServer.StageClear((int)_StageIndex, GetStageDropItemIdx(), GameData._battleResultData._clearStar
+            ServerControl._RealServer.StageClear(_StageIndex, GetStageDropItemIdx(), GameData._battleResultData._clearStar
                 , GetPlayHeroList()
                 , (resultProc)=>{
-                    QueryData._HeroDungeonInfo.AddDungeonClearList((int)_StageIndex);
-                    QuestProcessMgr.Check_Adventure_Win_Complete((int)_StageIndex, _StageType, GameData._battleResultData._clearStar, _MonsterSpawner, 1);
+                    QueryData._HeroDungeonInfo.AddDungeonClearList(_StageIndex);
+                    QuestProcessMgr.Check_Adventure_Win_Complete(_StageIndex, _StageType, GameData._battleResultData._clearStar, _MonsterSpawner, 1);
                 }
             );
         }
@@ -317,12 +317,12 @@ public class BattleMode
     protected virtual void LoseProtocolSend()
     {
         //BestPVP의 경우 StageData가 없다.
-        DataForm.StageInfo stageInfo = BLUtils.GetStageInfoTable().GetData((int)_StageIndex);
-        eBattleModeType BattleModeType = stageInfo == null ? eBattleModeType.Story_Normal : (eBattleModeType)stageInfo.Battle_Mode_Type_Idx;
+        DataForm.StageInfo stageInfo = BLUtils.GetStageInfoTable().GetData(_StageIndex);
+        eBattleModeType BattleModeType = stageInfo == null ? eBattleModeType.Story_Normal : stageInfo.Battle_Mode_Type_Idx;
 
-        ServerControl._RealServer.StageFail((int)_StageIndex, (int)BattleModeType, GetPlayHeroList(),
+        ServerControl._RealServer.StageFail(_StageIndex, (int)BattleModeType, GetPlayHeroList(),
             (resultProc)=> {
-                QuestProcessMgr.Check_Adventure_Lose_Complete((int)_StageIndex, _StageType, GameData._battleResultData._clearStar, 1);
+                QuestProcessMgr.Check_Adventure_Lose_Complete(_StageIndex, _StageType, GameData._battleResultData._clearStar, 1);
             }
         );
     }

@@ -307,7 +307,7 @@ public class BossMonster : Monster
         }
 
         // E.g. 10000 max HP at 30 percent caps HP at 3000 until that cap has applied once.
-        int maxLimit = (int)BLUtils.GetPercentValue((float)_HPMax, (float)percent);
+        int maxLimit = (int)BLUtils.GetPercentValue(_HPMax, percent);
         // Damage that would drop HP below the threshold leaves it exactly on it, so the phase
         // change triggers.
         if (_HPCurrent <= maxLimit)

@@ -233,7 +233,7 @@ public class ChatNormal : UIButtonController
 			_sendTime = DateTime.Now;
 			// The checker takes .NET ticks, and one second is 10,000,000 ticks. A 60 s delay
 			// therefore passes 600,000,000.
-			_model._sendTimeChecker.SetTimeChecker((long)(_limitTimeSecond * 10000000), SetSendButtonStatus, UpdateSendButton);
+			_model._sendTimeChecker.SetTimeChecker(_limitTimeSecond * 10000000, SetSendButtonStatus, UpdateSendButton);
 			UpdateSendButton();
 		}
 	}
@@ -898,7 +898,7 @@ public class ChatNormal : UIButtonController
 	void OnClickUserInfo(long authIdx)
 	{
 		if (0 == authIdx) return;
-		if (authIdx == (long)(QueryData._HeroInfo.GetAuthIdx())) return;
+		if (authIdx == QueryData._HeroInfo.GetAuthIdx()) return;
 
 		_friendSystem.RequestAnotherInfo(authIdx, UserInfoCallback);
 	}

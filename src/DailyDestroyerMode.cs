@@ -38,15 +38,15 @@ public class DailyDestroyerMode : PVEMode
 			// damage dealt to it, as a percentage from 0 to 100, earns partial gold from the next
 			// wave's reward.
 			var defeatWave = lastMonster._HPCurrent != 0 ? _waveCount -1 : _waveCount;
-			var monsterHpRate = lastMonster._HPCurrent != 0 ? 1 - (float)lastMonster._HPCurrent / (float)lastMonster._HPMax : 0;
+			var monsterHpRate = lastMonster._HPCurrent != 0 ? 1 - lastMonster._HPCurrent / (float)lastMonster._HPMax : 0;
 			int dailyDestroyerLestDameage = (int)(monsterHpRate * 100);
 			
 			int defaultGoldValue = GameData.GetTable<Daily_Destroyer_GoldReward>().GetDefaultAccumulateRewardGold(_UnitManager._ControllablePlayer._UnitLevel, defeatWave);
 			float critialPerValue = GameData.GetTable<Daily_Destroyer_RewardPlus>().GetCritical_Per(this.criticalCount);
 			// Critical bonus is a percentage of the base gold; for example, a base of 1000 at 20%
 			// gives 200.
-			float criticalValue = critialPerValue != 0 ? (float)defaultGoldValue * (float)(critialPerValue / 100) : 0;
-			float lastDamageValue = (float)GameData.GetTable<Daily_Destroyer_GoldReward>().GetDefaultRewardGold(_UnitManager._ControllablePlayer._UnitLevel, defeatWave + 1) * (float)(dailyDestroyerLestDameage / 100f);
+			float criticalValue = critialPerValue != 0 ? defaultGoldValue * (float)(critialPerValue / 100) : 0;
+			float lastDamageValue = GameData.GetTable<Daily_Destroyer_GoldReward>().GetDefaultRewardGold(_UnitManager._ControllablePlayer._UnitLevel, defeatWave + 1) * (float)(dailyDestroyerLestDameage / 100f);
 
 			Model.Daily_Base dailyBase = GameData.GetTable<Daily_Base>().FindToDailyIdx(QueryData._DailyDungeon._resultDailyIdx);
 			GameData._battleResultData._dailyDestroyerDefaultGold = defaultGoldValue;

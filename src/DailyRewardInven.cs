@@ -79,7 +79,7 @@ public class DailyRewardInven : UIButtonController
 		UIScrollView component = GetComponent<UIScrollView>();
 		// After the halfway slot, the view pins to the bottom right. With 30 slots, index 16 or
 		// higher does this.
-		bool flag = GetTodayDailyRewardIndex() > (int)((float)_invenSlot.Length * 0.5f);
+		bool flag = GetTodayDailyRewardIndex() > (int)(_invenSlot.Length * 0.5f);
 		component.contentPivot = (flag ? UIWidget.Pivot.BottomRight : UIWidget.Pivot.TopLeft);
 		component.ResetPosition();
 		GetComponent<UIPanel>().ResetAndUpdateAnchors();

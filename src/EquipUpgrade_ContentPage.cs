@@ -164,7 +164,7 @@ public class EquipUpgrade_ContentPage : EquipItemBase_ContentPage
 
   void SetupViewGetPlace(int itemIdx)
   {
-    GameObject popUpPrefab = (GameObject)BLUtils.CreateGameObjectWithParent(UIManager._Instance._UIParent, ConstValues.ResName._resGetItemPlace);
+    GameObject popUpPrefab = BLUtils.CreateGameObjectWithParent(UIManager._Instance._UIParent, ConstValues.ResName._resGetItemPlace);
     var iPop = popUpPrefab.GetComponent<UIGetPlaceControllor>();
     iPop.Setup(itemIdx);
     iPop.RegisterActiveCallback(_contentHideCallBack);
@@ -619,7 +619,7 @@ public class EquipUpgrade_ContentPage : EquipItemBase_ContentPage
     if (_calGradeUpCount > 0)
     {
       PlayUpgradeSound();
-      GameObject _popUpPrefab = (GameObject)BLUtils.CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_1), ConstValues.ResName._resItemCombine_Success);
+      GameObject _popUpPrefab = BLUtils.CreateGameObjectWithParent(UIPopup.Instance.GetPopLayerObject(UIPopup.ePopLayer.Layer_1), ConstValues.ResName._resItemCombine_Success);
       var _script = _popUpPrefab.GetComponent<UIPopItemPromotionNotice>();
       _script.Create();
       _script.SetItem(_currentGear, _calUpgradeItem, _currentGear.reinforce_level + _calLastCount);
@@ -687,7 +687,7 @@ public class EquipUpgrade_ContentPage : EquipItemBase_ContentPage
     {
       if (_calGradeUpCount != 0)
       {
-        GameObject popUpPrefab = (GameObject)BLUtils.CreateGameObjectWithParent(UIManager._Instance._UIParent, ConstValues.ResName._resUI_pop_ItemGradeUp);
+        GameObject popUpPrefab = BLUtils.CreateGameObjectWithParent(UIManager._Instance._UIParent, ConstValues.ResName._resUI_pop_ItemGradeUp);
         EquipUpgradeConfirmPopup iPop = popUpPrefab.GetComponent<EquipUpgradeConfirmPopup>();
         iPop.Setup(_calTotalGold, _currentGear, _calLastCount, _calGradeUpCount, CallbackOk);
       }

@@ -132,7 +132,7 @@ public class EventController : SingletonMono<EventController>
 		DateTime serverTime = BLUtils.UnixTimeStampToLocalDateTimeForDB(QueryData._HeroInfo.GetServerTime());
 
 		//이벤트 리셋 시간 확인
-		string resetTimeText = (string)GameData.GetTable<DataTable.Reset_Time_Table>().GetResetTime(eTimeType.Event_ResetTime);
+		string resetTimeText = GameData.GetTable<DataTable.Reset_Time_Table>().GetResetTime(eTimeType.Event_ResetTime);
 
 		System.IFormatProvider culture = new System.Globalization.CultureInfo("fr-FR", true);
 		DateTime resetTime;

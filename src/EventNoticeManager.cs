@@ -434,7 +434,7 @@ public class EventNoticeManager : SingletonMono<EventNoticeManager>
         for (int i = 0, max = GameData.GetTable<DataTable.Give_Free_Energy>().GetDataCount(); i < max; ++i)
         {
             // Local device hour, from 0 to 23.
-            currIdx = (int)DateTime.Now.Hour;
+            currIdx = DateTime.Now.Hour;
 
             // Only the first two characters are parsed, so times must start with a two-digit hour,
             // for example "09:00" gives 9.
@@ -883,10 +883,10 @@ public class EventNoticeManager : SingletonMono<EventNoticeManager>
         for (int i = 0; i < table.Count; i++)
         {
             int myVip = QueryData._HeroInfo.GetVipLevel();
-            int originVip = (int)table[i].sell_vip_level;
-            int addVip = (int)table[i].add_sell_vip_level;
-            int originSellCount = (int)table[i].sell_count;
-            int addSellCount = (int)table[i].add_sell_count;
+            int originVip = table[i].sell_vip_level;
+            int addVip = table[i].add_sell_vip_level;
+            int originSellCount = table[i].sell_count;
+            int addSellCount = table[i].add_sell_count;
             // The sell limit includes the extra count only once VIP reaches add_sell_vip_level.
             // For example, a limit of 2 plus 1 extra gives 3 at that VIP level.
             int addStatus = addVip > myVip ? originSellCount : originSellCount + addSellCount;

@@ -64,7 +64,7 @@ public class PvpUserInfo
 		this.rank = info.deathmatch_rank;
 		this.win_late = info.deathmatch_win_late;
 		this.reward_notice = info.deathmatch_reward_notice;
-		this.total_rank_count = (long)info.count;
+		this.total_rank_count = info.count;
 		// The cast to int truncates if the total count is above int.MaxValue.
 		this.weekly_total_rank_count = (int)info.deathmatch_total_count;
 	}
@@ -90,7 +90,7 @@ public class PvpUserInfo
 		this.rank = info.tagmatch_rank;
 		this.win_late = info.tagmatch_win_late;
 		this.reward_notice = info.tagmatch_reward_notice;
-		this.total_rank_count = (long)info.count;
+		this.total_rank_count = info.count;
 		this.weekly_total_rank_count = (int)info.tagmatch_total_count;
 	}
 }

@@ -147,7 +147,7 @@ public class GuildMgtBenefitPopup : GuildPopBase
         else if (cur < 0)
             cur = 0;
 
-        this._gague.value = (float)cur / (float)goal;
+        this._gague.value = cur / (float)goal;
         BLUtils.SetLabelText(this._expInfo, string.Format("{0} / {1}",BLUtils.SetCommaString(cur), BLUtils.SetCommaString(goal)));
     }
 

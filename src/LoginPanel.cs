@@ -832,6 +832,6 @@ public class LoginPanel : UIButtonController
 
 	void ShowDialogueUserOver()
 	{
-		BLUtils.CreateDialoguePopConfirm(UIPopup.ePopLayer.Layer_2, DataString.GetUIString("Login_Server_Access_Error"), DataString.GetUIString("common_pop_button_ok_button"), (System.Action<bool>)null);
+		BLUtils.CreateDialoguePopConfirm(UIPopup.ePopLayer.Layer_2, DataString.GetUIString("Login_Server_Access_Error"), DataString.GetUIString("common_pop_button_ok_button"), null);
 	}
 }

@@ -52,7 +52,7 @@ public class MonsterSpawnerHeroDungeon : MonsterSpawnerBase
         var maxHpPer = GameData.GetBalanceTableValueByFloat(Balance.Hero_Dungeon_Enemy_HpPer);
         // The added amount is the extra over the current max. For example, a max of 1000 at 150%
         // gives 1500 - 1000 = 500 added, then the unit is healed to full.
-        var maxHp = (int)BLUtils.GetPercentValue((int)unit._HPMax, maxHpPer) - (int)unit._HPMax;
+        var maxHp = (int)BLUtils.GetPercentValue(unit._HPMax, maxHpPer) - unit._HPMax;
         unit._stat.AddStatValue(EnumStatSlot.base_slot, eProperty.MaxHp, maxHp);
         unit.FullHP();
     }

@@ -49,7 +49,7 @@ public class NetWorkPingWarning : MonoBehaviour {
     /// </summary>
     IEnumerator checkPing() {
         while (true) {
-            if ((float)(SingletonMono<PVP.NetWorker>.Instance.Ping()) > _warningPing && _checkState == pingCheckState.checking) {
+            if (SingletonMono<PVP.NetWorker>.Instance.Ping() > _warningPing && _checkState == pingCheckState.checking) {
                 ActiveWarning();
             }
 

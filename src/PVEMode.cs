@@ -46,7 +46,7 @@ public class PVEMode : BattleMode
 	{
 		// A missing stage row gives 0; a mode of none is then mapped from the stage type for two
 		// types.
-		eBattleModeType mode = (eBattleModeType)((_stageInfo != null) ? _stageInfo.Battle_Mode_Type_Idx : 0);
+		eBattleModeType mode = (_stageInfo != null) ? _stageInfo.Battle_Mode_Type_Idx : 0;
 		if (mode == eBattleModeType.none)
 		{
 			switch(_StageType)

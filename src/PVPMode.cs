@@ -25,6 +25,6 @@ public class PVPMode : BattleMode
 	{
 		Match match = SingletonMono<NetWorker>.Instance._Match;
 		// Gives 0 when there is no match.
-		return (eBattleModeType)((match != null ) ? match._PVPMode : 0);
+		return (match != null) ? match._PVPMode : 0;
 	}
 }

@@ -170,7 +170,7 @@ public class ResourceManager : SingletonMono<ResourceManager>
 		{
 			return null;
 		}
-		GameObject go = GameObject.Instantiate( prefab ) as GameObject;
+		GameObject go = GameObject.Instantiate( prefab );
 		go.name = prefab.name;
 		return go;
 	}
@@ -197,7 +197,7 @@ public class ResourceManager : SingletonMono<ResourceManager>
 	{
 		Queue<LoadingInfo> loadQ = _assetbundleLoader.GetLoadQ();
 
-		return loadQ != null ? (float)loadQ.Count : 0f;
+		return loadQ != null ? loadQ.Count : 0f;
 	}
 
 	IEnumerator LoadQAsync( Action onFinish )

@@ -419,7 +419,7 @@ public class ScenarioDialogue : MonoBehaviour
     #region SAY_FUNC
     private ScenarioSayFunc GetSayFunc(int actor)
     {
-        if ((int)actor == 0) //actor id == 나레이션
+        if (actor == 0) //actor id == 나레이션
         {
             return SayFuncNaration;
         }
@@ -522,7 +522,7 @@ public class ScenarioDialogue : MonoBehaviour
         {
             // With no actor at the position, a free actor is used: one at Non or with an inactive
             // object. The result can be null.
-            currActor = _actors.Find(obj => (int)obj._actorPosition == (int)Scenario.eActorPosition.Non || obj.gameObject.activeInHierarchy == false);
+            currActor = _actors.Find(obj => obj._actorPosition == (int)Scenario.eActorPosition.Non || obj.gameObject.activeInHierarchy == false);
         }
 
         return currActor;
@@ -560,7 +560,7 @@ public class ScenarioDialogue : MonoBehaviour
     {
         foreach (var actor in _actors)
         {
-            if ((int)actor.GetUnitName() == (int)data.actor)
+            if ((int)actor.GetUnitName() == data.actor)
             {
                 if (actor._actorPosition != data.position)
                 {
@@ -615,7 +615,7 @@ public class ScenarioDialogue : MonoBehaviour
 
     private UILabel GetLabel(Scenario.eActorPosition position)
     {
-        if ((int)position == (int)Scenario.eActorPosition.Non)
+        if (position == (int)Scenario.eActorPosition.Non)
             return null;
 
         // Always returns the label of the current position, not the passed one, and null only for

@@ -60,7 +60,7 @@ public class StatusGraph : MonoBehaviour
 
         float cos = 0;
         float sin = 0;
-        for (int i = (int)1; i < (int)POLYGON_VERTIECS_COUNT + 1; i++)
+        for (int i = 1; i < POLYGON_VERTIECS_COUNT + 1; i++)
         {
             cos = (Mathf.Cos(fAngle * i * Mathf.Deg2Rad));
             sin = (Mathf.Sin(fAngle * i * Mathf.Deg2Rad));

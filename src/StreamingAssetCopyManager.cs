@@ -173,7 +173,7 @@ public class StreamingAssetCopyManager : AssetBundlePathcherBase
         {
             // Shows finished copies over total, e.g. 3 of 12 gives 0.25, while the label shows the
             // one in progress as 4/12.
-            SetProgressValue((float)_counter / (float)_assetList.Count);
+            SetProgressValue(_counter / (float)_assetList.Count);
             UIUpdateDonwLoadInfo(_counter + 1, string.Format("Resource {0}", _counter + 1));
         }
     }

@@ -309,10 +309,10 @@ public class UIArenaPlayer : MonoBehaviour
 		// Uses the stored _round rather than the parameter; SetRound assigns _round first, so both
 		// match.
 		AsyncBestPvpMatchList rule = _rounds[_round];
-		int basePower = (int)(rule.hero_power);
-		int roundPower = (int)(!IsMine() ? CalcRoundPower(basePower, rule.buff_deftype) : CalcRoundPower(basePower, rule.buff_atttype));
-		int typePower = (int)(!IsMine() ? CalcRoundPower(basePower, rule.buff_atttype) : CalcRoundPower(basePower, rule.buff_deftype));
-		int valPower = (int)(CalcRoundPower(basePower, rule.buff_atttype + rule.buff_classtype));
+		int basePower = rule.hero_power;
+		int roundPower = !IsMine() ? CalcRoundPower(basePower, rule.buff_deftype) : CalcRoundPower(basePower, rule.buff_atttype);
+		int typePower = !IsMine() ? CalcRoundPower(basePower, rule.buff_atttype) : CalcRoundPower(basePower, rule.buff_deftype);
+		int valPower = CalcRoundPower(basePower, rule.buff_atttype + rule.buff_classtype);
 
 		_warPointList.Clear();
 		_warPointList.Add(basePower);

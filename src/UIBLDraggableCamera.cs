@@ -38,8 +38,8 @@ public class UIBLDraggableCamera : UIDraggableCamera {
         if (rootForBounds == null || rootForBounds.childCount == 0) return Vector3.zero;
 
         // Viewport in pixels, e.g. rect 0 to 1 on a 1280×720 screen gives 0,0 to 1280,720.
-        Vector3 vec1 = new Vector3(_Cam.rect.xMin * (float)Screen.width, _Cam.rect.yMin * (float)Screen.height, 0f);
-        Vector3 vec2 = new Vector3(_Cam.rect.xMax * (float)Screen.width, _Cam.rect.yMax * (float)Screen.height, 0f);
+        Vector3 vec1 = new Vector3(_Cam.rect.xMin * Screen.width, _Cam.rect.yMin * Screen.height, 0f);
+        Vector3 vec2 = new Vector3(_Cam.rect.xMax * Screen.width, _Cam.rect.yMax * Screen.height, 0f);
         vec1 = _Cam.ScreenToWorldPoint(vec1);
         vec2 = _Cam.ScreenToWorldPoint(vec2);
         return (Vector3)NGUIMath.ConstrainRect(new Vector2(_Bounds.min.x, _Bounds.min.y), new Vector2(_Bounds.max.x, _Bounds.max.y), (Vector2)vec1, (Vector2)vec2);

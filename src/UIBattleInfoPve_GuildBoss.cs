@@ -139,6 +139,6 @@ public class UIBattleInfoPve_GuildBoss : UIBattleInfoPve
 		int num = QueryData._Guild.UseWakeShiledCnt();
 		ShowAwakeShield(num);
 		// If the starting count is zero, the float division gives NaN or infinity.
-		_progressAwake.value = (float)num / ((float)_startAwake * 1f);
+		_progressAwake.value = num / (_startAwake * 1f);
 	}
 }

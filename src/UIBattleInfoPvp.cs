@@ -126,7 +126,7 @@ public class UIBattleInfoPvp : UIBattleInfo
     protected void CreateWellHpGague()
     {
         // Returns early when the map's well collection is not a List of wells.
-        List<PVP.Well> list = SingletonMono<PVP.NetWorker>.Instance._Match._MapControl._Wells as List<PVP.Well>;
+        List<PVP.Well> list = SingletonMono<PVP.NetWorker>.Instance._Match._MapControl._Wells;
 
         if (null == list)
         {

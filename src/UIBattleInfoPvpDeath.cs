@@ -230,7 +230,7 @@ public class UIBattleInfoPvpDeath : UIBattleInfoPvp
       Unit killer = GetUnit(killEvent.killerID);
       Unit victim = GetUnit(killEvent.victimID);
       GameObject info = BLUtils.CopyGameObjectWithParent(prefabsKillInfo, anchorKillInfo);
-      info.GetComponent<UIPvpKillInfoObj>().Set(killer, victim, RunKillInfo, killEvent.eventType, (int)killEvent.count);
+      info.GetComponent<UIPvpKillInfoObj>().Set(killer, victim, RunKillInfo, killEvent.eventType, killEvent.count);
       info.SetActive(false);
       _killQueue.Enqueue(info);
       RunKillInfo();
@@ -239,14 +239,14 @@ public class UIBattleInfoPvpDeath : UIBattleInfoPvp
       {
         if (killer == _player)
         {
-          FindUIUnit(killer).SetKilTypeInfo(killEvent.eventType, (int)killEvent.count);
-          _hud.GetHealthManaGague(killer).SetKillInfo(killEvent.eventType, (int)killEvent.count);
+          FindUIUnit(killer).SetKilTypeInfo(killEvent.eventType, killEvent.count);
+          _hud.GetHealthManaGague(killer).SetKillInfo(killEvent.eventType, killEvent.count);
         }
         else if (_revengeInfo != killer)
         {
-          FindUIUnit(killer).SetKilTypeInfo(killEvent.eventType, (int)killEvent.count);
+          FindUIUnit(killer).SetKilTypeInfo(killEvent.eventType, killEvent.count);
           _miniMapIcon[killer].GetComponent<UIPvpMinimapUnitStateInfo>().SetConsecutiveKill();
-          _hud.GetHealthManaGague(killer).SetKillInfo(killEvent.eventType, (int)killEvent.count);
+          _hud.GetHealthManaGague(killer).SetKillInfo(killEvent.eventType, killEvent.count);
         }
       }
       else if(killEvent.eventType == E_KillEvent.Enum.ContinuousKill_Block)
@@ -255,15 +255,15 @@ public class UIBattleInfoPvpDeath : UIBattleInfoPvp
         // ContinuousKill.
         if (killEvent.count > 1 && killer == _player)
         {
-          FindUIUnit(killer).SetKilTypeInfo(E_KillEvent.Enum.ContinuousKill, (int)killEvent.count);
-          _hud.GetHealthManaGague(killer).SetKillInfo(E_KillEvent.Enum.ContinuousKill, (int)killEvent.count);
+          FindUIUnit(killer).SetKilTypeInfo(E_KillEvent.Enum.ContinuousKill, killEvent.count);
+          _hud.GetHealthManaGague(killer).SetKillInfo(E_KillEvent.Enum.ContinuousKill, killEvent.count);
 
         }
         else if (killEvent.count > 1 && _revengeInfo != killer)
         {
-          FindUIUnit(killer).SetKilTypeInfo(E_KillEvent.Enum.ContinuousKill, (int)killEvent.count);
+          FindUIUnit(killer).SetKilTypeInfo(E_KillEvent.Enum.ContinuousKill, killEvent.count);
           _miniMapIcon[killer].GetComponent<UIPvpMinimapUnitStateInfo>().SetConsecutiveKill();
-          _hud.GetHealthManaGague(killer).SetKillInfo(E_KillEvent.Enum.ContinuousKill, (int)killEvent.count);
+          _hud.GetHealthManaGague(killer).SetKillInfo(E_KillEvent.Enum.ContinuousKill, killEvent.count);
         }
       }
     });
@@ -335,7 +335,7 @@ public class UIBattleInfoPvpDeath : UIBattleInfoPvp
     RankingData rankingData2 = _rankingList.Find((RankingData obj) => obj._unitentityID == victim._EntityID);
     // The kill count comes from the server as a total and overwrites the local value, while deaths
     // only go up by one here.
-    _killInfo[killer].killCouint = (int)killCnt;
+    _killInfo[killer].killCouint = killCnt;
     _killInfo[victim].deathCount++;
     rankingData.SetKillCount(killCnt);
     rankingData2.AddDeathCount();
@@ -413,7 +413,7 @@ public class UIBattleInfoPvpDeath : UIBattleInfoPvp
     data.SetDeathCount(deadCount);
 
     // Server death count replaces the local count so the kill-info table and the label agree.
-    _killInfo[unitOwner].deathCount = (int)deadCount;
+    _killInfo[unitOwner].deathCount = deadCount;
     labelDieCount.text = string.Format("{0}", data._deathCount);
   }
   #endregion

@@ -431,7 +431,7 @@ public class UIBattleInfoPvpMoba : UIBattleInfoPvp
 										? E_KillEvent.Enum.Default
 										: killevent.eventType;
 			UIDataModel.UIPvpKillInfoObj infoObj = infobox.GetComponent<UIDataModel.UIPvpKillInfoObj>();
-			infoObj.Set(killer, killed, RunKillInfo, eventType, (int)killevent.count);
+			infoObj.Set(killer, killed, RunKillInfo, eventType, killevent.count);
 
 			if (SingletonMono<NetWorker>.Instance.GetMyPlayer()._UID == killevent.killerID)
 			{

@@ -150,7 +150,7 @@ public class UIPVPMatchReady : UIButtonController
     /// </summary>
     public void UserReady(long wID)
     {
-        var findUser = _userList.Find(o => (int)o._playerInfo.uID == wID);
+        var findUser = _userList.Find(o => o._playerInfo.uID == wID);
         findUser.SetReady();
     }
 

@@ -340,7 +340,7 @@ public class UIPopBattleResult : UIBaseModel
         int max_exp     = expInfo.Team_Exp - expOldInfo.Team_Exp;
 
         // Guard against a zero span between two equal table thresholds.
-        float sliderValue = (max_exp != 0) ? (float)current_exp / (float)max_exp : 0.0f;
+        float sliderValue = (max_exp != 0) ? current_exp / (float)max_exp : 0.0f;
 
         if( isRunCountingAni )
         {
@@ -354,7 +354,7 @@ public class UIPopBattleResult : UIBaseModel
         }
         else
         {
-            _tweenScoreExp._Value = (int)current_exp;
+            _tweenScoreExp._Value = current_exp;
             if(_expSlider != null)
             {
                 _expSlider.SetSliderValue(sliderValue);

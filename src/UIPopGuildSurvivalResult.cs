@@ -98,7 +98,7 @@ public class UIPopGuildSurvivalResult : UIPopBattleResult
 
             QueryForm.HeroInfoData heroInfo = GetHeroInfoData(heroBeforeData._heroInfo.hero_no);
             DataTypes.UnitStatus unitStatus = new DataTypes.UnitStatus(heroInfo);
-            UnitStat unitStat = new UnitStat(unitStatus, (SkillSystem.SkillManager)null, heroInfo);
+            UnitStat unitStat = new UnitStat(unitStatus, null, heroInfo);
             QueryForm.SurvivalHeroInfo resultHeroInfo = QueryData._Guild.FindHeroInfo(heroBeforeData._heroInfo.hero_seq);
 
             // The result is health over total max health, both as used here. If the health value

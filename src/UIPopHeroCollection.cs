@@ -295,7 +295,7 @@ public class UIPopHeroCollection : UIBaseModel
                 totalUpgradeGold += upgradeTable.CalcLevelupGold(1, equipLevel); //강화 비용
                 // The promotion cost uses the grade one below the item's current grade index.
                 totalUpgradeGold += gearGradeTable.CalcGearGradeupGold((eItem_Parts_Idx)parts, _heroNumber,
-                    (ePromotion)(equipInfo._itemHeader._Item_Grade_Idx - 1)); //승급비용
+                    equipInfo._itemHeader._Item_Grade_Idx - 1); //승급비용
                 totalStoneValue += upgradeTable.CalcStoneCost(1, equipLevel);
             }
 
@@ -477,7 +477,7 @@ public class UIPopHeroCollection : UIBaseModel
     {
         eItem_Parts_Idx parts = (eItem_Parts_Idx)equipInfo.item_parts_index;
         List<DataForm.ItemGear> gearInfoList = GameData.GetTable<DataTable.ItemAccGearBase>().FindGearItemInfoList(parts, _heroNumber,
-                (ePromotion)(equipInfo._itemHeader._Item_Grade_Idx - 1));
+                equipInfo._itemHeader._Item_Grade_Idx - 1);
         for (int i = 0; i < gearInfoList.Count; i++)
         {
             Dictionary<int, int> materialInfo = gearInfoList[i]._itemMaterialInfo._materials;

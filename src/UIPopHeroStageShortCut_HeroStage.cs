@@ -53,8 +53,8 @@ public class UIPopHeroStageShortCut_HeroStage : UIBaseModel
         // Remaining plays are the daily limit minus today's count, shown as floats: with a limit
         // of 3 and 1 played, it shows "2/3".
         float num1 = GameData.GetBalanceTableValueByFloat("Hero_Dungeon_Day_Play_Number");
-        float num2 = (float) QueryData._HeroDungeonInfo.PlayCount(heroIdx);
-        this._lblCount.text = string.Format("{0}/{1}", (object) (num1 - num2), (object) num1);
+        float num2 = QueryData._HeroDungeonInfo.PlayCount(heroIdx);
+        this._lblCount.text = string.Format("{0}/{1}", num1 - num2, num1);
     }
 
     private void SetDungeonName(eUnitName name)
@@ -69,7 +69,7 @@ public class UIPopHeroStageShortCut_HeroStage : UIBaseModel
         BLUtils.SetLabelText(this._unitNameLable, data._UnitName);
     }
 
-    private void SetHeroFaceBigIcon() => BLUtils.SetHeroFaceBigIcon(this._heroIdx, this._heroIllust, (UISprite) null);
+    private void SetHeroFaceBigIcon() => BLUtils.SetHeroFaceBigIcon(this._heroIdx, this._heroIllust, null);
 
     public void ClickBackBtn() => SingletonMono<AndroidBackKeyManager>.Instance.CurrentBackKey();
 

@@ -143,7 +143,7 @@ public class UIPopMapCommander : MonoBehaviour
 			{
 				// This reverses the 1000x scaling used when sending, for example 123 becomes
 				// 0.123.
-				Vector2		pos	= new Vector2((float)commandData.x * 0.001f, (float)commandData.y * 0.001f);
+				Vector2		pos	= new Vector2(commandData.x * 0.001f, commandData.y * 0.001f);
 				ActiveCommandPing(pos);
 			}
 		});

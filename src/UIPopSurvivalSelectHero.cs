@@ -141,8 +141,8 @@ public class UIPopSurvivalSelectHero : UIPopSelectHero
         {
             // Heroes no longer in a slot are cleared back to none so the grid does not show a
             // stale slot.
-            obj._teamSlotName = !IsIncludeSlot((eUnitName)obj._name, false) ? eTeamSlotName.none : obj._teamSlotName;
-            obj._isSelected = IsIncludeSlot((eUnitName)obj._name, false) ? true : false;
+            obj._teamSlotName = !IsIncludeSlot(obj._name, false) ? eTeamSlotName.none : obj._teamSlotName;
+            obj._isSelected = IsIncludeSlot(obj._name, false) ? true : false;
 
             if(eType == eGridSortType.all)
             {

@@ -89,11 +89,11 @@ public class UIPvpCommunityPanel : MonoBehaviour
 			}
 			else if (target == eTarget.ally)
 			{
-				SetEmotionWithIndicator(FindUnit((int)data.uID, eTeamType.home),idx);
+				SetEmotionWithIndicator(FindUnit(data.uID, eTeamType.home),idx);
 			}
 			else if (target == eTarget.enemy)
 			{
-				SetEmotionWithIndicator(FindUnit((int)data.uID, eTeamType.away), idx);
+				SetEmotionWithIndicator(FindUnit(data.uID, eTeamType.away), idx);
 			}
 		});
 	}

@@ -69,7 +69,7 @@ public class UIPvpHeroStampPopup : MonoBehaviour
         int current = _heroSeqList.Where(o => o > 0).Count();
 
         // For example 3 played of 10 gives 0.3.
-        float value = (float)current / (float)max;
+        float value = current / (float)max;
 
         return value;
     }

@@ -74,7 +74,7 @@ public class UIPvpMatchHeroSelectLobbyTeam : UIPvpMatchHeroSelectLobbyBase
             List<int> heroStamp = new List<int>();
             for (int i = 0; i < _experienceHeroList.arrHeroStamp.Length; ++i)
             {
-                heroStamp.Add((int)_experienceHeroList.arrHeroStamp[i]);
+                heroStamp.Add(_experienceHeroList.arrHeroStamp[i]);
             }
             pop.Creat(heroStamp, true, false, null);
         };

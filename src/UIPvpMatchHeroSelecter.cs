@@ -519,7 +519,7 @@ public class UIPvpMatchHeroSelecter : UIPopHeroSelecter
         {
             if (_slotList[i]._currentSlotUnitName != eUnitName.none)
             {
-                retList[i] = (int)(_slotList[i]._unitData._HeroData._heroInfo.hero_seq);
+                retList[i] = _slotList[i]._unitData._HeroData._heroInfo.hero_seq;
             }
         }
 

@@ -132,7 +132,7 @@ public class UIScenarioActor : MonoBehaviour
 			// Facing left keeps a positive x scale, and any other direction mirrors it. Abs keeps
 			// the result from depending on the earlier flip.
 			int num = ((lookAt != eUnitDir.left) ? (-1) : 1);
-			_sprActor.transform.localScale = new Vector3(Mathf.Abs(_sprActor.transform.localScale.x) * (float)num, _sprActor.transform.localScale.y, _sprActor.transform.localScale.z);
+			_sprActor.transform.localScale = new Vector3(Mathf.Abs(_sprActor.transform.localScale.x) * num, _sprActor.transform.localScale.y, _sprActor.transform.localScale.z);
 		}
 	}
 

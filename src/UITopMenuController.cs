@@ -500,7 +500,7 @@ public class UITopMenuController : UIBaseModel
 
         int needExp = QueryData._HeroInfo._MemberInfo.exp - prvLevelTable.Team_Exp;
         int maxExp = crtLevelTable.Team_Exp - prvLevelTable.Team_Exp;
-        float per = (0 != maxExp) ? (float)needExp / (float)maxExp : 0.0f;
+        float per = (0 != maxExp) ? needExp / (float)maxExp : 0.0f;
 
         _label_name.text = QueryData._HeroInfo._MemberInfo.nickname;
         _label_TeamLevel.text = QueryData._HeroInfo._MemberInfo.level.ToString();

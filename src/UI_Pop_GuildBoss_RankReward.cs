@@ -126,7 +126,7 @@ public class UI_Pop_GuildBoss_RankReward : GuildPopBase
 					baseBossIdx = data.Base_Boss_Idx;
 
 					GuildBossRankRewardData model = new GuildBossRankRewardData();
-					model._clearReward = QueryData._Guild.GetClearReward((int)baseBossIdx);
+					model._clearReward = QueryData._Guild.GetClearReward(baseBossIdx);
 					model._UpdateBasePopUpUI = UpdateUI;
 					dataList.Add(model);
 				}
@@ -239,8 +239,8 @@ public class UI_Pop_GuildBoss_RankReward : GuildPopBase
 		QueryData._Guild._isCurrentAllClear = isCurrentLevelClear;
 		// If no boss matches the difficulty, diffBase is 0 and the division gives NaN, while the
 		// claim button still turns on because 0 >= 0.
-		_progressClearReward.value = currentDifficultyCount / ((float)diffBase*1.0f);
-		_lblClearProgress.text = $"{currentDifficultyCount}/{((float)diffBase * 1.0f)}";
+		_progressClearReward.value = currentDifficultyCount / (diffBase * 1.0f);
+		_lblClearProgress.text = $"{currentDifficultyCount}/{(diffBase * 1.0f)}";
 
 		SetButtons(currentDifficultyCount >= diffBase);
 

@@ -166,7 +166,7 @@ public class UI_Pop_HeroBookHeroInfo : UIBaseModel_SkillInfo {
         }else{
             // The fill ratio is owned souls divided by the next cost. For example, 30 owned
             // against a cost of 120 gives 0.25. Owning more than the cost gives a value above 1.
-            progressBarValue = (float)BLUtils.GetSoulHaveCount(_heroData._heroInfo.hero_soul_water) / (float)nextStarInfo.SoulStone_Cost;
+            progressBarValue = BLUtils.GetSoulHaveCount(_heroData._heroInfo.hero_soul_water) / (float)nextStarInfo.SoulStone_Cost;
             gagueText = string.Format("{0} / {1}", BLUtils.SetCommaString(BLUtils.GetSoulHaveCount(_heroData._heroInfo.hero_soul_water)), BLUtils.SetCommaString(nextStarInfo.SoulStone_Cost));
         }
 

@@ -50,7 +50,7 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
         // never appears here.
         for (eUnitName key = eUnitName.jordy; (int) key < 37; ++key)
         {
-            HeroInfoData data = QueryData._HeroInfo._HeroInfoDataList.Find((Predicate<HeroInfoData>) (obj => obj._heroInfo.hero_seq == (int) key));
+            HeroInfoData data = QueryData._HeroInfo._HeroInfoDataList.Find(obj => obj._heroInfo.hero_seq == (int)key);
             BaseStats data1 = GameData.GetTable<DataTable.Stats>().GetData(key);
             // Heroes without a stats row or with Hero_Open set to zero are left out entirely.
             if (data1 != null && data1.Hero_Open != 0)
@@ -92,7 +92,7 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
     public void OnClickHero(GameObject go)
     {
         UI_Element_HeroBookHeroBig component = go.GetComponent<UI_Element_HeroBookHeroBig>();
-        if ((UnityEngine.Object) component == (UnityEngine.Object) null)
+        if (component == null)
             return;
         // The lobby hides itself before opening the hero info popup.
         this.gameObject.SetActive(false);
@@ -116,7 +116,7 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
             if (this._toggleShowHaveHeroOnly.IsShow((int) u._baseUnitData.Unit_Idx))
             {
                 if (eType == eGridSortType.all)
-                    arrayList.Add((object) u);
+                    arrayList.Add(u);
                 else if (u._baseUnitData != null)
                 {
                     eUnitRole role_Idx;
@@ -124,19 +124,19 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.tanker)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                     if (eType == eGridSortType.DameageDealer)
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.dealer)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                     if (eType == eGridSortType.Support)
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.supporter)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                 }
             }

@@ -45,7 +45,7 @@ public class UI_Pop_HeroDungeon_Lobby : UIBaseModel
             if (heroDungeonBase.Difficulty_Type_Idx == 1)
             {
                 eUnitName name = (eUnitName) heroDungeonBase.Hero_Idx;
-                QueryForm.HeroInfoData data = QueryData._HeroInfo._HeroInfoDataList.Find((Predicate<QueryForm.HeroInfoData>) (obj => obj._heroInfo.hero_seq == (int) name));
+                QueryForm.HeroInfoData data = QueryData._HeroInfo._HeroInfoDataList.Find(obj => obj._heroInfo.hero_seq == (int)name);
                 DataForm.BaseStats data1 = GameData.GetTable<DataTable.Stats>().GetData(name);
                 // Heroes with no stats row or with Hero_Open at zero are skipped even when a
                 // dungeon row exists for them.
@@ -113,7 +113,7 @@ public class UI_Pop_HeroDungeon_Lobby : UIBaseModel
     private IEnumerator IEnum_RefreshUI()
     {
         // Waits for the end of the frame before rebuilding the grid.
-        yield return (object) new WaitForEndOfFrame();
+        yield return new WaitForEndOfFrame();
         this.CreateGrid(eGridSortType.all);
     }
 
@@ -132,7 +132,7 @@ public class UI_Pop_HeroDungeon_Lobby : UIBaseModel
             if (this._toggleShowHaveHeroOnly.IsShow((int) u._baseUnitData.Unit_Idx))
             {
                 if (eType == eGridSortType.all)
-                    arrayList.Add((object) u);
+                    arrayList.Add(u);
                 else if (u._baseUnitData != null)
                 {
                     eUnitRole role_Idx;
@@ -140,19 +140,19 @@ public class UI_Pop_HeroDungeon_Lobby : UIBaseModel
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.tanker)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                     if (eType == eGridSortType.DameageDealer)
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.dealer)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                     if (eType == eGridSortType.Support)
                     {
                         role_Idx = u._baseUnitData.Role_Idx;
                         if (role_Idx == eUnitRole.supporter)
-                            arrayList.Add((object) u);
+                            arrayList.Add(u);
                     }
                 }
             }

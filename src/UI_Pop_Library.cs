@@ -143,7 +143,7 @@ public class UI_Pop_Library : UIBaseModel
     {
         // Here the slot is found by subtracting main rather than 1, which gives the same index
         // only while main equals 1.
-        _objnotic[(int)(type-eScenarioType.main)].SetActive(SingletonScene<ScenarioController>.Instance.IsNoti(type));
+        _objnotic[type - eScenarioType.main].SetActive(SingletonScene<ScenarioController>.Instance.IsNoti(type));
 
         // 매인타입 정보 업데이트
         UpdateDetailNoti(type);
@@ -452,7 +452,7 @@ public class UI_Pop_Library : UIBaseModel
     {
         int equalScenarioIdx = (int)GameData.GetBalanceTableValueByFloat(DataForm.Balance.Open_Area_Index);
         // Integer division by 100 turns a scenario index into its area, e.g. 305 gives area 3.
-        return (int)(equalScenarioIdx / 100);
+        return equalScenarioIdx / 100;
     }
 
     #region All Open

@@ -19,7 +19,7 @@ public class UI_SideSelect_Event : MonoBehaviour {
 	/// </summary>
 	public void Setup(EventInfoData eventdata, System.Action<EventInfoData> onClick) {
 		var name = "Title";
-		var data = SingletonMono<EventController>.Instance.GetData((int)eventdata._eventIdx);
+		var data = SingletonMono<EventController>.Instance.GetData(eventdata._eventIdx);
 		name = data.tab_text;
 		SetName(name);
 		SetIcon (data);

@@ -2150,7 +2150,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
 
             if(info.dwExtraDamage > 0)
             {
-                var absoebdValue = (int)info.dwExtraDamage;
+                var absoebdValue = info.dwExtraDamage;
                 AddAbsorbedValue(absoebdValue);
             }
 
@@ -2876,7 +2876,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
         float resistFormula = GameData.GetBalanceTableValueByFloat(DataForm.Balance.Damage_Formula_Resist_Constant);
         // Resistance removes the share resist/(resist + constant*level); e.g. resist 50, constant
         // 5, level 10 removes half.
-        return damage * resist / (resist + resistFormula * (float)attackerLv);
+        return damage * resist / (resist + resistFormula * attackerLv);
     }
 
     private float CalcCritical(ref bool isCritical, float criRunRate, float criRate, float damage)
@@ -3928,7 +3928,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
         tween.method = tweenMehotd;
         tween.SetOnFinished(() => { UpdateParticleEffectScale(); });
 
-        if (upValue > (float)0)
+        if (upValue > 0)
         {
             SetVelocity(Vector3.up * upValue);
         }
@@ -5989,7 +5989,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
 
     public float GetHPPercent()
     {
-        return BLUtils.GetPercent((float)_HPCurrent, (float)_HPMax);
+        return BLUtils.GetPercent(_HPCurrent, _HPMax);
     }
 
     public void AddActiveEffective(ActiveEffective effective)

@@ -38,7 +38,7 @@ public class UnitColliderBox
 
     public int GetLayer()
     {
-        return (null == _goBoxCollider) ? 0 : ((int)_goBoxCollider.gameObject.layer);
+        return (null == _goBoxCollider) ? 0 : _goBoxCollider.gameObject.layer;
     }
 
     /// <summary>

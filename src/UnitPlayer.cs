@@ -121,7 +121,7 @@ public class UnitPlayer : Unit
 
     public bool HasHealSkill()
     {
-        return ((eHealSkill)this.GetTableBaseStatsData().HealSkill_Idx == eHealSkill.Type_HaveHeal);
+        return (GetTableBaseStatsData().HealSkill_Idx == eHealSkill.Type_HaveHeal);
     }
 
     public override void AutoPlayOn(bool checkButtonFlag = true)

@@ -36,7 +36,7 @@ namespace DataForm
 			this._UIStringBenifit.Add("VIP_Hero_Dungeon_EnterCount_Buy", vip.Hero_Dungeon_EnterCount_Buy_Value);
 			// The table value is scaled by 0.1 and truncated toward zero, for example 125 becomes
 			// 12 and 9 becomes 0, and a 0 result is then hidden.
-			this._UIStringBenifit.Add("VIP_Underdungeon_ClearUp_CoolTime", (int)((float)vip.Underdungeon_Cleanup_Time_Decr * 0.1f));
+			this._UIStringBenifit.Add("VIP_Underdungeon_ClearUp_CoolTime", (int)(vip.Underdungeon_Cleanup_Time_Decr * 0.1f));
 			this._UIStringBenifit.Add("VIP_Arena_Ticket_Buy_Count_Up", vip.Daily_ArenaTicket_Buy_Number);
 			this._UIStringBenifit.Add("VIP_Suvival_Reset_Count_Up", vip.Daily_Survival_Reset_Number);
 			this._UIStringBenifit.Add("VIP_DailyDungeonTicket_Buy_count_UP", vip.DailyDungeonTicket_Buy_Number);

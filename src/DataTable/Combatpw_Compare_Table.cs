@@ -38,7 +38,7 @@ namespace DataTable
                 {
                     // A table value of 80 returns 0.8. When no range contains the rate, 1.0 is
                     // returned, leaving HP unchanged.
-                    return (float)table.MonsterHp_Per / 100.0f;
+                    return table.MonsterHp_Per / 100.0f;
                 }
             }
             return 1.0f;

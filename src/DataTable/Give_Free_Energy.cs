@@ -31,7 +31,7 @@ namespace DataTable
             var _saveData = loader.Deserialize(eTableDataName.Give_Free_Energy.ToString());
 
             // Rows are appended in file order, so index lookups follow the packaged order.
-            _saveData.ForEach((Action<Model.Give_Free_Energy>)(obj =>
+            _saveData.ForEach(obj =>
             {
                 var data = new DataForm.Give_Free_Energy();
                 data.Give_Free_Energy_Order = obj.Give_Free_Energy_Order;
@@ -42,7 +42,7 @@ namespace DataTable
                 data.Sell_Item_Count = obj.Sell_Item_Count;
 
                 _data.Add(data);
-            }));
+            });
         }
 
         public List<DataForm.Give_Free_Energy> GetAllData()

@@ -38,7 +38,7 @@ namespace DataTable
                 // On a duplicate attacker/target pair, only the first row's value is kept.
                 if (!temp.ContainsKey(target))
                 {
-                    temp.Add(target, (float)data.Synastry_Value);
+                    temp.Add(target, data.Synastry_Value);
                 }
             }
         }

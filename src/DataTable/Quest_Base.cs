@@ -106,7 +106,7 @@ namespace DataTable
             while (enumerator.MoveNext())
             {
                 DataForm.Quest_Base model;
-                var dicQuest = (Dictionary<int, DataForm.Quest_Base>)enumerator.Current.Value;
+                var dicQuest = enumerator.Current.Value;
                 bool isFind = dicQuest.TryGetValue(nIndex, out model);
                 if(true == isFind)
                 {

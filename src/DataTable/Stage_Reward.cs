@@ -95,7 +95,7 @@ namespace DataTable
                     {  
                         // Star rates are percentages of the base gold, truncated toward zero.
                         // Example: 1000 gold at rate 35 gives 350; 999 at 33 gives 329.
-                        float totalGold = (float)item.UserPlay_Gold;
+                        float totalGold = item.UserPlay_Gold;
 
                         float percent = 0f;
                         // A resultStar outside 1 to 3 matches no case, so the scan goes on and may

@@ -97,7 +97,7 @@ namespace DataTable
 		{
 			// Throws if the hero has no row in Stats, and throws again if the tier has no Step 0
 			// row, because Find returns null before .Idx is read.
-			var list = GetDataByTierIdx((int)GetHeroTier((int)unitName));
+			var list = GetDataByTierIdx(GetHeroTier((int)unitName));
 
 			if (list != null)
 				return list.Find(obj => obj.Step == 0).Idx;
@@ -108,7 +108,7 @@ namespace DataTable
 		// 해당 영웅의 최하 등급을 구하는 함수.
 		public int GetHeroFirstStarCount(eUnitName unitName)
 		{
-			var list = GetDataByTierIdx((int)GetHeroTier((int)unitName));
+			var list = GetDataByTierIdx(GetHeroTier((int)unitName));
 
 			if (list != null)
 				return list.Find(obj => obj.Step == 0).Star;

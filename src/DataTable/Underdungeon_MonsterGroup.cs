@@ -54,10 +54,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_1,
-                    Monster_Level = (int)model.Monster_Level_1,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_1,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_1,
+                    Monster_Idx = model.Monster_Idx_1,
+                    Monster_Level = model.Monster_Level_1,
+                    Monster_Skill_Level = model.Monster_Skill_Level_1,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_1,
                 };
                 data.Add(info);
             }
@@ -65,10 +65,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_2,
-                    Monster_Level = (int)model.Monster_Level_2,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_2,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_2,
+                    Monster_Idx = model.Monster_Idx_2,
+                    Monster_Level = model.Monster_Level_2,
+                    Monster_Skill_Level = model.Monster_Skill_Level_2,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_2,
                 };
                 data.Add(info);
             }
@@ -76,10 +76,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_3,
-                    Monster_Level = (int)model.Monster_Level_3,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_3,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_3,
+                    Monster_Idx = model.Monster_Idx_3,
+                    Monster_Level = model.Monster_Level_3,
+                    Monster_Skill_Level = model.Monster_Skill_Level_3,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_3,
                 };
                 data.Add(info);
             }
@@ -87,10 +87,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_4,
-                    Monster_Level = (int)model.Monster_Level_4,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_4,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_4,
+                    Monster_Idx = model.Monster_Idx_4,
+                    Monster_Level = model.Monster_Level_4,
+                    Monster_Skill_Level = model.Monster_Skill_Level_4,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_4,
                 };
                 data.Add(info);
             }
@@ -99,10 +99,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_5,
-                    Monster_Level = (int)model.Monster_Level_5,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_5,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_5,
+                    Monster_Idx = model.Monster_Idx_5,
+                    Monster_Level = model.Monster_Level_5,
+                    Monster_Skill_Level = model.Monster_Skill_Level_5,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_5,
                 };
                 data.Add(info);
             }
@@ -110,10 +110,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_6,
-                    Monster_Level = (int)model.Monster_Level_6,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_6,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_6,
+                    Monster_Idx = model.Monster_Idx_6,
+                    Monster_Level = model.Monster_Level_6,
+                    Monster_Skill_Level = model.Monster_Skill_Level_6,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_6,
                 };
                 data.Add(info);
             }
@@ -121,10 +121,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_7,
-                    Monster_Level = (int)model.Monster_Level_7,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_7,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_7,
+                    Monster_Idx = model.Monster_Idx_7,
+                    Monster_Level = model.Monster_Level_7,
+                    Monster_Skill_Level = model.Monster_Skill_Level_7,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_7,
                 };
                 data.Add(info);
             }
@@ -132,10 +132,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_8,
-                    Monster_Level = (int)model.Monster_Level_8,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_8,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_8,
+                    Monster_Idx = model.Monster_Idx_8,
+                    Monster_Level = model.Monster_Level_8,
+                    Monster_Skill_Level = model.Monster_Skill_Level_8,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_8,
                 };
                 data.Add(info);
             }
@@ -143,10 +143,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_9,
-                    Monster_Level = (int)model.Monster_Level_9,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_9,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_9,
+                    Monster_Idx = model.Monster_Idx_9,
+                    Monster_Level = model.Monster_Level_9,
+                    Monster_Skill_Level = model.Monster_Skill_Level_9,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_9,
                 };
                 data.Add(info);
             }
@@ -154,10 +154,10 @@ namespace DataTable
             {
                 MonsterInfo info = new MonsterInfo()
                 {
-                    Monster_Idx = (int)model.Monster_Idx_10,
-                    Monster_Level = (int)model.Monster_Level_10,
-                    Monster_Skill_Level = (int)model.Monster_Skill_Level_10,
-                    Monster_Drop_Item_Idx = (int)model.Monster_Drop_Item_Idx_10,
+                    Monster_Idx = model.Monster_Idx_10,
+                    Monster_Level = model.Monster_Level_10,
+                    Monster_Skill_Level = model.Monster_Skill_Level_10,
+                    Monster_Drop_Item_Idx = model.Monster_Drop_Item_Idx_10,
                 };
                 data.Add(info);
             }

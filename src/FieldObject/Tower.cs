@@ -29,7 +29,7 @@ namespace FieldObject
             var data = GetTableData(eFieldObjectID.domination_tower);
             // The tower is its own owner, and with no attack operation contacts never count as
             // hits.
-            Setup((Actor)this, data, null);
+            Setup(this, data, null);
             
             ChangeTeam(eTeamType.both);
 

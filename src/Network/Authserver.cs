@@ -305,7 +305,7 @@ namespace Network
 				Post(_Address + "/RankingInfo", new HTTPControl.Data(PARAMS, jObject), OnDeathMatchRankingInfo, true, true);
 				break;
 			default:
-				if ((int)pvp_type == 0)
+				if (pvp_type == 0)
 				{
 					RegisterBrocastData("OnTeamMatchRankingInfo", action);
 					Post(_Address + "/RankingInfo", new HTTPControl.Data(PARAMS, jObject), OnTeamMatchRankingInfo, true, true);

@@ -34,7 +34,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("refresh_type", refresh_type);
 			RegisterBrocastData(nameof (OnBestPVPChallengeListRefresh), action);
-			this.Post(_Address + "/BestPVPChallengeListRefresh", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPChallengeListRefresh), true);
+			this.Post(_Address + "/BestPVPChallengeListRefresh", new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPChallengeListRefresh), true);
 		}
 
 		public void BestPVPTopList(Action<string> action)
@@ -63,7 +63,7 @@ namespace Network
 			json.Add("enemy_auth_idx", enemy_auth_idx);
 			json.Add("enemy_user_rank", enemy_user_rank);
 			json.Add("cooltime_use_gem", cooltime_use_gem);
-			this.Post(_Address + "/BestPVPHeroBattleStart", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPHeroBattleStart), true);
+			this.Post(_Address + "/BestPVPHeroBattleStart", new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPHeroBattleStart), true);
 		}
 
 		public void BestPVPHeroBattleClear(int kill_count, int death_count, 
@@ -74,7 +74,7 @@ namespace Network
 			json.Add("enemy_auth_idx", enemy_auth_idx);
 			json.Add("kill_count", kill_count);
 			json.Add("death_count", death_count);
-			this.Post(_Address + "/BestPVPHeroBattleClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPHeroBattleClear), true);
+			this.Post(_Address + "/BestPVPHeroBattleClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnBestPVPHeroBattleClear), true);
 		}
 
 		public void ProtocolTester(Newtonsoft.Json.Linq.JObject sendData, string commander, Action<string> action)
@@ -89,7 +89,7 @@ namespace Network
 			var jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["level"] = level; // (long)
 
-			this.Post(_Address + "/UserLevelUpdate", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatUserLevelUpdate), true);
+			this.Post(_Address + "/UserLevelUpdate", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatUserLevelUpdate), true);
 		}
 
 		/// <summary> 영웅레벨을 강제로 변경합니다. (치트코드) </summary>
@@ -99,7 +99,7 @@ namespace Network
 			jsonData["hero_no"] = heroNo.ToString(); // (long -> string)
 			jsonData["level"] = level; // (long)
 
-			this.Post(_Address + "/HeroLevelUpdate", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatHeroLevelUpdate), true);
+			this.Post(_Address + "/HeroLevelUpdate", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatHeroLevelUpdate), true);
 		}
 		
 		/// <summary> 골드를 추가합니다. (치트코드) </summary>
@@ -108,7 +108,7 @@ namespace Network
 			var jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["gold"] = gold; // (int)
 
-			this.Post(_Address + "/UserGoldAdd", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatUserGoldAdd), true);
+			this.Post(_Address + "/UserGoldAdd", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnDevCheatUserGoldAdd), true);
 		}
 		public void DevCheat_ItemUpdate(int itemIdx, int Count)
 		{
@@ -129,7 +129,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
 			jsonData["check_idx_list"] = check_idx_list;
-			this.Post(_Address + "/EventReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventReward), true);
+			this.Post(_Address + "/EventReward", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventReward), true);
 
 			SingletonMono<EventController>.Instance._eventPopType = (EventSystem.eventPopType)event_idx;
 		}
@@ -168,14 +168,14 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnEventFreeEnergyRewardBuy), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["check_idx"] = check_idx;
-			this.Post(_Address + "/EventFreeEnergyRewardBuy", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventFreeEnergyRewardBuy), true);
+			this.Post(_Address + "/EventFreeEnergyRewardBuy", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventFreeEnergyRewardBuy), true);
 		}
 
 		public void EventPriceBuy(Action<string> action, int event_idx) {
 			this.RegisterBrocastData(nameof (OnEventPriceBuy), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventPriceBuy", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventPriceBuy), true);
+			this.Post(_Address + "/EventPriceBuy", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventPriceBuy), true);
 		}
 
 		public void EventFestivalInfo(Action<string> action) {
@@ -187,7 +187,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnEventNotice), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			this.AddMarketType(ref jsonData);
-			this.Post(_Address + "/EventNotice", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventNotice), true);
+			this.Post(_Address + "/EventNotice", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventNotice), true);
 		}
 		public void TutorialSkip(Action<string> action) {
 			this.RegisterBrocastData(nameof (OnTutorialSkip), action);
@@ -199,7 +199,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnEventFestivalUpdate), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["festival_data_list"] = festival_data_list;
-			this.Post(_Address + "/EventFestivalUpdate", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventFestivalUpdate), true);
+			this.Post(_Address + "/EventFestivalUpdate", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventFestivalUpdate), true);
 		}
 
 		public void EventFestivalAllClearReward(Action<string> action) {
@@ -211,35 +211,35 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnEventLuckyInfo), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventLuckyInfo", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventLuckyInfo), true);
+			this.Post(_Address + "/EventLuckyInfo", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventLuckyInfo), true);
 		}
 
 		public void EventLuckyReward(int event_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnEventLuckyReward), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventLuckyReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventLuckyReward), true);
+			this.Post(_Address + "/EventLuckyReward", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventLuckyReward), true);
 		}
 
 		public void EventSpendRankInfo(int event_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnEventSpendRankInfo), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventSpendRankInfo", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSpendRankInfo), true);
+			this.Post(_Address + "/EventSpendRankInfo", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSpendRankInfo), true);
 		}
 
 		public void EventSpendRankReward(int event_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnEventSpendRankReward), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventSpendRankReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSpendRankReward), true);
+			this.Post(_Address + "/EventSpendRankReward", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSpendRankReward), true);
 		}
 
 		public void EventShopInfo(int event_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnEventShopInfo), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["event_idx"] = event_idx;
-			this.Post(_Address + "/EventShopInfo", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventShopInfo), true);
+			this.Post(_Address + "/EventShopInfo", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventShopInfo), true);
 		}
 
 		public void EventShopBuy(int event_idx, int open_times, int slot_order, int item_idx, Action<string> action) {
@@ -249,7 +249,7 @@ namespace Network
 			jsonData["open_times"] = open_times;
 			jsonData["slot_order"] = slot_order;
 			jsonData["item_idx"] = item_idx;
-			this.Post(_Address + "/EventShopBuy", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventShopBuy), true);
+			this.Post(_Address + "/EventShopBuy", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventShopBuy), true);
 		}
 
 		public void EventSimpleMissionInfo(int event_idx, Action<string> action) {
@@ -270,14 +270,14 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnEventSimpleMissionUpdate), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["mission_data_list"] = mission_data_list;
-			this.Post(_Address + "/EventSimpleMissionUpdate", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSimpleMissionUpdate), true);
+			this.Post(_Address + "/EventSimpleMissionUpdate", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSimpleMissionUpdate), true);
 		}
 
 		public void EventSimpleDailyMissionUpdate(string mission_data_list, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnEventSimpleDailyMissionUpdate), action);
 			Newtonsoft.Json.Linq.JObject jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData["mission_data_list"] = mission_data_list;
-			this.Post(_Address + "/EventSimpleDailyMissionUpdate", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSimpleDailyMissionUpdate), true);
+			this.Post(_Address + "/EventSimpleDailyMissionUpdate", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnEventSimpleDailyMissionUpdate), true);
 		}
 
 		public void CouponUse(string coupon_code, Action<string> action)
@@ -291,7 +291,7 @@ namespace Network
 			jsonData["server_idx"] = (Singleton<GameServerChannelManager>._Instance._SelectChannel.server_idx); // (long)
 			jsonData["level"] = (QueryData._HeroInfo._MemberInfo.level);                    // (int)
 
-			this.Post(_Address + "/CouponUse", (HTTPControl.Data)new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnCouponRewardItemList), true);
+			this.Post(_Address + "/CouponUse", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnCouponRewardItemList), true);
 		}
 
 		public void GuildCreate(Action<string> action, string guild_name, int guild_join_type, int guild_open_type, int color_idx, int emblem_idx, int bg_idx)
@@ -907,7 +907,7 @@ namespace Network
 
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("buff_idx", buff_idx);
-			Post(_Address + "/HeroBookBuffSave", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnHeroBookBuffSave, true);
+			Post(_Address + "/HeroBookBuffSave", new HTTPControl.Data(PARAMS, json), OnHeroBookBuffSave, true);
 		}
 
 		public void HeroPosionExpLevelUp(long hero_no, int lvUpType, Action<string> action)
@@ -918,7 +918,7 @@ namespace Network
 			json.Add("level_up_type", lvUpType);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/HeroPosionExpLevelUp", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnHeroPosionExpLevelUp, true);
+			this.Post(_Address + "/HeroPosionExpLevelUp", new HTTPControl.Data(PARAMS, json), OnHeroPosionExpLevelUp, true);
 		}
 
 		public void HeroBaseUpgrade(long heroNo, Action<string> action)
@@ -928,7 +928,7 @@ namespace Network
 			json.Add("hero_no", heroNo.ToString());
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/HeroBaseUpgrade", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroBaseUpgrade), true);
+			this.Post(_Address + "/HeroBaseUpgrade", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroBaseUpgrade), true);
 		}
 
 		public void HeroStarUpgrade(long heroNo, Action<string> action)
@@ -938,7 +938,7 @@ namespace Network
 			json.Add("hero_no", heroNo.ToString());
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/HeroStarUpgrade", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroStarUpgrade), true);
+			this.Post(_Address + "/HeroStarUpgrade", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroStarUpgrade), true);
 		}
 
 		public void HeroSoulStoneChange(int soulstoneIdx, int changeCount, Action<string> action)
@@ -947,7 +947,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("soul_stone_idx", soulstoneIdx);
 			json.Add("change_count", changeCount);
-			this.Post(_Address + "/HeroSoulStoneChange", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnSoulStoneChange), true);
+			this.Post(_Address + "/HeroSoulStoneChange", new HTTPControl.Data(PARAMS, json), new Action<string>(OnSoulStoneChange), true);
 		}
 
 		public void HeroSummon(int heroIdx, Action<string> action)
@@ -957,7 +957,7 @@ namespace Network
 			json.Add("hero_idx", heroIdx);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/HeroSummon", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroSummon), true);
+			this.Post(_Address + "/HeroSummon", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroSummon), true);
 		}
 
 		public void HeroWeaponSkinSummon(long hero_no, int skinIdx, Action<string> action)
@@ -966,7 +966,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("hero_no", hero_no);
 			json.Add("skin_idx", skinIdx);
-			this.Post(_Address + "/HeroWeaponSkinSummon", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinSummon), true);
+			this.Post(_Address + "/HeroWeaponSkinSummon", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinSummon), true);
 		}
 
 		public void HeroWeaponSkinUpgrade(long hero_no, int skinIdx, Action<string> action)
@@ -975,7 +975,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("hero_no", hero_no);
 			json.Add("skin_idx", skinIdx);
-			this.Post(_Address + "/HeroWeaponSkinUp", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinUpgrade), true);
+			this.Post(_Address + "/HeroWeaponSkinUp", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinUpgrade), true);
 		}
 
 		public void HeroWeaponSkinEquip(long hero_no, int skinIdx, Action<string> action)
@@ -984,7 +984,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("hero_no", hero_no);
 			json.Add("skin_idx", skinIdx);
-			this.Post(_Address + "/HeroWeaponSkinEquip", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinEquip), true);
+			this.Post(_Address + "/HeroWeaponSkinEquip", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinEquip), true);
 		}
 
 		public void HeroWeaponSkinBuffOpen(long hero_no, int buff_grade, Action<string> action) {
@@ -992,7 +992,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("hero_no", hero_no);
 			json.Add("buff_grade", buff_grade);
-			this.Post(_Address + "/HeroWeaponSkinBuffOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinBuffOpen), true);
+			this.Post(_Address + "/HeroWeaponSkinBuffOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroWeaponSkinBuffOpen), true);
 		}
 
 		public void HeroJewelEquip(long hero_no, int item_parts_idx, int slotIdx, int jewelIdx, Action<string> action)
@@ -1003,7 +1003,7 @@ namespace Network
 			json.Add("item_parts_idx", item_parts_idx);
 			json.Add("slot_no", slotIdx);
 			json.Add("jewel_idx", jewelIdx);
-			this.Post(_Address + "/HeroEquipJewelEquip", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelEquip), true);
+			this.Post(_Address + "/HeroEquipJewelEquip", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelEquip), true);
 		}
 
 		public void HeroJewelUnequip(long hero_no, int item_parts_idx, int slotIdx, Action<string> action)
@@ -1013,7 +1013,7 @@ namespace Network
 			json.Add("hero_no", hero_no);
 			json.Add("item_parts_idx", item_parts_idx);
 			json.Add("slot_no", slotIdx);
-			this.Post(_Address + "/HeroEquipJewelRemove", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelEquip), true);
+			this.Post(_Address + "/HeroEquipJewelRemove", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelEquip), true);
 		}
 
 		public void HeroJewelSynthesis(long hero_no, int item_parts_idx, int slotIdx, int jewel_idx, int synthesis_count, Action<string> action) {
@@ -1024,7 +1024,7 @@ namespace Network
 			json.Add("slot_no", slotIdx);
 			json.Add("jewel_idx", jewel_idx);
 			json.Add("synthesis_count", synthesis_count);
-			this.Post(_Address + "/HeroEquipJewelSynthesis", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelSynthesis), true);
+			this.Post(_Address + "/HeroEquipJewelSynthesis", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroJewelSynthesis), true);
 		}
 
 		public void HeroItemRecall(long hero_no, int recall_type, Action<string> action)
@@ -1033,7 +1033,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("hero_no", hero_no);
 			json.Add("recall_type", recall_type);
-			this.Post(_Address + "/HeroItemRecall", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroItemRecall), true);
+			this.Post(_Address + "/HeroItemRecall", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroItemRecall), true);
 		}
 
 		public void InventoryInfo(Action<string> action)
@@ -1041,7 +1041,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnInventoryInfo), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/InventoryInfo", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnInventoryInfo), true);
+			this.Post(_Address + "/InventoryInfo", new HTTPControl.Data(PARAMS, json), new Action<string>(OnInventoryInfo), true);
 		}
 
 		public void EquipItemUpgrade(long heroNo, int itemIdx, Action<string> action)
@@ -1052,7 +1052,7 @@ namespace Network
 			json.Add("item_index", itemIdx);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/EquipItemUpgrade", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnEquipItemUpgrade), true);
+			this.Post(_Address + "/EquipItemUpgrade", new HTTPControl.Data(PARAMS, json), new Action<string>(OnEquipItemUpgrade), true);
 		}
 
 		public void EquipItemUpgradeMulti(long heroNo, int itemIdx, int upgradeLevel, bool isLastGradeup, Action<string> action, bool isUseTutorial=true) {
@@ -1067,7 +1067,7 @@ namespace Network
 			json.Add("is_last_grade", isLastGrade);
 			json.Add("tutorial_idx", tutorialIdx);
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/EquipLevelUpMulti", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnEquipItemUpgrade), true);
+			this.Post(_Address + "/EquipLevelUpMulti", new HTTPControl.Data(PARAMS, json), new Action<string>(OnEquipItemUpgrade), true);
 		}
 
 		public void ShopItemSell(int item_idx, int item_count, int itemType, Action<string> action) {
@@ -1076,7 +1076,7 @@ namespace Network
 			json.Add("item_idx", item_idx);
 			json.Add("item_count", item_count);
 			json.Add("item_type", itemType);
-			this.Post(_Address + "/ShopItemSell", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemSell), true);
+			this.Post(_Address + "/ShopItemSell", new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemSell), true);
 		}
 
 		public void ItemSellAll(string itemIdSplit, Action<string> action)
@@ -1084,7 +1084,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnItemSellAll), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_split_string", itemIdSplit);
-			this.Post(_Address + "/ItemSellAll", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemSellAll), true);
+			this.Post(_Address + "/ItemSellAll", new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemSellAll), true);
 		}
 
 		public void NormalPackageItemOpen(int itemIdx, int itemCount, Action<string> action) {
@@ -1092,14 +1092,14 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_index", itemIdx);
 			json.Add("item_count", itemCount);
-			this.Post(_Address + "/ItemNormalPackageOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnNormalPackageOpen), true);
+			this.Post(_Address + "/ItemNormalPackageOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnNormalPackageOpen), true);
 		}
 
 		public void GatheringItem(int item_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnGatheringItem), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_idx", item_idx);
-			this.Post(_Address + "/GatheringItem", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnGatheringItem), true);
+			this.Post(_Address + "/GatheringItem", new HTTPControl.Data(PARAMS, json), new Action<string>(OnGatheringItem), true);
 		}
 
 		public void HeroEquipAwken(long hero_no, int upgrade_level, int item_parts_index, Action<string> action) {
@@ -1108,7 +1108,7 @@ namespace Network
 			json.Add("hero_no", hero_no);
 			json.Add("upgrade_level", upgrade_level);
 			json.Add("item_parts_index", item_parts_index);
-			this.Post(_Address + "/HeroEquipSmelt", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroEquipAwken), true);
+			this.Post(_Address + "/HeroEquipSmelt", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroEquipAwken), true);
 		}
 
 		public void ItemChoiceItemBoxOpen(int itemIdx, int itemCount, int choice_order, Action<string> action) {
@@ -1117,7 +1117,7 @@ namespace Network
 			json.Add("item_index", itemIdx);
 			json.Add("item_count", itemCount);
 			json.Add("choice_order", choice_order);
-			this.Post(_Address + "/ItemChoiceItemBoxOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemChoiceItemBoxOpen), true);
+			this.Post(_Address + "/ItemChoiceItemBoxOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemChoiceItemBoxOpen), true);
 		}
 
 		public void ItemChoiceHeroBoxOpen(int itemIdx, int choice_order, Action<string> action) {
@@ -1125,7 +1125,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_index", itemIdx);
 			json.Add("choice_order", choice_order);
-			this.Post(_Address + "/ItemChoiceHeroBoxOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemChoiceHeroBoxOpen), true);
+			this.Post(_Address + "/ItemChoiceHeroBoxOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemChoiceHeroBoxOpen), true);
 		}
 
 		public void ItemRandomBoxOpen(int itemIdx, int count, Action<string> action)
@@ -1134,7 +1134,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_index", itemIdx);
 			json.Add("item_count", count);
-			this.Post(_Address + "/ItemRandomBoxOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemRandomBoxOpen), true);
+			this.Post(_Address + "/ItemRandomBoxOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnItemRandomBoxOpen), true);
 		}
 
 		public void Login(Action<string> action)
@@ -1308,7 +1308,7 @@ namespace Network
 			json.Add("pvp_type", (int) battleModeType);
 			json.Add("server_idx", Singleton<GameServerChannelManager>._Instance.GetPlayServerIdx());
 			json.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
-			this.Post(_Address + "/PvPInfo", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnPvPInfo), true);
+			this.Post(_Address + "/PvPInfo", new HTTPControl.Data(PARAMS, json), new Action<string>(OnPvPInfo), true);
 		}
 
 		public void RankingReward(Action<string> action, string pvp_type, int nowRankingGrade)
@@ -1319,7 +1319,7 @@ namespace Network
 			json.Add("server_idx", Singleton<GameServerChannelManager>._Instance.GetPlayServerIdx());
 			json.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
 			json.Add("grade_level", nowRankingGrade);
-			this.Post(_Address + "/RankingReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnSetRankingRewarde), true);
+			this.Post(_Address + "/RankingReward", new HTTPControl.Data(PARAMS, json), new Action<string>(OnSetRankingRewarde), true);
 		}
 
 		/// <summary>
@@ -1330,7 +1330,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("server_idx", Singleton<GameServerChannelManager>._Instance.GetPlayServerIdx());
 			json.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
-			Post(_Address + "/PvPLeagueSeasonReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnLeagueRankingRewardReceive), true);
+			Post(_Address + "/PvPLeagueSeasonReward", new HTTPControl.Data(PARAMS, json), new Action<string>(OnLeagueRankingRewardReceive), true);
 		}
 
 		public void FriendPVPList(Action<string> action)
@@ -1338,7 +1338,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnPVPInviteFriendPlayerList), action);
 			var jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
-			Post(_Address + "/FriendPVPList", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnPVPInviteFriendPlayerList), true);
+			Post(_Address + "/FriendPVPList", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnPVPInviteFriendPlayerList), true);
 		}
 
 		public void GuildPVPList(Action<string> action)
@@ -1346,7 +1346,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnPVPInviteGuildPlayerList), action);
 			var jsonData = new Newtonsoft.Json.Linq.JObject();
 			jsonData.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
-			Post(_Address + "/GuildPVPList", (HTTPControl.Data) new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnPVPInviteGuildPlayerList), true);
+			Post(_Address + "/GuildPVPList", new HTTPControl.Data(PARAMS, jsonData), new Action<string>(OnPVPInviteGuildPlayerList), true);
 		}
 
 		public void RankingInfoForFriend(string pvp_type, int rank_grade, Action<string> action)
@@ -1357,7 +1357,7 @@ namespace Network
 			json.Add("auth_idx", QueryData._HeroInfo.GetAuthIdxToString());
 			json.Add("pvp_type", pvp_type);
 			json.Add("rank_grade", rank_grade);
-			this.Post(_Address + "/RankingInfoForFriend", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRankingInfoForFriend), true);
+			this.Post(_Address + "/RankingInfoForFriend", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRankingInfoForFriend), true);
 		}
 
 		public void RankingInfoForGuild(string pvp_type, int rank_grade, Action<string> action)
@@ -1367,7 +1367,7 @@ namespace Network
 			json.Add("server_idx", QueryData._HeroInfo.GetServerIdx());
 			json.Add("pvp_type", pvp_type);
 			json.Add("rank_grade", rank_grade);
-			this.Post(_Address + "/RankingInfoForGuild", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRankingInfoForGuild), true);
+			this.Post(_Address + "/RankingInfoForGuild", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRankingInfoForGuild), true);
 		}
 
 		public void PVPStart(int pvp_type, Action<string> action)
@@ -1375,7 +1375,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnPVPStart), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("pvp_type", pvp_type);
-			this.Post(_Address + "/PVPStart", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnPVPStart), true);
+			this.Post(_Address + "/PVPStart", new HTTPControl.Data(PARAMS, json), new Action<string>(OnPVPStart), true);
 		}
 
 		public void PvPFreeHeroList(Action<string> action) {
@@ -1460,7 +1460,7 @@ namespace Network
 			json.Add("rune_item_idx2", rune_item_idx2);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/RuneFusion", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneFusion), true);
+			this.Post(_Address + "/RuneFusion", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneFusion), true);
 		}
 
 		public void RuneSave(int rune_page_idx, string rune_item_split, Action<string> action)
@@ -1471,7 +1471,7 @@ namespace Network
 			json.Add("rune_item_split", rune_item_split);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/RuneSave", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneSave), true);
+			this.Post(_Address + "/RuneSave", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneSave), true);
 		}
 
 		public void RuneReset(int rune_page_idx, Action<string> action)
@@ -1479,7 +1479,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnRuneReset), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("rune_page_idx", rune_page_idx);
-			this.Post(_Address + "/RuneReset", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneReset), true);
+			this.Post(_Address + "/RuneReset", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneReset), true);
 		}
 
 		public void RuneSlotOpen(int rune_page_idx, int rune_slot_idx, Action<string> action)
@@ -1488,7 +1488,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("rune_page_idx", rune_page_idx);
 			json.Add("rune_slot_idx", rune_slot_idx);
-			this.Post(_Address + "/RuneSlotOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneSlotOpen), true);
+			this.Post(_Address + "/RuneSlotOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneSlotOpen), true);
 		}
 
 		public void RunePageNameChange(int rune_page_idx, string rune_page_name, Action<string> action)
@@ -1497,7 +1497,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("rune_page_idx", rune_page_idx);
 			json.Add("rune_page_name", rune_page_name);
-			this.Post(_Address + "/RunePageNameChange", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRunePageNameChange), true);
+			this.Post(_Address + "/RunePageNameChange", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRunePageNameChange), true);
 		}
 
 		public void RunePageOpen(Action<string> action)
@@ -1512,7 +1512,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("rune_page_idx", rune_page_idx);
 			json.Add("rune_slot_idx", rune_slot_idx);
-			this.Post(_Address + "/RuneRemove", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneRemove), true);
+			this.Post(_Address + "/RuneRemove", new HTTPControl.Data(PARAMS, json), new Action<string>(OnRuneRemove), true);
 		}
 
 		public void ShopRuneList(int category_type, Action<string> action)
@@ -1520,7 +1520,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnShopRuneList), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("category_type", category_type);
-			this.Post(_Address + "/ShopRuneList", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneList), true);
+			this.Post(_Address + "/ShopRuneList", new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneList), true);
 		}
 
 		public void ShopRuneBuy(int item_idx, int item_count, Action<string> action)
@@ -1529,7 +1529,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_idx", item_idx);
 			json.Add("item_count", item_count);
-			this.Post(_Address + "/ShopRuneBuy", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneBuy), true);
+			this.Post(_Address + "/ShopRuneBuy", new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneBuy), true);
 		}
 
 		public void ShopRuneSell(int item_idx, int item_count, Action<string> action)
@@ -1538,7 +1538,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_idx", item_idx);
 			json.Add("item_count", item_count);
-			this.Post(_Address + "/ShopRuneSell", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneSell), true);
+			this.Post(_Address + "/ShopRuneSell", new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneSell), true);
 		}
 
 		public void ShopRuneSellAll(string item_split_string, Action<string> action)
@@ -1546,7 +1546,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnShopRuneSellAll), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("item_split_string", item_split_string);
-			this.Post(_Address + "/ShopRuneSellAll", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneSellAll), true);
+			this.Post(_Address + "/ShopRuneSellAll", new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopRuneSellAll), true);
 		}
 
 		public void LibaryInfo(Action<string> action)
@@ -1561,7 +1561,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("sc_idx", sc_idx);
 			json.Add("sc_type", state);
-			this.Post(_Address + "/ScenarioSave", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnScenarioSave), true);
+			this.Post(_Address + "/ScenarioSave", new HTTPControl.Data(PARAMS, json), new Action<string>(OnScenarioSave), true);
 		}
 
 		public void ScenarioReward(int sc_idx, Action<string> action)
@@ -1569,7 +1569,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnScenarioReward), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("sc_idx", sc_idx);
-			this.Post(_Address + "/ScenarioReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnScenarioReward), true);
+			this.Post(_Address + "/ScenarioReward", new HTTPControl.Data(PARAMS, json), new Action<string>(OnScenarioReward), true);
 		}
 
 		public void StageList(Action<string> action)
@@ -1596,7 +1596,7 @@ namespace Network
 			for (int i = 0; i < 3; i++)
 				json.Add(string.Format("hero_idx{0}", i + 1), heroIdx.Count <= i ? 0 : heroIdx[i]);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/StageFail", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageFail), true);
+			this.Post(_Address + "/StageFail", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageFail), true);
 		}
 
 		public void StageClear(int stage_idx, long drop_idx, int stage_star, List<int> heroIdx, Action<string> action)
@@ -1612,7 +1612,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnStageStart), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("stage_idx", stage_idx);
-			this.Post(_Address + "/StageStart", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageStart), true);
+			this.Post(_Address + "/StageStart", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageStart), true);
 		}
 
 		public void StageClear_Normal(int stage_idx, long drop_idx, int stage_star, List<int> heroIdx, Action<string> action)
@@ -1631,7 +1631,7 @@ namespace Network
 			for (int i = 0; i < heroIdx.Count; i++)
 				json.Add(string.Format("hero_idx{0}", i + 1), heroIdx[i]);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/StageClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClear), true);
+			this.Post(_Address + "/StageClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClear), true);
 		}
 
 		public void StageStartForTutorial(int stage_idx, Action<string> action)
@@ -1641,7 +1641,7 @@ namespace Network
 			json.Add("stage_idx", stage_idx);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			SetClearTimeLog(ref json, true);
-			this.Post(_Address + "/StageStartForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageStart), true);
+			this.Post(_Address + "/StageStartForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageStart), true);
 		}
 
 		public void StageClearForTutorial(int stage_idx, long drop_idx, int stage_star, List<int> heroIdx, Action<string> action)
@@ -1664,7 +1664,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/StageClearForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClearForTutorial), true);
+			this.Post(_Address + "/StageClearForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClearForTutorial), true);
 		}
 
 		public void StageClearForTicket(int stage_idx, int ticket_type, Action<string> action)
@@ -1674,7 +1674,7 @@ namespace Network
 			json.Add("stage_idx", stage_idx);
 			json.Add("ticket_type", ticket_type);
 			SetClearTimeLog(ref json, true);
-			this.Post(_Address + "/StageClearForTicket", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClearForTicket), true);
+			this.Post(_Address + "/StageClearForTicket", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageClearForTicket), true);
 			QueryData._StageInfo.SetCurrentStageInfo(GameData.GetTable<StageInfo>().GetData(stage_idx), ticket_type);
 		}
 		
@@ -1691,7 +1691,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("area_idx", area_idx);
 			json.Add("chest_type", chest_type);
-			this.Post(_Address + "/StageChestOpen", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageChestOpen), true);
+			this.Post(_Address + "/StageChestOpen", new HTTPControl.Data(PARAMS, json), new Action<string>(OnStageChestOpen), true);
 		}
 
 		public void DailyDungeonInfo(Action<string> action)
@@ -1724,7 +1724,7 @@ namespace Network
 			json.Add("hero_idx_2", hero2_Idx);
 			json.Add("hero_idx_3", hero3_Idx);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyAdvanceTowerClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerClear), true);
+			this.Post(_Address + "/DailyAdvanceTowerClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerClear), true);
 		}
 
 		public void DailyDungeon_TowerOfMarchClearForTutorial(int daily_idx, int dungeon_type, int hero1_Idx, int hero2_Idx, int hero3_Idx, Action<string> action)
@@ -1739,7 +1739,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyAdvanceTowerClearForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerClear), true);
+			this.Post(_Address + "/DailyAdvanceTowerClearForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerClear), true);
 		}
 
 		public void DailyDungeon_TowerOfMarchAllClear(Action<string> action)
@@ -1747,7 +1747,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnDailyAdvanceTowerAllClear), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("dungeon_type", 219);
-			this.Post(_Address + "/DailyAdvanceTowerAllClearReward", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerAllClear), true);
+			this.Post(_Address + "/DailyAdvanceTowerAllClearReward", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyAdvanceTowerAllClear), true);
 		}
 
 		public void DailyDungeon_DeathroomClear(int daily_idx, int dungeon_type, int killcount, int namedMonsterKillCount, Action<string> action)
@@ -1767,7 +1767,7 @@ namespace Network
 			json.Add("named_monster_kill_count", namedMonsterKillCount);
 			json.Add("monster_kill_count", killcount);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyDeathroomClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDeathRoomClear), true);
+			this.Post(_Address + "/DailyDeathroomClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDeathRoomClear), true);
 		}
 
 		public void DailyDungeon_DeathroomClearForTutorial(int daily_idx, int dungeon_type, int killcount, int namedMonsterKillCount, Action<string> action)
@@ -1781,7 +1781,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyDeathroomClearForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDeathRoomClearForTutorial), true);
+			this.Post(_Address + "/DailyDeathroomClearForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDeathRoomClearForTutorial), true);
 		}
 
 		public void DailyDungeon_DestroyerClear(int daily_idx, int dungeon_type, int object_level, int start_wave, int end_wave, int laseDestroyerHp_Per, int ciritical, Action<string> action)
@@ -1804,7 +1804,7 @@ namespace Network
 			json.Add("break_object_last_per", laseDestroyerHp_Per);
 			json.Add("critical_point", ciritical);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyDestroyerClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDestroyerClear), true);
+			this.Post(_Address + "/DailyDestroyerClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDestroyerClear), true);
 		}
 
 		public void DailyDungeon_DestroyerClearForTutorial(int daily_idx, int dungeon_type, int object_level, int start_wave, int end_wave, int laseDestroyerHp_Per, int ciritical, Action<string> action) {
@@ -1820,7 +1820,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/DailyDestroyerClearForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDestroyerClearForTutorial), true);
+			this.Post(_Address + "/DailyDestroyerClearForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnDailyDestroyerClearForTutorial), true);
 		}
 
 		public void SurvivalInfo(Action<string> action)
@@ -1855,7 +1855,7 @@ namespace Network
 			json.Add("hero3_hp", player3._HPCurrent);
 			json.Add("hero3_mp", player3._MPCurrent);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/SurvivalClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnSurvivalClear), true);
+			this.Post(_Address + "/SurvivalClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnSurvivalClear), true);
 		}
 
 		public void SurvivalReset(Action<string> action)
@@ -1869,7 +1869,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnSurvivalAreaReward), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("stage_row", stage_row);
-			Post(_Address + "/SurvivalAreaReward", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnSurvivalAreaReward, true);
+			Post(_Address + "/SurvivalAreaReward", new HTTPControl.Data(PARAMS, json), OnSurvivalAreaReward, true);
 		}
 
 		public void SurvivalDamageReward(int dameage, Action<string> action)
@@ -1877,7 +1877,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnSurvivalDamageReward), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("damage", dameage);
-			Post(_Address + "/SurvivalDamageReward", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnSurvivalDamageReward, true);
+			Post(_Address + "/SurvivalDamageReward", new HTTPControl.Data(PARAMS, json), OnSurvivalDamageReward, true);
 		}
 
 		public void SurvivalLastStageClearReward(int stage_row, Action<string> action)
@@ -1885,7 +1885,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnSurvivalLastStageClearReward), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("stage_row", stage_row);
-			Post(_Address + "/SurvivalLastStageClearReward", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnSurvivalLastStageClearReward, true);
+			Post(_Address + "/SurvivalLastStageClearReward", new HTTPControl.Data(PARAMS, json), OnSurvivalLastStageClearReward, true);
 		}
 
 		public void SurvivalPass(Action<string> action)
@@ -1893,7 +1893,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnSurvivalPass), action);
 			var json = new Newtonsoft.Json.Linq.JObject();
 			SetClearTimeLog(ref json, true);
-			Post(_Address + "/SurvivalPass", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnSurvivalPass, true);
+			Post(_Address + "/SurvivalPass", new HTTPControl.Data(PARAMS, json), OnSurvivalPass, true);
 		}
 
 		public void Revive(Action<string> action)
@@ -1929,7 +1929,7 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("stage_idx", stage_idx);
 			json.Add("hero_idx", hero_idx);
-			this.Post(_Address + "/HeroDungeonStart", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonStart), true);
+			this.Post(_Address + "/HeroDungeonStart", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonStart), true);
 		}
 
 		public void HeroDungeonStartForTutorial(int stage_idx, int hero_idx, Action<string> action)
@@ -1939,7 +1939,7 @@ namespace Network
 			json.Add("stage_idx", stage_idx);
 			json.Add("hero_idx", hero_idx);
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
-			this.Post(_Address + "/HeroDungeonStartForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonStartForTutorial), true);
+			this.Post(_Address + "/HeroDungeonStartForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonStartForTutorial), true);
 		}
 
 		public void HeroDungeonClear(int stage_idx, long drop_idx, int stage_star, int hero_idx, Action<string> action)
@@ -1964,7 +1964,7 @@ namespace Network
 			json.Add("stage_star", stage_star);
 			json.Add("hero_idx", hero_idx);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/HeroDungeonClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClear), true);
+			this.Post(_Address + "/HeroDungeonClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClear), true);
 		}
 
 		public void HeroDungeonClearForTutorial(int stage_idx, long drop_idx, int stage_star, int hero_idx, Action<string> action)
@@ -1984,7 +1984,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/HeroDungeonClearForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTutorial), true);
+			this.Post(_Address + "/HeroDungeonClearForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTutorial), true);
 		}
 
 		public void HeroDungeonClearTicket(int stage_idx, int hero_idx, int ticket_type, Action<string> action)
@@ -2004,7 +2004,7 @@ namespace Network
 			json.Add("hero_idx", hero_idx);
 			json.Add("ticket_type", ticket_type);
 			SetClearTimeLog(ref json, true);
-			this.Post(_Address + "/HeroDungeonClearTicket", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTicket), true);
+			this.Post(_Address + "/HeroDungeonClearTicket", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTicket), true);
 		}
 
 		public void HeroDungeonClearTicketForTutorial(int stage_idx, int hero_idx, int ticket_type, Action<string> action)
@@ -2017,7 +2017,7 @@ namespace Network
 			json.Add("tutorial_idx", SingletonMono<TutorialManager>.Instance.GetCurTutorialIdx());
 			AddTutorialServerLogParam(ref json);
 			SetClearTimeLog(ref json, true);
-			this.Post(_Address + "/HeroDungeonClearTicketForTutorial", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTicketForTutorial), true);
+			this.Post(_Address + "/HeroDungeonClearTicketForTutorial", new HTTPControl.Data(PARAMS, json), new Action<string>(OnHeroDungeonClearForTicketForTutorial), true);
 		}
 
 		public void HeroDungeonInfo(Action<string> action)
@@ -2158,7 +2158,7 @@ namespace Network
 			RegisterBrocastData(nameof (OnShopPackageRefresh), action);
 			var json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("category_type", CategoryIdx);
-			Post(_Address + "/ShopPackageRefresh", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnShopPackageRefresh, true);
+			Post(_Address + "/ShopPackageRefresh", new HTTPControl.Data(PARAMS, json), OnShopPackageRefresh, true);
 		}
 
 		public void ShopMakeBuy(int CategoryIdx, int slotIdx, int itemidx, Action<string> action)
@@ -2237,14 +2237,14 @@ namespace Network
 			json.Add("category_type", CategoryIdx);
 			json.Add("slot_idx", slotIdx);
 			json.Add("item_idx", itemidx);
-			Post(_Address + "/ShopJewelBuy", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), OnShopJewelBuy, true);
+			Post(_Address + "/ShopJewelBuy", new HTTPControl.Data(PARAMS, json), OnShopJewelBuy, true);
 		}
 
 		public void ShopWeaponSkinBuy(int weaponSkinIdx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnShopWeaponSkinBuy), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("weapon_skin_idx", weaponSkinIdx);
-			this.Post(_Address + "/ShopWeaponSkinBuy", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopWeaponSkinBuy), true);
+			this.Post(_Address + "/ShopWeaponSkinBuy", new HTTPControl.Data(PARAMS, json), new Action<string>(OnShopWeaponSkinBuy), true);
 		}
 
 		public void TutorialSave(int tutorial_idx, Action<string> action) {
@@ -2252,14 +2252,14 @@ namespace Network
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("tutorial_idx", tutorial_idx);
 			AddTutorialServerLogParam(ref json);
-			this.Post(_Address + "/TutorialSave", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), new Action<string>(OnTutorialSave), true);
+			this.Post(_Address + "/TutorialSave", new HTTPControl.Data(PARAMS, json), new Action<string>(OnTutorialSave), true);
 		}
 
 		public void TutorialStart(int tutorial_idx, Action<string> action) {
 			this.RegisterBrocastData(nameof (OnTutorialStart), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("tutorial_idx", tutorial_idx);
-			this.Post(_Address + "/TutorialStart", (HTTPControl.Data)new HTTPControl.Data(PARAMS, json), new Action<string>(OnTutorialStart), true);
+			this.Post(_Address + "/TutorialStart", new HTTPControl.Data(PARAMS, json), new Action<string>(OnTutorialStart), true);
 		}
 		
 		public void TutorialInit(Action<string> action, int tutorial_idx) {
@@ -2285,7 +2285,7 @@ namespace Network
 			json.Add("hero_idx_2", hero_idx_2);
 			json.Add("hero_idx_3", hero_idx_3);
 			SetClearTimeLog(ref json);
-			this.Post(_Address + "/UnderDungeonClear", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonClear), true);
+			this.Post(_Address + "/UnderDungeonClear", new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonClear), true);
 		}
 
 		public void UnderDungeonClearCheat(Action<string> action, int clear_stage_idx, int hero_idx_1, int hero_idx_2, int hero_idx_3)
@@ -2296,7 +2296,7 @@ namespace Network
 			json.Add("hero_idx_1", hero_idx_1);
 			json.Add("hero_idx_2", hero_idx_2);
 			json.Add("hero_idx_3", hero_idx_3);
-			this.Post(_Address + "/UnderDungeonClearCheat", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonClear), true);
+			this.Post(_Address + "/UnderDungeonClearCheat", new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonClear), true);
 		}
 
 		public void UnderDungeonSearchStart(Action<string> action)
@@ -2310,7 +2310,7 @@ namespace Network
 			this.RegisterBrocastData(nameof (OnUnderDungeonSearchComplete), action);
 			Newtonsoft.Json.Linq.JObject json = new Newtonsoft.Json.Linq.JObject();
 			json.Add("immediately", immediately);
-			this.Post(_Address + "/UnderDungeonSearchComplete", (HTTPControl.Data) new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonSearchComplete), true);
+			this.Post(_Address + "/UnderDungeonSearchComplete", new HTTPControl.Data(PARAMS, json), new Action<string>(OnUnderDungeonSearchComplete), true);
 		}
 
 		private Newtonsoft.Json.Linq.JObject CreateSendConsolidationData(string user_pid, string user_gid)

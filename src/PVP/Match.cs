@@ -287,8 +287,8 @@ namespace PVP
 		{
 			this.SetHeroWeaponSkinBuffData(data, ref playerInfo);
 			this.SetGuildBuffData(data, ref playerInfo);
-			this.SetPlayerOtherInfoes(ref playerInfo.unitStatus._heroInfoData._crestList, (int)data.byCrestCount, data.arrCrestIndex);
-			this.SetPlayerOtherInfoes(ref playerInfo.unitStatus._heroInfoData._heroBookBuffList, (int)data.byBookBuffCount, data.arrBookBuffIndex);
+			this.SetPlayerOtherInfoes(ref playerInfo.unitStatus._heroInfoData._crestList, data.byCrestCount, data.arrCrestIndex);
+			this.SetPlayerOtherInfoes(ref playerInfo.unitStatus._heroInfoData._heroBookBuffList, data.byBookBuffCount, data.arrBookBuffIndex);
 		}
 
 		/// <summary>
@@ -297,18 +297,18 @@ namespace PVP
 		/// </summary>
 		private void SetHeroWeaponSkinBuffData(Data data, ref PlayerInfo playerInfo)
 		{
-			if (data.arrSkinHeroIndex == null || (int)data.arrSkinHeroIndex.Length == 0)
+			if (data.arrSkinHeroIndex == null || data.arrSkinHeroIndex.Length == 0)
 			{
 				return;
 			}
-			if (data.arrSkinGradeLevel == null || (int)data.arrSkinGradeLevel.Length == 0)
+			if (data.arrSkinGradeLevel == null || data.arrSkinGradeLevel.Length == 0)
 			{
 				return;
 			}
 			playerInfo.unitStatus._heroInfoData._weaponSkinBuffList = new List<PacketModel.HeroWeaponSkinBuffList>();
 			// The loop runs over the grade array and reads the hero array at the same index, so
 			// the hero array must be at least as long.
-			for (int i = 0; i < (int)data.arrSkinGradeLevel.Length; i++)
+			for (int i = 0; i < data.arrSkinGradeLevel.Length; i++)
 			{
 				if (data.arrSkinGradeLevel[i] <= 0)
 				{
@@ -330,18 +330,18 @@ namespace PVP
 		/// </summary>
 		private void SetGuildBuffData(Data data, ref PlayerInfo playerInfo)
 		{
-			if (data.arrGuildBuffIndex == null || (int)data.arrGuildBuffIndex.Length == 0)
+			if (data.arrGuildBuffIndex == null || data.arrGuildBuffIndex.Length == 0)
 			{
 				return;
 			}
-			if (data.arrGuildBuffLevel == null || (int)data.arrGuildBuffLevel.Length == 0)
+			if (data.arrGuildBuffLevel == null || data.arrGuildBuffLevel.Length == 0)
 			{
 				return;
 			}
 			playerInfo.unitStatus._heroInfoData._guildBuffList = new List<PacketModel.MemberGuildBuff>();
 			// The loop runs over the index array and reads the level array at the same index, so
 			// the level array must be at least as long.
-			for (int i = 0; i < (int)data.arrGuildBuffIndex.Length; i++)
+			for (int i = 0; i < data.arrGuildBuffIndex.Length; i++)
 			{
 				if (data.arrGuildBuffLevel[i] <= 0)
 				{
@@ -376,12 +376,12 @@ namespace PVP
 		/// </summary>
 		private void HeroEquips(Data data, ref PlayerInfo p)
 		{
-			for (int i = 0; i < (int)data.byEquipItemCount; i++)
+			for (int i = 0; i < data.byEquipItemCount; i++)
 			{
 				List<PacketModel.SubHeroEquipment> subHeroEquipments = p.unitStatus._heroInfoData._heroEquipList;
 				PacketModel.SubHeroEquipment subHeroEquipment = new PacketModel.SubHeroEquipment()
 				{
-					hero_no = (long)0,
+					hero_no = 0,
 					item_index = data.arrEquipItemIndex[i],
 					reinforce_level = data.arrEquipItemReinforceLevel[i],
 					smelt_step = data.arrEquipItemSmeltStep[i],
@@ -414,16 +414,16 @@ namespace PVP
 		/// </summary>
 		private void SetSkillInfo(Data data, ref PlayerInfo p)
 		{
-			for (int i = 0; i < (int)data.arrSkillIndex.Length; i++)
+			for (int i = 0; i < data.arrSkillIndex.Length; i++)
 			{
-				if ((int)data.arrSkillIndex[i] == 0)
+				if (data.arrSkillIndex[i] == 0)
 				{
 					continue;
 				}
 				List<PacketModel.HeroSkill> heroSkills = p.unitStatus._heroInfoData._heroSkillList;
 				PacketModel.HeroSkill heroSkill = new PacketModel.HeroSkill()
 				{
-					hero_no = (long)0,
+					hero_no = 0,
 					skill_index = data.arrSkillIndex[i],
 					skill_level = data.arrSkillLevel[i],
 					skill_type = data.arrSkillType[i].ToString()
@@ -517,7 +517,7 @@ namespace PVP
 			{
 				MeshRenderer component = unit._SpriteTranform.gameObject.GetComponent<MeshRenderer>();
 				Texture2D main = null;
-				for (int i = 0; i < (int)component.materials.Length; i++)
+				for (int i = 0; i < component.materials.Length; i++)
 				{
 					main = component.materials[i].mainTexture as Texture2D;
 					if (null != main)

@@ -1388,7 +1388,7 @@ namespace PVP
         {
             Share.Packet.NGame.NLocation.NIdentity.SA_DirectUserConnect data = (Share.Packet.NGame.NLocation.NIdentity.SA_DirectUserConnect)msg.Data;
             _reconnectCount = 0;
-            if (CheckError((int)data.nError))
+            if (CheckError(data.nError))
                 return;
 
             _Match.InactiveObjectsExceptPlayers();
@@ -2110,10 +2110,10 @@ namespace PVP
                     continue;
                 AddScoreData(GetPlayerInfo(data.arrUserIndex[i], data.arrHeroSeq[i]), data.arrUserIndex[i], data.arrKill[i], data.arrDeath[i],
                     data.arrBeforeAP[i], data.arrAfterAP[i], (int)data.arrPoint[i], data.arrLeaveUser[i]);
-                AddServerIndexWithAuthIndex(GetPlayerInfo(data.arrUserIndex[i]), (uint)data.arrServerIdx[i]);
+                AddServerIndexWithAuthIndex(GetPlayerInfo(data.arrUserIndex[i]), data.arrServerIdx[i]);
                 SetStaticsData(data.arrUserIndex[i], data.arrHit[i], data.arrDemage[i], data.arrHeal[i], data.arrWarPoint[i]);
             }
-            SetWinTeam((E_Team.Enum)data.eWinTeam);
+            SetWinTeam(data.eWinTeam);
             SetBaseData();
         }
 
@@ -2135,7 +2135,7 @@ namespace PVP
                 AddTierData(pi, data.arrBeforeTier[i], data.arrAfterTier[i]);
                 SetStaticsData(data.arrUserIndex[i], data.arrHit[i], data.arrDemage[i], data.arrHeal[i], data.arrWarPoint[i]);
             }
-            SetWinTeam((E_Team.Enum)data.eWinTeam);
+            SetWinTeam(data.eWinTeam);
             SetBaseData();
         }
 
@@ -2145,7 +2145,7 @@ namespace PVP
             _resultData._heroStampList = new List<int>();
             for( int i = 0; i < data.arrHeroStamp.Length; ++i )
             {
-                _resultData._heroStampList.Add((int)data.arrHeroStamp[i]);
+                _resultData._heroStampList.Add(data.arrHeroStamp[i]);
             }
         }
         void SetBaseData()

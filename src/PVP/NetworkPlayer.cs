@@ -40,7 +40,7 @@ namespace PVP
             _Unit = unit;
             // Projectile ids start at UID × 10000, so each player gets its own range. UID 3 makes
             // its first id 30001. The product is computed in uint, so UIDs above 429496 overflow.
-            _uniqueIdx = (long)(_UID * 10000u);
+            _uniqueIdx = _UID * 10000u;
         }
 
         public void Setup ()
@@ -246,7 +246,7 @@ namespace PVP
         {
             CN_DeadProjectile p = new CN_DeadProjectile ();
             p.wUID = (ushort)_UID;
-            p.wProjectileUID = (long)deadIndex;
+            p.wProjectileUID = deadIndex;
             // 1 tells the server to play the follow-up animation, 0 not.
             p.byCrash = (byte)(nextAni ? 1 : 0);
 

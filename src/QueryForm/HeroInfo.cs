@@ -339,7 +339,7 @@ namespace QueryForm
         /// </summary>
         private int CalcWarPoint(HeroInfoData heroInfoData) {
             _calcStatus.Init(heroInfoData);
-            _calcStat.SetupStatHero(_calcStatus, (SkillManager)null, heroInfoData);
+            _calcStat.SetupStatHero(_calcStatus, null, heroInfoData);
             return _calcStat.CalcWarPoint();
         }
 

@@ -256,7 +256,7 @@ namespace QueryForm
 			Dictionary<int, DataForm.Quest_Base> dic = _QuestBase.FindQuestListbyType((int)questTabType);
 			if (dic != null)
 			{
-				System.Collections.IDictionaryEnumerator data = (System.Collections.IDictionaryEnumerator)dic.GetEnumerator();
+				System.Collections.IDictionaryEnumerator data = dic.GetEnumerator();
 				DataForm.Quest_Base obj = null;
 
 				// Quests are visited in dictionary order. The previous quest is passed on, so each
@@ -387,7 +387,7 @@ namespace QueryForm
 			{
 				return count;
 			}
-			System.Collections.IDictionaryEnumerator data = (System.Collections.IDictionaryEnumerator)dic.GetEnumerator();
+			System.Collections.IDictionaryEnumerator data = dic.GetEnumerator();
 
 
 			while (data.MoveNext())
@@ -440,7 +440,7 @@ namespace QueryForm
 					continue;
 				}
 
-				System.Collections.IDictionaryEnumerator data = (System.Collections.IDictionaryEnumerator)dic.GetEnumerator();
+				System.Collections.IDictionaryEnumerator data = dic.GetEnumerator();
 					
 				
 				while (data.MoveNext())

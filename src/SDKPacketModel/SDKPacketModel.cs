@@ -21,7 +21,7 @@ namespace SDKPacketModel
 		/// </summary>
 		public System.Object ShallowCopy()
 		{
-			return (System.Object)this.MemberwiseClone();
+			return this.MemberwiseClone();
 		}
 	}
 
@@ -39,7 +39,7 @@ namespace SDKPacketModel
 		/// </summary>
 		public System.Object ShallowCopy()
 		{
-			return (System.Object)this.MemberwiseClone();
+			return this.MemberwiseClone();
 		}
     }
     
@@ -58,7 +58,7 @@ namespace SDKPacketModel
 
 		public System.Object ShallowCopy()
 		{
-			return (System.Object)this.MemberwiseClone();
+			return this.MemberwiseClone();
 		}
 	}
 }

@@ -435,7 +435,7 @@ namespace Scenario
         {
             // The row's delay is replaced by the balance table fade time, so the table row's own
             // delay has no effect on fades.
-            data.Delay = (float)GameData.GetBalanceTableValueByFloat(DataForm.Balance.Scenario_FadeInOut);
+            data.Delay = GameData.GetBalanceTableValueByFloat(DataForm.Balance.Scenario_FadeInOut);
             UISprite sprfade = GetSprite().GetComponentInChildren<UISprite>();
 
             

@@ -309,7 +309,7 @@ namespace UI
             var _noticeBtns = _tapControl._tabObjs;
             _noticeBtns.ForEach(obj =>
             {
-                int _tabButtonType = (int)obj.GetUniqueIndex();
+                int _tabButtonType = obj.GetUniqueIndex();
                 if (_tabButtonType == (int)HeroInfoTabType.LevelUp)
                 {
                     obj.SetNoti(UIContentChecker.CheckHeroLevelUp(_currentHeroData._heroInfo.hero_level) == eCheckStatus.enable);

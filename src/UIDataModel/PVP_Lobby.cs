@@ -272,7 +272,7 @@ public class MatchLobbyStarter : RankingBase
     public void Setup(eBattleModeType mode, PvpUserInfo userInfo)
     {
         SetupMyRank((int)userInfo.rank);
-        SetupMyRankPersent((float)userInfo.win_late);
+        SetupMyRankPersent(userInfo.win_late);
         SetupMatchIcon(mode);
         SetupTitleText(mode);
         SetupInfoText(mode);
@@ -328,7 +328,7 @@ public class MatchLobbyTag : MatchLobbyBase
 
     public override void StartGame()
     {
-        Network.ServerControl._RealServer.PVPStart((short)540,(resultStart) =>
+        Network.ServerControl._RealServer.PVPStart(540, (resultStart) =>
         {
             // The map row is looked up by _pvpTypeIndex. The battle mode is taken from that row,
             // not from the lobby's mode, and the networker is created with it.
@@ -337,7 +337,7 @@ public class MatchLobbyTag : MatchLobbyBase
             UIBattleInfoPvp._mapIndex = mapList.Map_Index;
             UIBattleInfoPvp._PvPModeIndex = (eBattleModeType)mapList.Pvp_Mod_Idx;
 
-            CreateNetWorker((eBattleModeType)UIBattleInfoPvp._PvPModeIndex);
+            CreateNetWorker(UIBattleInfoPvp._PvPModeIndex);
         });
     }
 

@@ -253,7 +253,7 @@ namespace UIDataModel
 				if (slider != null)
 				{
 					// _HPMax is assumed to be nonzero; the ratio fills the slider from 0 to 1.
-					slider.value = (float)_owner._HPCurrent / (float)_owner._HPMax;
+					slider.value = _owner._HPCurrent / (float)_owner._HPMax;
 				}
 				
 				yield return _hpUpdateDelay;

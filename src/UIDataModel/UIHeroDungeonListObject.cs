@@ -98,7 +98,7 @@ namespace UIDataModel
             Model.Hero_StarGrade_Base data1 = GameData.GetStarInfoTable().GetData(heroFirstStarIndex);
 
             string pieceInfoText = string.Format("{0}/{1}", BLUtils.SetCommaString(myHaveSoulWater), BLUtils.SetCommaString(data1.SoulStone_Cost));
-            float rate = (float)myHaveSoulWater / (float)data1.SoulStone_Cost;
+            float rate = myHaveSoulWater / (float)data1.SoulStone_Cost;
 
             _pieceInfo.Show();
             _pieceInfo.Setup(rate, pieceInfoText);

@@ -24,7 +24,7 @@ namespace UIDataModel
             this.info = (DataForm.StageInfo) data;
             int num1 = QueryData._HeroDungeonInfo.RemainCount(info.Stage_Idx);
             int balanceTableValueByInt = GameData.GetBalanceTableValueByInt(DataForm.Balance.Hero_Dungeon_Day_Play_Number);
-            this._stageLabel.text = string.Format(" {0} ({1}/{2})", (object) this.info.StageTitle, (object) num1, (object) balanceTableValueByInt);
+            this._stageLabel.text = string.Format(" {0} ({1}/{2})", info.StageTitle, num1, balanceTableValueByInt);
             // Turns off all three state objects before one is turned back on, since grid items are
             // reused.
             this.ClearStageInfo();

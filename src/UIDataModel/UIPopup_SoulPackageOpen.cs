@@ -57,7 +57,7 @@ namespace UIDataModel
 
             _itemInfo.SetCommonStyle(data._table.Item_Idx, 0, eBattleModeType.Non);
             _itemInfo.SetActiveCountLabel(false);
-            BLUtils.SetStarGrade(_starObjList, (int)hero.Star_Idx);
+            BLUtils.SetStarGrade(_starObjList, hero.Star_Idx);
             BLUtils.SetupHeroRoleIcon(_heroType, heroStats.Role_Idx);
             BLUtils.SetupElementSpr(_sprElement, heroStats.Element);
             BLUtils.SetupTierSpr(_sprTier, heroStats.Tier);

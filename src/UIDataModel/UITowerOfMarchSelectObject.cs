@@ -132,10 +132,10 @@ namespace UIDataModel
             int calcWarPoint = 0;
             // With all three heroes set, war point is summed; otherwise missing slots show the
             // empty decoration and add no war point.
-            if(_loadedUserDataList.Count == 3 && 
-                (int)_loadedUserDataList[0] != 0 &&
-                (int)_loadedUserDataList[1] != 0 &&
-                (int)_loadedUserDataList[2] != 0)
+            if(_loadedUserDataList.Count == 3 &&
+                _loadedUserDataList[0] != 0 &&
+                _loadedUserDataList[1] != 0 &&
+                _loadedUserDataList[2] != 0)
             {
                 calcWarPoint += SetHeroInfo(0, _loadedUserDataList[0]);
                 calcWarPoint += SetHeroInfo(1, _loadedUserDataList[1]);
@@ -147,7 +147,7 @@ namespace UIDataModel
                 {
                     if (idx >= _loadedUserDataList.Count)
                     {
-                        SetHeroInfo(idx, (HeroInfoData)null);
+                        SetHeroInfo(idx, null);
                         continue;
                     }
 

@@ -139,7 +139,7 @@ namespace UIDataModel
             _weaponSkinPieceValue.text = string.Format("{0}/{1}", BLUtils.SetCommaString(item_count),
                 needCount == 0 ? DataString.GetUIString("ui_string_max_info_data") : BLUtils.SetCommaString(needCount));
 
-            float pieceRate = item_count == 0 || needCount == 0 ? 0f : (float)item_count / (float)needCount;
+            float pieceRate = item_count == 0 || needCount == 0 ? 0f : item_count / (float)needCount;
             _weaponSkinPieceGague.value = pieceRate;
             // The upgrade effect is checked only when needCount is non-zero, which keeps
             // curCostInfo from being dereferenced when it is null.

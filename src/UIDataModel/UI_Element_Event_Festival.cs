@@ -54,7 +54,7 @@ namespace UIDataModel
             SetProgress();
             OnValueChange();
 
-            _lblTitle.text = QuestProcessMgr.StringParser.GetQuestMeno((eQuestClearType)data.Clear_Type_Idx, data.Clear_Value, data.Clear_Value_Max);
+            _lblTitle.text = QuestProcessMgr.StringParser.GetQuestMeno(data.Clear_Type_Idx, data.Clear_Value, data.Clear_Value_Max);
 
             int idx = 0;
             // Reward_Item entries fill slots by position. Null entries or items without a header
@@ -119,7 +119,7 @@ namespace UIDataModel
                 _data._OnClose();
 
             // A null parent is passed, so the shortcut does not use this row's popup.
-            ShortCutManager.Instance.ShortCut((eBattleModeType)_data.Battle_Mode_Type_Idx, null);
+            ShortCutManager.Instance.ShortCut(_data.Battle_Mode_Type_Idx, null);
         }
 
         #region // Init Button, Icon

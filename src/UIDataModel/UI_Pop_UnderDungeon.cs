@@ -132,7 +132,7 @@ namespace UIDataModel
         {
             // Needs _selectedElement set; SetCurrentFloor or OnClick always assigns it before this
             // runs from Setup.
-            _lblFloor.text = DataString.GetUIString("Under_Floor", new[] { "<>Value<>", ((int)_selectedElement._Data.Stage_Floor).ToString() });
+            _lblFloor.text = DataString.GetUIString("Under_Floor", new[] { "<>Value<>", _selectedElement._Data.Stage_Floor.ToString() });
             UpdateRecommendWarPoint();
             
             BLUtils.SetupHeroRoleIcon(_spr_statusType, (eUnitRole)_selectedElement._Data.Recommend_Hero_Role_Idx);

@@ -94,7 +94,7 @@ namespace UIDataModel
         {
             if (_labelWarPoint != null)
             {
-                _labelWarPoint.text = BLUtils.SetCommaString((int)warPoint);
+                _labelWarPoint.text = BLUtils.SetCommaString(warPoint);
             }
 
             // Stored even when no label exists, so callers can read _WarPoint for sorting or
