@@ -43,8 +43,8 @@ public class AccumulateRewardInven : UIButtonController
 		// The index is read again here, not only in SetupInven, because the claim callback calls
 		// this after the server moves the index on.
 		_nowRewardIndex = QueryData._Attendance.GetAccumulateNowRewardIndex();
-		int num = GetCumulConnectTable().Check_Day_Number;
-		BLUtils.SetLabelText(_accumulateDay, DataString.GetUIString("Daily_connect_reward_string_ui2", "<>value1<>", BLUtils.SetCommaString(_totalDay), "<>value2<>", BLUtils.SetCommaString(num)));
+		int checkDayNumber = GetCumulConnectTable().Check_Day_Number;
+		BLUtils.SetLabelText(_accumulateDay, DataString.GetUIString("Daily_connect_reward_string_ui2", "<>value1<>", BLUtils.SetCommaString(_totalDay), "<>value2<>", BLUtils.SetCommaString(checkDayNumber)));
 		BLUtils.SetGameObjectActive(_btnDisabled, !QueryData._Attendance.IsGetAccumulateReward());
 		// Walks rows from the current index for as long as Check_Day_Number stays the same. With
 		// three rows at day 30 and the next at day 60, three models are shown. Models past that
@@ -52,7 +52,7 @@ public class AccumulateRewardInven : UIButtonController
 		for (int i = 0; i < _accumulateRewardModel.Length; i++)
 		{
 			Model.CumulConnect_Table cumulConnectTable = GetCumulConnectTable(i);
-			if (cumulConnectTable != null && num == cumulConnectTable.Check_Day_Number)
+			if (cumulConnectTable != null && checkDayNumber == cumulConnectTable.Check_Day_Number)
 			{
 				BLUtils.SetGameObjectActive(_accumulateRewardModel[i].gameObject, true);
 				_accumulateRewardModel[i].SetDailyReward(cumulConnectTable.Reward_Item_Idx, cumulConnectTable.Reward_Item_Cnt);
@@ -64,26 +64,26 @@ public class AccumulateRewardInven : UIButtonController
 
 	private void CreateGetRewardPopup()
 	{
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		UIPopRewardGet uIPopRewardGet = UIManager._Instance.CreateRewardPop();
+		List<int> rewardIdxList = new List<int>();
+		List<int> rewardCntList = new List<int>();
+		UIPopRewardGet rewardPop = UIManager._Instance.CreateRewardPop();
 		// Offset 0 reads the row at _nowRewardIndex itself, so the popup shows the milestone that
 		// is being claimed.
-		int num = GetCumulConnectTable().Check_Day_Number;
-		uIPopRewardGet._RewardModel.SetRewardComment(DataString.GetUIString("Daily_Contect_pop_dec", "<>Value<>", BLUtils.SetCommaString(num)));
-		uIPopRewardGet._RewardModel.SetBtnLabel(DataString.GetUIString("common_pop_button_ok_button"));
+		int checkDayNumber = GetCumulConnectTable().Check_Day_Number;
+		rewardPop._RewardModel.SetRewardComment(DataString.GetUIString("Daily_Contect_pop_dec", "<>Value<>", BLUtils.SetCommaString(checkDayNumber)));
+		rewardPop._RewardModel.SetBtnLabel(DataString.GetUIString("common_pop_button_ok_button"));
 		for (int i = 0; i < _accumulateRewardModel.Length; i++)
 		{
 			Model.CumulConnect_Table cumulConnectTable = GetCumulConnectTable(i);
-			if (cumulConnectTable != null && num == cumulConnectTable.Check_Day_Number)
+			if (cumulConnectTable != null && checkDayNumber == cumulConnectTable.Check_Day_Number)
 			{
-				list.Add(cumulConnectTable.Reward_Item_Idx);
-				list2.Add(cumulConnectTable.Reward_Item_Cnt);
+				rewardIdxList.Add(cumulConnectTable.Reward_Item_Idx);
+				rewardCntList.Add(cumulConnectTable.Reward_Item_Cnt);
 				continue;
 			}
 			break;
 		}
-		uIPopRewardGet._RewardModel.SetItem(list.ToArray(), list2.ToArray());
+		rewardPop._RewardModel.SetItem(rewardIdxList.ToArray(), rewardCntList.ToArray());
 		// The popup is built from the current index before the request is sent. The view refreshes
 		// only in the callback, once the server has advanced the index.
 		Network.ServerControl._RealServer.AccumulateReward(delegate

@@ -150,14 +150,14 @@ public class DailyRewardModel : MonoBehaviour
 	private void CreateGetRewardPopup()
 	{
 		int reward_Item_Idx = _monthTable.Reward_Item_Idx;
-		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
-		System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-		UIPopRewardGet uIPopRewardGet = UIManager._Instance.CreateRewardPop();
-		uIPopRewardGet._RewardModel.SetRewardComment(DataString.GetUIString("Daily_Contect_pop_day_dec", "<>Value<>", BLUtils.SetCommaString(_todayIndex)), ItemHeader.GetItemHeader(reward_Item_Idx)._Item_Name, SetVipLevel(_monthTable.Vip_Level, _monthTable.Vip_String));
-		uIPopRewardGet._RewardModel.SetBtnLabel(DataString.GetUIString("common_pop_button_ok_button"));
-		list.Add(reward_Item_Idx);
-		list2.Add(GetRewardItemCount());
-		uIPopRewardGet._RewardModel.SetItem(list.ToArray(), list2.ToArray());
+		System.Collections.Generic.List<int> rewardIdxList = new System.Collections.Generic.List<int>();
+		System.Collections.Generic.List<int> rewardCntList = new System.Collections.Generic.List<int>();
+		UIPopRewardGet rewardPop = UIManager._Instance.CreateRewardPop();
+		rewardPop._RewardModel.SetRewardComment(DataString.GetUIString("Daily_Contect_pop_day_dec", "<>Value<>", BLUtils.SetCommaString(_todayIndex)), ItemHeader.GetItemHeader(reward_Item_Idx)._Item_Name, SetVipLevel(_monthTable.Vip_Level, _monthTable.Vip_String));
+		rewardPop._RewardModel.SetBtnLabel(DataString.GetUIString("common_pop_button_ok_button"));
+		rewardIdxList.Add(reward_Item_Idx);
+		rewardCntList.Add(GetRewardItemCount());
+		rewardPop._RewardModel.SetItem(rewardIdxList.ToArray(), rewardCntList.ToArray());
 		// This runs inside a server callback, so the top menu and the notices refresh after the
 		// grant is confirmed.
 		UIManager._Instance.UpdateTopMenu();

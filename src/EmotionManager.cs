@@ -57,19 +57,19 @@ public class EmotionManager
 		component.Init();
 		// Dictionary.Add throws if the entity ID is already registered. Check with IsExist first.
 		_emotions.Add(unit._EntityID, component);
-		UIBattleInfo uIBattleInfo = BattleManager.GetUIBattleInfo();
-		if (null != uIBattleInfo)
+		UIBattleInfo battleInfo = BattleManager.GetUIBattleInfo();
+		if (null != battleInfo)
 		{
-			uIBattleInfo._hud.SetFollowTarget(gameObject, unit.GetSocketTransHead());
+			battleInfo._hud.SetFollowTarget(gameObject, unit.GetSocketTransHead());
 		}
 	}
 
 	public static GameObject GetHudParent()
 	{
-		UIBattleInfo uIBattleInfo = BattleManager.GetUIBattleInfo();
+		UIBattleInfo battleInfo = BattleManager.GetUIBattleInfo();
 		// The HUD itself is used when no dedicated emotion HUD is assigned. The battle info must
 		// exist, or this throws.
-		return (!uIBattleInfo._hudEmotion) ? uIBattleInfo._hud.gameObject : uIBattleInfo._hudEmotion;
+		return (!battleInfo._hudEmotion) ? battleInfo._hud.gameObject : battleInfo._hudEmotion;
 	}
 
 	public static void Play(Unit unit, EmotionType emotion)

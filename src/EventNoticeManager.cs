@@ -312,11 +312,11 @@ public class EventNoticeManager : SingletonMono<EventNoticeManager>
         {
             DataTable.Festival_Event_Table tableData = GameData.GetTable<DataTable.Festival_Event_Table>();
             List<DataForm.Festival_Event_Table> currentFestivalTableData = tableData.GetDataList((eQuestClearType)obj.clear_type, obj.clear_value);
-            currentFestivalTableData.ForEach(obj2 =>
+            currentFestivalTableData.ForEach(festival =>
             {
-                eQuestSort type = SingletonMono<EventController>.Instance.GetSortLevel(obj2, this.GetEventData().IsRewarded(eventPopType.Festival_Event, obj2.Festival_Event_Idx));
-                obj2.cur_value = obj.cur_value;
-                obj2._sort = type;
+                eQuestSort type = SingletonMono<EventController>.Instance.GetSortLevel(festival, this.GetEventData().IsRewarded(eventPopType.Festival_Event, festival.Festival_Event_Idx));
+                festival.cur_value = obj.cur_value;
+                festival._sort = type;
             });
         });
     }

@@ -310,19 +310,19 @@ public class TutorialManager : SingletonMono<TutorialManager>
             return null;
         }
 
-        List<Tutorial_Base> num = GameData.GetTable<DataTable.Tutorial_Base>().GetTutorial_Base_List();
-        List<Tutorial_Base> list = num.FindAll((Tutorial_Base obj2) =>
+        List<Tutorial_Base> tutorialList = GameData.GetTable<DataTable.Tutorial_Base>().GetTutorial_Base_List();
+        List<Tutorial_Base> list = tutorialList.FindAll((Tutorial_Base tutorial) =>
         {
             // Guild entry tutorials are never resumed here.
-            if (obj2.StartBattleMode == eBattleModeType.Guild_Enter)
+            if (tutorial.StartBattleMode == eBattleModeType.Guild_Enter)
                 return false;
 
             // A row is resumed when it has started and not finished, or when it is NoUse but does
             // not begin in the main lobby.
-            return obj2._Tutorial_State == Tutorial_Base.eTutorial_State.Start || (obj2._Tutorial_State == Tutorial_Base.eTutorial_State.NoUse && obj2.StartBattleMode != eBattleModeType.Main_Lobby);
+            return tutorial._Tutorial_State == Tutorial_Base.eTutorial_State.Start || (tutorial._Tutorial_State == Tutorial_Base.eTutorial_State.NoUse && tutorial.StartBattleMode != eBattleModeType.Main_Lobby);
         });
 
-        if (num == null)
+        if (tutorialList == null)
         {
             return null;
         }

@@ -52,9 +52,9 @@ public class UIPopHeroStageShortCut_HeroStage : UIBaseModel
     {
         // Remaining plays are the daily limit minus today's count, shown as floats: with a limit
         // of 3 and 1 played, it shows "2/3".
-        float num1 = GameData.GetBalanceTableValueByFloat("Hero_Dungeon_Day_Play_Number");
-        float num2 = QueryData._HeroDungeonInfo.PlayCount(heroIdx);
-        this._lblCount.text = string.Format("{0}/{1}", num1 - num2, num1);
+        float dayPlayNumber = GameData.GetBalanceTableValueByFloat("Hero_Dungeon_Day_Play_Number");
+        float playCount = QueryData._HeroDungeonInfo.PlayCount(heroIdx);
+        this._lblCount.text = string.Format("{0}/{1}", dayPlayNumber - playCount, dayPlayNumber);
     }
 
     private void SetDungeonName(eUnitName name)

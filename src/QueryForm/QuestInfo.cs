@@ -257,25 +257,25 @@ namespace QueryForm
 			if (dic != null)
 			{
 				System.Collections.IDictionaryEnumerator data = dic.GetEnumerator();
-				DataForm.Quest_Base obj = null;
+				DataForm.Quest_Base prevQuest = null;
 
 				// Quests are visited in dictionary order. The previous quest is passed on, so each
 				// IsUse depends on that order.
 				while (data.MoveNext())
 				{
-					DataForm.Quest_Base obj2 = (DataForm.Quest_Base)data.Value;
+					DataForm.Quest_Base quest = (DataForm.Quest_Base)data.Value;
 
 
                     // IsUse is cleared before the check. IsUseQuest can then read the row through
                     // its next link as not yet in use.
-                    obj2.IsUse = false;
-                    obj2.IsUse = IsUseQuest(dic, obj2, obj);
+                    quest.IsUse = false;
+                    quest.IsUse = IsUseQuest(dic, quest, prevQuest);
 
-                    obj2.questSort = GetSortLevel(obj2);
+                    quest.questSort = GetSortLevel(quest);
                     // This must run after IsUse is set, because IsNoti reads it.
-                    obj2.IsNoti    = IsNoti(obj2);
+                    quest.IsNoti    = IsNoti(quest);
 
-					obj = obj2;
+					prevQuest = quest;
 				}
 			}
 		}
@@ -392,12 +392,12 @@ namespace QueryForm
 
 			while (data.MoveNext())
 			{
-                DataForm.Quest_Base obj2 = (DataForm.Quest_Base)data.Value;
+                DataForm.Quest_Base quest = (DataForm.Quest_Base)data.Value;
 
-				if (obj2.IsUse == false)
+				if (quest.IsUse == false)
 					continue;
 
-				if (obj2.reward == 0)
+				if (quest.reward == 0)
 					continue;
 
                 count++;
@@ -445,9 +445,9 @@ namespace QueryForm
 				
 				while (data.MoveNext())
 				{
-				    DataForm.Quest_Base obj2 = (DataForm.Quest_Base)data.Value;
+				    DataForm.Quest_Base quest = (DataForm.Quest_Base)data.Value;
 
-                    if(obj2.IsUse == false)
+                    if(quest.IsUse == false)
 						continue;
 					
 					count++;

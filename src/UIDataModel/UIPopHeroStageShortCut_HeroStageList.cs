@@ -22,9 +22,9 @@ namespace UIDataModel
         public override long SetBaseGridData(object data)
         {
             this.info = (DataForm.StageInfo) data;
-            int num1 = QueryData._HeroDungeonInfo.RemainCount(info.Stage_Idx);
-            int balanceTableValueByInt = GameData.GetBalanceTableValueByInt(DataForm.Balance.Hero_Dungeon_Day_Play_Number);
-            this._stageLabel.text = string.Format(" {0} ({1}/{2})", info.StageTitle, num1, balanceTableValueByInt);
+            int remainCount = QueryData._HeroDungeonInfo.RemainCount(info.Stage_Idx);
+            int dayPlayNumber = GameData.GetBalanceTableValueByInt(DataForm.Balance.Hero_Dungeon_Day_Play_Number);
+            this._stageLabel.text = string.Format(" {0} ({1}/{2})", info.StageTitle, remainCount, dayPlayNumber);
             // Turns off all three state objects before one is turned back on, since grid items are
             // reused.
             this.ClearStageInfo();
@@ -32,7 +32,7 @@ namespace UIDataModel
             // with zero or fewer plays left is shown disabled.
             if (QueryData._HeroDungeonInfo.CheckClearStage(this.info.Next_Stage))
             {
-                if (num1 <= 0)
+                if (remainCount <= 0)
                     this._disableStage.SetActive(true);
                 else
                     this._enableStage.SetActive(true);
