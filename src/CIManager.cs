@@ -218,10 +218,10 @@ public class CIManager : OrderByPlayTimeList
     public bool CheckDeviceRAMAvailable()
     {
         //램이 부족할 경우 게임 종료
-        bool isUnder2G = 1536 > SystemInfo.systemMemorySize;
+        bool isUnder2G = ConstValues.Game.Normal._deviceMemoryLimitMB > SystemInfo.systemMemorySize;
 
         if (isUnder2G == true)
-            isUnder2G = 1536L > Singleton<DeviceHelper>._Instance.GetTotalMemorySizeMB();
+            isUnder2G = ConstValues.Game.Normal._deviceMemoryLimitMB > Singleton<DeviceHelper>._Instance.GetTotalMemorySizeMB();
 
         if (isUnder2G == true)
         {

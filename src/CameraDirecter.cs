@@ -535,8 +535,8 @@ public class CameraDirecter : SingletonScene<CameraDirecter>
 	{
 		for(int i = 0; i < _listLayerCamera.Count; i++)
 		{
-			_listLayerCamera[i].SetCameraMaxPoint(new Vector3(30000, 30000), Vector3.zero);
-			_listLayerCamera[i].SetCameraMinPoint(new Vector3(-30000, -30000), Vector3.zero);
+			_listLayerCamera[i].SetCameraMaxPoint(new Vector3(ConstValues.Game.Normal._cameraMaxWidth, ConstValues.Game.Normal._cameraMaxHeight), Vector3.zero);
+			_listLayerCamera[i].SetCameraMinPoint(new Vector3(ConstValues.Game.Normal._cameraMinWidth, ConstValues.Game.Normal._cameraMinHeight), Vector3.zero);
 		}
 	}
 

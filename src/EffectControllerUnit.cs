@@ -203,12 +203,12 @@ public class EffectControllerUnit : Actor, IUnitPhysics, IEffectEvent {
 	
 	public float GetJumpPercent()
 	{
-		return 115f;
+		return ConstValues.Game.Physics._jumpPer;
 	}
 	
 	public float GetDoubleJumpPercent()
 	{
-		return 85f;
+		return ConstValues.Game.Physics._doubleJumpPer;
 	}
 
 	public float GetGravity() {

@@ -312,13 +312,13 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
     {
         // A knock-back weight of exactly 99999 marks a unit whose X position is frozen in
         // InitRigidBody.
-        return GetWeight() == 99999;
+        return GetWeight() == ConstValues.Game.Physics._maxWeight;
     }
 
     protected bool IsNoInteractionWeight()
     {
         // Any weight at or above 90000 blocks interactions such as knock-back in ApplyInteraction.
-        return GetWeight() >= 90000;
+        return GetWeight() >= ConstValues.Game.Physics._noInteractionWeight;
     }
 
     public override bool IsNoBuffUnit()
@@ -6078,7 +6078,7 @@ public class Unit : Actor, IEffectEvent, IBattleEventReceiver, IInputReceiver, I
     {
         if (null == renderer) return false;
 
-        _shootBone = renderer.skeleton.FindBone("shoot");
+        _shootBone = renderer.skeleton.FindBone(ConstValues.Game.Normal._boneShoot);
 
         if (_shootBone == null) return false;
         _shootTranform = renderer.transform;

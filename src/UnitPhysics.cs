@@ -53,7 +53,7 @@ public class UnitPhysics
     /// <summary>
     /// 0.0625 world units is how far past a check point a probe reaches.
     /// </summary>
-    private float _GroundCheckDistance { get { return 0.0625f; } }
+    private float _GroundCheckDistance { get { return ConstValues.Game.Physics._unitGroundCheckDistance; } }
 
     private System.Action<float> _update;
     private System.Action<Vector2> _stageModeAdditive = (v) => { };
@@ -506,7 +506,7 @@ public class UnitPhysics
             return;
 
         // Below 1 the speed snaps to 0, otherwise it keeps 95% each frame; 10 drops to 9.5.
-        velX = (Mathf.Abs(velX) < 1) ? 0f : velX * 0.95f;
+        velX = (Mathf.Abs(velX) < 1) ? 0f : velX * ConstValues.Game.Physics._physicsFriction;
         SetVelocityX(velX);
     }
 

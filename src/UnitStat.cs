@@ -305,8 +305,8 @@ public class UnitStat
 		// The cheat overrides MaxHp and MaxMp after all level scaling.
 		if (CheatManager.IsActive(eCheatType.Monster_InfinityHpMp))
 		{
-			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxHp, 9999999);
-			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxMp, 9999999);
+			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxHp, ConstValues.Game.Normal._cheatMaxHP);
+			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxMp, ConstValues.Game.Normal._cheatMaxMP);
 		}
 	}
 
@@ -373,8 +373,8 @@ public class UnitStat
 
 		if (CheatManager.IsActive(eCheatType.Hero_InfinityHpMp))
 		{
-			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxHp, 9999999);
-			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxMp, 9999999);
+			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxHp, ConstValues.Game.Normal._cheatMaxHP);
+			this.SetStatValue(EnumStatSlot.base_slot, eProperty.MaxMp, ConstValues.Game.Normal._cheatMaxMP);
 		}
 	}
 
