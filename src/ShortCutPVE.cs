@@ -187,7 +187,7 @@ public class ShortCutPVE : IShortCut
 		Model.Daily_Base daily_base_table = GameData.GetTable<DataTable.Daily_Base>().FindToBattleModeTypeIdx((int)ebattleMode);
 
 		// Battle mode 210 skips the cooldown check and is always open.
-		bool isOpen = (daily_base_table.Battle_Mode_Type_Idx != 210 ? QueryData._DailyDungeon.isCoolTimeEnd(daily_base_table.Battle_Mode_Type_Idx) : true);
+		bool isOpen = (daily_base_table.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main ? QueryData._DailyDungeon.isCoolTimeEnd(daily_base_table.Battle_Mode_Type_Idx) : true);
 
 		if (isOpen == false)
 		{

@@ -192,7 +192,7 @@ namespace UIDataModel
                 obj_NocoolTime.SetActive(false);
                 label_tryCount.gameObject.SetActive(false);
             }
-            else if (m_tableInfo.Battle_Mode_Type_Idx != 210)
+            else if (m_tableInfo.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main)
             {
                 obj_coolTime.SetActive(true);
                 obj_NocoolTime.SetActive(false);
@@ -308,7 +308,7 @@ namespace UIDataModel
             var maxchallenge = QueryData._DailyDungeon.MaxCount(m_tableInfo);
             // Mode 210 always counts as having attempts left; other modes need at least one
             // remaining.
-            var result = m_tableInfo.Battle_Mode_Type_Idx != 210 ? (maxchallenge - m_packetInfo.token_count > 0) : true;
+            var result = m_tableInfo.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main ? (maxchallenge - m_packetInfo.token_count > 0) : true;
             return result;
         }
 
@@ -317,7 +317,7 @@ namespace UIDataModel
         /// </summary>
         public bool isCoolTimeEnd()
         {
-            var result = m_tableInfo.Battle_Mode_Type_Idx != 210 ? QueryData._DailyDungeon.isCoolTimeEnd(m_tableInfo.Battle_Mode_Type_Idx) : true;
+            var result = m_tableInfo.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main ? QueryData._DailyDungeon.isCoolTimeEnd(m_tableInfo.Battle_Mode_Type_Idx) : true;
             return result;
         }
 
