@@ -314,9 +314,7 @@ public class AssetBundlePathcher : AssetBundlePathcherBase
                 _nowDownLoadOld = nowSize;
             }
 
-			float temp1 = _curDownLoadSize;
-			float temp2 = _downLoadTotalSize;
-			SetProgressValue(temp1 / temp2);
+			SetProgressValue((float)_curDownLoadSize / _downLoadTotalSize);
 
 			UIUpdateDonwLoadInfo(_curDownLoadSize, string.Format("Resource {0}", _counter + 1));
         }

@@ -42,8 +42,7 @@ public class BuffIconRes : SingletonScene<BuffIconRes>
 
     public BuffIcon GetBuffText(Unit owner)
     {
-        BuffIcon _ = _pool.GetInActiveObject("BuffDebuff").GetComponent<BuffIcon>();
-        return _;
+        return _pool.GetInActiveObject("BuffDebuff").GetComponent<BuffIcon>();
     }
 
     public void Close()

@@ -206,8 +206,7 @@ public class DailyRewardModel : MonoBehaviour
 		// Child index lastDailyRewardDay is the slot for the next day, because slots are
 		// zero-based and days start at 1. After day 5 is claimed, child 5 is day 6. That slot is
 		// opened only if it is not past the current day and not past the last slot.
-		bool flag = System.DateTime.Now.Day > lastDailyRewardDay && _lastdayIndex > lastDailyRewardDay;
-		if (flag)
+		if (System.DateTime.Now.Day > lastDailyRewardDay && _lastdayIndex > lastDailyRewardDay)
 		{
 			DailyRewardModel componentInChildren = _rewardParent.GetChild(lastDailyRewardDay).GetComponentInChildren<DailyRewardModel>();
 			BLUtils.SetGameObjectActive(componentInChildren._guideEffect, true);
