@@ -74,11 +74,11 @@ public class DailyRewardModel : MonoBehaviour
 		// 1 and 2.
 		BLUtils.SetLabelText(_jewelVipLabels[0], "X" + table.Vip_Level);
 		BLUtils.SetLabelText(_jewelVipLabels[1], "X" + table.Vip_Level);
-		bool flag = 1 == table.Vip_Level;
-		bool flag2 = 2 == table.Vip_Level;
-		BLUtils.SetGameObjectActive(_vipGrade.transform.parent.gameObject, flag || flag2);
-		BLUtils.SetGameObjectActive(_jewelVips[0], flag);
-		BLUtils.SetGameObjectActive(_jewelVips[1], flag2);
+		bool isVip1 = 1 == table.Vip_Level;
+		bool isVip2 = 2 == table.Vip_Level;
+		BLUtils.SetGameObjectActive(_vipGrade.transform.parent.gameObject, isVip1 || isVip2);
+		BLUtils.SetGameObjectActive(_jewelVips[0], isVip1);
+		BLUtils.SetGameObjectActive(_jewelVips[1], isVip2);
 		BLUtils.SetLabelText(_vipReward, table.Vip_String);
 	}
 
@@ -208,9 +208,9 @@ public class DailyRewardModel : MonoBehaviour
 		// opened only if it is not past the current day and not past the last slot.
 		if (System.DateTime.Now.Day > lastDailyRewardDay && _lastdayIndex > lastDailyRewardDay)
 		{
-			DailyRewardModel componentInChildren = _rewardParent.GetChild(lastDailyRewardDay).GetComponentInChildren<DailyRewardModel>();
-			BLUtils.SetGameObjectActive(componentInChildren._guideEffect, true);
-			componentInChildren.SetButton(true);
+			DailyRewardModel nextModel = _rewardParent.GetChild(lastDailyRewardDay).GetComponentInChildren<DailyRewardModel>();
+			BLUtils.SetGameObjectActive(nextModel._guideEffect, true);
+			nextModel.SetButton(true);
 		}
 		// Marks this day as claimed: a check and lock, no button, the day label shown again.
 		SetChoiceEffect(true);

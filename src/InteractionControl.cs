@@ -69,11 +69,11 @@ public class InteractionControl : MonoBehaviour
 	{
 		if (!(_Owner == null) && !(_Attacker == null))
 		{
-			bool flag = Vector3.Distance(_Owner._Position, _DestPosition) <= _StopDistance;
+			bool reachedDest = Vector3.Distance(_Owner._Position, _DestPosition) <= _StopDistance;
 			// The pull also ends once the owner reaches or passes the attacker's x, on the side
 			// the attacker faced at setup.
-			bool flag2 = (!_IsAttackerTowardRight) ? (_Owner._Position.x >= _Attacker._Position.x) : (_Owner._Position.x <= _Attacker._Position.x);
-			if (flag || flag2)
+			bool passedAttacker = (!_IsAttackerTowardRight) ? (_Owner._Position.x >= _Attacker._Position.x) : (_Owner._Position.x <= _Attacker._Position.x);
+			if (reachedDest || passedAttacker)
 			{
 				_Owner.OnStop();
 				ClearUpdateFunc();
@@ -124,8 +124,8 @@ public class InteractionControl : MonoBehaviour
 	{
 		// Interaction types map one-to-one onto unit states starting at 28, with type 1 giving
 		// state 28, so both enums must keep the same order.
-		int num = (int)(type - 1);
-		return (eUnitStateType)(28 + num);
+		int offset = (int)(type - 1);
+		return (eUnitStateType)(28 + offset);
 	}
 
 	private bool ChangeState(EnumInteractionType type)

@@ -400,11 +400,11 @@ public class UIBaseGrid : MonoBehaviour
 	public GameObject GetItemGameObject(long unique_idx)
 	{
 		UnityEngine.GameObject targetObject = null;
-		for (int num = 0; num < _itemsPools.Count; num++)
+		for (int i = 0; i < _itemsPools.Count; i++)
 		{
-			if (_itemsPools[num]._uniqueIdx == unique_idx)
+			if (_itemsPools[i]._uniqueIdx == unique_idx)
 			{
-				targetObject = _itemsPools[num].gameObject;
+				targetObject = _itemsPools[i].gameObject;
 				break;
 			}
 		}

@@ -255,19 +255,19 @@ public class UnitManager : SingletonScene<UnitManager>, IUnitManager
 	{
 		Unit controllablePlayer = GetControllablePlayer();
 		eTeamType homeTeamType = controllablePlayer._UnitTeamType;
-		List<Unit> list = _deadUnits.FindAll((Unit unit) => (unit._UnitType == eUnitType.hero || unit._UnitType == eUnitType.NPC) && unit._UnitTeamType == homeTeamType);
-		List<Unit> list2 = FindUnits(eUnitDicKind.hero, homeTeamType);
-		List<Unit> list3 = FindUnits(eUnitDicKind.npc, homeTeamType);
+		List<Unit> deadUnits = _deadUnits.FindAll((Unit unit) => (unit._UnitType == eUnitType.hero || unit._UnitType == eUnitType.NPC) && unit._UnitTeamType == homeTeamType);
+		List<Unit> heroes = FindUnits(eUnitDicKind.hero, homeTeamType);
+		List<Unit> npcs = FindUnits(eUnitDicKind.npc, homeTeamType);
 		List<Unit> units = new List<Unit>();
-		list3.ForEach(delegate(Unit obj)
+		npcs.ForEach(delegate(Unit obj)
 		{
 			units.Add(obj);
 		});
-		list2.ForEach(delegate(Unit obj)
+		heroes.ForEach(delegate(Unit obj)
 		{
 			units.Add(obj);
 		});
-		list.ForEach(delegate(Unit obj)
+		deadUnits.ForEach(delegate(Unit obj)
 		{
 			units.Add(obj);
 		});

@@ -45,8 +45,8 @@ namespace DataForm
 			{
 				return false;
 			}
-			bool num = Quest_Day_Category <= QueryData._EventInfo._EventFestivalInfo.day_count;
-			return _sort == eQuestSort.completeY_rewardN && num;
+			bool dayReached = Quest_Day_Category <= QueryData._EventInfo._EventFestivalInfo.day_count;
+			return _sort == eQuestSort.completeY_rewardN && dayReached;
 		}
 	}
 }
