@@ -112,10 +112,10 @@ public class UnitStateJump : UnitState
 				_Owner.SetReserveState(eUnitStateType.jump_skill01);
 			else
 			{
-				UIBattleInfo uIBattleInfo = BattleManager.GetUIBattleInfo();
-				if (null != uIBattleInfo)
+				UIBattleInfo battleInfo = BattleManager.GetUIBattleInfo();
+				if (null != battleInfo)
 				{
-					uIBattleInfo.ShowHeroLowMP();
+					battleInfo.ShowHeroLowMP();
 				}
 			}
 		}

@@ -69,10 +69,10 @@ public class WaveTriggerControl
      */
 	public WaveData GetWaveData(int waveIndex)
 	{
-		BLMobWaveTrigger bLMobWaveTrigger = Find(waveIndex);
-		if (null != bLMobWaveTrigger)
+		BLMobWaveTrigger waveTrigger = Find(waveIndex);
+		if (null != waveTrigger)
 		{
-			return bLMobWaveTrigger.GetWaveData();
+			return waveTrigger.GetWaveData();
 		}
 		// A missing wave gives the default WaveData instead of null.
 		return default(WaveData);
@@ -130,16 +130,16 @@ public class WaveTriggerControl
 	{
 		// This loop ends only when no trigger is found. Each PoweredRunWave has to move
 		// _CurrentWave on; if it does not, the same trigger is fired again and again.
-		BLMobWaveTrigger bLMobWaveTrigger = null;
+		BLMobWaveTrigger waveTrigger = null;
 		do
 		{
-			bLMobWaveTrigger = GetNextWaveTrigger();
-			if (bLMobWaveTrigger != null)
+			waveTrigger = GetNextWaveTrigger();
+			if (waveTrigger != null)
 			{
-				bLMobWaveTrigger.PoweredRunWave();
+				waveTrigger.PoweredRunWave();
 			}
 		}
-		while (bLMobWaveTrigger != null);
+		while (waveTrigger != null);
 	}
 
 	private BLMobWaveTrigger FindTrigger(int wavNum)
@@ -169,8 +169,8 @@ public class WaveTriggerControl
 		{
 			// Assumes the scene has a trigger for every list entry. A missing one gives null and
 			// throws.
-			BLMobWaveTrigger bLMobWaveTrigger = FindTrigger(i + 1);
-			bLMobWaveTrigger._monsterGroup = stageEnemy.MosterGroupIdxList[i].Monster_Group_Idx;
+			BLMobWaveTrigger waveTrigger = FindTrigger(i + 1);
+			waveTrigger._monsterGroup = stageEnemy.MosterGroupIdxList[i].Monster_Group_Idx;
 		}
 	}
 
@@ -189,15 +189,15 @@ public class WaveTriggerControl
 			{
 				break;
 			}
-			int num = i + 1;
-			BLMobWaveTrigger bLMobWaveTrigger = FindWaveTrigger(array, num, monster_Group_Idx);
+			int wave = i + 1;
+			BLMobWaveTrigger waveTrigger = FindWaveTrigger(array, wave, monster_Group_Idx);
 			// If no scene trigger matches both wave number and group, that wave is left out, and
 			// _LastWave shrinks by one.
-			if (!(null == bLMobWaveTrigger))
+			if (!(null == waveTrigger))
 			{
-				bLMobWaveTrigger.Init(num, monster_Group_Idx, mosterGroupIdx._data);
-				bLMobWaveTrigger._onWaveTrigger = waveTriggerCallback;
-				Add(bLMobWaveTrigger);
+				waveTrigger.Init(wave, monster_Group_Idx, mosterGroupIdx._data);
+				waveTrigger._onWaveTrigger = waveTriggerCallback;
+				Add(waveTrigger);
 			}
 		}
 	}

@@ -477,14 +477,14 @@ namespace PVP
 			{
 				return;
 			}
-			E_Team.Enum enum1 = playerInfo.team;
+			E_Team.Enum myTeam = playerInfo.team;
 			foreach (PlayerInfo _playerInfo in this._playerInfos)
 			{
-				bool flag = this.IsMine(_playerInfo.uID);
-				Unit unit = func(_playerInfo.unitStatus, flag, _playerInfo.spawnIndex);
+				bool isMine = this.IsMine(_playerInfo.uID);
+				Unit unit = func(_playerInfo.unitStatus, isMine, _playerInfo.spawnIndex);
 				NetworkPlayer networkPlayer = unit.gameObject.AddComponent<NetworkPlayer>();
-				networkPlayer.Setup(unit, _playerInfo.uID, flag);
-				if (flag)
+				networkPlayer.Setup(unit, _playerInfo.uID, isMine);
+				if (isMine)
 				{
 					// Only local units get the callbacks that send state, hits and summons, and
 					// only they have _ApplyDamage turned off.
@@ -493,15 +493,15 @@ namespace PVP
 					unit._ApplyDamage = false;
 					unit._OnSummon = new Action<int, int>(networkPlayer.OnSummon);
 				}
-				unit._isMine = flag;
+				unit._isMine = isMine;
 				unit._HitBoxTag = "Player";
 				unit._CheckDead = false;
 				Unit unit1 = unit;
 				// Players on the local player's team get team type 0 and all others get 1.
 				// Example: if the local team is red, a blue player gets 1 and keeps blue as its
 				// actual team.
-				int num = (enum1 == _playerInfo.team ? 0 : 1);
-				unit1.ChangeTeam((eTeamType)num, _playerInfo.team);
+				int teamType = (myTeam == _playerInfo.team ? 0 : 1);
+				unit1.ChangeTeam((eTeamType)teamType, _playerInfo.team);
 				(unit as UnitPlayer)._Random.Seed(this._RandomSeed + _playerInfo.uID);
 				callback(networkPlayer);
 			}
