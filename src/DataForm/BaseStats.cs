@@ -195,18 +195,17 @@ namespace DataForm
 			// Not every property is copied: Unit_Weight aside, Role_Idx and the others are set,
 			// but Element and Gender_Idx appear, while values absent from this list keep their
 			// defaults in the copy.
-			BaseStats baseStats2 = baseStats;
 			// Monster stats are cloned only when present; a hero record leaves the copy's field
 			// null.
 			if (_MonsterState != null)
 			{
-				baseStats2._MonsterState = _MonsterState.Clone() as MonsterStats;
+				baseStats._MonsterState = _MonsterState.Clone() as MonsterStats;
 			}
 			for (int i = 0; i < _GrowMainStat.Length; i++)
 			{
-				baseStats2._GrowMainStat[i] = _GrowMainStat[i];
+				baseStats._GrowMainStat[i] = _GrowMainStat[i];
 			}
-			return baseStats2;
+			return baseStats;
 		}
 
 		/// <summary>

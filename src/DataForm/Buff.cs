@@ -54,14 +54,13 @@ namespace DataForm
 			buff._BuffStack = _BuffStack;
 			buff._BuffReserve = _BuffReserve;
 			buff._DisplayName = _DisplayName;
-			Buff buff2 = buff;
 			// The effect is cloned so per-instance edits don't leak into the shared record; a null
 			// effect stays null.
 			if (_Effective != null)
 			{
-				buff2._Effective = (BuffEffective)_Effective.Clone();
+				buff._Effective = (BuffEffective)_Effective.Clone();
 			}
-			return buff2;
+			return buff;
 		}
 
 		/// <summary>

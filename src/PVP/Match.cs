@@ -496,12 +496,11 @@ namespace PVP
 				unit._isMine = isMine;
 				unit._HitBoxTag = "Player";
 				unit._CheckDead = false;
-				Unit unit1 = unit;
 				// Players on the local player's team get team type 0 and all others get 1.
 				// Example: if the local team is red, a blue player gets 1 and keeps blue as its
 				// actual team.
 				int teamType = (myTeam == _playerInfo.team ? 0 : 1);
-				unit1.ChangeTeam((eTeamType)teamType, _playerInfo.team);
+				unit.ChangeTeam((eTeamType)teamType, _playerInfo.team);
 				(unit as UnitPlayer)._Random.Seed(this._RandomSeed + _playerInfo.uID);
 				callback(networkPlayer);
 			}
