@@ -21,21 +21,21 @@ public class BattleInfoTextManager
 	/// </summary>
 	private bool IsShowInfo(Actor attacker)
 	{
-		bool flag = true;
+		bool showInfo = true;
 		BattleMode battleMode = BattleManager.GetBattleMode();
 		if (battleMode != null)
 		{
 			if (battleMode.IsStageType(eStage_Type.PVP_Team))
 			{
 				// PVP도 동일하게 적용.
-				flag = BLUtils.GetPlayerPrefsKeyByDefault(ePrefsKey.Game_DamageInfo_All);
+				showInfo = BLUtils.GetPlayerPrefsKeyByDefault(ePrefsKey.Game_DamageInfo_All);
 			}
 			else
 			{
-				flag = SingletonMono<BattleOptimization>.Instance.GetOptimizationFlag(eOptimizationFlagType.UI_NoMOBA_DamageText);
+				showInfo = SingletonMono<BattleOptimization>.Instance.GetOptimizationFlag(eOptimizationFlagType.UI_NoMOBA_DamageText);
 			}
 		}
-		if (flag)
+		if (showInfo)
 		{
 			return true;
 		}

@@ -42,8 +42,8 @@ public class GuildMgtInviteForGuildModel : UIDataModel.UIGridBaseItem
 		this._uniqueKey = BLUtils.GetUniqueIndex();
 		BLUtils.SetVipInfo(this._vipInfo, info.vip_level);
 		// Invite is enabled only when the player is in no guild and both flags are 0.
-		bool flag = info.guild_member_YN == 0 && info.withdraw_YN == 0;
-		this._toogleInvite.Setup(flag, null);
+		bool canInvite = info.guild_member_YN == 0 && info.withdraw_YN == 0;
+		this._toogleInvite.Setup(canInvite, null);
 		return this._uniqueKey;
 	}
 

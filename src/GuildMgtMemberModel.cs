@@ -90,9 +90,9 @@ public class GuildMgtMemberModel : UIDataModel.UIGridBaseItem
 		{
 			eGuildMemberGrade myGrade = (eGuildMemberGrade)QueryData._Guild.GetMyMemberInfo().permission_idx;
 			bool havePermission = GameData.GetTable<DataTable.Guild_Member_Position>().HavePermission(eGuildPermissionType.Appointment, myGrade);
-			bool flag = this.IsUpGuildMemberGradeByMine(myGrade, (eGuildMemberGrade)this._info.permission_idx);
+			bool isHigherGrade = this.IsUpGuildMemberGradeByMine(myGrade, (eGuildMemberGrade)this._info.permission_idx);
 
-			this._toogleGradeChange.Setup(havePermission && flag, null);
+			this._toogleGradeChange.Setup(havePermission && isHigherGrade, null);
 		}
 		else
 		{
@@ -114,9 +114,9 @@ public class GuildMgtMemberModel : UIDataModel.UIGridBaseItem
 		{
 			eGuildMemberGrade myGrade = (eGuildMemberGrade)QueryData._Guild.GetMyMemberInfo().permission_idx;
 			bool havePermission = GameData.GetTable<DataTable.Guild_Member_Position>().HavePermission(eGuildPermissionType.Exile, myGrade);
-			bool flag = this.IsUpGuildMemberGradeByMine(myGrade, (eGuildMemberGrade)this._info.permission_idx);
+			bool isHigherGrade = this.IsUpGuildMemberGradeByMine(myGrade, (eGuildMemberGrade)this._info.permission_idx);
 
-			this._btnMemberKick.SetActive(havePermission && flag);
+			this._btnMemberKick.SetActive(havePermission && isHigherGrade);
 		}
 		else
 		{

@@ -212,9 +212,9 @@ public class ScenarioManager : MonoBehaviour
 	/// </summary>
 	private void ScenarioEnd()
 	{
-		var flag = 0 == ScenarioScene._queScenarioIdx.Count;
+		var noScenarioQueued = 0 == ScenarioScene._queScenarioIdx.Count;
 
-		if( flag )
+		if( noScenarioQueued )
 		{
 			if(SingletonScene<ScenarioController>.Instance.IsUseScenarioCover())
 			{

@@ -41,20 +41,20 @@ public class UIBattleInfoPve_GuildBoss : UIBattleInfoPve
 	public override void ShowAwakeShield(int count)
 	{
 		_gbAwakeShiledLabel.text = count.ToString();
-		bool flag = count > 0;
+		bool hasShield = count > 0;
 		// Skill and buff changes run only when the shield icon's visibility flips, not on every
 		// count update.
-		if (_gbAwakeShiled.activeSelf != flag)
+		if (_gbAwakeShiled.activeSelf != hasShield)
 		{
-			_gbAwakeShiled.SetActive(flag);
+			_gbAwakeShiled.SetActive(hasShield);
 			// Skill 40000 is level 1 while shields remain and level 0 once they reach zero.
-			int level = ((!flag) ? 0 : 1);
+			int level = ((!hasShield) ? 0 : 1);
 			SingletonScene<UnitManager>.Instance._Players.ForEach(delegate(Unit obj)
 			{
 				obj._SkillManager.SetSkill(40000, level);
 			});
 			// Buff 4001 is stripped from every player only when the last shield is gone.
-			if (!flag)
+			if (!hasShield)
 			{
 				SingletonScene<UnitManager>.Instance._Players.ForEach(delegate(Unit obj)
 				{

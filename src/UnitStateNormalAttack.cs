@@ -266,8 +266,8 @@ public class UnitStateNormalAttack : UnitStateAttack
 	protected override bool CanNotMove()
 	{
 		// Movement is allowed only once the attack can be cancelled and no next attack is queued.
-		bool flag = IsCanAttackCancel() && (_IsInputNextAttack == false);
-		return !flag;
+		bool canMove = IsCanAttackCancel() && (_IsInputNextAttack == false);
+		return !canMove;
 	}
 	
 	//상태에 따른 입력 (왼쪽)
