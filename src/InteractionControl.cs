@@ -125,7 +125,7 @@ public class InteractionControl : MonoBehaviour
 		// Interaction types map one-to-one onto unit states starting at 28, with type 1 giving
 		// state 28, so both enums must keep the same order.
 		int offset = (int)(type - 1);
-		return (eUnitStateType)(28 + offset);
+		return (eUnitStateType)((int)eUnitStateType.knock_back + offset);
 	}
 
 	private bool ChangeState(EnumInteractionType type)

@@ -90,7 +90,7 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
     private bool IsExistLocalUnit(eUnitName unitName)
     {
         DataTable.Daily_Base daily_Base = GameData.GetTable<DataTable.Daily_Base>();
-        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= 214; eBattleModeType++)
+        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; eBattleModeType++)
         {
             Model.Daily_Base dailyDungeon_Base = daily_Base.FindToBattleModeTypeIdx((int)eBattleModeType);
             List<eUnitName> list = BLUtils.LoadUnitList(BLUtils.GetTowerOfMarchSaveFileName(dailyDungeon_Base.Daily_Idx));
@@ -162,7 +162,7 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
         if (IsNotTowerOfMatch()) return string.Empty;
 
         DataTable.Daily_Base daily_Base = GameData.GetTable<DataTable.Daily_Base>();
-        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= 214; eBattleModeType++)
+        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; eBattleModeType++)
         {
             Model.Daily_Base dungeon = daily_Base.FindToBattleModeTypeIdx((int)eBattleModeType);
             AdvanceTowerList targetInfo = QueryData._DailyDungeon.FindTowerOfMarchStageInfo((int)eBattleModeType);
@@ -186,7 +186,7 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
 
     private bool IsNotTowerOfMatch()
     {
-        return _info.Battle_Mode_Type_Idx == 220 || _info.Battle_Mode_Type_Idx == 230 ;
+        return _info.Battle_Mode_Type_Idx == (int)eBattleModeType.Daily_Dungeon_DeathRoom || _info.Battle_Mode_Type_Idx == (int)eBattleModeType.Daily_Dungeon_Destroyer ;
     }
 
     protected override string GetSaveFileName()

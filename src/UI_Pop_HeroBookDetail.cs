@@ -47,7 +47,7 @@ public class UI_Pop_HeroBookDetail : UIBaseModel {
 
         // Walks hero sequence numbers from jordy up to, but not including, 37. Heroes with no
         // entry in the hero info list are skipped, so the grid only lists known heroes.
-        for(eUnitName e = eUnitName.jordy; e < (eUnitName)37; e++) {
+        for(eUnitName e = eUnitName.jordy; e < eUnitName.player_max; e++) {
 
             tmpData = QueryData._HeroInfo._HeroInfoDataList.Find(obj => obj._heroInfo.hero_seq == (int)e);
 

@@ -76,7 +76,7 @@ namespace DataTable
             foreach(var idType in _datas)
             {
                 if(areaInfo._tableInfo.Area_Title_Name_Idx == idType.Value._tableInfo.Area_Title_Name_Idx &&
-                   idType.Value._tableInfo.Battle_Mode_Type_Idx == 15)
+                   idType.Value._tableInfo.Battle_Mode_Type_Idx == (int)eBattleModeType.Story_Elite)
                 {
                     return idType.Value._tableInfo.Area_Idx;
                 }
