@@ -90,9 +90,9 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
     private bool IsExistLocalUnit(eUnitName unitName)
     {
         DataTable.Daily_Base daily_Base = GameData.GetTable<DataTable.Daily_Base>();
-        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; eBattleModeType++)
+        for (eBattleModeType battleMode = eBattleModeType.Daily_Dungeon_Tower_Main; (int)battleMode <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; battleMode++)
         {
-            Model.Daily_Base dailyDungeon_Base = daily_Base.FindToBattleModeTypeIdx((int)eBattleModeType);
+            Model.Daily_Base dailyDungeon_Base = daily_Base.FindToBattleModeTypeIdx((int)battleMode);
             List<eUnitName> list = BLUtils.LoadUnitList(BLUtils.GetTowerOfMarchSaveFileName(dailyDungeon_Base.Daily_Idx));
             if (list == null || list.Count == 0)
             {
@@ -162,10 +162,10 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
         if (IsNotTowerOfMatch()) return string.Empty;
 
         DataTable.Daily_Base daily_Base = GameData.GetTable<DataTable.Daily_Base>();
-        for (eBattleModeType eBattleModeType = eBattleModeType.Daily_Dungeon_Tower_Main; (int)eBattleModeType <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; eBattleModeType++)
+        for (eBattleModeType battleMode = eBattleModeType.Daily_Dungeon_Tower_Main; (int)battleMode <= (int)eBattleModeType.Daily_Dungeon_Tower_Hell; battleMode++)
         {
-            Model.Daily_Base dungeon = daily_Base.FindToBattleModeTypeIdx((int)eBattleModeType);
-            AdvanceTowerList targetInfo = QueryData._DailyDungeon.FindTowerOfMarchStageInfo((int)eBattleModeType);
+            Model.Daily_Base dungeon = daily_Base.FindToBattleModeTypeIdx((int)battleMode);
+            AdvanceTowerList targetInfo = QueryData._DailyDungeon.FindTowerOfMarchStageInfo((int)battleMode);
             List<eUnitName> list = QueryData._DailyDungeon.GetTowerUnitList(targetInfo, dungeon.Daily_Idx, dungeon);
             if (list == null || list.Count == 0)
             {
@@ -176,7 +176,7 @@ public class UIPopTowerOfMarchHeroSelect : UIPopSelectHero
             {
                 if (item == unitName)
                 {
-                    return DataString.GetUIString(daily_Base.FindToBattleModeTypeIdx((int)eBattleModeType).Daily_Difficulty_String_KeyValue);
+                    return DataString.GetUIString(daily_Base.FindToBattleModeTypeIdx((int)battleMode).Daily_Difficulty_String_KeyValue);
                 }
             }
         }
