@@ -72,11 +72,11 @@ public class UIBattleInfoPve_GuildBoss : UIBattleInfoPve
 
 	public override void ShowChangePhase(Unit unit, int beforePhase, int phase)
 	{
-		int num = 0;
-		num += GameData.GetTable<DataTable.Guild_Boss_Grade>().GetGuildPoint(phase);
+		int guildPoint = 0;
+		guildPoint += GameData.GetTable<DataTable.Guild_Boss_Grade>().GetGuildPoint(phase);
 		_gbDamageUp.SetActive(true);
 		_gbDamageUpLabel1.text = DataString.GetUIString("Guild_Boss_Play_Phase_Tip_1");
-		_gbDamageUpLabel2.text = num.ToString();
+		_gbDamageUpLabel2.text = guildPoint.ToString();
 		int buffIdx = GameData.GetTable<DataTable.Guild_Boss_Grade>().GetBuffIdx(phase);
 		int buffLv = GameData.GetTable<DataTable.Guild_Boss_Grade>().GetBuffLv(phase);
 		// The buff is removed before it is added, so a repeated phase buff replaces the old level
@@ -136,9 +136,9 @@ public class UIBattleInfoPve_GuildBoss : UIBattleInfoPve
 
 	public override void SetAwakeShild()
 	{
-		int num = QueryData._Guild.UseWakeShiledCnt();
-		ShowAwakeShield(num);
+		int shieldCount = QueryData._Guild.UseWakeShiledCnt();
+		ShowAwakeShield(shieldCount);
 		// If the starting count is zero, the float division gives NaN or infinity.
-		_progressAwake.value = num / (_startAwake * 1f);
+		_progressAwake.value = shieldCount / (_startAwake * 1f);
 	}
 }

@@ -180,7 +180,7 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
     {
         for (int index = 0; index < this._lblBuffList.Length; ++index)
             this._lblBuffList[index].gameObject.SetActive(false);
-        int num1 = 0;
+        int labelIndex = 0;
         Dictionary<int, float> sortedBuffs = QueryData._HeroBookBuffInfo.GetSortedBuffs();
         int count = sortedBuffs.Count;
         // The empty marker shows only when there are no buffs; the notice mark follows IsNoti
@@ -192,11 +192,11 @@ public class UI_Pop_HeroBook_Lobby : UIBaseModel
         // Fills labels in sorted order; buffs beyond the number of labels are not shown.
         foreach (KeyValuePair<int, float> keyValuePair in sortedBuffs)
         {
-            if (this._lblBuffList.Length > num1)
+            if (this._lblBuffList.Length > labelIndex)
             {
-                this._lblBuffList[num1].gameObject.SetActive(true);
-                this._lblBuffList[num1].text = BLUtils.GetHeroBookBuffString(keyValuePair.Key, keyValuePair.Value);
-                ++num1;
+                this._lblBuffList[labelIndex].gameObject.SetActive(true);
+                this._lblBuffList[labelIndex].text = BLUtils.GetHeroBookBuffString(keyValuePair.Key, keyValuePair.Value);
+                ++labelIndex;
             }
             else
                 break;

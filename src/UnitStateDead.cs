@@ -49,7 +49,7 @@ public class UnitStateDead : UnitState
 	//사망상태에서 기본동작(재정의하여 죽는 모션을 변경가능)
 	protected virtual void PlayDeadAnimation()
 	{
-		bool flag = false;
+		bool isFalling = false;
 		//사망 애니메이션
 		if (IsExistAnimation(eUnitAnimation.dead_start))
 		{
@@ -67,7 +67,7 @@ public class UnitStateDead : UnitState
 			float deadForce = SingletonScene<BattleManager>.Instance._deadForce;
 			float deadAngle = SingletonScene<BattleManager>.Instance._deadAngle;
 			//속도 계산
-			flag = true;
+			isFalling = true;
 			//낙하 상태에 진입하면 일단 fall 애니를 재생
 			PlayAnimation(eUnitAnimation.falling);
 			// The launch velocity comes from the battle-wide force and angle, scaled by the unit's
@@ -83,7 +83,7 @@ public class UnitStateDead : UnitState
 		}
 		// Records whether the unit was launched into the air, so UpdateFalling knows to play the
 		// lying-down animation once it lands.
-		_FallingFlag = flag;
+		_FallingFlag = isFalling;
 		// The falling check is armed on both branches. With a dead_start animation it simply fires
 		// on the first frame the unit is grounded and descending.
 		SetupUpdateFalling(true);

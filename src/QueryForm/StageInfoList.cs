@@ -116,19 +116,19 @@ namespace QueryForm
         /// </summary>
         private void UpdateStageClearInfo(StageClearInfo info)
         {
-            bool flag = true;
+            bool isNew = true;
 
             for (int i = 0; i < _stageClearInfo.Count; i++)
             {
                 if (_stageClearInfo[i].Stage_Idx == info.Stage_Idx)
                 {
                     _stageClearInfo[i] = info;
-                    flag = false;
+                    isNew = false;
                     break;
                 }
             }
 
-            if (flag)
+            if (isNew)
             {
                 _stageClearInfo.Add(info);
             }
