@@ -1267,11 +1267,10 @@ namespace PVP
             }
             else
             {
-                int num = 0;
                 IPHostEntry host = Dns.GetHostEntry(data.strGameServerDomain);
                 if (0 < host.AddressList.Length)
                 {
-                    _communicator.SetGameServerInfo(host.AddressList[num].ToString(), data.wGamePort, data.dwRandomKey, data.dwSerialKey);
+                    _communicator.SetGameServerInfo(host.AddressList[ConstValues.Game.PVPNetWork._IPAddressListIdx].ToString(), data.wGamePort, data.dwRandomKey, data.dwSerialKey);
                 }
                 else
                     _communicator.SetGameServerInfo(data.strGameServerDomain, data.wGamePort, data.dwRandomKey, data.dwSerialKey);
