@@ -1071,12 +1071,12 @@ public class UnitAINC : MonoBehaviour, IUnitAINC
                 if (probResult <= nowProb)
                 {
                     ActionType typeValue = (ActionType)i;
-                    // Landing in the none slot stops the loop and leaves the result as none.
+                    // A roll in the dummy's share matches no slot, so the result stays none.
                     if (ActionType.none != typeValue)
                     {
                         result = (ActionType)i;
+                        break;
                     }
-                    break;
                 }
             }
         }
