@@ -112,8 +112,8 @@ public class DailyDeathRoomMode : PVEMode
 	{
 		var startWave = wave;
 
-		// Keeps placing consecutive wave groups while the next group's condition is Same; this
-		// relies on GetNextWaveGroupData advancing the current wave.
+		// Keeps placing consecutive wave groups while the next group's condition is Same, moving
+		// on to that group each pass.
 		do
 		{
 			_waveTriggerControl._CurrentWave = startWave;
@@ -125,6 +125,7 @@ public class DailyDeathRoomMode : PVEMode
 			var data = _waveTriggerControl.GetNextWaveGroupData();
 			if (data._condition == WaveCondition.Same)
 			{
+				startWave++;
 				continue;
 			}
 			break;

@@ -165,6 +165,7 @@ public class DailyDestroyerMode : PVEMode
 			var data = _waveTriggerControl.GetNextWaveGroupData();
 			if (data._condition == WaveCondition.Same)
 			{
+				startWave++;
 				continue;
 			}
 			break;
