@@ -133,7 +133,7 @@ namespace UIDataModel
             
             // A cooldown of 0 seconds makes SetCoolTime leave the label unchanged; CoolTimeReset
             // is what writes "00 : 00".
-            coolTime = QueryData._DailyDungeon.GetCoolTimeToSec(packetInfo.dungeon_type);
+            coolTime = QueryData._DailyDungeon.GetCoolTimeToSec(tableInfo.Battle_Mode_Type_Idx);
             SetCoolTime();
             
             SetModeName(DataString.GetUIString(tableInfo.Daily_Title_String_KeyValue));
@@ -142,8 +142,7 @@ namespace UIDataModel
 
             SetWeekMark();
 
-            // A null packet takes the else branch, but SetActive above has already read
-            // packetInfo.token_count.
+            // A null packet takes the else branch, which shows every attempt as used.
             if (packetInfo != null)
             {
                 var maxchallenge = QueryData._DailyDungeon.MaxCount(m_tableInfo);
@@ -180,7 +179,7 @@ namespace UIDataModel
         private void SetActive()
         {
             var maxchallenge = QueryData._DailyDungeon.MaxCount(m_tableInfo);
-            var isContentLock = QueryData._HeroInfo._MemberInfo.level < m_tableInfo.Daily_Open_TeamLv || (maxchallenge - m_packetInfo.token_count <= 0);
+            var isContentLock = QueryData._HeroInfo._MemberInfo.level < m_tableInfo.Daily_Open_TeamLv || (m_packetInfo == null || maxchallenge - m_packetInfo.token_count <= 0);
             obj_BtnOn.SetActive(!isContentLock);
             obj_BtnOff.SetActive(isContentLock);
             label_contentOpenLevel.gameObject.SetActive(QueryData._HeroInfo._MemberInfo.level < m_tableInfo.Daily_Open_TeamLv);
@@ -232,9 +231,8 @@ namespace UIDataModel
         {
             // The label shows remaining/max; e.g. 1 used out of 3 reads "2/3".
             label_tryCount.text = $"{maxCnt - currentCnt}/{maxCnt}";
-            // The color is based on the packet's token count, not currentCnt, so it turns red when
-            // every attempt in the packet is used.
-            label_tryCount.color = maxCnt - m_packetInfo.token_count != 0 ? _oiginColor : Color.red;
+            // The color turns red when every attempt is used.
+            label_tryCount.color = maxCnt - currentCnt != 0 ? _oiginColor : Color.red;
         }
 
         private void SetContentOpenLabel(int needContentLevel)
@@ -308,7 +306,7 @@ namespace UIDataModel
             var maxchallenge = QueryData._DailyDungeon.MaxCount(m_tableInfo);
             // Mode 210 always counts as having attempts left; other modes need at least one
             // remaining.
-            var result = m_tableInfo.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main ? (maxchallenge - m_packetInfo.token_count > 0) : true;
+            var result = m_tableInfo.Battle_Mode_Type_Idx != (int)eBattleModeType.Daily_Dungeon_Tower_Main ? (m_packetInfo != null && maxchallenge - m_packetInfo.token_count > 0) : true;
             return result;
         }
 

@@ -156,6 +156,21 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
+	public void DailyDungeonCard_ADungeonTheServerSentNoInfoForShowsItsAttemptsUsedAndStaysLocked()
+	{
+		var deathRoom = new Model.Daily_Base { Daily_Idx = 2202, Battle_Mode_Type_Idx = (int)eBattleModeType.Daily_Dungeon_DeathRoom, Day_Idx = (int)eWeek.Everyday, Daily_Max_Clear = 3, Daily_Open_TeamLv = 1 };
+		LoadTable("Daily_Base", "Daily_Base", new Model.Daily_BaseList { DataList = new List<Model.Daily_Base> { deathRoom } });
+		LoadTable("Vip_Table", "Vip", new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table() } });
+		UIDataModel.UIDailyDungeonSelectObject card = Screen<UIDataModel.UIDailyDungeonSelectObject>();
+
+		card.SetInfo(deathRoom, QueryData._DailyDungeon.FindDungeonInfo(2202, deathRoom.Battle_Mode_Type_Idx));
+
+		Assert.Equal("0/3", card.label_tryCount.text);
+		Assert.True(card.obj_BtnOff.activeSelf);
+		Assert.False(card.isEnoughPlayCount());
+	}
+
+	[Fact]
 	public void DeathRoomClear_SendsTheKillsAndMapsDropsAndCoolTime()
 	{
 		var reply = WithMember("DropItem", new[] { "0", "5001", "4", "1" });
