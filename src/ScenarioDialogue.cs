@@ -147,12 +147,6 @@ public class ScenarioDialogue : MonoBehaviour
 
     public void Say(ScenarioDialogueData data)
     {
-        // Lines are ignored while the skip button is inactive.
-        if (!_btnSkip.isActiveAndEnabled)
-        {
-            return;
-        }
-
         _currentPosition = data.position;
         _currentActorInfo = null;
         ShowDialogue();

@@ -325,6 +325,21 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
+	public void ScenarioDialogue_ALineSaidWhileTheSkipButtonIsHiddenIsShown()
+	{
+		UnityEngine.GameObject.PrefabContent[typeof(ScenarioDialogue)] = Player.PrefabContent[typeof(ScenarioDialogue)];
+		ScenarioDialogue dialogue = Screen<ScenarioDialogue>();
+		UnityEngine.GameObject.PrefabContent.Clear();
+		dialogue.Init(() => { }, () => { });
+		// As a fade out leaves it.
+		dialogue.ShowBtnSkip(false);
+
+		dialogue.Say(new ScenarioDialogue.ScenarioDialogueData { actor = 0, position = Scenario.eActorPosition.Situation, sayIndex = 1 });
+
+		Assert.True(dialogue._situationBox.activeSelf);
+	}
+
+	[Fact]
 	public void TutorialSave_CompletesTheStepAndOpensTheNextOne()
 	{
 		// Tutorial 4 of the lobby waits for tutorial 3.
