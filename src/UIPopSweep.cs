@@ -102,7 +102,7 @@ public class UIPopSweep : UIBaseModel
 		if(IsNothingRotation(dropItems))
 		{
 			SingletonMono<BLAudioPlayer>.Instance.PlaySound(eSoundID.Coin_Get, 1.0f);
-			uiObject.SetNothingItem(battleCount, gainExp, gainGold, isNotEff);
+			uiObject.SetNothingItem(battleCount, gainExp, gainGold, _battleType, isNotEff);
 		}
 		else
 		{

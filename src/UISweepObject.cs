@@ -50,8 +50,10 @@ public class UISweepObject : MonoBehaviour
         SetBonusEvent();
 	}
 
-	public void SetNothingItem( int battleNo, int gainExp, int gainGold, bool isNotEffect = false )
+	public void SetNothingItem( int battleNo, int gainExp, int gainGold, eBattleModeType battleType, bool isNotEffect = false )
 	{
+        _battleType = battleType;
+
 		// 걸린 시간(성공 횟수에 따른 전투 횟수)
 		SetBattleNo( battleNo );
 		

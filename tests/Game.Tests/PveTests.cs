@@ -140,6 +140,27 @@ public class PveTests : ServerTestBase
 	}
 
 	[Fact]
+	public void Sweep_ARunThatDroppedNothingShowsItsGoldWithTheStoryGoldEvent()
+	{
+		// A gold event of 200 more on story stages.
+		QueryData._EventInfo._EventDoubleContentsInfo.Add(new PacketModel.EventDoubleContentsInfo { battle_mode_type_idx = (int)eBattleModeType.Story_Normal, reward_inc_type = (int)EventSystem.Reward_Inc_Type.Gold_Inc, val_type_idx = (int)eMathType.plus, val_type_value = 200 });
+		// The top menu's stamina cap, which the sweep updates.
+		LoadTable("Balance_Table", null, new Model.Balance_TableList { DataList = new List<Model.Balance_Table> { new Model.Balance_Table { ValueKey = DataForm.Balance.Team_MaxLevel, Value = 60 } } });
+		GameData.GetTable<DataTable.Balance>().Reset();
+		LoadTable("Team_Exp_Info", "ExpTeam", new Model.Team_Exp_InfoList { DataList = new List<Model.Team_Exp_Info> { new Model.Team_Exp_Info { Team_Level = 10 } } });
+		LoadTable("Vip_Table", "Vip", new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table() } });
+		LoadTable("Sound_Table", "Sound", new Model.Sound_TableList { DataList = new List<Model.Sound_Table>() });
+		foreach (System.Type screen in new[] { typeof(UIPopSweep), typeof(UISweepObject) })
+			UnityEngine.GameObject.PrefabContent[screen] = Player.PrefabContent[screen];
+		UIPopSweep sweep = Screen<UIPopSweep>();
+
+		sweep.Setup(new List<PacketModel.DropItem> { new PacketModel.DropItem { item_index = 0, item_rownum = 1 } }, new PacketModel.StageDropInfo { exp = 120, gold = 800 }, 6, eBattleModeType.Story_Normal);
+		UnityEngine.GameObject.PrefabContent.Clear();
+
+		Assert.Equal(BLUtils.SetCommaString(1000), UnityEngine.Object.FindObjectOfType<UISweepObject>()._labelGetGold.text);
+	}
+
+	[Fact]
 	public void DailyDungeonInfo_MapsTheDayTokensAndCoolTimes()
 	{
 		var reply = WithMember("DailyDungeonDayOfWeek", new[] { "3" });
