@@ -93,9 +93,9 @@ public class UIPopGachaEvent : UIBaseModel
 		_singleCount = _gachaBase.GetGachaCount(eGachaType.Event, eGachaStyle.Single);
 		_multiCount = _gachaBase.GetGachaCount(eGachaType.Event, eGachaStyle.Multi);
 		_maxIndex = _gachaData._MaxEventIndex;
-		// The lambda checks the cached _maxIndex, which is copied once in SetData. If that copy is
-		// 0, the coroutines waiting on it never continue.
-		_delayUntil = new WaitUntil(() => { return (_maxIndex != 0); } );
+		// The lambda reads the last event index again on each check, so the coroutines wait until
+		// the event data is loaded (-1 means none is); 0 is one event.
+		_delayUntil = new WaitUntil(() => { _maxIndex = _gachaData._MaxEventIndex; return (_maxIndex >= 0); } );
 	}
 
 	private void SetEventInfo()

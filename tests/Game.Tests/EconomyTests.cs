@@ -294,6 +294,35 @@ public class EconomyTests : ServerTestBase
 		Assert.Equal(Potion, QueryData._Gacha._GachaDropItem.Single().item_index);
 	}
 
+	[Fact]
+	public void EventGachaPopupShowsTheTabOfItsOnlyEvent()
+	{
+		// One event in use: its x1 and x10 rows, and its banner and info files.
+		var bases = new Model.Gacha_Event_BaseList { DataList = new List<Model.Gacha_Event_Base> { new Model.Gacha_Event_Base { Exposure_On_Off = 1 } } };
+		var rows = new Model.Gacha_Event_TableList { DataList = new List<Model.Gacha_Event_Table> {
+			new Model.Gacha_Event_Table { Event_Gacha_Idx = 101, Gacha_Event_Value = 1, Sell_Cost = 30, Gacha_Count = 1 },
+			new Model.Gacha_Event_Table { Event_Gacha_Idx = 102, Gacha_Event_Value = 1, Sell_Cost = 270, Gacha_Count = 10 } } };
+		WithTable("Gacha_Event_Base", bases, () => WithTable("Gacha_Event_Table", rows, () =>
+		{
+			foreach (string table in new[] { "GachaBaseInfo", "GachaEventBaseInfo", "GachaEventBase" })
+				GameData._Instance.LoadTable(table);
+		}));
+		QueryData._Gacha._GachaEventUrlAll = new List<PacketModel.GachaEventFile> {
+			new PacketModel.GachaEventFile { idx = 1, content_no = 1, event_type = 1, file_url = "banner1.png", version = 1 },
+			new PacketModel.GachaEventFile { idx = 2, content_no = 1, event_type = 2, file_url = "info1.png", version = 1 } };
+
+		// The popup with its ten event tabs, as the Player gives them.
+		UnityEngine.GameObject.PrefabContent[typeof(UIPopGachaEvent)] = global::Player.PrefabContent[typeof(UIPopGachaEvent)];
+		UIPopGachaEvent pop = Screen<UIPopGachaEvent>();
+		UnityEngine.GameObject.PrefabContent.Clear();
+		pop.Create();
+		UnityEngine.FrameLoop.Run(5);
+
+		Assert.True(pop._btnEventList[0].activeSelf);
+		Assert.False(pop._btnEventList[1].activeSelf);
+		Assert.True(pop._btnEventList[0].GetComponentInChildren<UIToggle>().value);
+	}
+
 	// Mail --------------------------------------------------------------------------------------
 
 	[Fact]
