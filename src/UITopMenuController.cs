@@ -710,14 +710,18 @@ public class UITopMenuController : UIBaseModel
 
     private void CheckBattleModeType(System.Action onFinish, eStoreCategory category)
     {
-        // On the rune screen, the action runs only after the save warning, and only if the slate
-        // has changes. Unchanged slates skip onFinish entirely.
+        // On the rune screen with slate changes, the action runs only after the save warning.
+        // Unchanged slates run it at once.
         if (IsBattleModeType(eBattleModeType.Rune_Main))
         {
             SlateArrangeMent slateMent = FindObjectOfType<SlateArrangeMent>();
             if (slateMent.IsSlateChanged())
             {
                 slateMent.CreateSaveSlateWarning(slateMent._currentSlateTab, () => onFinish());
+            }
+            else
+            {
+                onFinish();
             }
         }
         else

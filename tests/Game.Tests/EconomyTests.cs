@@ -111,6 +111,24 @@ public class EconomyTests : ServerTestBase
 		Assert.Equal(70, QueryData._HeroInfo._MemberInfo.gold);
 	}
 
+	[Fact]
+	public void TopMenuAddGoldOnTheRuneScreenWithNoSlateChangesAsksForTheGoldStore()
+	{
+		Reply("ShopList", MemberReply(100, 5));
+		// The rune screen open, its one slate as it was loaded.
+		UIPopSlate slateScreen = Screen<UIPopSlate>();
+		slateScreen._currentModeType = eBattleModeType.Rune_Main;
+		UIPopUpStack.AddPopup(slateScreen);
+		SlateArrangeMent arrangement = Screen<SlateArrangeMent>();
+		arrangement._slates = new List<SlateModel> { Screen<SlateModel>() };
+		UITopMenuController topMenu = Screen<UITopMenuController>();
+
+		topMenu.BtnAddGold();
+		Pump(() => _server.Log.Any(line => line.StartsWith("POST ShopList ")));
+
+		Assert.Equal((int)eStoreCategory.Gold, (int)Sent("ShopList")["category_type"]);
+	}
+
 	// Real-money purchase ---------------------------------------------------------------------
 
 	// The store's cash goods (ShopAllList) become the products of the store stand-in.
