@@ -853,14 +853,13 @@ public class UITopMenuController : UIBaseModel
         }
 
         int stamina = GetMaxStmina() - lackCount;
-        // When the recomputed value differs, only the value and label change, and the countdown is
-        // not restarted here.
+        // When the recomputed value differs, the value and label change first; either way the
+        // countdown stopped at pause is restarted.
         if (stamina != QueryData._HeroInfo._MemberInfo.stamina)
         {
             QueryData._HeroInfo._MemberInfo.stamina = stamina;
             _stamina = QueryData._HeroInfo._MemberInfo.stamina;
             BLUtils.SetLabelText(_labelStminaCount, BLUtils.SetCommaString(_stamina));
-            return;
         }
 
         StopCoroutine("_coRemainTime");

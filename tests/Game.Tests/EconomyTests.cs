@@ -204,6 +204,38 @@ public class EconomyTests : ServerTestBase
 	}
 
 	[Fact]
+	public void StaminaCountdownGoesOnAfterAResumeThatFoundPointsRecovered()
+	{
+		// A point a second up to 60 (team level 10, no VIP bonus); 50 points, the last update now.
+		var levels = new Model.Team_Exp_InfoList { DataList = new List<Model.Team_Exp_Info> { new Model.Team_Exp_Info { Team_Level = 10, Stamina_Token_Max = 60 } } };
+		var vip = new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table() } };
+		var balance = new Model.Balance_TableList { DataList = new List<Model.Balance_Table> {
+			new Model.Balance_Table { ValueKey = DataForm.Balance.Stamina_Recovery_Time, Value = 1, CF_Text = "" },
+			new Model.Balance_Table { ValueKey = DataForm.Balance.Team_MaxLevel, Value = 99, CF_Text = "" } } };
+		WithTable("Team_Exp_Info", levels, () => WithTable("Vip_Table", vip, () => WithTable("Balance_Table", balance, () =>
+		{
+			GameData._Instance.LoadTable("ExpTeam");
+			GameData._Instance.LoadTable("Vip");
+			GameData.GetTable<DataTable.Balance>().Reset();
+		})));
+		QueryData._HeroInfo._MemberInfo.LastUpdateStaminaTS = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		SingletonMono<SceneLoader>.Instance.SetTargetScene(eBLSceneName.main_lobby);
+		// The UI_Manager prefab's stamina tooltip (hidden), which the resume closes if it is open.
+		UIManager._Instance._staminaTooltip = new StaminaTooltip { _objStaminaToolTip = new UnityEngine.GameObject("StaminaToolTip") };
+		UIManager._Instance._staminaTooltip._objStaminaToolTip.SetActive(false);
+		UITopMenuController topMenu = Screen<UITopMenuController>();
+
+		// The app paused for a second and a half: the resume counts the points recovered meanwhile.
+		topMenu.SendMessage("OnApplicationPause", true);
+		System.Threading.Thread.Sleep(1500);
+		topMenu.SendMessage("OnApplicationPause", false);
+		int resumed = QueryData._HeroInfo._MemberInfo.stamina;
+		Assert.True(resumed > 50);
+
+		Pump(() => QueryData._HeroInfo._MemberInfo.stamina > resumed);
+	}
+
+	[Fact]
 	public void HeroDungeonBuyPopupSendsTheStageAndHeroKeepsTheVipCountAndClosesItselfOnly()
 	{
 		var vip = new Model.Vip_TableList { DataList = new List<Model.Vip_Table> { new Model.Vip_Table() } };
