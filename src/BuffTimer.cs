@@ -8,9 +8,9 @@ public class BuffTimer
 	private float _duration;
 	/// <summary>
 	/// With a periodic tick the duration gets 0.1s extra, so a tick that lands at the end still
-	/// fires. For example, 3s with a 1s tick lasts 3.1s.
+	/// fires. For example, 3s with a 1s tick lasts 3.1s; an infinite -1 stays -1.
 	/// </summary>
-	public	float	_Duration	{ get { return _duration; } set { _duration = value; if(IsValidTick()) { _duration += 0.1f; } } }
+	public	float	_Duration	{ get { return _duration; } set { _duration = value; if(IsValidTick() && !IsInfinite()) { _duration += 0.1f; } } }
 	private float	_Elapsed	{ get; set; }
 
 	public	float	_Remain		{ get { return _Duration - _Elapsed; } }
@@ -52,9 +52,9 @@ public class BuffTimer
 
 	public	void	Setup(float duratioin, float tick)
 	{
+		_Tick			= tick;
 		_Duration		= duratioin;
 		_Elapsed		= 0;
-		_Tick			= tick;
 		_TickElapsed	= 0;
 	}
 

@@ -238,6 +238,26 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
+	public void Buff_ATickingDebuffFromTheHitLastsTheExtraTenthSoItsLastTickLands()
+	{
+		// The orc's hit lands its debuff: 1 % of the ogre's 1000 HP as true damage every half second for 1 s, two ticks of
+		// 10. A tick waits for more than its half second, so the second lands just past 1 s, within the tenth of a second
+		// that a ticking buff lasts longer.
+		TableTests.WriteTable("Buff_Base", new Model.Buff_BaseList { DataList = new List<Model.Buff_Base> {
+			new Model.Buff_Base { Buff_Idx = PDefDownDebuff, Buff_Type = "debuff", Buff_Target_Idx = (int)eTarget.enemy, Action_Type_Idx = (int)eActionType.true_damage,
+				Buff_Passive_Type_Ref_Idx = (int)ePassiveTypeRef.dot_health, Buff_Val = 1, Buff_Val_Calculating_Type_Idx = (int)eMathType.per, Buff_DurationTime = 1, Buff_Tick = 0.5f } } });
+		LoadTables(Monster(Orc, pAtk: 80), Monster(Ogre, pDef: 50));
+		Unit ogre = Spawn(eUnitType.mob, Ogre, 1);
+		Hit(Spawn(eUnitType.mob, Orc, 1), ogre);
+		int afterHit = ogre._HPCurrent;
+
+		FrameLoop.Run(60);
+
+		Assert.False(ogre.IsHaveBuff(PDefDownDebuff));
+		Assert.Equal(afterHit - 20, ogre._HPCurrent);
+	}
+
+	[Fact]
 	public void Stats_AHerosStatsComeFromItsLevelStarGradeAndPromotion()
 	{
 		LoadTables();
