@@ -10,11 +10,11 @@ public class GuildMgtPermissionButton : MonoBehaviour
 
     public void Setup(eGuildMemberGrade grade)
     {
-        // AllAllow shows both the active and inactive objects whatever the grade.
+        // AllAllow shows the active objects alone whatever the grade.
         if(_permissionType == eGuildPermissionType.AllAllow)
         {
             SetList(_active, true);
-            SetList(_disActive, true);
+            SetList(_disActive, false);
             return;
         }
         // Otherwise exactly one of the two sets is shown, based on the position table's permission
