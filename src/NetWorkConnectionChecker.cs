@@ -9,7 +9,7 @@ public class NetWorkConnectionChecker : SingletonScene<NetWorkConnectionChecker>
 {
     private string pingAddress = ServerHostConfig.Host("8.8.8.8");
     private float waitingTime = 2.0f;
-    private bool allowCarrierDataNetwork = false;
+    private bool allowCarrierDataNetwork = true;
     private Ping ping;
     private float pingStartTime;
     private Action<bool> _internetAble = null;
@@ -22,10 +22,6 @@ public class NetWorkConnectionChecker : SingletonScene<NetWorkConnectionChecker>
         // True on LAN; on mobile data only if allowCarrierDataNetwork is set; false when
         // unreachable.
         bool carrierDataNetwork = reachability == NetworkReachability.ReachableViaLocalAreaNetwork ? true : (reachability == NetworkReachability.ReachableViaCarrierDataNetwork ? allowCarrierDataNetwork : false);
-
-        // This assignment overrides the reachability result, so StartCheck always takes the
-        // available path.
-        carrierDataNetwork = true;
 
         if (carrierDataNetwork)
             InternetAvailable();
