@@ -72,8 +72,7 @@ namespace DataTable
         }
 
         /// <summary>
-        /// Unlike GetData, a missing key makes this throw, because find is used without a null
-        /// check.
+        /// Like GetData, a missing key gives back the key with a marker appended, in every slot.
         /// </summary>
         public string[] GetDataArray(string key)
         {
@@ -84,6 +83,12 @@ namespace DataTable
 
             Model.String_Ui find = _DataList.Find(obj => obj.Key_Value == key);
             string[] tempData = new string[10];
+            if (find == null)
+            {
+                for (int i = 0; i < tempData.Length; i++)
+                    tempData[i] = key + " [StringForm.UI 데이타 없음]";
+                return tempData;
+            }
 
             tempData[(int)eLang.KOR] = find.Kor;
             tempData[(int)eLang.ENG] = find.Eng;
