@@ -50,10 +50,8 @@ namespace UIDataModel
                 obj.SetActive(false);
             }
 
-            // _activeKillerIndex still holds the value from the previous Set call here, because
-            // SetKillerColor below is what updates it.
-            KillObj[_activeKillerIndex].SetActive(true);
             SetKillerColor(owner._UnitTeamColor);
+            KillObj[_activeKillerIndex].SetActive(true);
             SetVictimColor(target._UnitTeamColor);
 
             SetUnitInfo(owner, target);
