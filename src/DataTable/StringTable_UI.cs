@@ -86,7 +86,7 @@ namespace DataTable
             if (find == null)
             {
                 for (int i = 0; i < tempData.Length; i++)
-                    tempData[i] = key + " [StringForm.UI 데이타 없음]";
+                    tempData[i] = GetData(key);
                 return tempData;
             }
 
